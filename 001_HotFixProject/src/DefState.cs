@@ -1,0 +1,9 @@
+/// <summary>
+/// Def is the first member, so it is the default value of this enum.
+/// </summary>
+public enum DefState
+{
+    Def,
+    Add,   
+    Lock, 
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// FLASH is 0, the default.
+/// </summary>
+public enum GRID_EFFECT
+{
+	FLASH,
+
+	VICTORY,
+
+	PROTECT
+}

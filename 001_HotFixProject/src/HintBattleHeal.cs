@@ -1,0 +1,69 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HintBattleHeal
+{
+    public GameObject gameObject { get; private set; }
+    public Transform transform
+    {
+        get
+        {
+            if (gameObject == null)
+                return null;
+
+            return gameObject.transform;
+        }
+    }
+
+    //显示的单位uuid
+    public int uuid { get; set; }
+
+    Text _text;
+    public bool IsDone;
+
+    public HintBattleHeal(GameObject go, int uuid)
+    {
+        gameObject = go;
+        this.uuid = uuid;
+        InitRef();
+    }
+
+    public Transform Root { get; set; }
+
+    void InitRef()
+    {
+        Root = this.transform;
+        _text = transform.Find<Text>("Text", true);
+    }
+
+    /// <summary>
+    /// Mirror of the damage hint: drifts by (-20, 80) over 1 second, and IsDone is set once the
+    /// tween is killed.
+    /// </summary>
+    public void Show(Vector3 worldPos, string str)
+    {
+        var root = Root;
+        root.position = worldPos;
+        _text.text = str;
+        root.DOBlendableLocalMoveBy(new Vector3(-20, 80, 0), 1)
+            .SetRelative()
+            .SetEase(Ease.Linear)
+            .OnKill(() =>
+            {
+                IsDone = true;
+            });
+    }
+
+    /// <summary>
+    /// x moves by minus a quarter of y, following the leftward 20:80 slope; for example, y = 16
+    /// moves x by -4.
+    /// </summary>
+    public void MoveDeltaY(float y)
+    {
+        var pos = Root.localPosition;
+        pos.y += y;
+        pos.x += -0.25f*y;
+        Root.localPosition = pos;
+    }
+}

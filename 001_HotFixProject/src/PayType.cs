@@ -1,0 +1,9 @@
+/// <summary>
+/// Values start at 1, so 0 is not a valid pay type.
+/// </summary>
+public enum PayType
+{
+	Normal = 1, // 普通商品
+
+	MonthCard = 2 // 月卡
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// USE is 0, the default.
+/// </summary>
+public enum SelectUseItem
+{
+	USE,
+
+	BUY
+}

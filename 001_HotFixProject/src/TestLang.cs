@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty.
+/// </summary>
+public class TestLang
+{
+}

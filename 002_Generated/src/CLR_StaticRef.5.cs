@@ -1,0 +1,345 @@
+using UnityEngine;
+
+partial class CLR_StaticRef
+{
+    /// <summary>
+    /// Each closed generic call here makes the compiler emit LoadAllAssets&lt;T&gt; for that T, so
+    /// an ahead-of-time build keeps both the instantiation and the type T itself. Interpreted code
+    /// that later asks for LoadAllAssets of one of these types through the runtime bridge then
+    /// finds a compiled body instead of failing. The returned arrays are discarded; the calls exist
+    /// for what the compiler sees, not for what they do at run time.
+    /// </summary>
+    public static void Method_AssetBundle_LoadAllAssets(AssetBundle ins)
+    {
+        // Order carries no meaning: each line stands alone, and adding, removing or reordering
+        // lines only changes which instantiations are kept. A type must satisfy the constraint of
+        // LoadAllAssets<T>, which requires a UnityEngine.Object, or the file will not compile.
+        ins.LoadAllAssets<UnityEngine.AssetBundle>();
+        ins.LoadAllAssets<UnityEngine.AssetBundleManifest>();
+        ins.LoadAllAssets<UnityEngine.ScriptableObject>();
+        ins.LoadAllAssets<UnityEngine.Behaviour>();
+        ins.LoadAllAssets<UnityEngine.BillboardAsset>();
+        ins.LoadAllAssets<UnityEngine.BillboardRenderer>();
+        ins.LoadAllAssets<UnityEngine.Camera>();
+        ins.LoadAllAssets<UnityEngine.Component>();
+        ins.LoadAllAssets<UnityEngine.ComputeShader>();
+        ins.LoadAllAssets<UnityEngine.FlareLayer>();
+        ins.LoadAllAssets<UnityEngine.GameObject>();
+        ins.LoadAllAssets<UnityEngine.OcclusionArea>();
+        ins.LoadAllAssets<UnityEngine.OcclusionPortal>();
+        ins.LoadAllAssets<UnityEngine.RenderSettings>();
+        ins.LoadAllAssets<UnityEngine.QualitySettings>();
+        ins.LoadAllAssets<UnityEngine.MeshFilter>();
+        ins.LoadAllAssets<UnityEngine.SkinnedMeshRenderer>();
+        ins.LoadAllAssets<UnityEngine.Flare>();
+        ins.LoadAllAssets<UnityEngine.LensFlare>();
+        ins.LoadAllAssets<UnityEngine.Renderer>();
+        ins.LoadAllAssets<UnityEngine.Projector>();
+        ins.LoadAllAssets<UnityEngine.Skybox>();
+        ins.LoadAllAssets<UnityEngine.TrailRenderer>();
+        ins.LoadAllAssets<UnityEngine.LineRenderer>();
+        ins.LoadAllAssets<UnityEngine.LightProbes>();
+        ins.LoadAllAssets<UnityEngine.LightmapSettings>();
+        ins.LoadAllAssets<UnityEngine.MeshRenderer>();
+        // Several engine types listed here, such as GUIElement, GUITexture, GUIText, NetworkView
+        // and the procedural material types, exist only in some engine versions. Upgrading the
+        // engine may turn these lines into compile errors that have to be removed one by one.
+        ins.LoadAllAssets<UnityEngine.GUIElement>();
+        ins.LoadAllAssets<UnityEngine.GUITexture>();
+        ins.LoadAllAssets<UnityEngine.GUILayer>();
+        ins.LoadAllAssets<UnityEngine.Light>();
+        ins.LoadAllAssets<UnityEngine.LightProbeGroup>();
+        ins.LoadAllAssets<UnityEngine.LightProbeProxyVolume>();
+        ins.LoadAllAssets<UnityEngine.LODGroup>();
+        ins.LoadAllAssets<UnityEngine.Mesh>();
+        ins.LoadAllAssets<UnityEngine.MonoBehaviour>();
+        ins.LoadAllAssets<UnityEngine.NetworkView>();
+        ins.LoadAllAssets<UnityEngine.ReflectionProbe>();
+        ins.LoadAllAssets<UnityEngine.Rendering.GraphicsSettings>();
+        ins.LoadAllAssets<UnityEngine.Shader>();
+        ins.LoadAllAssets<UnityEngine.Material>();
+        ins.LoadAllAssets<UnityEngine.ShaderVariantCollection>();
+        ins.LoadAllAssets<UnityEngine.Sprite>();
+        ins.LoadAllAssets<UnityEngine.SpriteRenderer>();
+        ins.LoadAllAssets<UnityEngine.ProceduralMaterial>();
+        ins.LoadAllAssets<UnityEngine.ProceduralTexture>();
+        ins.LoadAllAssets<UnityEngine.TextAsset>();
+        ins.LoadAllAssets<UnityEngine.Texture>();
+        ins.LoadAllAssets<UnityEngine.Texture2D>();
+        ins.LoadAllAssets<UnityEngine.Cubemap>();
+        ins.LoadAllAssets<UnityEngine.Texture3D>();
+        ins.LoadAllAssets<UnityEngine.Texture2DArray>();
+        ins.LoadAllAssets<UnityEngine.CubemapArray>();
+        ins.LoadAllAssets<UnityEngine.SparseTexture>();
+        ins.LoadAllAssets<UnityEngine.RenderTexture>();
+        ins.LoadAllAssets<UnityEngine.WindZone>();
+        ins.LoadAllAssets<UnityEngine.Transform>();
+        ins.LoadAllAssets<UnityEngine.RectTransform>();
+        ins.LoadAllAssets<UnityEngine.Rendering.SortingGroup>();
+        ins.LoadAllAssets<UnityEngine.ParticleSystem>();
+        ins.LoadAllAssets<UnityEngine.ParticleSystemRenderer>();
+        ins.LoadAllAssets<UnityEngine.Rigidbody>();
+        ins.LoadAllAssets<UnityEngine.Joint>();
+        ins.LoadAllAssets<UnityEngine.HingeJoint>();
+        ins.LoadAllAssets<UnityEngine.SpringJoint>();
+        ins.LoadAllAssets<UnityEngine.FixedJoint>();
+        ins.LoadAllAssets<UnityEngine.CharacterJoint>();
+        ins.LoadAllAssets<UnityEngine.ConfigurableJoint>();
+        ins.LoadAllAssets<UnityEngine.ConstantForce>();
+        ins.LoadAllAssets<UnityEngine.Collider>();
+        ins.LoadAllAssets<UnityEngine.BoxCollider>();
+        ins.LoadAllAssets<UnityEngine.SphereCollider>();
+        ins.LoadAllAssets<UnityEngine.MeshCollider>();
+        ins.LoadAllAssets<UnityEngine.CapsuleCollider>();
+        ins.LoadAllAssets<UnityEngine.PhysicMaterial>();
+        ins.LoadAllAssets<UnityEngine.CharacterController>();
+        ins.LoadAllAssets<UnityEngine.CircleCollider2D>();
+        ins.LoadAllAssets<UnityEngine.BoxCollider2D>();
+        ins.LoadAllAssets<UnityEngine.Joint2D>();
+        ins.LoadAllAssets<UnityEngine.AreaEffector2D>();
+        ins.LoadAllAssets<UnityEngine.PlatformEffector2D>();
+        ins.LoadAllAssets<UnityEngine.Rigidbody2D>();
+        ins.LoadAllAssets<UnityEngine.Collider2D>();
+        ins.LoadAllAssets<UnityEngine.EdgeCollider2D>();
+        ins.LoadAllAssets<UnityEngine.CapsuleCollider2D>();
+        ins.LoadAllAssets<UnityEngine.CompositeCollider2D>();
+        ins.LoadAllAssets<UnityEngine.PolygonCollider2D>();
+        ins.LoadAllAssets<UnityEngine.AnchoredJoint2D>();
+        ins.LoadAllAssets<UnityEngine.SpringJoint2D>();
+        ins.LoadAllAssets<UnityEngine.DistanceJoint2D>();
+        ins.LoadAllAssets<UnityEngine.FrictionJoint2D>();
+        ins.LoadAllAssets<UnityEngine.HingeJoint2D>();
+        ins.LoadAllAssets<UnityEngine.RelativeJoint2D>();
+        ins.LoadAllAssets<UnityEngine.SliderJoint2D>();
+        ins.LoadAllAssets<UnityEngine.TargetJoint2D>();
+        ins.LoadAllAssets<UnityEngine.FixedJoint2D>();
+        ins.LoadAllAssets<UnityEngine.WheelJoint2D>();
+        ins.LoadAllAssets<UnityEngine.PhysicsMaterial2D>();
+        ins.LoadAllAssets<UnityEngine.PhysicsUpdateBehaviour2D>();
+        ins.LoadAllAssets<UnityEngine.ConstantForce2D>();
+        ins.LoadAllAssets<UnityEngine.Effector2D>();
+        ins.LoadAllAssets<UnityEngine.BuoyancyEffector2D>();
+        ins.LoadAllAssets<UnityEngine.PointEffector2D>();
+        ins.LoadAllAssets<UnityEngine.SurfaceEffector2D>();
+        ins.LoadAllAssets<UnityEngine.WheelCollider>();
+        ins.LoadAllAssets<UnityEngine.Cloth>();
+        ins.LoadAllAssets<UnityEngine.AI.NavMeshData>();
+        ins.LoadAllAssets<UnityEngine.AI.NavMeshAgent>();
+        ins.LoadAllAssets<UnityEngine.AI.NavMeshObstacle>();
+        ins.LoadAllAssets<UnityEngine.AI.OffMeshLink>();
+        ins.LoadAllAssets<UnityEngine.AudioSource>();
+        ins.LoadAllAssets<UnityEngine.AudioLowPassFilter>();
+        ins.LoadAllAssets<UnityEngine.AudioHighPassFilter>();
+        ins.LoadAllAssets<UnityEngine.AudioReverbFilter>();
+        ins.LoadAllAssets<UnityEngine.AudioClip>();
+        ins.LoadAllAssets<UnityEngine.AudioBehaviour>();
+        ins.LoadAllAssets<UnityEngine.AudioListener>();
+        ins.LoadAllAssets<UnityEngine.AudioReverbZone>();
+        ins.LoadAllAssets<UnityEngine.AudioDistortionFilter>();
+        ins.LoadAllAssets<UnityEngine.AudioEchoFilter>();
+        ins.LoadAllAssets<UnityEngine.AudioChorusFilter>();
+        ins.LoadAllAssets<UnityEngine.Audio.AudioMixer>();
+        ins.LoadAllAssets<UnityEngine.Audio.AudioMixerSnapshot>();
+        ins.LoadAllAssets<UnityEngine.Audio.AudioMixerGroup>();
+        ins.LoadAllAssets<UnityEngine.WebCamTexture>();
+        ins.LoadAllAssets<UnityEngine.Animator>();
+        ins.LoadAllAssets<UnityEngine.StateMachineBehaviour>();
+        ins.LoadAllAssets<UnityEngine.AnimatorOverrideController>();
+        ins.LoadAllAssets<UnityEngine.AnimationClip>();
+        ins.LoadAllAssets<UnityEngine.Animation>();
+        ins.LoadAllAssets<UnityEngine.RuntimeAnimatorController>();
+        ins.LoadAllAssets<UnityEngine.Avatar>();
+        ins.LoadAllAssets<UnityEngine.AvatarMask>();
+        ins.LoadAllAssets<UnityEngine.Motion>();
+        ins.LoadAllAssets<UnityEngine.TerrainData>();
+        ins.LoadAllAssets<UnityEngine.Terrain>();
+        ins.LoadAllAssets<UnityEngine.Tree>();
+        ins.LoadAllAssets<UnityEngine.GUIText>();
+        ins.LoadAllAssets<UnityEngine.TextMesh>();
+        ins.LoadAllAssets<UnityEngine.Font>();
+        ins.LoadAllAssets<UnityEngine.Canvas>();
+        ins.LoadAllAssets<UnityEngine.CanvasGroup>();
+        ins.LoadAllAssets<UnityEngine.CanvasRenderer>();
+        ins.LoadAllAssets<UnityEngine.TerrainCollider>();
+        ins.LoadAllAssets<UnityEngine.GUISkin>();
+        ins.LoadAllAssets<UnityEngine.Networking.Match.NetworkMatch>();
+        ins.LoadAllAssets<UnityEngine.Video.VideoPlayer>();
+        ins.LoadAllAssets<UnityEngine.Video.VideoClip>();
+        ins.LoadAllAssets<UnityEngine.Networking.PlayerConnection.PlayerConnection>();
+        // Namespaced engine types are written out in full so that a single using directive is
+        // enough for the whole file and names that appear in several namespaces cannot resolve to
+        // the wrong type.
+        ins.LoadAllAssets<UnityEngine.Experimental.Rendering.RenderPipelineAsset>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.EventSystem>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.EventTrigger>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.UIBehaviour>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.BaseInput>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.BaseInputModule>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.PointerInputModule>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.StandaloneInputModule>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.BaseRaycaster>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.Physics2DRaycaster>();
+        ins.LoadAllAssets<UnityEngine.EventSystems.PhysicsRaycaster>();
+        ins.LoadAllAssets<UnityEngine.UI.Button>();
+        ins.LoadAllAssets<UnityEngine.UI.Dropdown>();
+        ins.LoadAllAssets<UnityEngine.UI.Graphic>();
+        ins.LoadAllAssets<UnityEngine.UI.GraphicRaycaster>();
+        ins.LoadAllAssets<UnityEngine.UI.Image>();
+        ins.LoadAllAssets<UnityEngine.UI.InputField>();
+        ins.LoadAllAssets<UnityEngine.UI.Mask>();
+        ins.LoadAllAssets<UnityEngine.UI.MaskableGraphic>();
+        ins.LoadAllAssets<UnityEngine.UI.RawImage>();
+        ins.LoadAllAssets<UnityEngine.UI.RectMask2D>();
+        ins.LoadAllAssets<UnityEngine.UI.Scrollbar>();
+        ins.LoadAllAssets<UnityEngine.UI.ScrollRect>();
+        ins.LoadAllAssets<UnityEngine.UI.Selectable>();
+        ins.LoadAllAssets<UnityEngine.UI.Slider>();
+        ins.LoadAllAssets<UnityEngine.UI.Text>();
+        ins.LoadAllAssets<UnityEngine.UI.Toggle>();
+        ins.LoadAllAssets<UnityEngine.UI.ToggleGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.AspectRatioFitter>();
+        ins.LoadAllAssets<UnityEngine.UI.CanvasScaler>();
+        ins.LoadAllAssets<UnityEngine.UI.ContentSizeFitter>();
+        ins.LoadAllAssets<UnityEngine.UI.GridLayoutGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.HorizontalLayoutGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.HorizontalOrVerticalLayoutGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.LayoutElement>();
+        ins.LoadAllAssets<UnityEngine.UI.LayoutGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.VerticalLayoutGroup>();
+        ins.LoadAllAssets<UnityEngine.UI.BaseMeshEffect>();
+        ins.LoadAllAssets<UnityEngine.UI.Outline>();
+        ins.LoadAllAssets<UnityEngine.UI.PositionAsUV1>();
+        ins.LoadAllAssets<UnityEngine.UI.Shadow>();
+        // From this point on the list names project and plugin types instead of engine types. Each
+        // of them must stay a UnityEngine.Object, normally through MonoBehaviour or
+        // ScriptableObject. If any of them is renamed, moved into a namespace or deleted, this
+        // file breaks the build.
+        ins.LoadAllAssets<BuglyInit>();
+        ins.LoadAllAssets<EZCameraShake.CameraShaker>();
+        // I2.CoroutineManager and I2.Loc.CoroutineManager are two separate types that share a
+        // short name, and both are listed; keep the namespace qualifiers so each line still refers
+        // to its own type.
+        ins.LoadAllAssets<I2.CoroutineManager>();
+        ins.LoadAllAssets<I2.Loc.CoroutineManager>();
+        ins.LoadAllAssets<I2.Loc.LanguageSource>();
+        ins.LoadAllAssets<I2.Loc.Localize>();
+        ins.LoadAllAssets<I2.Loc.LocalizeDropdown>();
+        ins.LoadAllAssets<I2.Loc.AutoChangeCultureInfo>();
+        ins.LoadAllAssets<I2.Loc.LocalizationParamsManager>();
+        ins.LoadAllAssets<I2.Loc.RegisterGlobalParameters>();
+        ins.LoadAllAssets<I2.Loc.ResourceManager>();
+        ins.LoadAllAssets<I2.Loc.SetLanguage>();
+        ins.LoadAllAssets<WeaponController>();
+        ins.LoadAllAssets<_BattleEffectSystem>();
+        ins.LoadAllAssets<_BattlePreload>();
+        ins.LoadAllAssets<__Game__>();
+        ins.LoadAllAssets<_ChangePlayerImg>();
+        ins.LoadAllAssets<_LoginBg>();
+        ins.LoadAllAssets<_LoginLogo>();
+        ins.LoadAllAssets<_OpDirector>();
+        ins.LoadAllAssets<_StartAnimation>();
+        ins.LoadAllAssets<TouchDrag>();
+        ins.LoadAllAssets<_CityTouchMove>();
+        ins.LoadAllAssets<_ModelClickable>();
+        ins.LoadAllAssets<_SubTitle>();
+        ins.LoadAllAssets<CameraToSpaceScroll>();
+        ins.LoadAllAssets<_LightPotRunner>();
+        ins.LoadAllAssets<_PirateAnim>();
+        ins.LoadAllAssets<_TextCountNum>();
+        ins.LoadAllAssets<_TextCountNumber>();
+        ins.LoadAllAssets<_TextCountTime>();
+        ins.LoadAllAssets<SetGridVisible>();
+        ins.LoadAllAssets<ImageShine>();
+        ins.LoadAllAssets<_SBG_broadcast>();
+        ins.LoadAllAssets<_SBG_fleetShip>();
+        ins.LoadAllAssets<_SBG_joinPanel>();
+        ins.LoadAllAssets<_SBG_planetPanel>();
+        ins.LoadAllAssets<_SpaceBattleGuide>();
+        ins.LoadAllAssets<_AreaBoard>();
+        ins.LoadAllAssets<_BaseWarpEffectControl>();
+        ins.LoadAllAssets<_FleetLine>();
+        ins.LoadAllAssets<_GalaxyRotate>();
+        ins.LoadAllAssets<_Galaxy_NameTag>();
+        ins.LoadAllAssets<_SpaceScroll>();
+        ins.LoadAllAssets<_WorldMeteor>();
+        // These demo types for the interpreted runtime are listed in the same way as game types.
+        // Removing the demo classes from the project means removing these lines as well.
+        ins.LoadAllAssets<HelloWorld>();
+        ins.LoadAllAssets<Invocation>();
+        ins.LoadAllAssets<DelegateDemo>();
+        ins.LoadAllAssets<Inheritance>();
+        ins.LoadAllAssets<CLRRedirectionDemo>();
+        ins.LoadAllAssets<CoroutineDemo>();
+        // Adaptor is a nested type reached through MonoBehaviourAdapter, so it needs that
+        // qualification.
+        ins.LoadAllAssets<MonoBehaviourAdapter.Adaptor>();
+        ins.LoadAllAssets<MonoBehaviourDemo>();
+        ins.LoadAllAssets<ReflectionDemo>();
+        ins.LoadAllAssets<LitJsonDemo>();
+        ins.LoadAllAssets<ValueTypeBindingDemo>();
+        ins.LoadAllAssets<AlwaysLookAtNextPosition>();
+        ins.LoadAllAssets<CameraShakerController>();
+        ins.LoadAllAssets<Delay>();
+        ins.LoadAllAssets<DelayDestroy>();
+        ins.LoadAllAssets<EffectOrderUtil>();
+        ins.LoadAllAssets<EffectTextGradient>();
+        ins.LoadAllAssets<BlurBg>();
+        ins.LoadAllAssets<BlurEffect>();
+        ins.LoadAllAssets<ModelAlpha>();
+        ins.LoadAllAssets<MovingTracker>();
+        ins.LoadAllAssets<Orbit2D>();
+        ins.LoadAllAssets<PrefabLightmapData>();
+        ins.LoadAllAssets<ShipDie>();
+        ins.LoadAllAssets<StarFlickering_world>();
+        ins.LoadAllAssets<TouchRotateModel>();
+        ins.LoadAllAssets<TrailDelayActive>();
+        ins.LoadAllAssets<UIDepth>();
+        ins.LoadAllAssets<_AnimationRandomDelay>();
+        ins.LoadAllAssets<_AnimatorContinueOnEnable>();
+        ins.LoadAllAssets<_BillBoard>();
+        ins.LoadAllAssets<_BillBoard_UpdatePerFrame>();
+        ins.LoadAllAssets<_CameraMove>();
+        ins.LoadAllAssets<_CameraMove_Galaxy>();
+        ins.LoadAllAssets<_ItemVisibleSetting>();
+        ins.LoadAllAssets<_WorldTouchPanel>();
+        ins.LoadAllAssets<AudioManager>();
+        ins.LoadAllAssets<SoundTrigger>();
+        ins.LoadAllAssets<TimeManager>();
+        ins.LoadAllAssets<UpdateManager>();
+        ins.LoadAllAssets<_Scheduler>();
+        ins.LoadAllAssets<FeatureSwitch>();
+        ins.LoadAllAssets<_LoadingProfiler>();
+        ins.LoadAllAssets<_SwitchServerList>();
+        ins.LoadAllAssets<QuickLocalize>();
+        ins.LoadAllAssets<_JDHttp>();
+        ins.LoadAllAssets<_JDSocketManager>();
+        ins.LoadAllAssets<_NetworkLoading>();
+        ins.LoadAllAssets<_TouchBlockLayer>();
+        ins.LoadAllAssets<ReassignShader>();
+        ins.LoadAllAssets<_AssetsManager>();
+        ins.LoadAllAssets<LocalAccount>();
+        ins.LoadAllAssets<SDKCallback>();
+        ins.LoadAllAssets<CameraAdapt>();
+        ins.LoadAllAssets<ContinuousSlider>();
+        // EmptyButton is declared under the UnityEngine.UI namespace, so it needs that qualified
+        // name even though it is not one of the library's own components.
+        ins.LoadAllAssets<UnityEngine.UI.EmptyButton>();
+        ins.LoadAllAssets<InputFieldLimit>();
+        ins.LoadAllAssets<JDCanvasScaler>();
+        ins.LoadAllAssets<ObjectGroup>();
+        ins.LoadAllAssets<Text4Coord>();
+        ins.LoadAllAssets<TextUnderLine>();
+        ins.LoadAllAssets<UIPolygon>();
+        ins.LoadAllAssets<VerticalAdaptElement>();
+        ins.LoadAllAssets<CameraRotateRound>();
+        ins.LoadAllAssets<_AlertError>();
+        ins.LoadAllAssets<_AlertLoading>();
+        ins.LoadAllAssets<_AlertOk>();
+        ins.LoadAllAssets<_AlertYesNo>();
+        ins.LoadAllAssets<_FpsCounter>();
+        ins.LoadAllAssets<_Hint>();
+        ins.LoadAllAssets<_HintOld>();
+        ins.LoadAllAssets<Downloader>();
+        ins.LoadAllAssets<TestTemplate>();
+    }
+}

@@ -1,0 +1,4 @@
+public class P_ServerNotice
+{
+    public News news;
+}
