@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using com.game.protocol;
-using ZensaDex.Protocol;
 
 /// <summary>
 /// Entity for one ship. Each part (model, UI, stats, buffs, shield, stealth, scatter relay) is a

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ObviLia.Storage;
 using Debug = UnityEngine.Debug;
 using UnityEngine;
-using ObviLia;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
-using ObviLia.Asset;
-using ObviLia.Network;
-using ObviLia.Config;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Kernel;
 
 /// <summary>
 /// Forwards every call to the added systems in the order they were added.

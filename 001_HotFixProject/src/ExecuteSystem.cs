@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Kernel;
 
 /// <summary>
 /// Each Execute call runs the subclass Execute once, on the collected entities that pass Filter.

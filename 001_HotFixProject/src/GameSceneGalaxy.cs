@@ -1,4 +1,3 @@
-using Engine;
 using UnityEngine;
 
 public class GameSceneGalaxy : GameScene

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Engine;
 using UnityEngine;
 
 public class GameSceneWorld : GameScene

@@ -1,4 +1,3 @@
-using _Cfg;
 using UnityEngine;
 using UnityEngine.UI;
 

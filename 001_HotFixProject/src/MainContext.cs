@@ -1,5 +1,4 @@
 using System;
-using MIRENO.Utility;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Kernel;
 
 /// <summary>
 /// Runs Execute on every entity of the group whenever the group is not empty. GetTrigger runs from

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Extension;
 using UnityEngine;
 using RectTransform = UnityEngine.RectTransform;
 using Text = UnityEngine.UI.Text;

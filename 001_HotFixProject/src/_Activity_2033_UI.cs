@@ -1,7 +1,5 @@
 using System;
 using DG.Tweening;
-using Extension;
-using Bear.Module.Charge;
 using UnityEngine;
 using RectTransform = UnityEngine.RectTransform;
 using Text = UnityEngine.UI.Text;

@@ -1,4 +1,3 @@
-using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;
 

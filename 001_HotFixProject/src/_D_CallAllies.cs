@@ -1,4 +1,3 @@
-using Assets.Script.Bravetec;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Assets.Script.Bravetec;
 using System;
 using System.Globalization;
 using UnityEngine;

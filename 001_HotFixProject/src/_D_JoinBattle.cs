@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using _PlanetWar;
-using lg;
 
 /// <summary>
 /// Dialog for joining a battle; the planet war module does the work and gets the world unit info on

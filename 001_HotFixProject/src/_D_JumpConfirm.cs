@@ -1,5 +1,4 @@
 using System;
-using _Cfg;
 using UnityEngine;
 using UnityEngine.UI;
 

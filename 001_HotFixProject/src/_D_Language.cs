@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using _Cfg;
 
 /// <summary>
 /// Full-screen language settings; the setting object builds the list from the scroll content when

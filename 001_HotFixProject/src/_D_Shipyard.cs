@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Data;
 
 /// <summary>
 /// Shipyard building window with idle, defence and rebuild tabs.

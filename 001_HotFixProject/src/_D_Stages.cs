@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using Dxx.Util;
 using UnityEngine.UI;
-using HedgehogTeam.EasyTouch;
 using DG.Tweening;
 
 /// <summary>

@@ -1,12 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PureMVC.Patterns;
-using ProtoBuf;
 
-using Quavelia.JDFramework;
 
-using Quavelia.JDFramework.UI.Dialog;
-using Quavelia.JDFramework.Manager;
 
 public class _D_Warehouse : BuildingDialog
 {

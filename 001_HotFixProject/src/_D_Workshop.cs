@@ -1,5 +1,3 @@
-using Quavelia.JDFramework;
-using Quavelia.JDFramework.UI.Dialog;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,5 @@
-using Quavelia.JDFramework;
 using UnityEngine;
 using UnityEngine.UI;
-using Quavelia.JDFramework.UI.Dialog;
 
 public class _D_WorkShopExtend : Dialog
 {

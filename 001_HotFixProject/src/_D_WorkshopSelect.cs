@@ -1,6 +1,4 @@
 using DG.Tweening;
-using Quavelia.JDFramework;
-using Quavelia.JDFramework.UI.Dialog;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

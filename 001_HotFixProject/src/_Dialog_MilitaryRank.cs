@@ -1,4 +1,3 @@
-using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityHelper;
 
 /// <summary>
 /// Controls the attack-mode picker: three mode items, the target's name, coordinates and base

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using UnityHelper;
 
 /// <summary>
 /// One attack-mode entry. It works out whether the mode is usable for the target, its travel time,

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using UnityHelper;
 
 /// <summary>
 /// A ship card in the fleet screen: name, level and quality colours, plus a soldier bar filled from

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Events;
-using Assets.Script.Common;
-using com.lanroria.ProtoBuf;
-using CSProtocol;
 
 
 /// <summary>

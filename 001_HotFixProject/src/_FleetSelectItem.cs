@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CSProtocol;
 
 /// <summary>
 /// One row in the ship picker; it either assigns the chosen ship to a numbered fleet or to a guard

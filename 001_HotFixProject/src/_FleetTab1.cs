@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.Events;
-using CSProtocol;
 using DG.Tweening;
 
 /// <summary>

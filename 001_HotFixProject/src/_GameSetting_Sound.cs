@@ -1,4 +1,3 @@
-using UiSetting;
 using UnityEngine;
 
 /// <summary>

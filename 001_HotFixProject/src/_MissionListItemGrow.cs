@@ -1,4 +1,3 @@
-using LuaFramework;
 using DG.Tweening;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using Msg.ClientMessage;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Msg.ClientMessage;
 
 /// <summary>
 /// Keeps up to three _QuickFleetActionMod bars for the player's own fleet actions; extra actions

@@ -1,5 +1,4 @@
 using System;
-using DalteVik;
 using UnityEngine;
 using UnityEngine.UI;
 

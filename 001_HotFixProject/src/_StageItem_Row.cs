@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DalteVik;
 using UnityEngine;
 using UnityEngine.UI;
 

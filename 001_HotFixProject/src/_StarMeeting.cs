@@ -1,4 +1,3 @@
-using DalteVik;
 using UnityEngine;
 using UnityEngine.UI;
 

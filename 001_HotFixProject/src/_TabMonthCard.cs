@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using PCustom;
-using Cfg;
 /// <summary>
 /// VIP month-card tab: buying the card unlocks a timed discount gift pack, and both countdowns are
 /// refreshed every server second.

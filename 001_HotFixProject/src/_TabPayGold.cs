@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using PCustom;
-using Cfg;
 
 /// <summary>
 /// Currency top-up tab. It lists the pay products and shows the shop affinity level and its

@@ -1,8 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Cfg;
-using PCustom;
 
 /// <summary>
 /// 研究

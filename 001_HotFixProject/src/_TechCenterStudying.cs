@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Cfg;
-using PCustom;
 
 /// <summary>
 /// 研究中

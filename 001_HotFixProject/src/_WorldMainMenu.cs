@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using LitJson;
-using SimpleJSON;
-using JdSdk;
 using UnityEngine.UI;
 
 public class _WorldMainMenu : IUpdate

@@ -12,8 +12,6 @@ using UnityEngine;
 using System.Text.RegularExpressions;
 using UnityEngine.EventSystems;
 using I2.Loc;
-using JetBrains.Annotations;
-using App.Msg;
 
 
 internal partial class CLR_StaticRef
