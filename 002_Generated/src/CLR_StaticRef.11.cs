@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// Never meant to be called at run time: each line is a typed call site that the binding generator
 /// scans, so that the generic call gets a binding.
 /// </summary>
-class CLR_StaticRef
+partial class CLR_StaticRef
 {
     /// <summary>
     /// Each call uses a different type argument, because the generator sees one generic

@@ -7,7 +7,7 @@ using UnityEngine;
 /// listed. The calls refer to these types in compiled code so that the script runtime can look them
 /// up on a game object. No fields are kept, and a call changes no state in this class.
 /// </summary>
-internal class CLR_StaticRef {
+internal partial class CLR_StaticRef {
     /// <summary>
     /// Every call below passes a new, empty list and then drops it, so nothing found is kept or
     /// returned. The method only makes sense as a list of type references, not as a query. If ins

@@ -7,7 +7,7 @@ using UnityEngine;
 /// Any type that interpreted scripts pass to LoadAssetAsync&lt;T&gt; must therefore appear here, or
 /// that call has no native body on the device.
 /// </summary>
-internal class CLR_StaticRef
+internal partial class CLR_StaticRef
 {
     /// <summary>
     /// Nothing in the game needs to call this method for it to work. Its value comes from the calls

@@ -25,7 +25,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 
-internal class CLR_StaticRef {
+internal partial class CLR_StaticRef {
     /// <summary>
     /// Calling this method is not what matters. Each line names one closed generic form of
     /// GameObject.GetComponents&lt;T&gt;(List&lt;T&gt;), so that form exists in the built game and

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// that instantiation later. When a new component or interface type needs to be queried from script
 /// code this way, add a line for it here.
 /// </summary>
-internal class CLR_StaticRef
+internal partial class CLR_StaticRef
 {
     /// <summary>
     /// arg_0 is never read; every call passes false on its own. A null ins throws at the first

@@ -13,7 +13,7 @@ using UnityEngine.Timeline;
 using UnityEditor;
 #endif
 
-internal class CLR_StaticRef
+internal partial class CLR_StaticRef
 {
 	public static void Method_ObjectGroup_Get(ObjectGroup ins, string path)
 	{

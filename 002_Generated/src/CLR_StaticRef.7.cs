@@ -15,7 +15,7 @@ using ILRuntime.Runtime.Stack;
 /// type and its GetComponent instantiation in the built player, including under AOT and code
 /// stripping, so lookups made from ILRuntime scripts can be bound to them.
 /// </summary>
-class CLR_StaticRef
+partial class CLR_StaticRef
 {
     /// <summary>
     /// Calling this at runtime would only do a lookup per type and discard every result, so the

@@ -14,7 +14,7 @@ using YourGameDataType=System.Int32;
 /// is present in the built player and scripted code running in ILRuntime can call LoadAsset with
 /// that T. Nothing reads the results; the calls exist only so the types are referenced.
 /// </summary>
-internal class CLR_StaticRef
+internal partial class CLR_StaticRef
 {
 /// <summary>
 /// Each type argument must derive from UnityEngine.Object, because LoadAsset&lt;T&gt; carries that

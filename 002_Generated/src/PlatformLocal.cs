@@ -45,6 +45,8 @@ public class PlatformLocal : IPlatform
 
 	public virtual string GetMainServerUrl()
 	{
+        string envUrl = Environment.GetEnvironmentVariable("P16_MAIN_SERVER_URL");
+        if (!string.IsNullOrEmpty(envUrl)) return envUrl;
         // Unknown or empty names fall through to the same URL as "luobo".
         switch (TestPlatformName)
         {

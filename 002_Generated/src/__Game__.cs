@@ -228,7 +228,7 @@ public class __Game__ : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Time.fixedDeltaTime = 0.033f;
 
-        if (ScreenAdapt.Resolution == Resolution.None)
+        if (ScreenAdapt.Resolution == AdaptResolution.None)
         {
             Debug.LogError("Setting Adapt Resolution failed");
         }

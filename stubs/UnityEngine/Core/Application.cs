@@ -1,0 +1,134 @@
+// Stand-in for UnityEngine.Application, PlayerPrefs and Debug: paths under one data folder of the run, logs, quit.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
+    }
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian,
+        Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish,
+        Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        public static event LogCallback logMessageReceivedThreaded;
+
+        static string s_Root;
+        /// <summary>Stand-in only: the run's data folder (set by the host before anything reads a path).</summary>
+        public static string DataFolder
+        {
+            get
+            {
+                if (s_Root == null)
+                {
+                    s_Root = Environment.GetEnvironmentVariable("UNITY_DATA_DIR");
+                    if (string.IsNullOrEmpty(s_Root)) s_Root = Path.Combine(Path.GetTempPath(), "unity-run-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                }
+                Directory.CreateDirectory(s_Root);
+                return s_Root;
+            }
+            set { s_Root = Path.GetFullPath(value); }
+        }
+        static string Sub(string n) { var p = Path.Combine(DataFolder, n); Directory.CreateDirectory(p); return p; }
+        public static string dataPath => Sub("Data");
+        public static string persistentDataPath => Sub("persistent");
+        public static string streamingAssetsPath => Sub("StreamingAssets");
+        public static string temporaryCachePath => Sub("cache");
+
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static bool isEditor => false;
+        public static bool isPlaying => true;
+        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+        public static string version { get; set; } = "1.0.0";
+        public static string unityVersion => "2017.4.0f1";
+        public static string identifier { get; set; } = "com.game.client";
+        [Obsolete] public static string bundleIdentifier => identifier;
+        public static string productName { get; set; } = "Game";
+        public static string companyName { get; set; } = "Company";
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static bool isFocused { get; internal set; } = true;
+
+        /// <summary>URLs the game asked to open (the stand-in records them).</summary>
+        public static readonly List<string> OpenedUrls = new List<string>();
+        public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("[OpenURL] " + url); }
+        public static void Quit() => PlayerLoop.RequestQuit();
+
+        internal static void Emit(string condition, string stack, LogType type)
+        {
+            try { logMessageReceived?.Invoke(condition, stack, type); } catch { }
+            try { logMessageReceivedThreaded?.Invoke(condition, stack, type); } catch { }
+        }
+    }
+
+    public sealed class Debug
+    {
+        public static bool isDebugBuild => true;
+        public static void Log(object message) => Emit(message, LogType.Log);
+        public static void Log(object message, Object context) => Emit(message, LogType.Log);
+        public static void LogFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Log);
+        public static void LogWarning(object message) => Emit(message, LogType.Warning);
+        public static void LogWarning(object message, Object context) => Emit(message, LogType.Warning);
+        public static void LogWarningFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Warning);
+        public static void LogError(object message) => Emit(message, LogType.Error);
+        public static void LogError(object message, Object context) => Emit(message, LogType.Error);
+        public static void LogErrorFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Error);
+        public static void LogException(Exception exception) => Application.Emit(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
+        public static void LogException(Exception exception, Object context) => LogException(exception);
+        public static void Assert(bool condition) { if (!condition) Emit("Assertion failed", LogType.Assert); }
+        public static void Assert(bool condition, object message) { if (!condition) Emit(message, LogType.Assert); }
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+        public static void DrawRay(Vector3 start, Vector3 dir) { }
+        static void Emit(object message, LogType type) => Application.Emit(message?.ToString() ?? "Null", type >= LogType.Log ? "" : Environment.StackTrace, type);
+    }
+
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> s_Data;
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+
+        static Dictionary<string, JsonElement> Data
+        {
+            get
+            {
+                if (s_Data != null) return s_Data;
+                try { s_Data = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath)) : null; } catch { s_Data = null; }
+                return s_Data ??= new Dictionary<string, JsonElement>();
+            }
+        }
+        static void Set(string key, object v) { Data[key] = JsonSerializer.SerializeToElement(v); Save(); }
+
+        public static void SetInt(string key, int value) => Set(key, value);
+        public static void SetFloat(string key, float value) => Set(key, value);
+        public static void SetString(string key, string value) => Set(key, value ?? "");
+        public static int GetInt(string key) => GetInt(key, 0);
+        public static int GetInt(string key, int defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out var i) ? i : defaultValue;
+        public static float GetFloat(string key) => GetFloat(key, 0f);
+        public static float GetFloat(string key, float defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
+        public static string GetString(string key) => GetString(key, "");
+        public static string GetString(string key, string defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
+        public static bool HasKey(string key) => Data.ContainsKey(key);
+        public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
+        public static void DeleteAll() { Data.Clear(); Save(); }
+        public static void Save()
+        {
+            try { File.WriteAllText(FilePath, JsonSerializer.Serialize(Data, new JsonSerializerOptions { WriteIndented = true })); }
+            catch (Exception e) { Console.Error.WriteLine("PlayerPrefs save failed: " + e.Message); }
+        }
+    }
+}

@@ -1,0 +1,191 @@
+// Stand-in for Resources and AssetBundle: the game's assets are not here, so loads give blank placeholders named after the asset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    // Makes (and remembers) the placeholder for a missing asset.
+    public static class Placeholders
+    {
+        static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<(string, Type), Object> s_Assets = new Dictionary<(string, Type), Object>();
+
+        public static string AssetName(string path)
+        {
+            if (string.IsNullOrEmpty(path)) return "";
+            var n = path.Replace('\\', '/');
+            n = n.Substring(n.LastIndexOf('/') + 1);
+            int dot = n.LastIndexOf('.');
+            if (dot > 0 && n.Length - dot <= 9 && path.Contains("/")) n = n.Substring(0, dot);
+            return n;
+        }
+
+        /// <summary>A placeholder prefab: an inactive template outside any scene; Find/GetComponent inside it create what is asked.</summary>
+        public static GameObject Prefab(string path, string key = null)
+        {
+            key = key ?? path;
+            if (s_Prefabs.TryGetValue(key, out var go) && go) return go;
+            go = GameObject.CreatePlaceholderTemplate(AssetName(path));
+            s_Prefabs[key] = go;
+            return go;
+        }
+
+        /// <summary>The placeholder asset of a type: GameObject -> prefab, component -> the prefab's component, other types -> a blank instance.</summary>
+        public static Object Get(string path, Type type, string key = null)
+        {
+            key = key ?? path;
+            if (type == null || type == typeof(Object) || type == typeof(GameObject)) return Prefab(path, key);
+            if (typeof(Component).IsAssignableFrom(type)) return Prefab(path, key).GetComponent(type);
+            if (s_Assets.TryGetValue((key, type), out var a) && a) return a;
+            var ct = type;
+            if (ct.IsAbstract) ct = ConcreteAsset(type);
+            if (ct == null) return null;
+            try { a = (Object)Activator.CreateInstance(ct, true); }
+            catch (Exception e) { Debug.LogWarning("No placeholder for " + type.Name + " '" + path + "': " + e.Message); return null; }
+            a.name = AssetName(path);
+            return s_Assets[(key, type)] = a;
+        }
+
+        /// <summary>A placeholder object in the active scene (e.g. the boot scene's objects): Find/GetComponent inside it create what is asked.</summary>
+        public static GameObject SceneObject(string name)
+        {
+            var go = new GameObject(name);
+            go.m_Placeholder = true;
+            return go;
+        }
+
+        [ThreadStatic] static int s_FillDepth;
+        // A component that comes with a missing asset gets what its serialized fields would hold:
+        // object references become placeholder children/assets named after the field, lists and arrays empty, strings "".
+        internal static void FillSerializedFields(Component c)
+        {
+            if (s_FillDepth > 3) return;
+            s_FillDepth++;
+            try
+            {
+                for (var t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsNotSerialized || f.IsLiteral) continue;
+                        if (!f.IsPublic && !HasSerializeField(f)) continue;
+                        var ft = f.FieldType; var v = f.GetValue(c);
+                        if (typeof(Object).IsAssignableFrom(ft))
+                        {
+                            if (v is Object o && o) continue;
+                            Object nv;
+                            if (ft == typeof(GameObject)) nv = c.transform.Find(f.Name).gameObject;
+                            else if (typeof(Transform).IsAssignableFrom(ft)) nv = c.transform.Find(f.Name);
+                            else if (typeof(Component).IsAssignableFrom(ft)) nv = c.transform.Find(f.Name).gameObject.GetComponent(ft);
+                            else nv = Get(f.Name, ft);
+                            if (nv != null && ft.IsInstanceOfType(nv)) f.SetValue(c, nv);
+                        }
+                        else if (v == null && ft == typeof(string)) f.SetValue(c, "");
+                        else if (v == null && ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                    }
+            }
+            catch (Exception e) { Debug.LogWarning("placeholder fields of " + c.GetType().Name + ": " + e.Message); }
+            finally { s_FillDepth--; }
+        }
+        static bool HasSerializeField(System.Reflection.FieldInfo f)
+        {
+            foreach (var a in f.GetCustomAttributes(true)) if (a.GetType().Name == "SerializeField") return true;
+            return false;
+        }
+
+        static Type ConcreteAsset(Type t)
+        {
+            Type best = null;
+            foreach (var x in t.Assembly.GetTypes())
+                if (!x.IsAbstract && t.IsAssignableFrom(x) && x.GetConstructor(Type.EmptyTypes) != null && (best == null || string.CompareOrdinal(x.Name, best.Name) < 0)) best = x;
+            return best;
+        }
+    }
+
+    public sealed class Resources
+    {
+        public static Object Load(string path) => Placeholders.Get(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Placeholders.Get(path, typeof(T)) as T;
+        public static Object Load(string path, Type systemTypeInstance) => Placeholders.Get(path, systemTypeInstance);
+        public static ResourceRequest LoadAsync(string path) => new ResourceRequest(Load(path));
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(Load<T>(path));
+        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest(Load(path, type));
+        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
+        public static Object[] LoadAll(string path) => new Object[0];
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        string m_Path;
+        static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
+        AssetBundle() { }
+
+        public static AssetBundle LoadFromFile(string path) => LoadFromFile(path, 0, 0);
+        public static AssetBundle LoadFromFile(string path, uint crc) => LoadFromFile(path, crc, 0);
+        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            var b = new AssetBundle { m_Path = path, name = Path.GetFileName(path) };
+            s_Loaded.Add(b);
+            return b;
+        }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
+        public static AssetBundle LoadFromMemory(byte[] binary) { var b = new AssetBundle { m_Path = "<memory>", name = "memory" }; s_Loaded.Add(b); return b; }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
+        public static AssetBundle[] GetAllLoadedAssetBundles() => s_Loaded.ToArray();
+        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (var b in s_Loaded.ToArray()) b.Unload(unloadAllObjects); }
+
+        public bool isStreamedSceneAssetBundle => m_Path != null && m_Path.Replace('\\', '/').Contains("scenes/");
+        public bool Contains(string name) => true;
+        public string[] GetAllAssetNames() => new string[0];
+        public string[] GetAllScenePaths() => new string[0];
+
+        Object Asset(string n, Type t) => Placeholders.Get(n, t, (m_Path ?? "") + "::" + n);
+
+        public Object LoadAsset(string name) => Asset(name, typeof(Object));
+        public T LoadAsset<T>(string name) where T : Object => Asset(name, typeof(T)) as T;
+        public Object LoadAsset(string name, Type type) => Asset(name, type);
+        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
+        public AssetBundleRequest LoadAssetAsync<T>(string name) => new AssetBundleRequest(Asset(name, typeof(T)));
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(Asset(name, type));
+        public Object[] LoadAssetWithSubAssets(string name) => new[] { LoadAsset(name) };
+        public T[] LoadAssetWithSubAssets<T>(string name) where T : Object { var a = LoadAsset<T>(name); return a != null ? new[] { a } : new T[0]; }
+        public Object[] LoadAssetWithSubAssets(string name, Type type) => new[] { LoadAsset(name, type) };
+        public AssetBundleRequest LoadAssetWithSubAssetsAsync(string name) => new AssetBundleRequest(LoadAsset(name), LoadAssetWithSubAssets(name));
+        public AssetBundleRequest LoadAssetWithSubAssetsAsync<T>(string name) { var a = Asset(name, typeof(T)); return new AssetBundleRequest(a, a != null ? new[] { a } : new Object[0]); }
+        public Object[] LoadAllAssets() => new Object[0];
+        public T[] LoadAllAssets<T>() where T : Object => new T[0];
+        public Object[] LoadAllAssets(Type type) => new Object[0];
+        public AssetBundleRequest LoadAllAssetsAsync() => new AssetBundleRequest(null, new Object[0]);
+        public AssetBundleRequest LoadAllAssetsAsync<T>() => new AssetBundleRequest(null, new Object[0]);
+        public void Unload(bool unloadAllLoadedObjects) { s_Loaded.Remove(this); m_Destroyed = true; }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; }
+        public Object[] allAssets { get; }
+        internal AssetBundleRequest(Object a, Object[] all = null) { asset = a; allAssets = all ?? (a != null ? new[] { a } : new Object[0]); SetDone(); }
+    }
+
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        public AssetBundle assetBundle { get; }
+        internal AssetBundleCreateRequest(AssetBundle b) { assetBundle = b; SetDone(); }
+    }
+
+    public sealed class AssetBundleManifest : Object
+    {
+        public string[] GetAllAssetBundles() => new string[0];
+        public string[] GetAllAssetBundlesWithVariant() => new string[0];
+        public string[] GetAllDependencies(string assetBundleName) => new string[0];
+        public string[] GetDirectDependencies(string assetBundleName) => new string[0];
+    }
+}

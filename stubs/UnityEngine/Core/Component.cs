@@ -1,0 +1,200 @@
+// Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: forwarding, life-cycle messages, coroutines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+        public Component() { m_GameObject = GameObject.s_Constructing; }
+
+        public GameObject gameObject => m_GameObject;
+        public Transform transform => m_GameObject?.transform;
+        public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
+        public bool CompareTag(string t) => m_GameObject.tag == t;
+
+        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
+        public T GetComponent<T>() => m_GameObject.GetComponent<T>();
+        public Component GetComponent(string type) => m_GameObject.GetComponent(type);
+        public Component GetComponentInChildren(Type t) => m_GameObject.GetComponentInChildren(t);
+        public Component GetComponentInChildren(Type t, bool includeInactive) => m_GameObject.GetComponentInChildren(t, includeInactive);
+        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
+        public Component GetComponentInParent(Type t) => m_GameObject.GetComponentInParent(t);
+        public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
+        public Component[] GetComponents(Type t) => m_GameObject.GetComponents(t);
+        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
+        public void GetComponents(Type t, List<Component> results) => m_GameObject.GetComponents(t, results);
+        public void GetComponents<T>(List<T> results) => m_GameObject.GetComponents(results);
+        public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => m_GameObject.GetComponentsInChildren(t, includeInactive);
+        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
+        public void GetComponentsInChildren<T>(List<T> results) => m_GameObject.GetComponentsInChildren(results);
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) => m_GameObject.GetComponentsInChildren(includeInactive, result);
+        public Component[] GetComponentsInParent(Type t, bool includeInactive = false) => m_GameObject.GetComponentsInParent(t, includeInactive);
+        public T[] GetComponentsInParent<T>() => m_GameObject.GetComponentsInParent<T>();
+        public T[] GetComponentsInParent<T>(bool includeInactive) => m_GameObject.GetComponentsInParent<T>(includeInactive);
+        public void GetComponentsInParent<T>(bool includeInactive, List<T> results) => m_GameObject.GetComponentsInParent(includeInactive, results);
+
+        public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
+        public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
+        public void SendMessage(string methodName, SendMessageOptions options) => m_GameObject.SendMessage(methodName, options);
+        public void SendMessage(string methodName, object value, SendMessageOptions options) => m_GameObject.SendMessage(methodName, value, options);
+        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_GameObject.BroadcastMessage(methodName, parameter, options);
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool m_Enabled = true;
+        public bool enabled
+        {
+            get => m_Enabled;
+            set
+            {
+                if (m_Enabled == value) return;
+                m_Enabled = value;
+                if (this is MonoBehaviour mb && IsAlive(mb) && m_GameObject != null) mb.Refresh(m_GameObject.activeInHierarchy);
+            }
+        }
+        public bool isActiveAndEnabled => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy && IsAlive(this);
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_Awoken, m_On, m_Started;
+        internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
+
+        public bool useGUILayout { get; set; } = true;
+
+        internal void Refresh(bool goActive)
+        {
+            if (m_Destroyed) return;
+            if (goActive && !m_Awoken)
+            {
+                m_Awoken = true;
+                PlayerLoop.Register(this);
+                Messages.Call(this, Messages.Awake);
+                if (m_Destroyed) return;
+                goActive = m_GameObject.activeInHierarchy;
+            }
+            bool on = goActive && m_Enabled;
+            if (on && !m_On) { m_On = true; Messages.Call(this, Messages.OnEnable); }
+            else if (!on && m_On)
+            {
+                m_On = false;
+                Messages.Call(this, Messages.OnDisable);
+                if (!goActive) StopAllCoroutines();
+            }
+        }
+
+        // first pass: OnDisable; second pass: OnDestroy and unregister.
+        internal void Shutdown(bool final)
+        {
+            if (!final)
+            {
+                if (m_On) { m_On = false; Messages.Call(this, Messages.OnDisable); }
+                StopAllCoroutines();
+                return;
+            }
+            if (m_Destroyed) return;
+            m_Destroyed = true;
+            if (m_Awoken) Messages.Call(this, Messages.OnDestroy);
+            PlayerLoop.Unregister(this);
+        }
+
+        public static void print(object message) => Debug.Log(message);
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null) throw new NullReferenceException("routine is null");
+            if (!IsAlive(this) || !m_GameObject.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                return null;
+            }
+            var co = new Coroutine(this, routine);
+            m_Coroutines.Add(co);
+            PlayerLoop.StartCoroutine(co);
+            return co;
+        }
+        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            var m = Messages.Find(GetType(), methodName, value == null ? 0 : 1);
+            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+            var r = m.Invoke(this, value == null ? null : new[] { value }) as IEnumerator;
+            if (r == null) return null;
+            var co = StartCoroutine(r);
+            if (co != null) co.m_MethodName = methodName;
+            return co;
+        }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
+        public void StopCoroutine(IEnumerator routine) { foreach (var c in m_Coroutines.ToArray()) if (c.m_Root == routine) c.Stop(); }
+        public void StopCoroutine(string methodName) { foreach (var c in m_Coroutines.ToArray()) if (c.m_MethodName == methodName) c.Stop(); }
+        public void StopAllCoroutines() { foreach (var c in m_Coroutines.ToArray()) c.Stop(); }
+
+        public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            StartCoroutine(InvokeRoutine(methodName, time, repeatRate)).m_MethodName = "\0invoke:" + methodName;
+        }
+        IEnumerator InvokeRoutine(string methodName, float time, float rate)
+        {
+            if (time > 0) yield return new WaitForSeconds(time);
+            while (true)
+            {
+                Messages.Call(this, methodName);
+                if (rate <= 0) yield break;
+                yield return new WaitForSeconds(rate);
+            }
+        }
+        public void CancelInvoke() { foreach (var c in m_Coroutines.ToArray()) if (c.m_MethodName != null && c.m_MethodName.StartsWith("\0invoke:")) c.Stop(); }
+        public void CancelInvoke(string methodName) => StopCoroutine("\0invoke:" + methodName);
+        public bool IsInvoking(string methodName) => m_Coroutines.Exists(c => c.m_MethodName == "\0invoke:" + methodName && !c.m_Done);
+    }
+
+    // Finds and calls Unity message methods by name (any visibility, declared anywhere in the class chain).
+    internal static class Messages
+    {
+        public const string Awake = "Awake", OnEnable = "OnEnable", OnDisable = "OnDisable", Start = "Start", Update = "Update", LateUpdate = "LateUpdate", OnDestroy = "OnDestroy";
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_Cache = new Dictionary<(Type, string, int), MethodInfo>();
+
+        public static MethodInfo Find(Type type, string name, int argc)
+        {
+            var key = (type, name, argc);
+            lock (s_Cache)
+            {
+                if (s_Cache.TryGetValue(key, out var m)) return m;
+                MethodInfo found = null, any = null;
+                for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+                    foreach (var mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (mi.Name != name || mi.IsGenericMethodDefinition) continue;
+                        int n = mi.GetParameters().Length;
+                        if (n == argc) { found = mi; break; }
+                        if (n <= 1 && any == null) any = mi;
+                    }
+                return s_Cache[key] = found ?? any;
+            }
+        }
+
+        public static bool Call(MonoBehaviour target, string name, object arg = null, bool hasArg = false)
+        {
+            var m = Find(target.GetType(), name, arg != null || hasArg ? 1 : 0);
+            if (m == null) return false;
+            try
+            {
+                var ps = m.GetParameters();
+                object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+                var r = m.Invoke(target, args);
+                if (r is IEnumerator e && IsAlive(target) && target.m_GameObject.activeInHierarchy) target.StartCoroutine(e);
+            }
+            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex, target); }
+            return true;
+        }
+        static bool IsAlive(Object o) => o;
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for Unity's Canvas, CanvasGroup and CanvasRenderer: they keep their settings; a canvas's pixel rectangle follows its camera or the Screen.
+namespace UnityEngine
+{
+    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+
+    public sealed class Canvas : Behaviour
+    {
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+        public float planeDistance { get; set; } = 100f;
+        public int sortingOrder { get; set; }
+        public bool overrideSorting { get; set; }
+        public int sortingLayerID { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public float scaleFactor { get; set; } = 1f;
+        public float referencePixelsPerUnit { get; set; } = 100f;
+        public bool pixelPerfect { get; set; }
+
+        // A nested canvas sits under another canvas in the hierarchy.
+        public bool isRootCanvas => FindParentCanvas() == null;
+
+        // The topmost canvas above (or at) this one.
+        public Canvas rootCanvas
+        {
+            get
+            {
+                Canvas c = this, p;
+                while ((p = c.FindParentCanvas()) != null) c = p;
+                return c;
+            }
+        }
+
+        Canvas FindParentCanvas()
+        {
+            for (var t = transform.parent; t != null; t = t.parent)
+                foreach (var c in t.GetComponents<Canvas>())
+                    if (c != null) return c;
+            return null;
+        }
+
+        public Rect pixelRect
+        {
+            get
+            {
+                var root = rootCanvas;
+                if (root.renderMode != RenderMode.ScreenSpaceOverlay && root.worldCamera != null) return root.worldCamera.pixelRect;
+                return new Rect(0f, 0f, Screen.width, Screen.height);
+            }
+        }
+
+        public static void ForceUpdateCanvases() { }
+    }
+
+    public sealed class CanvasGroup : Component, ICanvasRaycastFilter
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+        public bool ignoreParentGroups { get; set; }
+    }
+
+    public sealed class CanvasRenderer : Component
+    {
+        Color _color = new Color(1f, 1f, 1f, 1f);
+        float _alpha = 1f;
+        public bool cull { get; set; }
+        public void SetColor(Color color) => _color = color;
+        public Color GetColor() => _color;
+        public void SetAlpha(float alpha) => _alpha = alpha;
+        public float GetAlpha() => _alpha;
+    }
+}
