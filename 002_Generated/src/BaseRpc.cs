@@ -58,8 +58,9 @@ public static class BaseRpc
         {
             _NetworkLoading.Instance.Show(index, LoadingDelay);
         }
+        string head = JsonMapper.ToJson(new[] { req.Func }); // ["method"]
         string args = string.IsNullOrEmpty(param) ? "[]" : param;
-        socket.SendFrame(index, OPCODE_REQUEST, "[" + JsonMapper.ToJson(req.Func) + "," + args + "]");
+        socket.SendFrame(index, OPCODE_REQUEST, head.Substring(0, head.Length - 1) + "," + args + "]");
         return index;
     }
 
