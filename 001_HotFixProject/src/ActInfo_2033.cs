@@ -106,7 +106,7 @@ public class ActInfo_2033 : ActivityInfo
 				ac();
 			}
 			// Sent after the ticket is spent, so the reminder reflects the remaining tickets.
-			EventCenter.Instance.RemindActivity.Broadcast(this._aid, this.IsAvaliable(), false, null);
+			EventCenter.Instance.RemindActivity.Broadcast(this._aid, this.IsAvaliable());
 		});
 	}
 }

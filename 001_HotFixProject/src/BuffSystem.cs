@@ -1,4 +1,4 @@
-public partial class BuffSystem : ExecuteSystem<BattleUnit>
+public abstract partial class BuffSystem : ExecuteSystem<BattleUnit>
 {
     /// <summary>
     /// Both constructors forward to ExecuteSystem.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Debug = UnityEngine.Debug;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;

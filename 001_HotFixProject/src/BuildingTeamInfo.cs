@@ -16,7 +16,7 @@ public class BuildingTeamInfo : UniqueModule
     /// </summary>
     public long build_team_ts;
 
-    public void Refresh(Action callback)
+    public void Refresh(Action callback = null)
     {
         Rpc.Send<List<P_BuildingTeamInfo>>("getBuildingTeamInfo", null, (data) =>
         {

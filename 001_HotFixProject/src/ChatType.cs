@@ -22,6 +22,7 @@ public enum ChatType
 	Call = 29,
 	Maintance = 101,
 	LuckyRoll = 102,
+	StaminaTip = 103, // 体力提示, not shown in the chat list
 	SelectPrepare = 301,
 	SelectBegin = 302,
 	SelectEnd = 303,

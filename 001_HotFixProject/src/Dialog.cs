@@ -96,7 +96,7 @@ public abstract class Dialog : JDBehaviour
         {
             BtnHelp.onClick.AddListener(() =>
             {
-                if (HelpType.NONE != helpType)
+                if (HelpType.None != helpType)
                 {
                     DialogManager.Show<_D_Top_HelpDesc>().OnShow(helpType, null);
                 }

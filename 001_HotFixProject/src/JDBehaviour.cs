@@ -6,7 +6,7 @@ using UnityEngine;
 /// Plain class rather than a MonoBehaviour; it borrows coroutines and destruction from shared
 /// managers.
 /// </summary>
-public abstract class JDBehaviour : IModule
+public abstract partial class JDBehaviour : IModule
 {
 	private Transform _transform;
 

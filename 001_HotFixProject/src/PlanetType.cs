@@ -50,5 +50,6 @@ public enum PlanetType
 
 	FarmRes = 21, // Y星区领地
 
-	ThroneGuard = 22 // Y星区王座守护者
+	ThroneGuard = 22, // Y星区王座守护者
+	Portal = 23 // 传送门
 }

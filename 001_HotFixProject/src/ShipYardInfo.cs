@@ -1296,7 +1296,7 @@ public class ShipYardInfo : UniqueModule
                     P_ShipAttrChange attributeChange = new P_ShipAttrChange
                     {
                         ship_id = shipid,
-                        laser = type == ShipAttributeType.Cannon ? (newAttriDic.ContainsKey(type) ? newAttriDic[type] : 0) : 0,
+                        laser = type == ShipAttributeType.Laser ? (newAttriDic.ContainsKey(type) ? newAttriDic[type] : 0) : 0,
                         aircraft = type == ShipAttributeType.AirCraft ? (newAttriDic.ContainsKey(type) ? newAttriDic[type] : 0) : 0,
                         anti_aircraft = newAttriDic.ContainsKey(anti_air) ? newAttriDic[anti_air] : 0,
                         shield = newAttriDic.ContainsKey(shield) ? newAttriDic[shield] : 0,

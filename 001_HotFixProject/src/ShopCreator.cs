@@ -511,7 +511,7 @@ public class _D_RebelShipSelect : Dialog
             // count.
             if (items == null || items.Count == 0 || items.Count == 1 && Cfg.Ship.IsPlayerShip(items[0].itemid))
             {
-                DialogManager.Show<_D_ShipDisplay>().OnShow(shipId, isNew: false, callback: () =>
+                DialogManager.Show<_D_ShipDisplay>().OnShow(shipId, firstShow: false, callback: () =>
                     {
                         DialogManager.Show<_D_JumpConfirm>().DoGetNewShip(shipId);
                     });

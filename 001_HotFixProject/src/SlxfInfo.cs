@@ -75,7 +75,7 @@ public class SlxfInfo : UniqueModule
         return false;
     }
 
-    public void GetSlxfReward(int tid, System.Action ac)
+    public void GetSlxfReward(int tid, System.Action ac = null)
     {
         Rpc.SendWithTouchBlocking<ActivityInfo.P_ActCommonReward>("getStateSlxfReward", Json.ToJsonString(tid), (data) =>
         {

@@ -130,4 +130,7 @@ public static class SoundType
 	public const int ID_10011 = 10011;//技能音效-专家维修	
 	public const int ID_10012 = 10012;
 
+	public const int building_click = ID_2006; // 点击建筑
+	public const int building_unlock = ID_2007; // 建筑解锁
+	public const int military_uplevel = ID_2008; // 生产/科研完成
 }

@@ -269,7 +269,7 @@ public class Uinfo
         }
         BroadcastItemEvent(bidirectionalItems);
     }
-    public void AddItem(string items, bool increase, bool blockShowShip = false)
+    public void AddItem(string items, bool increase = true, bool blockShowShip = false)
     {
         P_Item[] bag_item = items.ParseItem();
         // With increase false every parsed count is negated, so the same string can both grant and

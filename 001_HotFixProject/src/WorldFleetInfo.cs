@@ -123,7 +123,7 @@ public class WorldFleetInfo
     /// changes the wording. Only the Res branch and the unprotected path check callBackPositive for
     /// null.
     /// </summary>
-    public void CheckFleet_Alert(P_WorldUnitInfo targetInfo, System.Action callBackPositive, System.Action callBackNagetive, bool skipProtectCheck = false, bool firstAttack = true)
+    public void CheckFleet_Alert(P_WorldUnitInfo targetInfo, System.Action callBackPositive, System.Action callBackNagetive = null, bool skipProtectCheck = false, bool firstAttack = true)
     {
         if (!skipProtectCheck && Uinfo.Instance.Player.Info.protect_ts > TimeManager.ServerTimestamp)
         {
@@ -657,7 +657,7 @@ public class WorldFleetInfo
         else
         {
 
-            DialogManager.Show<_D_BuyProp>().SetFleetAction(_fleetInfo).OnShow_2(PropType.CallBack, (selectitem, usetype, price) => {
+            DialogManager.Show<_D_BuyProp>().SetFleetAction(_fleetInfo).OnShow_2(PropType.FleetRecall, (selectitem, usetype, price) => {
                 string pars = "";
                 int index = 0;
                 // Index: 12001 gives 6, 11005 gives 1, anything else 2, and buying adds 2. E.g.

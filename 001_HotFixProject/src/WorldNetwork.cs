@@ -188,7 +188,7 @@ public class WorldNetwork {
 			if(openFalseTip) {
 				//士兵数量不足，快来补充吧！
 				JDDebug.Dump ("CallSolderLack", "");
-				DialogManager.Show<_D_JumpConfirm>().OnShow(JumpType.SOLDIER, () => {
+				DialogManager.Show<_D_JumpConfirm>().OnShow(JumpType.Soldier, () => {
 					if (callback_false != null) {
 						Uinfo.Instance.Soldier.Refresh (delegate {
 							Uinfo.Instance.ShipYard.Refresh (callback_false);

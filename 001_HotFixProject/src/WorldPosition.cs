@@ -82,13 +82,13 @@ public class WorldPosition {
     float outx=0.0f;
     float outy=0.0f;
     public void WorldPosToScenePos_float(WorldVector2 itemPos, out float x, out float y) { // 世界 to 真实, 随unit_size变化。 地图大小和主堡在屏幕上大小随之变化
-        WorldPositionCul.WorldPosToScenePos_float(itemPos.ToFloat(), COS, SIN, _anchor.ToFloat(), ref outx, ref outy);
+        WorldPositionCul.WorldPosToScenePos_float(itemPos.ToFloat(), COS, SIN, _anchor.ToFloat(), out outx, out outy);
         x = outx;
         y = outy;
     }
 
     public void WorldPosToScenePos_float(float wx,float wy, out float x, out float y) { // 世界 to 真实, 随unit_size变化。 地图大小和主堡在屏幕上大小随之变化
-        WorldPositionCul.WorldPosToScenePos_float(wx,wy, COS, SIN, _anchor.ToFloat(), ref outx, ref outy);
+        WorldPositionCul.WorldPosToScenePos_float(wx,wy, COS, SIN, _anchor.ToFloat(), out outx, out outy);
         x = outx;
         y = outy;
     }
@@ -98,7 +98,7 @@ public class WorldPosition {
     }
 
     public void ScenePosToWorldPos_float(WorldVector2 scenePos, out float x, out float y) { // 真实 to 世界.  随unit_size变化
-        WorldPositionCul.ScenePosToWorldPos_float(scenePos.ToFloat(), COS, SIN, _anchor.ToFloat(), ref outx, ref outy);
+        WorldPositionCul.ScenePosToWorldPos_float(scenePos.ToFloat(), COS, SIN, _anchor.ToFloat(), out outx, out outy);
         x = outx;
         y = outy;
     }

@@ -44,7 +44,7 @@ public class WorldUtils
 
                 int _sel=0;
 
-                if (type == SelectUseItem.HavePropToUse)
+                if (type == SelectUseItem.USE)
                 {
                     _sel = 1;
                 }
@@ -114,7 +114,7 @@ public class WorldUtils
                         CallBaseWarpDone(oriPos, data.target_castle_id, useItem, type, data.cost_gold, itemNumUse);
                     }
 
-                    if(type== SelectUseItem.HavePropToUse)
+                    if(type== SelectUseItem.USE)
                     {
                         MessageManager.Show(Lang.Get("使用{0}成功"), Cfg.Item.GetItemName(useItem.id));
                     }

@@ -153,7 +153,7 @@ public class _BlockUnlock {
     void PlayBlockUnlock(BlockId id) {
         if (id == BlockId.Main) { return; }
 
-        AudioManager.Instace.PlaySound(AudioType.ST_BLOCKUNLOCK_2);
+        AudioManager.Instace.PlaySound(AudioType.ST_BLOCKUNLOCK_2, 66);
         var timeLine = _blocks[(int)id].PlayBlockUnlock(() => {
             // Marked unlocked only after the animation ends, so UpdateStatus keeps treating the
             // block as pending until then.

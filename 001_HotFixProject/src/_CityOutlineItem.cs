@@ -294,7 +294,7 @@ public class _CityOutlineItem
 					
 					// An idle queue returns before _btinfo is set. _btinfo keeps the last busy
 					// entry, and the speed-up button relies on that.
-					if (_info.used == ConstructState.Free)
+					if (_info.used == ProduceState.Free)
 					{
 						_unlock.gameObject.SetActive(false);
 						_free.gameObject.SetActive(true);
@@ -323,7 +323,7 @@ public class _CityOutlineItem
 				    && _constructingType == 1)
 				{
 					_tipLock.gameObject.SetActive(false);
-					if (_info.used == ConstructState.Free)
+					if (_info.used == ProduceState.Free)
 					{
 						_unlock.gameObject.SetActive(false);
 						_free.gameObject.SetActive(true);

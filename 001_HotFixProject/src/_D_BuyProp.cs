@@ -353,7 +353,7 @@ public class _D_BuyProp : Dialog
         }
         else
         {
-            item.Init(itemInfo.id, itemInfo.count);
+            item.Init(itemInfo.id, itemInfo.count, -1, null);
         }
     }
 

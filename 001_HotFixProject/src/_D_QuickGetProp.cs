@@ -144,7 +144,7 @@ public class _D_QuickGetProp : Dialog
     /// <summary>
     /// _count and _callback must be set before InitInfo and InitList, since both read them.
     /// </summary>
-    public void OnShowDrawing(int itemId, int count, Action callback)
+    public void OnShowDrawing(int itemId, int count, Action callback = null)
     {
         _callback = callback;
         _itemId = itemId;

@@ -219,7 +219,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
 	/// Building mode. Soldier fields are nulled because InitUI and the click paths branch on _type
 	/// alone.
 	/// </summary>
-	public void OnShowBuilding(int buildingPos, Action<int> callback)
+	public void OnShowBuilding(int buildingPos, Action<int> callback = null)
 	{
 		_buildingPos = buildingPos;
 		_type = ProduceType.Building;

@@ -141,7 +141,7 @@ public class _D_Top_AtkMine : Dialog, IUpdate
                         }
                         // The ship state is written onto the shared P_MineShip object before the
                         // item is initialised.
-                        mineShip.state = Uinfo.Instance.StarMeeting.IsMineShipWorking(mineShip.ship_id) ? MineShipState.Work : MineShipState.Atk;
+                        mineShip.state = Uinfo.Instance.StarMeeting.IsMineShipWorking(mineShip.ship_id) ? MineShipState.Working : MineShipState.Flying;
                         _workingItem.Init(mineShip);
                     }
                     else
@@ -194,7 +194,7 @@ public class _D_Top_AtkMine : Dialog, IUpdate
             {
                 bool isWorking = workingIds.Contains(mineShips[Count].ship_id);
                 bool isInMine = mineActionIds.Contains(mineShips[Count].ship_id);
-                MineShipState state = isWorking ? MineShipState.Work : (isInMine ? MineShipState.Atk : MineShipState.Hangar);
+                MineShipState state = isWorking ? MineShipState.Working : (isInMine ? MineShipState.Flying : MineShipState.None);
                 sp.state = state;
                 AddSelectItem(sp, Count + 1, itemCount, SelectMineShip);
                 // The first ship that is neither working nor in a mine is preselected.

@@ -353,7 +353,7 @@ public class _D_Top_BeNpcPlanetLord : Dialog
 			{
 				WorldUtils.ItemStrToDesc(this._planetDetail.rebuildItem),
 				this._planet.planet_name2,
-				WorldUtils.getLastTime_desc(864000L)
+				WorldUtils.getLastTime_desc(864000)
 			});
             alert.SetYesCallback(delegate
             {

@@ -93,7 +93,7 @@ public class _FleetActionManager : IUpdate {
 	}
 	public void Hide(){
 		_isShow = false;
-		Game.Instance.AudioManager.PlaySound(Cfg.Audio.TYPE.UI, 86);
+		Game.Instance.AudioManager.PlaySound(AudioType.UI, 86);
 		UI.transform.DOKill();
 		// 隐藏
 		UI.transform.DOLocalMoveX(-375-320*(_mod+1), 0.15f)
@@ -118,7 +118,7 @@ public class _FleetActionManager : IUpdate {
 		// 隐藏
 		UI.transform.localPosition = new Vector3(-375-320*(_mod+1), 0, 0);
 		UI.transform.DOLocalMoveX(-375, 0.25f);
-		Game.Instance.AudioManager.PlaySound(Cfg.Audio.TYPE.UI, 85);
+		Game.Instance.AudioManager.PlaySound(AudioType.UI, 85);
 	}
 
 	/// <summary>

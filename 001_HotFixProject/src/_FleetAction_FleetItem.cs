@@ -170,7 +170,7 @@ public class _FleetAction_FleetItem
 			if (shipList[i] != 0) {
 				// Assumes the ship still exists in the player's shipyard; a null result throws on
 				// star_lv.
-				Ship shipInfo = Uinfo.Instance.ShipYard.FindShip(shipList[i]);
+				P_ShipInfo shipInfo = Uinfo.Instance.ShipYard.FindShip(shipList[i]);
 				_iconFleet.sprite = Cfg.Ship.GetShipIcon(shipList[i], shipInfo.star_lv);
 				return;
 			}

@@ -95,7 +95,7 @@ public class _FleetAction_ResItem {
 		}
 		for (int i = 0; i < shipList.Count; i++) {
 			if (shipList[i] != 0) {
-				Ship shipInfo = Uinfo.Instance.ShipYard.FindShip(shipList[i]);
+				P_ShipInfo shipInfo = Uinfo.Instance.ShipYard.FindShip(shipList[i]);
 				_iconShip.sprite = Cfg.Ship.GetShipIcon(shipList[i], shipInfo.star_lv);
 				_txtShip.text    = Cfg.Ship.GetShipBaseData(shipList[i]).name;
 				return;

@@ -50,7 +50,7 @@ public class _FleetDefItem : ListItem
 
     public void SetState(DefState state)
     {
-        if (DefState.Show == state)
+        if (DefState.Def == state)
         {
             _objAdd.SetActive(false);
             _objUpgrade.SetActive(true);

@@ -402,7 +402,7 @@ public class _MainMenu : JDBehaviour,IUnique
 			// Only missions of type 0 advance CurrentMissionSeq and can unlock icons.
 			if(Cfg.Mission.GetMissionType(mid) == 0)
 			{  
-                Cfg.IconOpen.CurrentMissionSeq = Mission.GetMissionShowSeq(mid);
+                Cfg.IconOpen.CurrentMissionSeq = Cfg.Mission.GetMissionShowSeq(mid);
 
                 var unlockList = Cfg.IconOpen.CheckUnlockIconByMid(); 
 				for(int i=0;i<unlockList.Count;i++){        
@@ -421,7 +421,7 @@ public class _MainMenu : JDBehaviour,IUnique
 
     }
     void InitCheckButtonOpen() {
-        IconOpen.CheckAllUnlockIcons();
+        Cfg.IconOpen.CheckAllUnlockIcons();
 
         GameObject gob;
         foreach (cfg_icon_open icon in Cfg.IconOpen.Data.Values)
@@ -433,9 +433,9 @@ public class _MainMenu : JDBehaviour,IUnique
                 gob = FindBtnById(icon.id);
                 if (gob != null)
                 { 
-                    gob.GetBehaviour<ObjectOnOff>().SetActive(IconOpen.IsUnlock(icon.id), 0);
+                    gob.GetBehaviour<ObjectOnOff>().SetActive(Cfg.IconOpen.IsUnlock(icon.id), 0);
                 }
-                CheckUIOpen(icon.id, IconOpen.IsUnlock(icon.id));
+                CheckUIOpen(icon.id, Cfg.IconOpen.IsUnlock(icon.id));
             }
         }
         SetButtonPosition();

@@ -88,7 +88,7 @@ public class _MineShipSelectItem : JDBehaviour
 	/// <summary>
 	/// 初始化数据
 	/// </summary>
-	public void Init(P_MineShip mineShip, Action<P_MineShip> callback)
+	public void Init(P_MineShip mineShip, Action<P_MineShip> callback = null)
 	{
 		_mineShip = mineShip;
 		_selectCallBack = callback;

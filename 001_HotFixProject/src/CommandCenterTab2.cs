@@ -1,0 +1,113 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Command center tab "collect tax": stored collections (one more per hour up to
+/// ResInfo.MaxTaxCount), the time to the next one and the collect button; the banner shows the
+/// resource robot (hired time left and its bonus) with the button to hire or change it.
+/// </summary>
+public class CommandCenterTab2 : TabViewBase
+{
+    private Text _textCount;
+    private Text _textNext;
+    private Button _btnCollect;
+    private Text _robotName;
+    private Text _robotIncrease;
+    private Text _robotLeftTime;
+    private Button _btnRobot;
+    private P_TalentInfo _talent;
+
+    public override void Awake()
+    {
+        _textCount = transform.FindText("Tax/TextCount", true);
+        _textNext = transform.FindText("Tax/TextTime", true);
+        _btnCollect = transform.FindButton("Tax/BtnCollect", true);
+        _robotName = transform.FindText("Banner/TextName", true);
+        _robotIncrease = transform.FindText("Banner/TextIncrease", true);
+        _robotLeftTime = transform.FindText("Banner/TextTime", true);
+        _btnRobot = transform.FindButton("Banner/ButtonStart", true);
+    }
+
+    public override void OnCreate()
+    {
+        _btnCollect.onClick.SetListener(() =>
+        {
+            if (Uinfo.Instance.Res.TaxInfo.free_count <= 0)
+            {
+                MessageManager.Show(Lang.Get("暂无可征收次数"));
+                return;
+            }
+            Uinfo.Instance.Res.Harvest(data =>
+            {
+                MessageManager.ShowRewards(data.get_res);
+                RefreshTax();
+            });
+        });
+        _btnRobot.onClick.SetListener(() =>
+        {
+            if (_talent != null)
+            {
+                DialogManager.Show<_D_BuffBot>().OnShow(_talent);
+            }
+        });
+        EventCenter.Instance.UpdateTaxInfo.AddListener(() =>
+        {
+            if (gameObject && gameObject.activeInHierarchy) RefreshTax();
+        });
+        TimeManager.Instance.TimePassSecond += ts =>
+        {
+            if (gameObject && gameObject.activeInHierarchy) RefreshTime(ts);
+        };
+    }
+
+    public override void OnShow()
+    {
+        RefreshTax();
+        Uinfo.Instance.Talent.RefreshInfo(RefreshRobot);
+    }
+
+    private void RefreshTax()
+    {
+        P_Tax tax = Uinfo.Instance.Res.TaxInfo;
+        _textCount.text = string.Format(Lang.Get("可征收次数: {0}/{1}"), tax.free_count, Uinfo.Instance.Res.MaxTaxCount);
+        _btnCollect.interactable = tax.free_count > 0;
+        RefreshTime(TimeManager.ServerTimestamp);
+    }
+
+    private void RefreshTime(long now)
+    {
+        P_Tax tax = Uinfo.Instance.Res.TaxInfo;
+        if (tax.free_count >= Uinfo.Instance.Res.MaxTaxCount)
+        {
+            _textNext.text = Lang.Get("征收次数已满");
+        }
+        else
+        {
+            _textNext.text = Lang.Get("下次征收") + " " + GLobal.TimeFormat((float)System.Math.Max(0, tax.last_ts + 3600 - now), false, true);
+        }
+        if (_talent != null && _talent.end_ts > 0)
+        {
+            long left = _talent.end_ts - now;
+            _robotLeftTime.text = left > 0 ? Lang.Get("剩余时间") + " " + GLobal.TimeFormat((float)left, false, true) : "";
+        }
+    }
+
+    /// <summary>
+    /// Resource robot banner (the buff dialog calls this after a hire).
+    /// </summary>
+    private void RefreshRobot()
+    {
+        _talent = Uinfo.Instance.Talent.GetResInfo();
+        if (_talent == null || _talent.end_ts - TimeManager.ServerTimestamp <= 0)
+        {
+            _robotName.text = Lang.Get("征收机器人");
+            _robotIncrease.text = Lang.Get("启用后可增加资源产量");
+            _robotLeftTime.text = "";
+            return;
+        }
+        cfg_talent data = Cfg.Talent.GetData(_talent.id);
+        _robotName.text = Lang.Get("Lv.") + data.level + " " + Lang.Get("征收机器人");
+        _robotIncrease.text = string.Format(Lang.Get("资源产量提高{0}%"), data.buff / 100);
+        RefreshTime(TimeManager.ServerTimestamp);
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Shared constant values.
+/// </summary>
+public static class Constants
+{
+    public const string Empty = "";
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Time units in seconds.
+/// </summary>
+public static class Define
+{
+    public const int TIME_MINUTE = 60;
+    public const int TIME_HOUR = 60 * TIME_MINUTE;
+    public const int TIME_DAY = 24 * TIME_HOUR;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Building ids as the UNLOCK_BUILDING push carries them.
+/// </summary>
+public enum EBuilding
+{
+    Harbor = BuildingTypes.ShipYard,
+}

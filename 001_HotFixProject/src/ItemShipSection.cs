@@ -1,0 +1,42 @@
+using System;
+
+/// <summary>
+/// 舰船部件 (ship sections, item 34, kept in the bag), spent when searching for ships.
+/// </summary>
+public class ItemShipSection : IItemBase, IItemCheckable
+{
+    public const int ItemId = 34;
+    private readonly int _count;
+
+    public ItemShipSection(int count)
+    {
+        _count = count;
+    }
+
+    public void AddSelf()
+    {
+        Uinfo.Instance.Bag.AddItem(ItemId, _count);
+        EventCenter.Instance.RefreshShipSection.Broadcast();
+    }
+
+    public void AddSelfWithoutBroadCast()
+    {
+        Uinfo.Instance.Bag.AddItem(ItemId, _count, false);
+    }
+
+    public void ReduceSelf()
+    {
+        Uinfo.Instance.Bag.AddItem(ItemId, -_count);
+        EventCenter.Instance.RefreshShipSection.Broadcast();
+    }
+
+    public bool CheckWithFalseHandle(Action callback = null)
+    {
+        if (Uinfo.Instance.Bag.GetItemCount(ItemId) >= _count)
+            return true;
+        MessageManager.Show(Lang.Get("{0}不足"), Cfg.Item.GetItemName(ItemId));
+        if (callback != null)
+            callback();
+        return false;
+    }
+}
