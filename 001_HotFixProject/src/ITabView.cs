@@ -8,4 +8,5 @@ public interface ITabView
     void OnCreate();
     void OnShow();
     void OnClose();
+    UnityEngine.Transform transform { get; }
 }

@@ -155,14 +155,19 @@ public static class ItemHelper
             _count = count;
         }
 
+        private bool IsShip
+        {
+            get { return GLobal.IsShip(_id); }
+        }
+
         public Sprite GetIcon()
         {
-            return Cfg.Item.GetItemIcon(_id);
+            return IsShip ? Cfg.Ship.GetShipIcon(_id, 0) : Cfg.Item.GetItemIcon(_id);
         }
 
         public int GetQua()
         {
-            return Cfg.Item.GetItemQua(_id);
+            return IsShip ? Cfg.Ship.GetShipQua(_id) : Cfg.Item.GetItemQua(_id);
         }
 
         public int GetCount()
@@ -172,12 +177,12 @@ public static class ItemHelper
 
         public string GetName()
         {
-            return Cfg.Item.GetItemName(_id);
+            return IsShip ? Cfg.Ship.GetShipName(_id) : Cfg.Item.GetItemName(_id);
         }
 
         public string GetDesc()
         {
-            return Cfg.Item.GetItemDesc(_id);
+            return IsShip ? string.Empty : Cfg.Item.GetItemDesc(_id);
         }
     }
 }

@@ -77,4 +77,27 @@ public static class MailType
 	public const int AttackThroneSuccess = 410;
 
 	public const int AttackThroneFailed = 420;
+
+	/// <summary>
+	/// Names the scout and battle report views use for the codes above; explore results take the
+	/// free codes 300 to 330.
+	/// </summary>
+	public const int SCOUT = ScoutSuccess;
+	public const int SCOUTED = ScoutedSuccess;
+	public const int ATTACK_CITY_IN_SUCCESS = SingleAttackSuccess;
+	public const int FIGHT_FAILED = SingleAttackFailed;
+	public const int DETEND_CITY_IN_SUCCESS = SingleDefenseSuccess;
+	public const int DETEND_FAILED_ATTACK = SingleDefenseFailed;
+	public const int ATTACK_FAILED_DETEND = TeamDefenseSuccess;
+	public const int FIGHT_FAILED2 = TeamDefenseFailed;
+	public const int ATTACK_SPACE_IN_SUCCESS = AttackResSuccess;
+	public const int ATTACK_SPACE_FAILED = AttackResFailed;
+	public const int DETEND_SPACE_IN_SUCCESS = In_AttackResSuccess;
+	public const int DETEND_SPACE_FAILED = In_AttackResFailed;
+	public const int COLLECT_CITY_2 = AttackThroneSuccess;
+	public const int COLLECT_CITY_FAIL = AttackThroneFailed;
+	public const int EXPLORE_SPACE_NO = 300;
+	public const int EXPLORE_SPACE_YES = 310;
+	public const int EXPLORE_SPACE_NO_2 = 320;
+	public const int EXPLORE_SPACE_YES_2 = 330;
 }

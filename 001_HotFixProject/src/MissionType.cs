@@ -4,6 +4,9 @@ public class MissionType
     public const int Free = 1;
     public const int Grow = 221;
     public const int Daily = 222;
+    // Main under the names the mission-reward listeners use.
+    public const int MainMission = Main;
+    public const int NORMAL = Main;
     /// <summary>
     /// Only Main gets the main-line label. Free, Grow, Daily and any other value all get the
     /// side-line label.

@@ -9,4 +9,7 @@ public class P_ServerInfoOpen
 {
     public int rank_open;
     public int review_server;
+    public int cdkey_open;
+    public int policy_open;
+    public int contract_open;
 }

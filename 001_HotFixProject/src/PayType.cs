@@ -5,5 +5,7 @@ public enum PayType
 {
 	Normal = 1, // 普通商品
 
-	MonthCard = 2 // 月卡
+	MonthCard = 2, // 月卡
+
+	Res = 3 // 充值氪晶
 }

@@ -52,6 +52,14 @@ public class _D_Pay : DialogWithTabs
         SwitchTab(tabIndex);
     }
 
+    /// <summary>
+    /// Opens the month-card tab (1) for MonthCard, otherwise the gold tab (0).
+    /// </summary>
+    public void OnShow(PayType type)
+    {
+        SwitchTab(type == PayType.MonthCard ? 1 : 0);
+    }
+
     protected override void OnClose()
     {
         // Closes the open tab so its own close logic runs along with the dialog.

@@ -55,6 +55,8 @@ public class _GameSceneManager
         _Scheduler.Instance.StartCoroutine(LoadScene(LoadingScene, () =>
         {
             SceneManager.SetActiveScene(LoadingScene.Scene);
+            // until the first SwitchScene the loading overlay is the current scene
+            CurrentScene = LoadingScene;
             LoadingScene.OnFirstShow();
             LoadingScene.State = GameScene.SceneState.FirstShowed;
             if (onShown != null)
@@ -196,6 +198,10 @@ public class _GameSceneManager
         next.OnSwitchIn();
         next.OnShow();
         string from = prev != null ? prev.Name : LoadingScene.Name;
+        if (prev == LoadingScene)
+        {
+            LastScene = null;
+        }
         EventCenter.Instance.SceneSwitch.Broadcast(from, name);
         MainEventCenter.Instance.SceneSwitch.Broadcast(from, name);
     }
@@ -206,14 +212,10 @@ public class _GameSceneManager
     }
 
     /// <summary>
-    /// Every frame: the loading overlay while it is up, and the current scene.
+    /// Every frame: the current scene (the loading overlay until the first switch).
     /// </summary>
     public void Update()
     {
-        if (LoadingScene.State >= GameScene.SceneState.Started && CurrentScene == null)
-        {
-            LoadingScene.Update();
-        }
         if (CurrentScene != null)
         {
             CurrentScene.Update();

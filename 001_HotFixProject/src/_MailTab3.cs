@@ -245,7 +245,7 @@ public class _MailTab3 : MailTab
 
         // The mail type picks the win or lose view, the replay side, and whether items are shown.
         // Types not listed keep the hidden default and the previous isDefSide.
-        switch ((MailType)data.mtype)
+        switch (data.mtype)
         {
             case MailType.ATTACK_CITY_IN_SUCCESS:
             case MailType.DETEND_CITY_IN_SUCCESS:
@@ -286,7 +286,7 @@ public class _MailTab3 : MailTab
         }
 
         // Explore mails also show the resource description and set the side for the replay.
-        switch ((MailType)data.mtype)
+        switch (data.mtype)
         {
             case MailType.EXPLORE_SPACE_NO:
             case MailType.EXPLORE_SPACE_YES:

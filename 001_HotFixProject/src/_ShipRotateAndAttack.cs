@@ -67,7 +67,7 @@ public class _ShipRotateAndAttack:JDBehaviour
         _effectSystem.StopAllCoroutines();
         for (int i = 0; i < _weaponControllers.Count; i++)
         {
-            Destroy(_weaponControllers[i].gameObject);
+            Destroy(_weaponControllers[i]);
         }
 
         _weaponControllers.Clear();
