@@ -54,6 +54,12 @@ public class GameLogin
         GameObject root = Array.Find(roots, go => go.name == "Login") ?? (roots.Length > 0 ? roots[0] : new GameObject("Login"));
         root.SetActive(true);
         _root = root.transform;
+        Transform loginUI = _root.Find("UI");
+        if (loginUI != null)
+        {
+            // hidden by the previous login
+            loginUI.gameObject.SetActive(true);
+        }
         if (_LoginBg.Instance == null)
         {
             var bg = new GameObject("LoginBg");
@@ -262,21 +268,6 @@ public class GameLogin
         {
             _loading.Close();
             _loading = null;
-        }
-    }
-
-    /// <summary>
-    /// Logout: the login UI comes back (the Login scene stays loaded).
-    /// </summary>
-    public void ShowAgain()
-    {
-        if (_root != null)
-        {
-            Transform ui = _root.Find("UI");
-            if (ui != null)
-            {
-                ui.gameObject.SetActive(true);
-            }
         }
     }
 }

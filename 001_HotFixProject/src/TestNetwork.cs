@@ -26,8 +26,8 @@ public class TestNetwork
 
     static void TestSocket()
     {
-        string address = "192.168.0.166";
-        int port = 8002;
+        string address = Environment.GetEnvironmentVariable("P16_TEST_SERVER_HOST") ?? "192.168.0.166";
+        int port = int.Parse(Environment.GetEnvironmentVariable("P16_TEST_SERVER_PORT") ?? "8002");
         _JDSocketManager.Instance.DefaultSocket.Connect(address, port, OnConnected, OnConnectFailed);
     }
 
