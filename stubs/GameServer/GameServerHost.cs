@@ -39,6 +39,12 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>Test-only: completes the player's oldest unpaid order of productId as the payment platform would; nothing in a normal run calls it.</summary>
+        public bool MarkPaid(int uid, int productId)
+        {
+            lock (World.Lock) { var p = World.ByUid(uid); return p != null && Jobs_Shop.MarkPaid(p, productId); }
+        }
+
         public void Dispose()
         {
             Http?.Dispose();

@@ -10,6 +10,7 @@ namespace GameServer
             t.Add("getShipYardInfo", (p, a) =>
             {
                 var y = p["shipyard"];
+                foreach (var s in J.Items(p["ships"])) s["uid"] = p.Uid;
                 return RpcTable.Ok(J.Obj("all_ships", p["ships"], "max_ships", J.I(y, "max_ships", 10), "max_fleetCount", J.I(y, "max_fleetCount", 2)));
             });
             t.Add("getAllShipEquipInfo", (p, a) => RpcTable.Ok(p["ship_equips"]));
@@ -20,15 +21,7 @@ namespace GameServer
                 foreach (var e in J.Items(p["ship_equips"])) if (J.I(e, "uship_id") == shipId) list.Add(e);
                 return RpcTable.Ok(list);
             });
-            t.Add("getUserRadarList", (p, a) => RpcTable.Ok(p["radars"]));
-            t.Add("getRadarShopInfo", (p, a) =>
-            {
-                var shop = p["radar_shop"];
-                var info = shop["shop_info"];
-                info["uid"] = p.Uid;
-                if (J.L(info, "next_refresh_ts") <= J.Now) info["next_refresh_ts"] = (int)(J.Now + J.I(p.World.Rules, "radar_shop_refresh", 21600));
-                return RpcTable.Ok(J.Obj("shop_info", info, "sell_info", shop["sell_info"]));
-            });
+            t.Add("getUserRadarList", (p, a) => { foreach (var r in J.Items(p["radars"])) r["uid"] = p.Uid; return RpcTable.Ok(p["radars"]); });
             t.Add("getThroneHallMissionInfo", (p, a) => { p["meeting"]["uid"] = p.Uid; return RpcTable.Ok(p["meeting"]); });
             t.Add("getBaseBattleRobBackInfo", (p, a) => RpcTable.Ok(p["base_rebuild"]));
         }

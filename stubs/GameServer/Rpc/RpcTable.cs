@@ -20,6 +20,14 @@ namespace GameServer
             FleetRpc.Register(this);
             SocialRpc.Register(this);
             WorldRpc.Register(this);
+            Jobs_Mail.Register(this);
+            Jobs_Faction.Register(this);
+            Jobs_World.Register(this);
+            Jobs_Stages.Register(this);
+            Jobs_Events.Register(this);
+            Jobs_Produce.Register(this);
+            Ships.Register(this);
+            Jobs_Shop.Register(this);
             // "getters" in the data file: method -> section of the player's state, replied as [1, section]
             var getters = J.F(world.Rules, "getters");
             if (getters != null)

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: mail, faction (state) info, ranks, faction store and missions, rebel stages, chat blacklist.
+// Stand-in for the game's server: mail list and actions, chat blacklist (details, reports and sending mail: Jobs_Mail).
 using System;
 using System.Linq;
 using LitJson;
@@ -26,12 +26,13 @@ namespace GameServer
             t.Add("delMail", (p, a) => MailDo(p, a, m => J.Remove(p["mails"], m)));
             t.Add("readAllMail", (p, a) =>
             {
-                foreach (var m in J.Items(p["mails"]).Where(m => J.I(m, "mclass") == J.I(J.Arg(a, 0)))) m["isread"] = 1;
+                foreach (var m in J.Items(p["mails"]).Where(m => Kit.MailClass(m) == J.I(J.Arg(a, 0)))) m["isread"] = 1;
                 return RpcTable.Ack();
             });
             t.Add("delAllMail", (p, a) =>
             {
-                foreach (var m in J.Items(p["mails"]).Where(m => J.I(m, "mclass") == J.I(J.Arg(a, 0)) && J.I(m, "is_lock") == 0).ToList())
+                foreach (var m in J.Items(p["mails"]).Where(m => Kit.MailClass(m) == J.I(J.Arg(a, 0)) && J.I(m, "is_lock") == 0
+                    && J.I(m, "isread") != 0 && (J.S(m, "reward") == "" || J.I(m, "isget") == 1)).ToList())
                     J.Remove(p["mails"], m);
                 return RpcTable.Ack();
             });
@@ -42,41 +43,16 @@ namespace GameServer
                 if (J.I(m, "isget") == 1 || J.S(m, "reward").Length == 0) return RpcTable.Err(3, "no reward to take");
                 m["isget"] = 1;
                 m["isread"] = 1;
-                foreach (var part in J.S(m, "reward").Split(',', StringSplitOptions.RemoveEmptyEntries))
-                {
-                    var idc = part.Split('|');
-                    GrantItem(p, int.Parse(idc[0]), int.Parse(idc[1]));
-                }
+                Kit.Grant(p, J.S(m, "reward"));
                 return RpcTable.Ok(J.Obj("get_items", J.S(m, "reward")));
             });
-            // ---- faction
-            t.Add("getStateInfo", (p, a) => { p["state"]["state"] = J.I(p.Info, "ustate"); return RpcTable.Ok(p["state"]); });
-            t.Add("getUserStateMission", (p, a) =>
-            {
-                var sm = p["state_mission"];
-                if (J.L(sm, "refresh_ts") <= J.Now) sm["refresh_ts"] = J.Now + 86400 - J.Now % 86400;
-                return RpcTable.Ok(sm);
-            });
-            t.Add("getStateRankInfo", (p, a) => RpcTable.Ok(p["state_rank"]));
-            t.Add("getStateStoreInfo", (p, a) => { p["state_store"]["store_info"]["uid"] = p.Uid; return RpcTable.Ok(p["state_store"]); });
-            t.Add("getStateSlxfInfo", (p, a) => RpcTable.Ok(J.Obj("slxf_mission", p["slxf"])));
-            // ---- rebel stages
-            t.Add("getUserRebelInfo", (p, a) => RpcTable.Ok(p["rebel"]));
-            t.Add("getUserRebelStarInfo", (p, a) =>
-            {
-                var list = J.Arr();
-                foreach (var s in J.S(J.Arg(a, 0)).Split(',', StringSplitOptions.RemoveEmptyEntries))
-                {
-                    int mid = int.Parse(s);
-                    list.Add(J.Find(p["rebel_stars"], "mid", mid) ?? J.Obj("mid", mid, "win_count", 0, "star", 0, "get_first", 0, "get_second", 0));
-                }
-                return RpcTable.Ok(list);
-            });
+            // faction, rebel stages: Jobs_Faction, Jobs_Stages
             // ---- chat blacklist
             t.Add("getUserBlockUids", (p, a) => RpcTable.Ok(p["blocks"]));
             t.Add("blockChatUid", (p, a) =>
             {
                 int uid = J.I(J.Arg(a, 0));
+                if (uid == p.Uid) return RpcTable.Err(3, "不能拉黑自己");
                 var o = p.World.ByUid(uid);
                 if (J.Find(p["blocks"], "buid", uid) == null)
                     p["blocks"].Add(J.Obj("buid", uid, "uname", o == null ? "" : J.S(o.Info, "uname"), "ulevel", o == null ? 0 : J.I(o.Info, "ulevel"),
@@ -98,7 +74,7 @@ namespace GameServer
             {
                 total++;
                 if (J.I(m, "isread") != 0) continue;
-                if (J.I(m, "mclass") == 1) report++; else sys++;
+                if (Kit.MailClass(m) == 1) sys++; else report++;
             }
             return J.Obj("sys_unread", sys, "report_unread", report, "total", total);
         }
@@ -109,30 +85,6 @@ namespace GameServer
             if (m == null) return RpcTable.Err(2, "no such mail");
             act(m);
             return RpcTable.Ack();
-        }
-
-        /// <summary>Item ids 1-3 are metal/crystal/energy, 10 is crystals (gold); anything else goes to the bag.</summary>
-        public static void GrantItem(PlayerState p, int id, int count)
-        {
-            switch (id)
-            {
-                case 1: p.AddRes(count, 0, 0); break;
-                case 2: p.AddRes(0, count, 0); break;
-                case 3: p.AddRes(0, 0, count); break;
-                case 10: p.AddGold(count); break;
-                default: p.AddItem(id, count); break;
-            }
-        }
-
-        /// <summary>Sends a new mail to a player: stored and pushed as 2013 (NEW_MAIL) with the P_Mail JSON.</summary>
-        public static JsonData SendMail(PlayerState to, int mtype, int mclass, string prms, string reward)
-        {
-            int mid = 1 + J.Items(to["mails"]).Select(m => J.I(m, "mid")).DefaultIfEmpty(0).Max();
-            var mail = J.Obj("mid", mid, "mtype", mtype, "mclass", mclass, "params", prms, "reward", reward, "isread", 0, "isget", 0,
-                "is_lock", 0, "ts", J.Now, "battle_get", "", "battle_lost", "");
-            to["mails"].Add(mail);
-            to.Push(2013, J.Obj("mid", mid, "mtype", mtype, "params", prms, "reward", reward, "isread", 0, "isget", 0, "is_lock", 0, "ts", J.Now).ToJson());
-            return mail;
         }
     }
 }

@@ -56,12 +56,16 @@ namespace UnityEngine
         }
 
         [ThreadStatic] static int s_FillDepth;
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Component, List<(System.Reflection.FieldInfo, GameObject)>> s_Filled =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<Component, List<(System.Reflection.FieldInfo, GameObject)>>();
+
         // A component that comes with a missing asset gets what its serialized fields would hold:
         // object references become placeholder children/assets named after the field, lists and arrays empty, strings "".
         internal static void FillSerializedFields(Component c)
         {
             if (s_FillDepth > 3) return;
             s_FillDepth++;
+            List<(System.Reflection.FieldInfo, GameObject)> made = null;
             try
             {
                 for (var t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
@@ -74,9 +78,13 @@ namespace UnityEngine
                         {
                             if (v is Object o && o) continue;
                             Object nv;
-                            if (ft == typeof(GameObject)) nv = c.transform.Find(f.Name).gameObject;
-                            else if (typeof(Transform).IsAssignableFrom(ft)) nv = c.transform.Find(f.Name);
-                            else if (typeof(Component).IsAssignableFrom(ft)) nv = c.transform.Find(f.Name).gameObject.GetComponent(ft);
+                            if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))
+                            {
+                                bool existed = c.transform.FindDirect(f.Name) != null;
+                                var child = c.transform.Find(f.Name);
+                                nv = ft == typeof(GameObject) ? child.gameObject : typeof(Transform).IsAssignableFrom(ft) ? child : child.gameObject.GetComponent(ft);
+                                if (!existed) (made ??= new List<(System.Reflection.FieldInfo, GameObject)>()).Add((f, child.gameObject));
+                            }
                             else nv = Get(f.Name, ft);
                             if (nv != null && ft.IsInstanceOfType(nv)) f.SetValue(c, nv);
                         }
@@ -84,9 +92,36 @@ namespace UnityEngine
                         else if (v == null && ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                     }
+                if (made != null) s_Filled.AddOrUpdate(c, made);
             }
             catch (Exception e) { Debug.LogWarning("placeholder fields of " + c.GetType().Name + ": " + e.Message); }
             finally { s_FillDepth--; }
+        }
+
+        // A copy of a filled component keeps the record, pointing at the copied children.
+        internal static void CopyFillRecord(Component src, Component dst, Dictionary<object, object> map)
+        {
+            if (!s_Filled.TryGetValue(src, out var list)) return;
+            var nl = new List<(System.Reflection.FieldInfo, GameObject)>();
+            foreach (var (f, g) in list) if (map.TryGetValue(g, out var ng)) nl.Add((f, (GameObject)ng));
+            s_Filled.AddOrUpdate(dst, nl);
+        }
+
+        // After Awake: children made for fields that the component's own code set to something else are removed again.
+        internal static void AfterAwake(Component c)
+        {
+            if (!s_Filled.TryGetValue(c, out var list)) return;
+            s_Filled.Remove(c);
+            foreach (var (f, g) in list)
+            {
+                if (!g) continue;
+                var v = f.GetValue(c) as Object;
+                var vg = v as GameObject ?? (v as Component)?.gameObject;
+                if (vg == g) continue;
+                bool used = false;
+                foreach (var comp in g.GetComponentsInChildren<Component>(true)) if (!(comp is Transform) && comp.GetType().Assembly != typeof(Object).Assembly) used = true;
+                if (!used && g.transform.childCount == 0) Object.DestroyNow(g);
+            }
         }
         static bool HasSerializeField(System.Reflection.FieldInfo f)
         {

@@ -78,6 +78,7 @@ namespace UnityEngine
                 PlayerLoop.Register(this);
                 Messages.Call(this, Messages.Awake);
                 if (m_Destroyed) return;
+                Placeholders.AfterAwake(this);
                 goActive = m_GameObject.activeInHierarchy;
             }
             bool on = goActive && m_Enabled;

@@ -115,7 +115,7 @@ namespace UnityEngine
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject root = CloneTree(srcGo, map);
             foreach (var kv in new List<KeyValuePair<object, object>>(map))
-                if (kv.Key is Component sc && !(sc is Transform)) CopyComponentFields(sc, (Component)kv.Value, map);
+                if (kv.Key is Component sc && !(sc is Transform)) { CopyComponentFields(sc, (Component)kv.Value, map); Placeholders.CopyFillRecord(sc, (Component)kv.Value, map); }
             root.name = srcGo.name + "(Clone)";
             Transform st = srcGo.transform, rt = root.transform;
             if (pos.HasValue) { rt.m_LocalPosition = pos.Value; rt.m_LocalRotation = rot.Value; rt.m_LocalScale = st.localScale; }

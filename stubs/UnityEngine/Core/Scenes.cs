@@ -52,6 +52,8 @@ namespace UnityEngine.SceneManagement
         }
         /// <summary>Stand-in only: name of the boot scene that holds the first objects.</summary>
         public static string BootSceneName { get; set; } = "Main";
+        /// <summary>Stand-in only: extra (inactive) placeholder root objects a loaded scene holds besides the root named after it.</summary>
+        public static readonly Dictionary<string, string[]> PlaceholderRoots = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
         static Data NewScene(string name)
         {
             var d = new Data { Handle = s_NextHandle++, Name = name, Loaded = true, BuildIndex = s_Scenes.Count };
@@ -116,6 +118,12 @@ namespace UnityEngine.SceneManagement
             root.m_Placeholder = true;
             root.MakeRoot(d.Handle);
             GameObject.RefreshTree(root);
+            if (PlaceholderRoots.TryGetValue(sceneName, out var extra))
+                foreach (var n in extra)
+                {
+                    var g = new GameObject(n, true, false) { m_Placeholder = true, m_ActiveSelf = false };
+                    g.MakeRoot(d.Handle);
+                }
             try { sceneLoaded?.Invoke(new Scene(d.Handle), mode); } catch (Exception e) { Debug.LogException(e); }
         }
 
