@@ -19,11 +19,15 @@ namespace JDLib
         static readonly object _lock = new object();
 
         /// <summary>
-        /// Default file: WritableDir/p16.db.
+        /// Default file: a hot-updated WritableDir/p16.db wins, else the one shipped in StreamingAssets (as FileStrategy.LoadDll).
         /// </summary>
         public static string DefaultPath
         {
-            get { return string.Format("{0}/{1}", FileStrategy.WritableDir, Config.DatabaseName); }
+            get
+            {
+                string path = string.Format("{0}/{1}", FileStrategy.WritableDir, Config.DatabaseName);
+                return System.IO.File.Exists(path) ? path : string.Format("{0}/{1}", Application.streamingAssetsPath, Config.DatabaseName);
+            }
         }
 
         /// <summary>

@@ -172,8 +172,8 @@ namespace GameServer
             return a;
         }
 
-        public static void PushRes(PlayerState p) =>
-            p.Push(2019, $"{J.L(p.Res, "num_metal")},{J.L(p.Res, "num_crystal")},{J.L(p.Res, "num_energy")}");
+        /// <summary>2019 after the reply (the callers also adjust their numbers locally; the push then sets the server's).</summary>
+        public static void PushRes(PlayerState p) => Jobs.PushRes(p);
 
         // ---- the player's sections this side adds at run time
         public static JsonData Sec(PlayerState p, string key, Func<JsonData> init)

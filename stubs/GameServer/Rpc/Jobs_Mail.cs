@@ -139,6 +139,16 @@ namespace GameServer
                 "is_lock", 0, "ts", J.Now, "battle_get", got, "battle_lost", lost);
             if (detail != null) Kit.Sec(to, "mail_details", () => J.Obj())[mid.ToString()] = detail(mail);
             to["mails"].Add(mail);
+            // keep the list within a frame: the oldest read, unlocked mails without an unclaimed attachment go first
+            foreach (var old in J.Items(to["mails"]).Where(m => J.I(m, "isread") == 1 && J.I(m, "is_lock") == 0 && (J.S(m, "reward") == "" || J.I(m, "isget") == 1))
+                .OrderBy(m => J.L(m, "ts")).Take(Math.Max(0, to["mails"].Count - 60)).ToList())
+            {
+                J.Remove(to["mails"], old);
+                var det = J.F(to.D, "mail_details");
+                if (det != null && det.ContainsKey(J.I(old, "mid").ToString())) det.Remove(J.I(old, "mid").ToString());
+                var rep = J.F(to.D, "reports");
+                if (rep != null && rep.ContainsKey(to.Uid + "_" + J.I(old, "mid"))) rep.Remove(to.Uid + "_" + J.I(old, "mid"));
+            }
             to.Push(2013, mail.ToJson());
             return mail;
         }

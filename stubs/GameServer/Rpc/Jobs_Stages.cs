@@ -30,6 +30,12 @@ namespace GameServer
             });
             // ---- G31 rebel stages
             t.Add("getUserRebelInfo", (p, a) => RpcTable.Ok(p["rebel"]));
+            t.Add("getUserRebelStarInfo", (p, a) =>
+            {
+                var list = J.Arr();
+                foreach (var mid in Kit.Ints(J.S(J.Arg(a, 0)))) list.Add(J.Find(p["rebel_stars"], "mid", mid) ?? J.Obj("mid", mid, "win_count", 0, "star", 0, "get_first", 0, "get_second", 0));
+                return RpcTable.Ok(list);
+            });
             t.Add("atkDungeon", (p, a) =>
             {
                 int mid = J.I(J.Arg(a, 0));

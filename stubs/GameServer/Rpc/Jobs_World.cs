@@ -202,7 +202,8 @@ namespace GameServer
             var owner = BaseOwner(pid);
             int type = pl == null ? 0 : J.I(pl, "land_type");
             if (pl != null && type > 300 && type < 400) { MineStart(p, f, pl); return; }
-            if (owner != null) AttackBase(p, f, owner, ships);
+            if (owner != null && J.L(owner.Info, "protect_ts") > J.Now) { }   // the base raised its shield meanwhile: the fleet turns back
+            else if (owner != null) AttackBase(p, f, owner, ships);
             else if (pl != null) AttackPlanet(p, f, pl, ships);
             Recall(p, f);
         }
@@ -378,7 +379,7 @@ namespace GameServer
                 foreach (var pid in ids)
                 {
                     var u = g.Unit(Globe.Pid(Globe.X(pid), Globe.Y(pid)));
-                    if (u != null && list.Count < 200) list.Add(u);
+                    if (u != null && list.Count < 100) list.Add(u);   // a frame holds at most 64 KB
                 }
                 return RpcTable.Ok(list);
             });
@@ -398,6 +399,25 @@ namespace GameServer
             t.Add("getMapStep", (p, a) => RpcTable.Ok(J.I(Kit.Sec(p, "map", () => J.Obj("step", J.I(p.World.Rules, "map_step", 1))), "step")));
             t.Add("getWildBattleWinLv", (p, a) => RpcTable.Ok(J.I(Kit.Sec(p, "wild", () => J.Obj("win_lv", 0)), "win_lv")));
             t.Add("canFreeGotoMiddle", (p, a) => RpcTable.Ok(J.I(Kit.Sec(p, "map", () => J.Obj("step", 1)), "free_move", 1)));
+            // ---- G51 pirate search and the map's collection of pirates/resource planets around the base (P_WorldUnitInfo_sim)
+            t.Add("getCollectionInfo_sim", (p, a) =>
+            {
+                var g = Globe.Of(p);
+                int home = J.I(p.Info, "castle_id");
+                var list = J.Arr();
+                foreach (var pl in g.Planets.Values.Where(v => (J.I(v, "land_type") == 201 || J.I(v, "land_type") / 100 == 3) && Globe.Area(J.I(v, "planet_id")) == Globe.Area(home))
+                    .OrderBy(v => Globe.Dist(home, J.I(v, "planet_id"))).Take(30)) list.Add(Sim(pl));
+                return RpcTable.Ok(list);
+            });
+            t.Add("searchNextPirate", (p, a) =>
+            {
+                var g = Globe.Of(p);
+                int lv = J.I(J.Arg(a, 0)), home = J.I(p.Info, "castle_id");
+                if (lv <= 0) lv = J.I(Kit.Sec(p, "wild", () => J.Obj("win_lv", 0)), "win_lv") + 1;
+                var pl = g.Planets.Values.Where(v => J.I(v, "land_type") == 201 && J.I(v, "land_lv") == lv && Globe.Area(J.I(v, "planet_id")) == Globe.Area(home))
+                    .OrderBy(v => Globe.Dist(home, J.I(v, "planet_id"))).FirstOrDefault();
+                return RpcTable.Ok(pl == null ? J.Obj("planet_id", 0) : Sim(pl));
+            });
             // ---- G45 planet pages
             t.Add("getCastleInfo", (p, a) => CastleInfo(p, J.I(J.Arg(a, 0))));
             t.Add("getWildDropInfo", (p, a) =>
@@ -476,6 +496,7 @@ namespace GameServer
             {
                 var f = J.Find(Globe.Fleets(p), "id", J.I(J.Arg(a, 0)));
                 if (f == null) return RpcTable.Err(2, "舰队已返回");
+                if (J.I(f, "b_type") == 3 && J.I(f, "finished") == 0) return RpcTable.Err(3, "采集中的舰队无法加速");
                 int type = J.I(J.Arg(a, 1));
                 int item = type == 5 ? 12002 : type == 1 || type == 3 ? 11003 : 11004;
                 var pay = PayItem(p, item, type == 3 || type == 4);
@@ -640,7 +661,7 @@ namespace GameServer
             t.Add("doLockCastleByGold", (p, a) => Shield(p, J.I(J.Arg(a, 0)), true));
             t.Add("getCastleProtectTs", (p, a) => RpcTable.Ok(J.L(p.Info, "protect_ts")));
             // ---- G54 summons
-            t.Add("getSummonsInfo", (p, a) => RpcTable.Ok(SummonsInfo(p)));
+            t.Add("getSummonsInfo", (p, a) => RpcTable.Ok(SummonsInfo(p.World.ByUid(J.I(J.Arg(a, 0))) ?? p)));
             t.Add("singsSummons", Summon);
             t.Add("acceptSummons", (p, a) =>
             {
@@ -742,6 +763,10 @@ namespace GameServer
                 return RpcTable.Ack();
             });
         }
+
+        static JsonData Sim(JsonData pl) => J.Obj("ustate", J.I(pl, "state"), "planet_id", J.I(pl, "planet_id"), "planet_name", J.S(pl, "planet_name"),
+            "planet_name2", J.S(pl, "planet_name2"), "land_lv", J.I(pl, "land_lv"), "land_type", J.I(pl, "land_type"), "left_ts", 0,
+            "pos_x", J.I(pl, "pos_x"), "pos_y", J.I(pl, "pos_y"), "rebel_mid", 0, "col_name", "");
 
         public static int MaxMines(PlayerState p) => Math.Max(1, J.Items(J.F(p.D, "bureau")).Count());
 
@@ -856,6 +881,7 @@ namespace GameServer
             int pid = J.I(J.Arg(a, 0)), extra = Math.Max(0, Math.Min(3, J.I(J.Arg(a, 1))));
             var owner = g.BaseOwner(pid);
             if (owner == null || owner == p) return RpcTable.Err(2, "目标已逃离，无法继续侦察");
+            if (J.I(owner.Info, "ustate") == J.I(p.Info, "ustate")) return RpcTable.Err(3, "不能侦察本势力的指挥官");
             int lv = Globe.BaseLv(owner);
             int energy = lv < 10 ? lv * 100 : (int)(1.2 * Math.Pow(lv, 3)), gold = new[] { 0, 10, 30, 100 }[extra];
             var cost = new[] { (3, (long)energy), (10, (long)gold) };
