@@ -89,19 +89,15 @@ namespace GameServer
             return list;
         }
 
-        // ---- items: "id|count,id|count"; ids 1-3 resources, 10 crystals (ugold), 11 exp, 13 stamina, 18 honour, others the bag
+        // ---- items: "id|count,id|count" through the Jobs helpers, plus 11 exp, 13 stamina, 18 honour
         public static long Count(PlayerState p, int id)
         {
             switch (id)
             {
-                case 1: return J.L(p.Res, "num_metal");
-                case 2: return J.L(p.Res, "num_crystal");
-                case 3: return J.L(p.Res, "num_energy");
-                case 10: return J.L(p.Info, "ugold");
                 case 11: return J.L(p.Info, "uexp");
                 case 13: return J.L(p.Info, "u_tili");
                 case 18: return J.L(p.Info, "uface");
-                default: return p.ItemCount(id);
+                default: return Jobs.Have(p, id);   // resources, crystals, bag
             }
         }
 
@@ -109,14 +105,10 @@ namespace GameServer
         {
             switch (id)
             {
-                case 1: p.AddRes(n, 0, 0); break;
-                case 2: p.AddRes(0, n, 0); break;
-                case 3: p.AddRes(0, 0, n); break;
-                case 10: p.AddGold((int)n); break;
                 case 11: p.Info["uexp"] = J.L(p.Info, "uexp") + n; break;
                 case 13: p.Info["u_tili"] = J.I(p.Info, "u_tili") + (int)n; break;
                 case 18: p.Info["uface"] = J.I(p.Info, "uface") + (int)n; break;
-                default: Jobs.Give(p, id, n); break;   // bag items, ships (srvA's Ships) and soldiers
+                default: Jobs.Give(p, id, n); break;   // resources, crystals, bag items, ships and soldiers
             }
         }
 
@@ -127,19 +119,8 @@ namespace GameServer
             return row != null ? (int)N(row, "type") : J.I(m, "mclass", 1);
         }
 
-        public static List<(int id, long n)> Parse(string items)
-        {
-            var list = new List<(int, long)>();
-            foreach (var part in (items ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
-            {
-                var f = part.Split('|');
-                // "id|count" (further fields such as a rate are ignored, as the client's ParseItem does)
-                if (f.Length >= 2 && int.TryParse(f[0], out int id) && long.TryParse(f[1], out long n)) list.Add((id, n));
-            }
-            return list;
-        }
-
-        public static string Str(IEnumerable<(int id, long n)> items) => string.Join(",", items.Where(i => i.n != 0).Select(i => i.id + "|" + i.n));
+        public static List<(int id, long n)> Parse(string items) => Jobs.Parse(items);
+        public static string Str(IEnumerable<(int id, long n)> items) => Jobs.Str(items);
 
         /// <summary>Grants every item of the string; returns it as given.</summary>
         public static string Grant(PlayerState p, string items)
