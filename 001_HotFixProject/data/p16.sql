@@ -126,12 +126,12 @@ INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2, '晶体', '晶体', '', 1, 0, 0, 1, 2, 1, '2', '2', '2');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (3, '能源', '能源', '', 1, 0, 0, 1, 3, 1, '3', '3', '3');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (18, '功勋', '功勋', '', 1, 0, 0, 2, 4, 0, '18', '18', '18');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14005, '加速道具', '加速道具', '', 1, 0, 0, 2, 5, 1, '14005', '14005', '14005');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14007, '初级舰船经验书', '初级舰船经验书', '', 1, 0, 0, 2, 6, 1, '14007', '14007', '14007');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14008, '中级舰船经验书', '中级舰船经验书', '', 1, 0, 0, 3, 7, 1, '14008', '14008', '14008');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14009, '高级舰船经验书', '高级舰船经验书', '', 1, 0, 0, 4, 8, 1, '14009', '14009', '14009');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15001, '建造队列(7天)', '建造队列(7天)', '', 1, 0, 0, 3, 9, 1, '15001', '15001', '15001');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15002, '建造队列(30天)', '建造队列(30天)', '', 1, 0, 0, 4, 10, 1, '15002', '15002', '15002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14005, '身份芯片', '可修改一次指挥官名字和头像', '', 1, 1, 0, 2, 5, 1, '14005', '14005', '14005');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14007, '初级舰船经验书', '初级舰船经验书', '', 1, 1, 0, 2, 6, 1, '14007', '14007', '14007');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14008, '中级舰船经验书', '中级舰船经验书', '', 1, 1, 0, 3, 7, 1, '14008', '14008', '14008');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14009, '高级舰船经验书', '高级舰船经验书', '', 1, 1, 0, 4, 8, 1, '14009', '14009', '14009');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15001, '建造队列(7天)', '建造队列(7天)', '', 1, 1, 0, 3, 9, 1, '15001', '15001', '15001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15002, '建造队列(30天)', '建造队列(30天)', '', 1, 1, 0, 4, 10, 1, '15002', '15002', '15002');
 
 CREATE TABLE cfg_item_price ("itemid" INTEGER, "gold" INTEGER);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (14005, 10);
@@ -158,8 +158,8 @@ INSERT INTO cfg_lv_radar_shop ("lv", "exp") VALUES (5, 500);
 CREATE TABLE cfg_talent ("id" INTEGER, "type" INTEGER, "level" INTEGER, "qua" INTEGER, "buff" INTEGER, "building_level" INTEGER, "need_gold" INTEGER, "time" INTEGER);
 INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (1, 1, 1, 1, 1500, 1, 100, 3600);
 INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (2, 1, 2, 2, 3000, 2, 200, 3600);
-INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (3, 2, 1, 1, 1500, 1, 100, 3600);
-INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (4, 2, 2, 2, 3000, 2, 200, 3600);
+INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (3, 2, 1, 1, 3600, 1, 100, 3600);
+INSERT INTO cfg_talent ("id", "type", "level", "qua", "buff", "building_level", "need_gold", "time") VALUES (4, 2, 2, 2, 7200, 2, 200, 3600);
 
 CREATE TABLE cfg_equip ("id" INTEGER, "type" INTEGER, "model" INTEGER, "name" TEXT, "desc" TEXT, "qua" INTEGER, "star" INTEGER, "cannon" INTEGER, "laser" INTEGER, "missile" INTEGER, "plane" INTEGER, "armor" INTEGER, "shield" INTEGER, "anti_aircraft" INTEGER, "hp" INTEGER, "needitem" TEXT, "icon" TEXT, "icon2" TEXT);
 
@@ -210,9 +210,9 @@ INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", 
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (9, 1, '商城', 'building_9', 100, 100, 50, 30, 7);
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 1, '指挥中心', 'building_10', 100, 100, 50, 30, 8);
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 2, '指挥中心', 'building_10', 400, 400, 200, 60, 8);
-INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 3, '指挥中心', 'building_10', 900, 900, 450, 90, 8);
-INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 4, '指挥中心', 'building_10', 1600, 1600, 800, 120, 8);
-INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 5, '指挥中心', 'building_10', 2500, 2500, 1250, 150, 8);
+INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 3, '指挥中心', 'building_10', 900, 900, 450, 1800, 8);
+INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 4, '指挥中心', 'building_10', 1600, 1600, 800, 3600, 8);
+INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (10, 5, '指挥中心', 'building_10', 2500, 2500, 1250, 7200, 8);
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (11, 1, '雷达站', 'building_11', 100, 100, 50, 30, 9);
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (11, 2, '雷达站', 'building_11', 400, 400, 200, 60, 9);
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (11, 3, '雷达站', 'building_11', 900, 900, 450, 90, 9);
@@ -275,21 +275,20 @@ INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "ma
 INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (33, 33, 0, 0, 0, 0, 0, '');
 
 CREATE TABLE cfg_lv_barr ("barr_lv" INTEGER, "barr_max" INTEGER, "barr_speed" INTEGER, "barr_time" INTEGER, "free_queue" INTEGER);
-INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (1, 100, 1, 3600, 1);
-INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (2, 200, 2, 3600, 1);
+INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (1, 500, 1, 3600, 1);
+INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (2, 1000, 2, 3600, 1);
 INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (3, 300, 3, 3600, 1);
 INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (4, 400, 4, 3600, 1);
 INSERT INTO cfg_lv_barr ("barr_lv", "barr_max", "barr_speed", "barr_time", "free_queue") VALUES (5, 500, 5, 3600, 1);
 
 CREATE TABLE cfg_lv_gold_barr ("g_lv" INTEGER, "g_add_max" INTEGER, "need_gold" INTEGER);
-INSERT INTO cfg_lv_gold_barr ("g_lv", "g_add_max", "need_gold") VALUES (0, 0, 0);
 INSERT INTO cfg_lv_gold_barr ("g_lv", "g_add_max", "need_gold") VALUES (1, 100, 50);
 INSERT INTO cfg_lv_gold_barr ("g_lv", "g_add_max", "need_gold") VALUES (2, 200, 100);
 
 CREATE TABLE cfg_lv_barr_upgrade ("lv" INTEGER, "ulv" INTEGER, "tip_ulv" INTEGER, "need_item" TEXT, "total_ts" INTEGER);
 INSERT INTO cfg_lv_barr_upgrade ("lv", "ulv", "tip_ulv", "need_item", "total_ts") VALUES (1, 5, 3, '', 7200);
-INSERT INTO cfg_lv_barr_upgrade ("lv", "ulv", "tip_ulv", "need_item", "total_ts") VALUES (2, 10, 8, '', 10800);
-INSERT INTO cfg_lv_barr_upgrade ("lv", "ulv", "tip_ulv", "need_item", "total_ts") VALUES (3, 15, 13, '', 14400);
+INSERT INTO cfg_lv_barr_upgrade ("lv", "ulv", "tip_ulv", "need_item", "total_ts") VALUES (2, 10, 8, '1|5000', 10800);
+INSERT INTO cfg_lv_barr_upgrade ("lv", "ulv", "tip_ulv", "need_item", "total_ts") VALUES (3, 15, 13, '2|10000', 14400);
 
 CREATE TABLE cfg_lv_store ("store_type" INTEGER, "store_lv" INTEGER, "store_max" INTEGER, "fight_mod" INTEGER);
 INSERT INTO cfg_lv_store ("store_type", "store_lv", "store_max", "fight_mod") VALUES (31, 1, 50000, 10);
@@ -339,8 +338,8 @@ CREATE TABLE cfg_mail ("id" INTEGER, "type" INTEGER, "in_title" TEXT, "in_desc" 
 INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (1, 1, '系统邮件', '欢迎来到星际!', '系统邮件', '欢迎来到星际!');
 
 CREATE TABLE cfg_mission ("tid" INTEGER, "gtype" INTEGER, "name" TEXT, "mission_desc" TEXT, "mission_finish" TEXT, "need_count" INTEGER, "value" INTEGER, "reward" TEXT, "show_group" INTEGER, "show_seq" INTEGER, "auto_click" INTEGER);
-INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (1, 0, '升级指挥中心', '将指挥中心升级到2级', '', 1, 2, '1|1000', 1, 1, 0);
-INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (2, 0, '升级金属矿场', '将金属矿场升级到2级', '', 1, 2, '2|1000', 1, 2, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (1, 1, '升级指挥中心', '将指挥中心升级到2级', 'building|10', 1, 2, '1|1000', 0, 1, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (2, 1, '升级金属矿场', '将金属矿场升级到2级', 'building|1', 1, 2, '2|1000', 0, 2, 0);
 
 CREATE TABLE cfg_state_mission ("tid" INTEGER, "mission_desc" TEXT, "need_count" INTEGER, "point_remind" INTEGER, "reward_res" TEXT, "reward_other" TEXT, "click" TEXT);
 
@@ -392,11 +391,11 @@ INSERT INTO cfg_chief_rights ("id", "note", "job0", "job1", "job2", "job3", "job
 INSERT INTO cfg_chief_rights ("id", "note", "job0", "job1", "job2", "job3", "job4") VALUES (3, '免费重建次数', 1, 1, 2, 2, 3);
 
 CREATE TABLE cfg_throne_commander ("lv" INTEGER, "exp" INTEGER, "need_lv" TEXT, "ship_num" INTEGER);
-INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (1, 1000, '0|0|29', 1);
-INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (2, 2000, '0|0|28', 2);
-INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (3, 3000, '0|0|27', 3);
-INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (4, 4000, '0|0|26', 4);
-INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (5, 5000, '0|0|25', 5);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (1, 1000, '1|3|19,2|2|19,1|4|24,4|6|29', 1);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (2, 2000, '1|3|18,2|2|18,1|4|23,4|6|28', 2);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (3, 3000, '1|3|17,2|2|17,1|4|22,4|6|27', 3);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (4, 4000, '1|3|16,2|2|16,1|4|21,4|6|26', 4);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (5, 5000, '1|3|15,2|2|15,1|4|20,4|6|25', 5);
 
 CREATE TABLE cfg_thronehall ("id" INTEGER, "type" INTEGER, "param" INTEGER, "name" TEXT, "desc" TEXT, "monster_name" TEXT, "monster_lv" INTEGER, "monster_num" INTEGER);
 
@@ -412,4 +411,257 @@ CREATE TABLE cfg_help ("id" INTEGER, "title" TEXT, "desc" TEXT);
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (1, '基地', '升级建筑可以提高资源产量。');
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (2, '舰队', '建造飞船组成舰队出征。');
 
+-- start path: the seed player's first ship, its trait, and the map farms the world hands out
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼星舰', 1, '101001', 1, 1, 100, 1, 4101, 1.0, 1.0, '初始舰船', 10, 0, 10, '1|1,2|6,3|8', '1000|1000|1000|1000|1000|1000|1000', '10|20|30|40', 1, 0, 0, 100);
+INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (1, 60, 50, 40, 50);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (1, '金属矿田', '产出金属', 0, '3|500', '1|5000', 1, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (2, '晶体矿田', '产出晶体', 0, '3|500', '2|5000', 2, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (3, '能源矿田', '产出能源', 0, '1|500', '3|5000', 3, 1);
+
 COMMIT;
+
+-- G17-G24 (shop, bag, profile): items the mall, draws, bag and month card show
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10, '氪晶', '高级货币', '', 1, 1, 0, 4, 1, 0, '10', '10', '10');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13, '行动力', '出征叛军消耗行动力', '', 1, 1, 0, 2, 2, 0, '13', '13', '13');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10001, '1万金属', '使用后获得金属', '获得{0}金属', 10000, 1, 3, 2, 20, 1, '10001', '10001', '10001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10002, '1万晶体', '使用后获得晶体', '获得{0}晶体', 10000, 1, 3, 2, 21, 1, '10002', '10002', '10002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10003, '1万能源', '使用后获得能源', '获得{0}能源', 10000, 1, 3, 2, 22, 1, '10003', '10003', '10003');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (18001, '离线补给箱', '使用后获得金属、晶体和能源', '获得{0}金属及晶体、能源', 5000, 1, 3, 3, 23, 1, '18001', '18001', '18001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13001, '5分钟加速', '减少5分钟建造、招募或研究时间', '', 1, 1, 0, 1, 30, 1, '13001', '13001', '13001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13002, '1小时加速', '减少1小时建造、招募或研究时间', '', 1, 1, 0, 2, 31, 1, '13002', '13002', '13002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13003, '12小时加速', '减少12小时建造、招募或研究时间', '', 1, 1, 0, 3, 32, 1, '13003', '13003', '13003');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14011, '初级特卖券', '可在初级星际特卖中抽取一次', '', 1, 1, 0, 2, 40, 1, '14011', '14011', '14011');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14012, '高级特卖券', '可在高级星际特卖中抽取一次', '', 1, 1, 0, 4, 41, 1, '14012', '14012', '14012');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40001, '亲密度礼包Lv1', '商店亲密度1级礼包', '', 1, 1, 0, 3, 70, 0, '40001', '40001', '40001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40002, '亲密度礼包Lv2', '商店亲密度2级礼包', '', 1, 1, 0, 4, 71, 0, '40002', '40002', '40002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40017, '征收机器人', '自动征收资源', '', 1, 1, 0, 4, 72, 0, '40017', '40017', '40017');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40018, '智能机器人', '自动研究科技', '', 1, 1, 0, 4, 73, 0, '40018', '40018', '40018');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40101, '超值礼包', '限购的超值礼包', '', 1, 1, 0, 5, 74, 0, '40101', '40101', '40101');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16001, '每日氪晶', '月卡特权', '', 1, 1, 0, 4, 80, 0, '16001', '16001', '16001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16002, '建造队列', '月卡特权', '', 1, 1, 0, 4, 81, 0, '16002', '16002', '16002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16003, '资源增产', '月卡特权', '', 1, 1, 0, 4, 82, 0, '16003', '16003', '16003');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14010, '指挥官经验卡', '使用后获得指挥官经验', '获得{0}指挥官经验', 1000, 1, 3, 3, 24, 1, '14010', '14010', '14010');
+-- G17 VIP mall entries
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (1, 1, 3, '身份芯片', '可修改一次指挥官名字和头像', 14005, 0, 1, 20, 10, 2, '', 0, '', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (2, 2, 1, '亲密度礼包Lv1', '商店亲密度1级专属礼包', 40001, 0, 1, 300, 100, 0, '1|10000,2|10000', 0, '4|1|99', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (5, 2, 2, '亲密度礼包Lv2', '商店亲密度2级专属礼包', 40002, 0, 1, 600, 200, 0, '3|20000,14009|1', 0, '4|2|99', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (3, 1, 4, '1万金属', '使用后获得1万金属', 10001, 2, 1, 5000, 5000, 0, '', 0, '', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (4, 3, 5, '5分钟加速', '减少5分钟建造、招募或研究时间', 13001, 50001, 1, 0, 0, 0, '', 0, '', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (71, 2, 6, '征收机器人礼包', '征收机器人', 40017, 0, 1, 1000, 500, 0, '40017|1', 0, '4|3|99', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (73, 2, 7, '智能机器人礼包', '智能机器人', 40018, 0, 1, 2000, 1000, 0, '40018|1', 0, '4|4|99', '5|5|5');
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (101, 1, 0, '超值礼包', '限时超值礼包', 40101, 0, 1, 100, 60, 0, '10|300,14009|1', 0, '', '5|5|5');
+-- G17/G19 payment products (price in RMB; real-money gifts are the shop id + 20000)
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20071, '月卡', '30天内每日领取氪晶与特权', 4, 30, 30);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20091, '60氪晶', '获得60氪晶', 1, 6, 6);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20092, '300氪晶', '获得300氪晶', 2, 30, 30);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20093, '980氪晶', '获得980氪晶', 3, 98, 98);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20094, '1980氪晶', '获得1980氪晶', 3, 198, 198);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20095, '3280氪晶', '获得3280氪晶', 4, 328, 328);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20096, '6480氪晶', '获得6480氪晶', 5, 648, 648);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20101, '超值礼包', '限时超值礼包', 5, 6, 6);
+-- G19 month-card privileges
+INSERT INTO cfg_month_privilege ("id", "name", "item") VALUES (1, '每日领取100氪晶', 16001);
+INSERT INTO cfg_month_privilege ("id", "name", "item") VALUES (2, '额外1条建造队列', 16002);
+INSERT INTO cfg_month_privilege ("id", "name", "item") VALUES (3, '资源产量+10%', 16003);
+-- G18 ship factory draw pools (ids of rules.ship_pools; 3 = the pool being unlocked)
+INSERT INTO cfg_ship_display ("id", "desc1", "desc2", "desc2_color") VALUES (1, '每次抽取可获得舰船或材料，每日5次免费', '初级星际特卖', '#87E7FF');
+INSERT INTO cfg_ship_display ("id", "desc1", "desc2", "desc2_color") VALUES (2, '有几率获得高级舰船', '高级星际特卖', '#FFCC00');
+INSERT INTO cfg_ship_display ("id", "desc1", "desc2", "desc2_color") VALUES (3, '进度满后获得巡洋舰', '巡洋舰解锁', '#FF66FF');
+-- G03 main-story missions that gate the base land blocks (_BlockUnlock.UnlockMids: Res 30, Factory 320, WareHouse 420, Port 678, GalaxyCenter 10091)
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (30, 0, '升级能源矿场', '将能源矿场升级到2级', 'building|3', 1, 2, '1|2000', 0, 3, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (320, 0, '升级科研中心', '将科研中心升级到2级', 'building|6', 1, 2, '2|2000', 0, 4, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (420, 0, '升级金属仓库', '将金属仓库升级到2级', 'building|31', 1, 2, '3|2000', 0, 5, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (678, 0, '升级军港', '将军港升级到2级', 'building|8', 1, 2, '1|3000', 0, 6, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (10091, 0, '升级指挥中心', '将指挥中心升级到3级', 'building|10', 1, 3, '2|3000', 0, 7, 0);
+
+-- G08-G15 (production, shipyard, fleets, warships, radars)
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13001, 5);
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13002, 50);
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13003, 500);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (301, '士兵', '士兵', '', 1, 0, 0, 1, 19, 0, '301', '301', '301');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1002, '精良零件', '精良零件', '', 1, 1, 0, 2, 20, 1, '1002', '1002', '1002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1003, '稀有零件', '稀有零件', '', 1, 1, 0, 3, 21, 1, '1003', '1003', '1003');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1004, '史诗零件', '史诗零件', '', 1, 1, 0, 4, 22, 1, '1004', '1004', '1004');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1005, '传说零件', '传说零件', '', 1, 1, 0, 5, 23, 1, '1005', '1005', '1005');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2001, '普通图纸', '普通图纸', '', 1, 3, 0, 1, 24, 1, '2001', '2001', '2001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2002, '精良图纸', '精良图纸', '', 1, 3, 0, 2, 25, 1, '2002', '2002', '2002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2003, '稀有图纸', '稀有图纸', '', 1, 3, 0, 3, 26, 1, '2003', '2003', '2003');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2004, '史诗图纸', '史诗图纸', '', 1, 3, 0, 4, 27, 1, '2004', '2004', '2004');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (401001, '歼击舰零件', '歼击舰零件', '', 1, 2, 0, 1, 28, 1, '401001', '401001', '401001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (402001, '导弹舰零件', '导弹舰零件', '', 1, 2, 0, 2, 29, 1, '402001', '402001', '402001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (50001, '波导', '波导', '', 1, 1, 0, 2, 30, 1, '50001', '50001', '50001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (50002, '天线', '天线', '', 1, 1, 0, 2, 31, 1, '50002', '50002', '50002');
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼击舰', 1, 'ship_101001', 1, 1, 10, 1, 401001, 1.0, 1.0, '火炮战舰', 5, 0, 10, '1|1,2|6,3|8', '100|0|0|0|50|20|200', '0|10|20|40', 1, 0, 0, 100);
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (102001, '导弹舰', 2, 'ship_102001', 1, 2, 20, 2, 402001, 1.0, 1.0, '导弹战舰', 10, 0, 20, '1|2,2|6,3|8', '0|0|150|0|40|30|300', '0|20|40|80', 1, 0, 0, 200);
+INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (1, 80, 60, 50, 70);
+INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (2, 90, 50, 60, 80);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 4, 12000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 5, 20000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 6, 30000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 7, 42000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 8, 56000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 9, 72000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 10, 90000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 1, 0);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 2, 2000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 3, 6000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 4, 12000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 5, 20000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 6, 30000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 7, 42000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 8, 56000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 9, 72000);
+INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 10, 90000);
+INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200001, '港口守卫', 1, 'monst_200001', 1, 1, 30, 0, 0, 0, 0, 15, 10, 100, 0, 1, 1, 1, 'guard_200001');
+INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200002, '港口守卫', 1, 'monst_200002', 1, 1, 60, 0, 0, 0, 0, 30, 20, 200, 0, 1, 1, 5, 'guard_200002');
+INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200003, '港口精英守卫', 1, 'monst_200003', 1, 2, 120, 0, 0, 0, 0, 60, 40, 400, 0, 1, 1, 10, 'guard_200003');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1001, 1, 1, '初级火炮', '初级火炮', 1, 1, 10, 0, 0, 0, 0, 0, 0, 10, '1|1000,1002|1', 'equip_1001', 'equip_1001_t');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1002, 1, 2, '中级火炮', '中级火炮', 2, 1, 20, 0, 0, 0, 0, 0, 0, 20, '1|2000,1003|1', 'equip_1002', 'equip_1002_t');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1003, 1, 3, '高级火炮', '高级火炮', 3, 1, 35, 0, 0, 0, 0, 0, 0, 35, '', 'equip_1003', 'equip_1003_t');
+INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (1, '初级雷达', '初级雷达', 1, '1', 1, 1, 5, '1', '11,12,13', '1', '1', '1');
+INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (2, '精良雷达', '精良雷达', 2, '2', 2, 2, 5, '2', '11,12,13', '2', '2', '2');
+INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (1, '火力', '火力提高{0}%', '10', '', 1, 1, 1, 1, '火力提高{0}%', '火力');
+INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (2, '护盾', '护盾提高{0}%', '10', '', 2, 1, 1, 1, '护盾提高{0}%', '护盾');
+INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (11, '命中', '命中提高{0}%', '2|3|4|5', '', 11, 2, 2, 1, '命中提高{0}%', '');
+INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (12, '闪避', '闪避提高{0}%', '2|3|4|5', '', 12, 2, 2, 1, '闪避提高{0}%', '');
+INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (13, '防空', '防空提高{0}%', '2|3|4|5', '100|2', 13, 2, 2, 1, '防空提高{0}%', '');
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (0, 0, 0, 1, 0);
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (1, 10, 5, 0, 0);
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (2, 20, 10, 0, 0);
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (3, 30, 15, 1, 1);
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (4, 40, 20, 0, 1);
+INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (5, 50, 25, 0, 1);
+INSERT INTO cfg_work_shop ("team_type", "blv_need", "graph_qua", "produce_time", "product_need") VALUES (3, 1, 1, 300, '2|1000,1|1000');
+INSERT INTO cfg_work_shop ("team_type", "blv_need", "graph_qua", "produce_time", "product_need") VALUES (4, 2, 2, 600, '2|3000,1|3000');
+INSERT INTO cfg_ship_tech_clone ("id", "ship_id", "type", "pro_id", "name", "desc", "condition", "need_upstar", "laser", "aircraft", "shield", "anti_air", "hp") VALUES ('101001_1_1', 101001, 1, 1, '火控克隆', '火力提升', '100,1,1', 1, 0, 0, 10, 0, 50);
+-- G01 faction-rank reward steps (the main menu's faction red dot reads three steps per rank type)
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (1, 5, '10|20');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (1, 20, '10|50');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (1, 50, '10|100');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (2, 5, '10|20');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (2, 20, '10|50');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (2, 50, '10|100');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (3, 5, '10|20');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (3, 20, '10|50');
+INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (3, 50, '10|100');
+-- G24 features a commander level unlocks (type 2 building at pos, 3 research)
+CREATE TABLE cfg_lv_feature ("id" INTEGER, "lv" INTEGER, "type" INTEGER, "pos" INTEGER, "name" TEXT, "desc" TEXT, "icon" TEXT, "commander_lv_unlock" TEXT, "command_center_lv" INTEGER, "research_lab_lv" INTEGER);
+INSERT INTO cfg_lv_feature ("id", "lv", "type", "pos", "name", "desc", "icon", "commander_lv_unlock", "command_center_lv", "research_lab_lv") VALUES (1, 6, 2, 22, '二号兵营', '可建造第二座兵营，招募更多士兵', 'Icon/feature_barr', '6', 2, 0);
+INSERT INTO cfg_lv_feature ("id", "lv", "type", "pos", "name", "desc", "icon", "commander_lv_unlock", "command_center_lv", "research_lab_lv") VALUES (2, 6, 3, 0, '高级科技', '研究中心可研究高级科技', 'Icon/feature_tech', '6', 0, 2);
+INSERT INTO cfg_lv_feature ("id", "lv", "type", "pos", "name", "desc", "icon", "commander_lv_unlock", "command_center_lv", "research_lab_lv") VALUES (3, 7, 2, 23, '三号兵营', '可建造第三座兵营', 'Icon/feature_barr', '7', 3, 0);
+-- G34 faction construction: cost and gain of the n-th build of the day by faction level (a count between rows uses the row below it)
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (1, 1, 0, 0, 0, 100, 10);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (1, 2, 1000, 1000, 0, 120, 12);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (1, 4, 2000, 2000, 0, 150, 15);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (1, 7, 4000, 4000, 1000, 200, 20);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (1, 10, 8000, 8000, 2000, 300, 30);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (2, 1, 0, 0, 0, 200, 20);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (2, 2, 2000, 2000, 0, 240, 24);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (2, 4, 4000, 4000, 0, 300, 30);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (2, 7, 8000, 8000, 2000, 400, 40);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (2, 10, 16000, 16000, 4000, 600, 60);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (3, 1, 0, 0, 0, 300, 30);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (3, 2, 3000, 3000, 0, 360, 36);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (3, 4, 6000, 6000, 0, 450, 45);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (3, 7, 12000, 12000, 3000, 600, 60);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (3, 10, 24000, 24000, 6000, 900, 90);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (4, 1, 0, 0, 0, 400, 40);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (4, 2, 4000, 4000, 0, 480, 48);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (4, 4, 8000, 8000, 0, 600, 60);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (4, 7, 16000, 16000, 4000, 800, 80);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (4, 10, 32000, 32000, 8000, 1200, 120);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (5, 1, 0, 0, 0, 500, 50);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (5, 2, 5000, 5000, 0, 600, 60);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (5, 4, 10000, 10000, 0, 750, 75);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (5, 7, 20000, 20000, 5000, 1000, 100);
+INSERT INTO cfg_state_build ("lv", "times", "metal", "crystal", "energy", "exp", "face") VALUES (5, 10, 40000, 40000, 10000, 1500, 150);
+-- G35 faction missions (the description names what is counted: construction, pirates); click is the Go flow (27 close dialogs, 14|3 enter the universe)
+INSERT INTO cfg_state_mission ("tid", "mission_desc", "need_count", "point_remind", "reward_res", "reward_other", "click") VALUES (1, '完成1次势力建设', 1, 1, '1|5000,2|5000', '', '27');
+INSERT INTO cfg_state_mission ("tid", "mission_desc", "need_count", "point_remind", "reward_res", "reward_other", "click") VALUES (2, '击败3次海盗', 3, 0, '1|10000,2|8000', '10|20', '27,14|3');
+INSERT INTO cfg_state_mission ("tid", "mission_desc", "need_count", "point_remind", "reward_res", "reward_other", "click") VALUES (3, '完成5次势力建设', 5, 0, '1|20000,2|20000', '13001|1', '27');
+-- G40 pioneer missions of the week (mission_finish names what is counted); tid 1 is the main mission
+INSERT INTO cfg_slxf ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (1, 1, '势力先锋', '本周完成10次势力建设', 'build', 10, 0, '10|200,13002|1', 1, 1, 0);
+INSERT INTO cfg_slxf ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (2, 1, '势力先锋', '本周完成3次势力建设', 'build', 3, 0, '1|20000,2|20000', 1, 2, 0);
+INSERT INTO cfg_slxf ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (3, 1, '势力先锋', '本周击败5次海盗', 'pirate', 5, 0, '10|50', 1, 3, 0);
+INSERT INTO cfg_slxf ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (4, 1, '势力先锋', '本周进攻敌方基地2次', 'attack', 2, 0, '10|100', 1, 4, 0);
+-- G41 throne hall seats in order (type 1 mine bureau seat = param, 2 defense center seat, 4 the sixth fleet); monster_lv is the world monster's level (land type 202)
+INSERT INTO cfg_thronehall ("id", "type", "param", "name", "desc", "monster_name", "monster_lv", "monster_num") VALUES (1, 1, 3, '星矿局舰位3', '激活星矿局第3个舰位', '虚空掠夺者', 1, 3);
+INSERT INTO cfg_thronehall ("id", "type", "param", "name", "desc", "monster_name", "monster_lv", "monster_num") VALUES (2, 2, 2, '神盾局舰位2', '激活神盾局第2个舰位', '深渊巨兽', 2, 5);
+INSERT INTO cfg_thronehall ("id", "type", "param", "name", "desc", "monster_name", "monster_lv", "monster_num") VALUES (3, 1, 4, '星矿局舰位4', '激活星矿局第4个舰位', '星核吞噬者', 3, 8);
+INSERT INTO cfg_thronehall ("id", "type", "param", "name", "desc", "monster_name", "monster_lv", "monster_num") VALUES (4, 4, 6, '第六舰队', '可同时出征6支舰队', '远古母舰', 4, 10);
+INSERT INTO cfg_throne_commander ("lv", "exp", "need_lv", "ship_num") VALUES (0, 500, '1|3|20,2|2|20,1|4|25,4|6|30', 1);
+-- G41/G42 the star meeting's levels: 2 opens the defense center, 3 the throne hall (_StarMeeting.OnShow)
+INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (26, 2, '星际议会', 'building_26', 400, 400, 200, 60, 13);
+INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (26, 3, '星际议会', 'building_26', 900, 900, 450, 90, 13);
+-- G60 events: the event centre's activities (2007 lucky roll, 2019 task rewards, 2029 power rank, 2033 lottery + star-merchant gifts), the activity icon (9),
+-- the lottery's prizes (rules.lottery) and ticket 30008, the star merchant's real-money gifts (itemid - 20000 = cfg_payment id)
+INSERT INTO cfg_icon_open ("id", "icon", "area", "user_lv", "mission_id") VALUES (9, 'activity', 4, 1, 0);
+INSERT INTO cfg_act ("aid", "priority", "act_title", "act_desc", "no_end") VALUES (2007, 4, '幸运转盘', '每周开放，活动期间可在基地参与幸运转盘。', 0);
+INSERT INTO cfg_act ("aid", "priority", "act_title", "act_desc", "no_end") VALUES (2019, 3, '任务有奖', '完成活动任务即可领取丰厚奖励。', 0);
+INSERT INTO cfg_act ("aid", "priority", "act_title", "act_desc", "no_end") VALUES (2029, 2, '战力排行', '按指挥官战力排名，结算后领取排名奖励。', 0);
+INSERT INTO cfg_act ("aid", "priority", "act_title", "act_desc", "no_end") VALUES (2033, 1, '星空商人', '使用抽奖券抽取奖品，星空商人出售限量礼包。', 0);
+INSERT INTO cfg_act_2019 ("tid", "aid", "name", "desc", "need_count", "reward") VALUES (1, 2019, '势力建设', '本周为势力建设1次', 1, '10|50');
+INSERT INTO cfg_act_2019 ("tid", "aid", "name", "desc", "need_count", "reward") VALUES (2, 2019, '清剿海盗', '本周击败海盗3次', 3, '10|100,30008|1');
+INSERT INTO cfg_act_xksr_shop ("id", "itemid", "step", "reward", "buy_itemid", "reduce_buy_gold", "max_gold", "count", "name") VALUES (1, 40102, 1, '10|300,1|50000', 10, 300, 500, 1, '星空补给包');
+INSERT INTO cfg_act_xksr_shop ("id", "itemid", "step", "reward", "buy_itemid", "reduce_buy_gold", "max_gold", "count", "name") VALUES (2, 40103, 2, '10|680,30008|5', 10, 680, 1000, 2, '星空豪华包');
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20102, '星空补给包', '星空商人限量礼包', 4, 30, 30);
+INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20103, '星空豪华包', '星空商人限量礼包', 5, 68, 68);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (30008, '抽奖券', '星空商人抽奖使用', '', 1, 1, 0, 3, 30, 1, '30008', '30008', '30008');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (34, '船体材料', '改造舰船的材料', '', 1, 1, 0, 2, 34, 1, '34', '34', '34');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11003, '舰队跃迁', '将基地迁移到指定位置', '', 1, 1, 0, 3, 43, 1, '11003', '11003', '11003');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (30008, 50);
+-- G65 help pages (id = HelpType)
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (3, '指挥中心', '指挥中心等级决定其他建筑的等级上限。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (12, '星球', '占领星球可获得持续的资源产出。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (14, '星图', '星图展示本星系的星球分布，点击宇宙可切换星系。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (20, '官职', '{0}的官员可获得额外加成。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (26, '世界排行', '按指挥官战力排名，分为宇宙排行和星系排行。');
+-- G66 novice guide: the battle-guide dialogue shown on entering the world once icon 32 opens (commander level 6)
+INSERT INTO cfg_icon_open ("id", "icon", "area", "user_lv", "mission_id") VALUES (32, 'battle_guide', 4, 6, 0);
+INSERT INTO cfg_dialogue ("id", "place", "icon", "title", "word", "param") VALUES (1100, 1, 1, '向导', '指挥官，欢迎来到星际战场！', '');
+INSERT INTO cfg_dialogue ("id", "place", "icon", "title", "word", "param") VALUES (1101, 2, 2, '向导', '占领星球可以为势力带来资源。', '');
+INSERT INTO cfg_dialogue ("id", "place", "icon", "title", "word", "param") VALUES (1102, 3, 1, '', '派出舰队前，记得补满兵力。', '');
+INSERT INTO cfg_dialogue ("id", "place", "icon", "title", "word", "param") VALUES (1103, 4, 2, '向导', '祝你旗开得胜！', '');
+-- G25-G29 mail templates by mail type (type 1 = system/personal tab, 2 = reports tab; params fill {0}: out title, out desc, in title, in desc); the broadcast item 14001 and its price
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (160, 1, '资源采集', '舰队完成了采集，获得的资源已放入仓库。', '资源采集', '舰队采集完成，资源已入库');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (170, 1, '{0}的来信', '', '{0}的私人邮件', '指挥官{0}给你发来一封邮件');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (171, 2, '侦察报告', '', '侦察成功', '对{0}的侦察已完成');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (172, 2, '侦察失败', '对{0}的侦察失败，侦察舰被拦截。', '侦察失败', '对{0}的侦察失败');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (173, 2, '基地被侦察', '指挥官{0}侦察了你的基地。', '基地被侦察', '你的基地被{0}侦察了');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (174, 2, '拦截侦察', '你拦截了指挥官{0}的侦察。', '拦截侦察', '拦截了{0}的侦察');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (200, 2, '进攻胜利', '你的舰队击败了{0}。', '进攻胜利', '进攻{0}胜利');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (210, 2, '进攻失败', '你的舰队未能击败{0}。', '进攻失败', '进攻{0}失败');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (220, 2, '防守胜利', '你的基地击退了{0}的进攻。', '防守胜利', '击退了{0}的进攻');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (230, 2, '防守失败', '你的基地被{0}攻破。', '防守失败', '基地被{0}攻破');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (240, 2, '集结进攻胜利', '集结舰队击败了{0}。', '集结进攻胜利', '集结进攻{0}胜利');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (250, 2, '集结进攻失败', '集结舰队未能击败{0}。', '集结进攻失败', '集结进攻{0}失败');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (260, 2, '集结防守失败', '集结防守未能守住{0}。', '集结防守失败', '集结防守{0}失败');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (270, 2, '集结防守胜利', '集结防守守住了{0}。', '集结防守胜利', '集结防守{0}胜利');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (350, 2, '击败海盗', '你的舰队击败了海盗{0}。', '击败海盗', '击败海盗{0}');
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (360, 2, '海盗战失败', '你的舰队未能击败海盗{0}。', '海盗战失败', '未能击败海盗{0}');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14001, '星际广播', '发送一条全服可见的星际广播', '', 1, 1, 0, 2, 14001, 1, '14001', '14001', '14001');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (14001, 20);
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (34, 10);
+-- G30 missions: branch (gtype 1 free, 221 grow, 222 daily) and the world mission bar (show_group 1, tids 20010.. by 10); mission_finish names what is counted up to value
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (3, 221, '指挥官成长', '指挥官达到10级', 'ulevel', 1, 10, '10|50', 0, 8, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (4, 222, '剿灭叛军', '击败第1关叛军', 'rebel', 1, 1, '1|3000,34|2', 0, 9, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20010, 1, '追击海盗', '在宇宙中击败一支海盗舰队', 'pirate', 1, 1, '1|5000', 1, 20, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20020, 1, '势力建设', '为势力建设一次', 'state_build', 1, 1, '2|5000', 1, 21, 0);
+-- G31 rebel stages: row = pos y; the last stage of a row is a boss; ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (1, 1, 1, '叛军前哨', '2002|1|1|2', '', '1|1');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (2, 2, 1, '叛军巡逻队', '102001|1|1|0', '', '2|1');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (3, 3, 2, '叛军旗舰', '101001|1|1|10,102001|1|1|20', '', '3|1');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (4, 4, 1, '叛军补给站', '', '', '1|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (5, 4, 1, '叛军要塞', '', '', '2|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (6, 4, 2, '叛军母港', '', '', '3|2');
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91001, '叛军舰 1', 1, 'ship_101001', 1, 1, 20, 0, 0, 0, 0, 10, 0, 30, 0, 1, 1);
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91002, '叛军舰 2', 1, 'ship_101001', 1, 1, 20, 0, 0, 0, 0, 10, 0, 25, 0, 1, 1);
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91003, '叛军舰 3', 1, 'ship_101001', 1, 2, 60, 0, 0, 0, 0, 30, 0, 60, 0, 1, 1);
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91004, '叛军舰 4', 1, 'ship_101001', 1, 2, 80, 0, 0, 0, 0, 40, 0, 80, 0, 1, 1);
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91005, '叛军舰 5', 1, 'ship_101001', 1, 3, 100, 0, 0, 0, 0, 50, 0, 100, 0, 1, 1);
+INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91006, '叛军舰 6', 1, 'ship_101001', 1, 3, 150, 0, 0, 0, 0, 60, 0, 150, 0, 1, 1);
+-- G58 galaxy map: names of the NPC planets of the seed world (planet_id = 1000000 + x*1000 + y)
+INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1140140, '天狼星');
+INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1165165, '织女星');
+INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1130170, '北落师门');
+INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1175130, '参宿四');

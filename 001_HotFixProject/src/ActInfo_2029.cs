@@ -107,6 +107,12 @@ public class ActInfo_2029 : ActivityInfo
 				data.my_rank = new P_Act2029Item();
 			if (data.rank_list == null)
 				data.rank_list = new List<P_Act2029Item>();
+			// get_reward lists the tiers already claimed ("1,2").
+			if (!string.IsNullOrEmpty(data.my_rank.get_reward))
+			{
+				foreach (var s in data.my_rank.get_reward.Split(','))
+					data.my_rank.hasGet[int.Parse(s)] = true;
+			}
 			_data2029 = data;
 			EventCenter.Instance.UpdateActivityUI.Broadcast(_aid);
 		});

@@ -18,13 +18,35 @@ public class ActivityManager : IModule
     public void Begin()
     {
         Instance = this;
+        EventCenter.Instance.Push.AddListener(OnPush);
     }
 
     public void End()
     {
+        EventCenter.Instance.Push.RemoveListener(OnPush);
         if (Instance == this)
         {
             Instance = null;
+        }
+    }
+
+    /// <summary>
+    /// 2043/2044/2047: an activity's state changed (payload: its aid, or empty for all);
+    /// 2055: a star-merchant gift was paid (payload "aid|giftId"), its contents pop up.
+    /// </summary>
+    private void OnPush(int opcode, string data)
+    {
+        if (opcode == OpcodePush.ACT_PUSH_UPDATE || opcode == OpcodePush.ACT_PUSH_UPDATE_All || opcode == OpcodePush.ACT_PUSH_UPDATE2)
+        {
+            int aid;
+            if (int.TryParse(data, out aid))
+                RequestUpdateActivityById(aid);
+            else
+                Refresh(null);
+        }
+        else if (opcode == OpcodePush.BUY_RMB_GIFT_SUCC && data != null && data.Contains("|"))
+        {
+            DialogManager.Show<_D_OnGiftBag>().OnShow(data);
         }
     }
 
@@ -52,6 +74,7 @@ public class ActivityManager : IModule
                 if (reply.IsArray && reply.Count > 1 && (int)reply[0] == (int)Rpc.RESULT_CODE.OK)
                 {
                     SetList(Rpc.ToObject<List<P_ActivityInfo>>(reply[1]));
+                    EventCenter.Instance.UpdateAllActivity.Broadcast();
                 }
             }
             finally
@@ -63,32 +86,38 @@ public class ActivityManager : IModule
 
     private void SetList(List<P_ActivityInfo> list)
     {
-        _list.Clear();
-        _byId.Clear();
-        if (list == null)
+        var running = new HashSet<int>();
+        if (list != null)
         {
-            return;
+            foreach (P_ActivityInfo data in list)
+            {
+                running.Add(data.aid);
+                Add(data);
+            }
         }
-        foreach (P_ActivityInfo data in list)
+        _list.RemoveAll(info => !running.Contains(info._aid));
+        foreach (int aid in new List<int>(_byId.Keys))
         {
-            Add(data);
+            if (!running.Contains(aid))
+            {
+                _byId.Remove(aid);
+            }
         }
     }
 
+    /// <summary>
+    /// A known activity keeps its ActivityInfo (pages hold it) and takes the new data.
+    /// </summary>
     private void Add(P_ActivityInfo data)
     {
-        ActivityInfo info = CreateInfo(data.aid);
-        info.Init(data);
-        ActivityInfo old;
-        if (_byId.TryGetValue(data.aid, out old))
+        ActivityInfo info;
+        if (!_byId.TryGetValue(data.aid, out info))
         {
-            _list[_list.IndexOf(old)] = info;
-        }
-        else
-        {
+            info = CreateInfo(data.aid);
             _list.Add(info);
+            _byId[data.aid] = info;
         }
-        _byId[data.aid] = info;
+        info.Init(data);
     }
 
     private static ActivityInfo CreateInfo(int aid)
@@ -147,6 +176,8 @@ public class ActivityManager : IModule
                 if (data.aid == aid)
                 {
                     Add(data);
+                    EventCenter.Instance.UpdateActivityUI.Broadcast(aid);
+                    EventCenter.Instance.RemindActivity.Broadcast(aid, GetActivityInfo(aid).IsAvaliable());
                 }
             }
         }, false, false);

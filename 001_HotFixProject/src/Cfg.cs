@@ -115,6 +115,7 @@ public class Cfg
         IconOpen.Init(DataBase.TableAsDictionary<int, cfg_icon_open>(v => v.id, ""));
         ItemWay.Init(DataBase.TableAsDictionary<int, cfg_item_way>(v => v.itemid, ""));
         ShipShop.Init(DataBase.TableAsDictionary<int, cfg_ship_display>(v => v.id, ""));
+        LvFeature.Init(DataBase.TableAsList<cfg_lv_feature>());
         Conversation.Init(DataBase.TableAsDictionary<int, cfg_dialogue>(v => v.id, ""));
         Act.Init(DataBase.TableAsDictionary<int, cfg_act>(v => v.aid, ""));
         XksrShop.Init(DataBase.TableAsDictionary<int, cfg_act_xksr_shop>(v => v.id, ""));
@@ -194,6 +195,7 @@ public class Cfg
     public static DataActivity2003 Activity2003 = new DataActivity2003();
     public static DataActivity2019 Activity2019 = new DataActivity2019();
     public static DataShipShop ShipShop = new DataShipShop();
+    public static DataLvFeature LvFeature = new DataLvFeature();
     public static DataPayment Payment = new DataPayment();
     public static DataChiefRights ChiefRights = new DataChiefRights();
     public static DataFarmRes FarmRes = new DataFarmRes();

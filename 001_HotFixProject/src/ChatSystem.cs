@@ -11,7 +11,7 @@ public class ChatSystem : UniqueModule
     public const int OPCODE_CHAT = 21;
 
     /// <summary>
-    /// channel: 1 = local (own state), another value = the wider broadcast.
+    /// channel: 1 = local (own state), another value = the wider broadcast, which spends item 14001.
     /// </summary>
     public void SendChat(string msg, int channel, int ustate)
     {
@@ -25,6 +25,11 @@ public class ChatSystem : UniqueModule
             return;
         }
         socket.SendFrame(0, OPCODE_CHAT, data.ToJson());
+        // a broadcast spends one broadcast item (the server takes the same one)
+        if (channel != 1 && Uinfo.Instance != null && Uinfo.Instance.Bag.GetItemCount(ItemId.BroadCast) > 0)
+        {
+            Uinfo.Instance.Bag.AddItem(ItemId.BroadCast, -1);
+        }
     }
 
     /// <summary>

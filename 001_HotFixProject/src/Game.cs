@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -69,7 +70,7 @@ public class Game
     /// </summary>
     public void OnLogined()
     {
-        CurrentGameState = GameState.Game;
+        CurrentGameState = GameState.Loading_SystemUI;
         _login = null;
         _sceneManager.StartLoading();
     }
@@ -112,7 +113,7 @@ public class Game
     public void Logout()
     {
         GameState state = CurrentGameState;
-        if (state == GameState.Game || state == GameState.Loading_SystemUI)
+        if (state == GameState.Loading_SystemUI)
         {
             _logoutBuffered = true;
             return;
@@ -150,6 +151,22 @@ public class Game
         return true;
     }
 
+    private static Action<long> DropGameListeners(Action<long> listeners)
+    {
+        Action<long> kept = null;
+        if (listeners != null)
+        {
+            foreach (Action<long> d in listeners.GetInvocationList())
+            {
+                if (d.Method.DeclaringType.Assembly != typeof(Game).Assembly)
+                {
+                    kept += d;
+                }
+            }
+        }
+        return kept;
+    }
+
     private void DoLogout()
     {
         _logoutBuffered = false;
@@ -165,6 +182,12 @@ public class Game
             _sceneManager.Destroy();
         }
         JDCoroutine.Instance.StopAll();
+        if (TimeManager.Instance != null)
+        {
+            // the launcher's clock outlives the session; the game's listeners on it go with the session
+            TimeManager.Instance.TimePassSecond = DropGameListeners(TimeManager.Instance.TimePassSecond);
+            TimeManager.Instance.TimePass = DropGameListeners(TimeManager.Instance.TimePass);
+        }
         JDBehaviourManager.Instance.Clear();
         Alert.DestroyAllAlerts();
         Uinfo.Destroy();

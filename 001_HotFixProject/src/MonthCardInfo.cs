@@ -80,15 +80,10 @@ public class MonthCardInfo : UniqueModule
 
     /// <summary>
     /// Orders the card from the server and pays through the platform; callback runs after the
-    /// Recharge push. The local platform cannot pay.
+    /// Recharge push (the local platform does not pay, so its orders stay unpaid).
     /// </summary>
     public void BuyMonthCard(Action callback)
     {
-        if (PlatformSdk.GetInstance().getPlatformName() == "local")
-        {
-            Alert.YesNo("local平台无法购买");
-            return;
-        }
         IPlatform plat = PlatformSdk.GetInstance();
         P_Pay pay = PayConfig.MonthCard;
         _payCallback = callback;

@@ -119,6 +119,12 @@ public static class Rpc
         {
             return (T)(object)(data.IsString ? (string)data : data.ToJson());
         }
+        if (typeof(T).IsPrimitive)
+        {
+            // LitJson maps only objects and arrays from text: a bare number/bool/string payload is converted here
+            object v = data.IsString ? (object)(string)data : data.IsBoolean ? (bool)data : data.IsDouble ? (double)data : data.IsLong ? (long)data : (object)(int)data;
+            return (T)Convert.ChangeType(v, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
         T result = JsonMapper.ToObject<T>(data.ToJson());
         PostProcess(result);
         return result;

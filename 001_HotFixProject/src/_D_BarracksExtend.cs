@@ -47,8 +47,8 @@ public class _D_BarracksExtend : Dialog
         _currentTeamNum.text = Lang.Get("当前募兵队列：") + _produce.GetTotalTeamNum();
         _currentRobotFactoryCap.text = Lang.Get("兵营容量上限：") + currentCap;
         _addTeamNum.text = Lang.Get("募兵队列：") + _produce.GetTotalTeamNum() + "<Color=#00ff00ff>+1</Color>";
-        // The gain shown is for the next purchase, so the index is the bought count plus one.
-        _addRobotFactoryCap.text = Lang.Get("兵营容量") + "：" + currentCap + "<Color=#00ff00ff>+" + Cfg.RobotFactory.GetRobotIncreaseCap(_produce.AddedProduceListNum + 1) + "</Color>";
+        // The gain shown is for the next purchase (GetRobotIncreaseCap already looks one past the bought count).
+        _addRobotFactoryCap.text = Lang.Get("兵营容量") + "：" + currentCap + "<Color=#00ff00ff>+" + Cfg.RobotFactory.GetRobotIncreaseCap(_produce.AddedProduceListNum) + "</Color>";
         _needMoney.text = _produce.GetIncreaseTeamPrice().ToString();
     }
 

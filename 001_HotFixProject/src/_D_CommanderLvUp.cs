@@ -36,7 +36,7 @@ public class _D_CommanderLvUp : Dialog
     protected override void OnCreate()
     {
         _listView.Clear();
-        // The feature list is created empty and nothing here fills it.
+        // The feature list is filled in Show with the features of the new level.
         _featureList = new List<cfg_lv_feature>();
         this.Dirty = false;
         InitEvent();
@@ -53,6 +53,7 @@ public class _D_CommanderLvUp : Dialog
     public void Show()
     {
         int lv = Uinfo.Instance.Player.Info.ulevel;
+        _featureList = Cfg.LvFeature.GetFeaturesOfLv(lv);
         _userLv.text = Lang.Get("指挥官") + Lang.Get("Lv.") + lv;
        
         this._listView.Clear();

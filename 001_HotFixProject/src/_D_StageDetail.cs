@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Detail of one rebel stage: name, stars won, the ship reward and the buttons to attack it (a
 /// battle costs stamina; won or lost, the prize is granted and the stage map is told) or, once
-/// beaten, to sweep it.
+/// beaten, to sweep it. An attack plays the server's battle report in the Battle scene before the result.
 /// </summary>
 public class _D_StageDetail : Dialog
 {
@@ -71,21 +71,42 @@ public class _D_StageDetail : Dialog
         EventCenter.Instance.TryEnterBattle.Broadcast();
         Uinfo.Instance.Stage.AtkDugeon(_info.mid, (battle, prize) =>
         {
-            EventCenter.Instance.RebelBattleEnd.Broadcast(battle);
-            if (!string.IsNullOrEmpty(prize))
+            System.Action end = () =>
             {
-                Uinfo.Instance.AddItem(prize, true);
-                MessageManager.ShowRewards(prize);
+                EventCenter.Instance.RebelBattleEnd.Broadcast(battle);
+                if (!string.IsNullOrEmpty(prize))
+                {
+                    Uinfo.Instance.AddItem(prize, true);
+                    MessageManager.ShowRewards(prize);
+                }
+                MessageManager.Show(battle.win == (int)Rpc.WIN_CODE.WIN ? Lang.Get("战斗胜利") : Lang.Get("战斗失败"));
+                EventCenter.Instance.CancelEnterBattle.Broadcast();
+                EventCenter.Instance.RebelBattleGetRewards.Broadcast(battle);
+                Close();
+            };
+            // The battle scene plays the server's report first; the result follows when it ends.
+            if (string.IsNullOrEmpty(battle.report_id) || _Battle.Instance == null)
+            {
+                end();
+                return;
             }
-            MessageManager.Show(battle.win == (int)Rpc.WIN_CODE.WIN ? Lang.Get("战斗胜利") : Lang.Get("战斗失败"));
-            EventCenter.Instance.CancelEnterBattle.Broadcast();
-            EventCenter.Instance.RebelBattleGetRewards.Broadcast(battle);
-            Close();
+            DialogManager.SetAllDialogsVisible(false);
+            _Battle.Instance.Show(battle.owner, battle.report_id, () =>
+            {
+                DialogManager.SetAllDialogsVisible(true);
+                end();
+            }, false);
         });
     }
 
     private void Sweep()
     {
+        // Sweeping needs three stars on the stage or a running month card.
+        if ((_state == null || _state.star < 3) && !(Uinfo.Instance.MonthCard.getCrad && Uinfo.Instance.MonthCard.leftTime > 0))
+        {
+            DialogManager.Show<_D_JumpConfirm>().DoMonthCard();
+            return;
+        }
         Uinfo.Instance.Stage.SweepDugeon(_info.mid, 1, data =>
         {
             Uinfo.Instance.Player.AddTili(-data.tili_cost);

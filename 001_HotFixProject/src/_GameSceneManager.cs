@@ -32,11 +32,30 @@ public class _GameSceneManager
     {
         Instance = this;
         CanShowPlayerLvUpMessage = true;
+        EventCenter.Instance.PlayerLvUp.AddListener(ShowPlayerLvUp);
         _scenes["Loading"] = LoadingScene = new GameSceneLoading();
         _scenes["City"] = new GameSceneCity();
         _scenes["World"] = new GameSceneWorld();
         _scenes["Galaxy"] = new GameSceneGalaxy();
         _scenes["Battle"] = new GameSceneBattle();
+    }
+
+    /// <summary>
+    /// On a commander level-up: the list of features the new level unlocks, with the first one's
+    /// card on top (its Go button leads to the feature). Nothing shows when the level unlocks none.
+    /// </summary>
+    private void ShowPlayerLvUp()
+    {
+        if (!CanShowPlayerLvUpMessage)
+        {
+            return;
+        }
+        List<cfg_lv_feature> features = Cfg.LvFeature.GetFeaturesOfLv(Uinfo.Instance.Player.Info.ulevel);
+        DialogManager.Show<_D_CommanderLvUp>().Show();
+        if (features.Count > 0)
+        {
+            DialogManager.Show<_D_NewFeature>().OnShow(features[0], true);
+        }
     }
 
     public GameScene GetScene(string name)

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// One crystal pack of the top-up tab: icon, name, description and price; the buy button asks
 /// the server for an order id and hands it to the platform's payment, as the other real-money
-/// purchases do. The local platform cannot buy.
+/// purchases do; the order stays unpaid until the platform reports the payment (the local platform never pays).
 /// </summary>
 public class _PayItem
 {
@@ -49,11 +49,6 @@ public class _PayItem
     {
         if (_pay == null)
         {
-            return;
-        }
-        if (PlatformSdk.GetInstance().getPlatformName() == "local")
-        {
-            Alert.YesNo("local平台无法购买");
             return;
         }
         IPlatform plat = PlatformSdk.GetInstance();

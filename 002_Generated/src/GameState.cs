@@ -7,8 +7,9 @@ public enum GameState
     Lobby,
     Loading_SystemUI,
     Running,
-    Game,
-    MainCity,
+    // the loaded, running game as the in-game screens name it (server switch: Game, language switch: MainCity)
+    Game = Running,
+    MainCity = Running,
     Task,
     BATTLE
 }

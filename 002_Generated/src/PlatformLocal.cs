@@ -310,7 +310,7 @@ public class PlatformLocal : IPlatform
     {
         return new P_SDKConfig {
             DefaultLang = "zh",
-            LangMode = 0
+            LangMode = P_SDKConfig.EnumLangMode.MultiLanguage
         };
     }
 

@@ -42,6 +42,8 @@ public class _OpDirector : MonoBehaviour
     {
         if (_finished) return;
         _finished = true;
+        // the cutscene is over: its objects (skip button included) leave the screen
+        gameObject.SetActive(false);
         if (_onFinish != null)
         {
             _onFinish();

@@ -32,7 +32,7 @@ public class _SpaceScroll : MonoBehaviour
     private float _speedValueTheStars = 1;
 
     void Awake() {
-        Bg = Bgs[0];
+        Bg = Bgs.Length > 0 ? Bgs[0] : null;
     }
 
     /// <summary>
@@ -44,6 +44,7 @@ public class _SpaceScroll : MonoBehaviour
             Bg.gameObject.SetActive(false);
         }
 
+        if (Bgs.Length < 2) return;
         if (x)
         {
             Bg = Bgs[1];

@@ -130,10 +130,14 @@ namespace GameServer
             var r = _world.Rules;
             var server = J.Obj("address", $"127.0.0.1:{_world.SocketPort}", "index", J.S(r, "server_id", "1"), "name", J.S(r, "server_name", "Local"),
                 "platform", q.TryGetValue("platform", out var p) ? p : "local", "state", J.I(r, "server_state", 0), "uid", 0, "ulevel", 0, "uname", "", "uphoto", 0);
+            var list = J.Arr(server);
+            // more servers (rules "extra_servers": index, name) run on this same socket, so a player can switch between them
+            foreach (var x in J.Items(J.F(r, "extra_servers")))
+                list.Add(J.Obj("address", J.S(server, "address"), "index", J.S(x, "index"), "name", J.S(x, "name"), "platform", J.S(server, "platform"), "state", J.I(x, "state"), "uid", 0, "ulevel", 0, "uname", "", "uphoto", 0));
             var news = J.Arr();
             var n = News(J.S(r, "server_id", "1"));
             if (J.S(n, "news").Length > 0) news.Add(n);
-            return J.Obj("serverlist", J.Arr(server), "login_sid", int.Parse(J.S(r, "server_id", "1")), "login_channel", q.TryGetValue("channel", out var c) ? c : "local", "news", news);
+            return J.Obj("serverlist", list, "login_sid", int.Parse(J.S(r, "server_id", "1")), "login_channel", q.TryGetValue("channel", out var c) ? c : "local", "news", news);
         }
 
         JsonData News(string sid)

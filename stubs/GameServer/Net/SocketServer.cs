@@ -129,7 +129,7 @@ namespace GameServer
                     return;
                 }
                 JsonData reply;
-                lock (_world.Lock) reply = handler(s.Player, args);
+                lock (_world.Lock) { reply = handler(s.Player, args); Jobs_Stages.AfterRpc(s.Player); }
                 s.Send(seq, OP_REPLY, reply.ToJson());
             }
             catch (Exception e)
@@ -152,13 +152,16 @@ namespace GameServer
             lock (_world.Lock)
             {
                 var info = p.Info;
+                // the chat screen's rules: faction chat from Lv 30, a world broadcast from Lv 40 and it spends item 14001 (else its price in crystals)
+                if (J.I(info, "ulevel") < (channel == 100 ? 40 : 30) || J.S(m, "msg").Trim() == "") return;
+                if (channel == 100 && !Kit.PayBroadcast(p)) { p.Push(OP_ERROR_PUSH, J.Arr(100, "星际广播不足，发送失败").ToJson()); return; }
                 int ustate = J.I(m, "ustate", J.I(info, "ustate"));
                 chat = J.Obj("uid", p.Uid, "uname", J.S(info, "uname"), "ustate", ustate, "ulevel", J.I(info, "ulevel"),
                     "uphoto", J.I(info, "uphoto"), "msg", J.S(m, "msg"), "mtype", 0, "ts", J.Now, "msgid", _world.NextMsgId++,
                     "lang", "", "trans_msg", "", "vip", J.I(info, "vip"), "channel", channel, "head_frame", J.I(info, "photo_frame"),
                     "uoffice_lv", J.I(info, "uoffice_lv"), "world_pos", J.I(info, "castle_id"), "type", 0);
                 // channel 100 = world broadcast; any other channel goes to the sender's faction (ustate)
-                to = _world.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate)).ToList();
+                to = _world.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate) && !Kit.Blocks(o, p.Uid)).ToList();
             }
             var text = chat.ToJson();
             foreach (var o in to) o.Session.Send(0, OP_CHAT_MSG, text);

@@ -198,7 +198,7 @@ namespace GameServer
         }
 
         /// <summary>args: building_pos, building_type. [1, [metal,crystal,energy], teams] | [2] queue busy | [100] not enough resources.
-        /// Cost of level L (the target level, cfg_lv_building row L): building_cost × L², time building_time × L.</summary>
+        /// Cost and time of level L (the target level) from its cfg_lv_building row; without rows building_cost × L², time building_time × L.</summary>
         static JsonData LvUp(PlayerState p, JsonData a)
         {
             int pos = J.I(J.Arg(a, 0)), type = J.I(J.Arg(a, 1));
@@ -212,14 +212,15 @@ namespace GameServer
             long now = J.Now;
             var free = J.Items(teams).FirstOrDefault(t => J.I(t, "used") == Free && (J.I(t, "team_id") == 1 || J.L(t, "team_endts") > now));
             if (free == null) return RpcTable.Err(2, "建筑队列繁忙！");
-            var r = p.World.Rules;
-            var cb = J.F(r, "building_cost");
+            var cb = J.F(p.World.Rules, "building_cost");
             int L = level + 1;
-            long m = J.L(J.Arg(cb, 0), 100) * L * L, c = J.L(J.Arg(cb, 1), 100) * L * L, e = J.L(J.Arg(cb, 2), 50) * L * L;
+            var row = LevelRow(btype, L);
+            long m = Kit.N(row, "need_metal", J.L(J.Arg(cb, 0), 100) * L * L), c = Kit.N(row, "need_crystal", J.L(J.Arg(cb, 1), 100) * L * L),
+                e = Kit.N(row, "need_energy", J.L(J.Arg(cb, 2), 50) * L * L);
             if (J.L(p.Res, "num_metal") < m || J.L(p.Res, "num_crystal") < c || J.L(p.Res, "num_energy") < e)
                 return RpcTable.Err(100, "资源不足！");
             p.AddRes(-m, -c, -e);
-            int time = Jobs.Rule(p, "building_time", 30) * L;
+            int time = (int)Kit.N(row, "need_time", Jobs.Rule(p, "building_time", 30) * L);
             free["building_pos"] = pos;
             free["building_type"] = type != 0 ? type : btype;
             free["building_level"] = L;
@@ -232,8 +233,14 @@ namespace GameServer
             return RpcTable.Ok(J.Arr((int)m, (int)c, (int)e), Teams(p));
         }
 
+        /// <summary>cfg_lv_building row of a type at a level (cost need_metal/need_crystal/need_energy, need_time); null without rows.</summary>
+        static Dictionary<string, string> LevelRow(int type, int lv) =>
+            Kit.Rows("cfg_lv_building").FirstOrDefault(r => Kit.N(r, "building_type") == type && Kit.N(r, "building_level") == lv);
+
         static int MaxLevel(PlayerState p, int type)
         {
+            var rows = Kit.Rows("cfg_lv_building").Where(r => Kit.N(r, "building_type") == type).ToList();
+            if (rows.Count > 0) return (int)rows.Max(r => Kit.N(r, "building_level"));
             var max = J.F(p.World.Rules, "building_max_level");
             return max != null && max.IsObject ? J.I(max, type.ToString(), J.I(max, "default", 5)) : J.I(max, 5);
         }

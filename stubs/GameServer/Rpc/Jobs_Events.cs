@@ -63,6 +63,7 @@ namespace GameServer
                 int gift = J.I(J.Arg(a, 2));
                 var row = Kit.Row("cfg_act_xksr_shop", "id", gift);
                 if (row == null) return RpcTable.Err(2, "礼包不存在");
+                if (J.Items(J.F(p.D, "orders")).Count(o => (bool)o["paid"] && J.I(o, "act_gift") == gift) >= Kit.N(row, "count")) return RpcTable.Err(3, "礼包已售罄");
                 var orders = Jobs.Sec(p, "orders", () => J.Arr());
                 string oid = p.Uid + "-" + Jobs.NextId(p, "order");
                 orders.Add(J.Obj("order_id", oid, "product_id", (int)Kit.N(row, "itemid"), "platform", J.S(J.Arg(a, 0)), "cents", J.I(J.Arg(a, 1)), "paid", false, "ts", J.Now, "act_gift", gift));
@@ -175,7 +176,7 @@ namespace GameServer
                 else if (aid == 2029)
                 {
                     av["rank_lv"] = string.Join(",", Tiers.Select(x => x.upTo));
-                    av["reward_ts"] = (start + 86400).ToString();
+                    av["reward_ts"] = (start + Kit.Rint(p, "act2029_settle", 86400)).ToString();   // rules "act2029_settle": seconds after the week start
                     foreach (var tr in Tiers) rewards.Add(J.Obj("reward", tr.reward));
                 }
                 else if (aid == 2033)

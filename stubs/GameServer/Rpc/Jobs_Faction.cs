@@ -8,7 +8,7 @@ namespace GameServer
 {
     public static class Jobs_Faction
     {
-        const int MaxBuilds = 12;
+        const int MaxBuilds = 11;   // the client's DailyActionInfo.MaxDailyStateBuildCount
 
         public static void Register(RpcTable t)
         {
@@ -87,7 +87,12 @@ namespace GameServer
             // ---- G36 rankings and weekly steps (type 1 base attacks, 2 wars, 3 construction; id = type*100 + 1 + step)
             t.Add("getStateRankInfo", (p, a) =>
             {
-                var r = J.Obj("got_reward", Kit.Sec(p, "rank_got", () => J.Arr()), "cfg_state_rank_reward", J.Arr());
+                // rules.state_rank_reward: the weekly rank bands [rank_min, rank_max, reward] every rank row shows its reward from
+                var bands = J.Arr();
+                int bid = 0;
+                foreach (var band in J.Items(J.F(p.World.Rules, "state_rank_reward")))
+                    bands.Add(J.Obj("id", ++bid, "type", 0, "rank_min", J.I(band[0]), "rank_max", J.I(band[1]), "reward", J.S(band[2])));
+                var r = J.Obj("got_reward", Kit.Sec(p, "rank_got", () => J.Arr()), "cfg_state_rank_reward", bands);
                 foreach (var (key, list, me) in new[] { ("city", "city_battle", "me_city_battle_rank"), ("state", "state_battle", "me_state_battle_rank"), ("build", "build", "me_build_rank") })
                 {
                     var sorted = Members(p).OrderByDescending(o => J.I(Week(o), key)).ThenBy(o => o.Uid).ToList();
@@ -327,7 +332,7 @@ namespace GameServer
 
         static int NeedLv(PlayerState p, Dictionary<string, string> row)
         {
-            var cmd = Kit.Row("cfg_throne_commander", "lv", Math.Max(1, J.I(p["state"], "throne_lv")));
+            var cmd = Kit.Row("cfg_throne_commander", "lv", J.I(p["state"], "throne_lv"));
             foreach (var e in Kit.T(cmd, "need_lv").Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
                 var f = e.Split('|');
@@ -361,9 +366,12 @@ namespace GameServer
 
         static JsonData Shield(PlayerState p)
         {
+            // seats 1..n (the client's slot index + 1): the throne commander level's ship_num, or a type 2 throne seat already activated
             var list = Kit.Sec(p, "shield_ships", () => J.Arr());
-            int slots = Math.Max(1, (int)Kit.N(Kit.Row("cfg_throne_commander", "lv", Math.Max(1, J.I(p["state"], "throne_lv"))), "ship_num", 1));
-            for (int i = list.Count; i < Math.Min(6, slots); i++) list.Add(J.Obj("ship_id", 0, "soldier", 0, "index_pos", i, "last_repair_ts", 0));
+            int tid = J.I(Meeting(p), "tid");
+            long slots = Math.Max(Kit.N(Kit.Row("cfg_throne_commander", "lv", J.I(p["state"], "throne_lv")), "ship_num", 1),
+                Kit.Rows("cfg_thronehall").Where(r => Kit.N(r, "type") == 2 && Kit.N(r, "id") < tid).Select(r => Kit.N(r, "param")).DefaultIfEmpty(0).Max());
+            for (int i = list.Count + 1; i <= Math.Min(6, slots); i++) list.Add(J.Obj("ship_id", 0, "soldier", 0, "index_pos", i, "last_repair_ts", 0));
             return list;
         }
 
@@ -388,10 +396,13 @@ namespace GameServer
 
         static JsonData Bureau(PlayerState p)
         {
+            // seats 1..4 as the client's _MineShipSelectItem.InitLock tells them: 1 with the star meeting, 2 at commander level 75, 3 and 4 by throne seats (type 1, param = seat)
             var list = Kit.Sec(p, "bureau", () => J.Arr());
             int tid = J.I(Meeting(p), "tid");
-            int slots = 1 + Kit.Rows("cfg_thronehall").Count(r => Kit.N(r, "type") == 1 && Kit.N(r, "id") < tid);
-            for (int i = list.Count; i < slots; i++) list.Add(J.Obj("ship_id", 0, "index_pos", i, "state", 0));
+            var open = new List<int> { 1 };
+            if (J.I(p.Info, "ulevel") >= 75) open.Add(2);
+            open.AddRange(Kit.Rows("cfg_thronehall").Where(r => Kit.N(r, "type") == 1 && Kit.N(r, "id") < tid).Select(r => (int)Kit.N(r, "param")));
+            foreach (int pos in open.Where(o => o <= 4 && J.Find(list, "index_pos", o) == null)) list.Add(J.Obj("ship_id", 0, "index_pos", pos, "state", 0));
             foreach (var s in J.Items(list))
             {
                 var f = J.Items(Globe.Fleets(p)).FirstOrDefault(x => Kit.Ints(J.S(x, "ship_ids")).Contains(J.I(s, "ship_id")));

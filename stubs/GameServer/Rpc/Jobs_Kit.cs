@@ -105,7 +105,7 @@ namespace GameServer
         {
             switch (id)
             {
-                case 11: p.Info["uexp"] = J.L(p.Info, "uexp") + n; break;
+                case 11: PlayerRpc.AddExp(p, n); break;
                 case 13: p.Info["u_tili"] = J.I(p.Info, "u_tili") + (int)n; break;
                 case 18: p.Info["uface"] = J.I(p.Info, "uface") + (int)n; break;
                 default: Jobs.Give(p, id, n); break;   // resources, crystals, bag items, ships and soldiers
@@ -195,8 +195,21 @@ namespace GameServer
                 "vip", J.I(info, "vip"), "channel", channel, "head_frame", J.I(info, "photo_frame"), "uoffice_lv", J.I(info, "uoffice_lv"),
                 "world_pos", J.I(info, "castle_id"), "type", mtype, "data", data ?? J.Obj("type", 0, "planet_id", 0, "mid", 0, "data", ""));
             var text = chat.ToJson();
-            foreach (var o in w.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate)).ToList())
+            foreach (var o in w.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate) && !Blocks(o, from.Uid)).ToList())
                 o.Session.Send(0, SocketServer.OP_CHAT_MSG, text);
+        }
+
+        /// <summary>True when o has put uid on its chat blacklist.</summary>
+        public static bool Blocks(PlayerState o, int uid) => J.Find(o["blocks"], "buid", uid) != null;
+
+        /// <summary>A world broadcast spends one item 14001, or without one its cfg_item_price in crystals; false when neither can be paid.</summary>
+        public static bool PayBroadcast(PlayerState p)
+        {
+            if (p.ItemCount(14001) > 0) { p.AddItem(14001, -1); return true; }
+            int gold = (int)N(Row("cfg_item_price", "itemid", 14001), "gold", 20);
+            if (J.I(p.Info, "ugold") < gold) return false;
+            p.AddGold(-gold);
+            return true;
         }
 
         // ---- ships: power and soldiers as the fleet screens show them (soldiers = hp)

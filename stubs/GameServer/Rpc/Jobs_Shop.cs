@@ -12,7 +12,13 @@ namespace GameServer
 
         public static void Register(RpcTable t)
         {
-            t.Add("getBagInfo", (p, a) => { var l = J.Arr(); foreach (var i in J.Items(p["items"])) if (J.I(i, "count") > 0) l.Add(i); return RpcTable.Ok(J.Obj("item", l)); });
+            // the bag's tab comes from the item type (1 props, 2 ship parts, 3 drawings): rules.item_type, props by default
+            t.Add("getBagInfo", (p, a) =>
+            {
+                var l = J.Arr();
+                foreach (var i in J.Items(p["items"])) if (J.I(i, "count") > 0) { i["type"] = J.I(J.F(p.World.Rules, "item_type"), J.I(i, "itemid").ToString(), 1); l.Add(i); }
+                return RpcTable.Ok(J.Obj("item", l));
+            });
             t.Add("useItem", UseItem);
             // quick refill: buy one resource item at cfg_item_price and use it at once
             t.Add("buyResItemAndUse", (p, a) =>
@@ -34,7 +40,7 @@ namespace GameServer
                 if (J.I(Jobs.Row(p, "vip_shop", shopId), "type") != 5) return RpcTable.Err(2, "不是礼包");
                 return Order(p, J.S(J.Arg(a, 0)), shopId + 20000, J.I(J.Arg(a, 1)));
             });
-            t.Add("buyPayItem", (p, a) => Order(p, J.S(J.Arg(a, 0)), J.I(J.Arg(a, 2)), J.I(J.Arg(a, 1))));
+            t.Add("buyPayItem", (p, a) => Jobs.Row(p, "payments", J.I(J.Arg(a, 2))) == null ? RpcTable.Err(2, "没有这个商品") : Order(p, J.S(J.Arg(a, 0)), J.I(J.Arg(a, 2)), J.I(J.Arg(a, 1))));
             t.Add("getMonthCardInfo", (p, a) => RpcTable.Ok(MonthCard(p)));
             t.Add("buyMonthCardAward", (p, a) =>
             {
@@ -93,6 +99,7 @@ namespace GameServer
             if (J.F(s, "shop_info") == null)
                 s["shop_info"] = J.Obj("uid", p.Uid, "refresh_ts", 0, "shop_level", 1, "shop_exp", 0, "need_refresh", 0, "buy_gift", "", "buy_rmb_gift", "", "shop_func", "");
             var info = s["shop_info"];
+            var bought = J.S(info, "buy_gift").Split(',');
             if (J.L(info, "refresh_ts") <= J.Now)
             {
                 info["refresh_ts"] = (int)(J.Now + Jobs.Rule(p, "vip_shop_refresh", 86400));
@@ -100,11 +107,22 @@ namespace GameServer
                 foreach (var key in J.F(p.World.Rules, "vip_shop")?.Keys.ToList() ?? new List<string>())
                 {
                     var r = Jobs.Row(p, "vip_shop", key);
+                    if (J.I(r, "type") == 1) continue;
                     list.Add(J.Obj("id", int.Parse(key), "type", J.I(r, "type"), "reduce_buy", 0, "normal_buy", 0, "enable_reduce", J.I(r, "gold_inc") > 0 ? 1 : 0,
                         "sell_itemid", J.I(r, "itemid"), "sell_count", J.I(r, "count", 1), "max_buy", J.I(r, "limit", 1)));
                 }
                 s["sell_info"] = list;
             }
+            // intimacy gifts (type 1) are on sale from their intimacy level until bought, whatever the restock
+            var sell = J.Arr();
+            foreach (var e in J.Items(s["sell_info"])) if (J.I(e, "type") != 1) sell.Add(e);
+            foreach (var key in J.F(p.World.Rules, "vip_shop")?.Keys.ToList() ?? new List<string>())
+            {
+                var r = Jobs.Row(p, "vip_shop", key);
+                if (J.I(r, "type") == 1 && J.I(r, "intimacy") <= J.I(info, "shop_level") && !bought.Contains(key))
+                    sell.Add(J.Obj("id", int.Parse(key), "type", 1, "reduce_buy", 0, "normal_buy", 0, "enable_reduce", 0, "sell_itemid", J.I(r, "itemid"), "sell_count", 1, "max_buy", 1));
+            }
+            s["sell_info"] = sell;
             return s;
         }
 
@@ -190,7 +208,12 @@ namespace GameServer
             order["paid"] = true;
             var info = VipShop(p)["shop_info"];
             var pay = Jobs.Row(p, "payments", productId);
-            if (productId == Jobs.Rule(p, "month_card_pay_id", 20071))
+            if (order.Keys.Contains("act_gift"))   // star-merchant gift of activity 2033: its contents, then the client's gift pop-up
+            {
+                Kit.Grant(p, Kit.T(Kit.Row("cfg_act_xksr_shop", "id", J.I(order, "act_gift")), "reward"));
+                p.Push(2055, "2033|" + J.I(order, "act_gift"));
+            }
+            else if (productId == Jobs.Rule(p, "month_card_pay_id", 20071))
             {
                 var c = Jobs.Sec(p, "month_card", () => J.Obj());
                 c["card_end_ts"] = Math.Max(J.L(c, "card_end_ts"), J.Now) + 30 * 86400L;
@@ -204,9 +227,9 @@ namespace GameServer
             }
             else p.AddGold(J.I(pay, "gold", J.I(order, "cents") / 10));
             info["shop_exp"] = J.I(info, "shop_exp") + J.I(pay, "intimacy");
-            var lvExp = J.F(p.World.Rules, "shop_lv_exp");   // cfg_lv_shop exp of level index+1
-            while (lvExp != null && J.I(info, "shop_level") <= lvExp.Count && J.I(info, "shop_exp") >= J.I(lvExp[J.I(info, "shop_level") - 1]))
-            { info["shop_exp"] = J.I(info, "shop_exp") - J.I(lvExp[J.I(info, "shop_level") - 1]); info["shop_level"] = J.I(info, "shop_level") + 1; }
+            var lvExp = J.F(p.World.Rules, "shop_lv_exp");   // cfg_lv_shop exp of level index+1: level L needs exp of L+1 to go up (the client's bar)
+            while (lvExp != null && J.I(info, "shop_level") < lvExp.Count && J.I(info, "shop_exp") >= J.I(lvExp[J.I(info, "shop_level")]))
+            { info["shop_exp"] = J.I(info, "shop_exp") - J.I(lvExp[J.I(info, "shop_level")]); info["shop_level"] = J.I(info, "shop_level") + 1; }
             p.Push(2030, productId.ToString());   // Recharge
             return true;
         }

@@ -60,8 +60,11 @@ namespace GameServer
                     var d = Kit.Daily(p);
                     d["rebel_wins"] = J.I(d, "rebel_wins") + 1;
                 }
-                return RpcTable.Ok(J.Obj("win", fight.Win ? 1 : 0, "battle_report", J.Obj("mid", mid, "win", fight.Win ? 1 : 0, "star", star),
-                    "tili_cost", cost, "prize", prize, "report", fight.Report()));
+                // the replay is kept like a mail's (getBattleReport owner, report_id); only the last stage fight's is kept
+                string reportId = p.Uid + "_rebel";
+                Kit.Sec(p, "reports", () => J.Obj())[reportId] = fight.Report();
+                return RpcTable.Ok(J.Obj("win", fight.Win ? 1 : 0, "battle_report", J.Obj("mid", mid, "win", fight.Win ? 1 : 0, "star", star, "owner", p.Uid, "report_id", reportId),
+                    "tili_cost", cost, "prize", prize));
             });
             t.Add("sweepDungeon", (p, a) =>
             {
@@ -93,6 +96,22 @@ namespace GameServer
             });
         }
 
+        static readonly Dictionary<int, string> _sent = new Dictionary<int, string>();   // uid -> mission progress the client last read
+
+        /// <summary>After each RPC: when the progress of the missions the client read has changed, push 2032 (the client re-reads them).</summary>
+        public static void AfterRpc(PlayerState p)
+        {
+            if (p == null || !_sent.TryGetValue(p.Uid, out var last)) return;
+            var now = Signature(Build(p));
+            if (now == last) return;
+            _sent[p.Uid] = now;
+            Jobs.PushAfter(p, 2032, "");
+        }
+
+        static string Signature(JsonData list) =>
+            string.Join(",", new[] { J.F(list, "main_mission") }.Concat(J.Items(list["branch_mission"])).Concat(J.Items(list["mission"]))
+                .Where(m => m != null).Select(m => J.I(m, "tid") + ":" + J.I(m, "finished") + ":" + J.I(m, "do_number")));
+
         static long Need(Dictionary<string, string> row) => Math.Max(1, Kit.N(row, "value", Kit.N(row, "need_count", 1)));
 
         static long Done(PlayerState p, Dictionary<string, string> row)
@@ -109,8 +128,11 @@ namespace GameServer
             }
         }
 
+        /// <summary>The mission list as sent to the client (its progress is remembered for AfterRpc).</summary>
+        static JsonData Missions(PlayerState p) { var list = Build(p); _sent[p.Uid] = Signature(list); return list; }
+
         /// <summary>P_MissionList: the first main mission not yet rewarded, the rest split into world tasks (show_group 1) and branch missions.</summary>
-        static JsonData Missions(PlayerState p)
+        static JsonData Build(PlayerState p)
         {
             var got = Kit.Sec(p, "mission_got", () => J.Arr());
             var open = Kit.Rows("cfg_mission").Where(r => !J.Items(got).Any(g => J.I(g) == Kit.N(r, "tid"))).OrderBy(r => Kit.N(r, "tid")).ToList();

@@ -49,6 +49,7 @@ namespace GameServer
                 case Crystal: p.AddRes(0, n, 0); break;
                 case Energy: p.AddRes(0, 0, n); break;
                 case Gold: p.AddGold((int)n); break;
+                case 11: PlayerRpc.AddExp(p, n); break;   // commander exp
                 case Soldier: AddSoldiers(p, 21, (int)n); break;
                 default:
                     if (Ships.IsShip(p, id)) { if (n > 0) Ships.AddShip(p, id); }

@@ -1,5 +1,6 @@
 // Stand-in for the game's server: player profile, account, time, settings and daily RPCs.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LitJson;
 
@@ -61,6 +62,21 @@ namespace GameServer
             });
         }
 
+        /// <summary>Commander exp: levels up while the exp reaches cfg_lv_role.role_exp of the level (and a next level exists);
+        /// pushes 2024 "level,exp" after the reply.</summary>
+        public static void AddExp(PlayerState p, long n)
+        {
+            var info = p.Info;
+            long exp = J.L(info, "uexp") + n;
+            int lv = J.I(info, "ulevel");
+            Dictionary<string, string> row;
+            while ((row = Kit.Row("cfg_lv_role", "role_lv", lv)) != null && Kit.Row("cfg_lv_role", "role_lv", lv + 1) != null && exp >= Kit.N(row, "role_exp"))
+            { exp -= Kit.N(row, "role_exp"); lv++; }
+            info["uexp"] = exp;
+            info["ulevel"] = lv;
+            Jobs.PushAfter(p, 2024, () => J.I(p.Info, "ulevel") + "," + J.L(p.Info, "uexp"));
+        }
+
         /// <summary>One stamina point every tili_regen seconds up to 100; u_tili_left_ts is the seconds to the next point.</summary>
         static void RegenTili(PlayerState p)
         {
@@ -109,6 +125,7 @@ namespace GameServer
             {
                 if (J.I(p.Info, "ugold") < 500) return RpcTable.Err(100, "not enough crystals");
                 p.AddGold(-500);
+                cost = RpcTable.ItemStr((Jobs.Gold, -500));   // the client adds cost_items as they come
             }
             p.Info["uname"] = name;
             p.Info["uphoto"] = photo;

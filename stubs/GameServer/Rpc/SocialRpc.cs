@@ -11,12 +11,12 @@ namespace GameServer
         {
             // ---- mail
             t.Add("getUserMailInfo", (p, a) => RpcTable.Ok(MailMeta(p)));
-            t.Add("getAllMails", (p, a) => RpcTable.Ok(p["mails"]));
+            t.Add("getAllMails", (p, a) => RpcTable.Ok(Newest(p)));
             t.Add("getMailsByStartEnd", (p, a) =>
             {
                 int start = J.I(J.Arg(a, 0)), end = J.I(J.Arg(a, 1));
                 var list = J.Arr();
-                var all = J.Items(p["mails"]).ToList();
+                var all = J.Items(Newest(p)).ToList();
                 for (int i = Math.Max(0, start); i < Math.Min(all.Count, end); i++) list.Add(all[i]);
                 return RpcTable.Ok(list);
             });
@@ -65,6 +65,14 @@ namespace GameServer
                 if (b != null) J.Remove(p["blocks"], b);
                 return RpcTable.Ok(J.Obj());
             });
+        }
+
+        /// <summary>The mail list as the client keeps it: newest first (a new mail's push goes to the front).</summary>
+        static JsonData Newest(PlayerState p)
+        {
+            var list = J.Arr();
+            foreach (var m in J.Items(p["mails"]).OrderByDescending(m => J.L(m, "ts")).ThenByDescending(m => J.I(m, "mid"))) list.Add(m);
+            return list;
         }
 
         static JsonData MailMeta(PlayerState p)

@@ -193,7 +193,7 @@ namespace UnityEngine
                 var r = m.Invoke(target, args);
                 if (r is IEnumerator e && IsAlive(target) && target.m_GameObject.activeInHierarchy) target.StartCoroutine(e);
             }
-            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex, target); }
+            catch (TargetInvocationException ex) { Exception x = ex; while (x is TargetInvocationException && x.InnerException != null) x = x.InnerException; Debug.LogException(x, target); }
             return true;
         }
         static bool IsAlive(Object o) => o;
