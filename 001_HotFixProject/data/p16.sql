@@ -130,8 +130,8 @@ INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14007, '初级舰船经验书', '初级舰船经验书', '', 1, 1, 0, 2, 6, 1, '14007', '14007', '14007');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14008, '中级舰船经验书', '中级舰船经验书', '', 1, 1, 0, 3, 7, 1, '14008', '14008', '14008');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14009, '高级舰船经验书', '高级舰船经验书', '', 1, 1, 0, 4, 8, 1, '14009', '14009', '14009');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15001, '建造队列(7天)', '建造队列(7天)', '', 1, 1, 0, 3, 9, 1, '15001', '15001', '15001');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15002, '建造队列(30天)', '建造队列(30天)', '', 1, 1, 0, 4, 10, 1, '15002', '15002', '15002');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15001, '建造队列(1天)', '建造队列(1天)', '', 1, 1, 0, 3, 9, 1, '15001', '15001', '15001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (15002, '建造队列(7天)', '建造队列(7天)', '', 1, 1, 0, 4, 10, 1, '15002', '15002', '15002');
 
 CREATE TABLE cfg_item_price ("itemid" INTEGER, "gold" INTEGER);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (14005, 10);
@@ -256,9 +256,9 @@ INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", 
 INSERT INTO cfg_lv_building ("building_type", "building_level", "name", "icon", "need_metal", "need_crystal", "need_energy", "need_time", "auto_seq") VALUES (33, 5, '能源仓库', 'building_33', 2500, 2500, 1250, 150, 17);
 
 CREATE TABLE cfg_building_unlock ("building_pos" INTEGER, "building_type" INTEGER, "user_lv" INTEGER, "main_lv" INTEGER, "mission_id" INTEGER, "dungeon_id" INTEGER, "unlock_type" INTEGER, "unlock_item" TEXT);
-INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (1, 1, 0, 0, 0, 0, 0, '');
-INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (2, 2, 0, 0, 0, 0, 0, '');
-INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (3, 3, 0, 0, 0, 0, 0, '');
+INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (101, 1, 0, 0, 0, 0, 0, '');
+INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (201, 2, 0, 0, 0, 0, 0, '');
+INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (301, 3, 0, 0, 0, 0, 0, '');
 INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (6, 6, 0, 0, 0, 0, 0, '');
 INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (7, 7, 0, 0, 0, 0, 0, '');
 INSERT INTO cfg_building_unlock ("building_pos", "building_type", "user_lv", "main_lv", "mission_id", "dungeon_id", "unlock_type", "unlock_item") VALUES (8, 8, 0, 0, 0, 0, 0, '');
@@ -412,18 +412,19 @@ INSERT INTO cfg_help ("id", "title", "desc") VALUES (1, '基地', '升级建筑�
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (2, '舰队', '建造飞船组成舰队出征。');
 
 -- start path: the seed player's first ship, its trait, and the map farms the world hands out
-INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼星舰', 1, '101001', 1, 1, 100, 1, 4101, 1.0, 1.0, '初始舰船', 10, 0, 10, '1|1,2|6,3|8', '1000|1000|1000|1000|1000|1000|1000', '10|20|30|40', 1, 0, 0, 100);
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼星舰', 1, '101001', 1, 1, 1, 1, 4101, 1.0, 1.0, '初始舰船', 10, 0, 10, '1|1,2|6,3|8', '1000|1000|1000|1000|1000|1000|1000', '10|20|30|40', 1, 0, 0, 100);
 INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (1, 60, 50, 40, 50);
-INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (1, '金属矿田', '产出金属', 0, '3|500', '1|5000', 1, 1);
-INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (2, '晶体矿田', '产出晶体', 0, '3|500', '2|5000', 2, 1);
-INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (3, '能源矿田', '产出能源', 0, '1|500', '3|5000', 3, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (1, '金属矿田', '消耗能源开采，产出金属', 0, '3|-500', '1|5000', 502, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (2, '晶体矿田', '消耗能源开采，产出晶体', 0, '3|-500', '2|5000', 503, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (3, '能源矿田', '消耗金属开采，产出能源', 0, '1|-500', '3|5000', 511, 1);
+INSERT INTO cfg_user_map_res ("resid", "name", "desc", "name_type", "cost", "output", "land_type", "land_lv") VALUES (4, '时空裂隙', '免费采集，建造时间减少10分钟', 0, '', '31|600', 512, 1);
 
 COMMIT;
 
 -- G17-G24 (shop, bag, profile): items the mall, draws, bag and month card show
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10, '氪晶', '高级货币', '', 1, 1, 0, 4, 1, 0, '10', '10', '10');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13, '行动力', '出征叛军消耗行动力', '', 1, 1, 0, 2, 2, 0, '13', '13', '13');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10001, '1万金属', '使用后获得金属', '获得{0}金属', 10000, 1, 3, 2, 20, 1, '10001', '10001', '10001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10001, '1万金属', '使用后获得金属', '获得{0}金属', 10000, 1, 3, 2, 2, 1, '10001', '10001', '10001');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10002, '1万晶体', '使用后获得晶体', '获得{0}晶体', 10000, 1, 3, 2, 21, 1, '10002', '10002', '10002');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10003, '1万能源', '使用后获得能源', '获得{0}能源', 10000, 1, 3, 2, 22, 1, '10003', '10003', '10003');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (18001, '离线补给箱', '使用后获得金属、晶体和能源', '获得{0}金属及晶体、能源', 5000, 1, 3, 3, 23, 1, '18001', '18001', '18001');
@@ -440,7 +441,9 @@ INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16001, '每日氪晶', '月卡特权', '', 1, 1, 0, 4, 80, 0, '16001', '16001', '16001');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16002, '建造队列', '月卡特权', '', 1, 1, 0, 4, 81, 0, '16002', '16002', '16002');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (16003, '资源增产', '月卡特权', '', 1, 1, 0, 4, 82, 0, '16003', '16003', '16003');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14010, '指挥官经验卡', '使用后获得指挥官经验', '获得{0}指挥官经验', 1000, 1, 3, 3, 24, 1, '14010', '14010', '14010');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14010, '指挥官经验卡', '使用后获得指挥官经验', '获得{0}指挥官经验', 1000, 1, 3, 3, 1, 1, '14010', '14010', '14010');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13007, '饱和炮头像框', '佩戴后头像显示饱和炮头像框', '', 1, 1, 0, 5, 90, 0, '13007', '13007', '13007');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (13008, '母舰拓扑头像框', '佩戴后头像显示母舰拓扑头像框', '', 1, 1, 0, 4, 91, 0, '13008', '13008', '13008');
 -- G17 VIP mall entries
 INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (1, 1, 3, '身份芯片', '可修改一次指挥官名字和头像', 14005, 0, 1, 20, 10, 2, '', 0, '', '5|5|5');
 INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (2, 2, 1, '亲密度礼包Lv1', '商店亲密度1级专属礼包', 40001, 0, 1, 300, 100, 0, '1|10000,2|10000', 0, '4|1|99', '5|5|5');
@@ -475,6 +478,7 @@ INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (10091, 0, '升级指挥中心', '将指挥中心升级到3级', 'building|10', 1, 3, '2|3000', 0, 7, 0);
 
 -- G08-G15 (production, shipyard, fleets, warships, radars)
+INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (15001, 15001, 1, '自动补兵', '出征前自动为舰队补充士兵', 'tech_15001', 0, 1, 600.0, '1|5000', '', 1);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13001, 5);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13002, 50);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13003, 500);
@@ -487,12 +491,12 @@ INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2002, '精良图纸', '精良图纸', '', 1, 3, 0, 2, 25, 1, '2002', '2002', '2002');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2003, '稀有图纸', '稀有图纸', '', 1, 3, 0, 3, 26, 1, '2003', '2003', '2003');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (2004, '史诗图纸', '史诗图纸', '', 1, 3, 0, 4, 27, 1, '2004', '2004', '2004');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (401001, '歼击舰零件', '歼击舰零件', '', 1, 2, 0, 1, 28, 1, '401001', '401001', '401001');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (402001, '导弹舰零件', '导弹舰零件', '', 1, 2, 0, 2, 29, 1, '402001', '402001', '402001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1101001, '歼击舰零件', '歼击舰零件', '', 1, 2, 0, 1, 28, 1, '1101001', '1101001', '1101001');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (1102001, '导弹舰零件', '导弹舰零件', '', 1, 2, 0, 2, 29, 1, '1102001', '1102001', '1102001');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (50001, '波导', '波导', '', 1, 1, 0, 2, 30, 1, '50001', '50001', '50001');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (50002, '天线', '天线', '', 1, 1, 0, 2, 31, 1, '50002', '50002', '50002');
-INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼击舰', 1, 'ship_101001', 1, 1, 10, 1, 401001, 1.0, 1.0, '火炮战舰', 5, 0, 10, '1|1,2|6,3|8', '100|0|0|0|50|20|200', '0|10|20|40', 1, 0, 0, 100);
-INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (102001, '导弹舰', 2, 'ship_102001', 1, 2, 20, 2, 402001, 1.0, 1.0, '导弹战舰', 10, 0, 20, '1|2,2|6,3|8', '0|0|150|0|40|30|300', '0|20|40|80', 1, 0, 0, 200);
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼击舰', 1, 'ship_101001', 1, 1, 1, 1, 1101001, 1.0, 1.0, '火炮战舰', 5, 0, 10, '1|1,2|6,3|8', '100|0|0|0|50|20|200', '0|10|20|40', 1, 0, 0, 100);
+INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (102001, '导弹舰', 2, 'ship_102001', 1, 2, 3, 2, 1102001, 1.0, 1.0, '导弹战舰', 10, 0, 20, '1|2,2|6,3|8', '0|0|150|0|40|30|300', '0|20|40|80', 1, 0, 0, 200);
 INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (1, 80, 60, 50, 70);
 INSERT INTO cfg_ship_trait ("id", "fire", "shield", "anti_aircraft", "hp_max") VALUES (2, 90, 50, 60, 80);
 INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (1, 4, 12000);
@@ -515,11 +519,11 @@ INSERT INTO cfg_lv_ship ("ship_type", "lv", "exp") VALUES (2, 10, 90000);
 INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200001, '港口守卫', 1, 'monst_200001', 1, 1, 30, 0, 0, 0, 0, 15, 10, 100, 0, 1, 1, 1, 'guard_200001');
 INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200002, '港口守卫', 1, 'monst_200002', 1, 1, 60, 0, 0, 0, 0, 30, 20, 200, 0, 1, 1, 5, 'guard_200002');
 INSERT INTO cfg_monst_yard ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv", "image") VALUES (200003, '港口精英守卫', 1, 'monst_200003', 1, 2, 120, 0, 0, 0, 0, 60, 40, 400, 0, 1, 1, 10, 'guard_200003');
-INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1001, 1, 1, '初级火炮', '初级火炮', 1, 1, 10, 0, 0, 0, 0, 0, 0, 10, '1|1000,1002|1', 'equip_1001', 'equip_1001_t');
-INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1002, 1, 2, '中级火炮', '中级火炮', 2, 1, 20, 0, 0, 0, 0, 0, 0, 20, '1|2000,1003|1', 'equip_1002', 'equip_1002_t');
-INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1003, 1, 3, '高级火炮', '高级火炮', 3, 1, 35, 0, 0, 0, 0, 0, 0, 35, '', 'equip_1003', 'equip_1003_t');
-INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (1, '初级雷达', '初级雷达', 1, '1', 1, 1, 5, '1', '11,12,13', '1', '1', '1');
-INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (2, '精良雷达', '精良雷达', 2, '2', 2, 2, 5, '2', '11,12,13', '2', '2', '2');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1001, 1, 1, '初级火炮', '初级火炮', 1, 1, 10, 0, 0, 0, 0, 0, 0, 10, '', 'equip_1001', 'equip_1001_t');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1002, 1, 2, '中级火炮', '中级火炮', 2, 1, 20, 0, 0, 0, 0, 0, 0, 20, '1|1000,1002|1', 'equip_1002', 'equip_1002_t');
+INSERT INTO cfg_equip ("id", "type", "model", "name", "desc", "qua", "star", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp", "needitem", "icon", "icon2") VALUES (1003, 1, 3, '高级火炮', '高级火炮', 3, 1, 35, 0, 0, 0, 0, 0, 0, 35, '1|2000,1003|1', 'equip_1003', 'equip_1003_t');
+INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (1, '初级雷达', '初级雷达', 1, '1', 2, 1, 5, '1', '11,12,13', '1', '1', '1');
+INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (2, '精良雷达', '精良雷达', 2, '2', 3, 2, 5, '2', '11,12,13', '2', '2', '2');
 INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (1, '火力', '火力提高{0}%', '10', '', 1, 1, 1, 1, '火力提高{0}%', '火力');
 INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (2, '护盾', '护盾提高{0}%', '10', '', 2, 1, 1, 1, '护盾提高{0}%', '护盾');
 INSERT INTO cfg_radar_attribute ("id", "name", "desc", "desc_params", "condition", "icon", "place", "type", "min_quality", "tips", "main_attr_desc") VALUES (11, '命中', '命中提高{0}%', '2|3|4|5', '', 11, 2, 2, 1, '命中提高{0}%', '');
@@ -533,7 +537,7 @@ INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_
 INSERT INTO cfg_radar_upgrade ("upgrade_lv", "need_wire", "return_wire", "extra_upgrade", "value_add_rate") VALUES (5, 50, 25, 0, 1);
 INSERT INTO cfg_work_shop ("team_type", "blv_need", "graph_qua", "produce_time", "product_need") VALUES (3, 1, 1, 300, '2|1000,1|1000');
 INSERT INTO cfg_work_shop ("team_type", "blv_need", "graph_qua", "produce_time", "product_need") VALUES (4, 2, 2, 600, '2|3000,1|3000');
-INSERT INTO cfg_ship_tech_clone ("id", "ship_id", "type", "pro_id", "name", "desc", "condition", "need_upstar", "laser", "aircraft", "shield", "anti_air", "hp") VALUES ('101001_1_1', 101001, 1, 1, '火控克隆', '火力提升', '100,1,1', 1, 0, 0, 10, 0, 50);
+INSERT INTO cfg_ship_tech_clone ("id", "ship_id", "type", "pro_id", "name", "desc", "condition", "need_upstar", "laser", "aircraft", "shield", "anti_air", "hp") VALUES ('101001_1_0', 101001, 1, 0, '火控克隆', '火力提升', '100,1,1', 1, 0, 0, 10, 0, 50);
 -- G01 faction-rank reward steps (the main menu's faction red dot reads three steps per rank type)
 INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (1, 5, '10|20');
 INSERT INTO cfg_state_reward ("type", "count", "reward") VALUES (1, 20, '10|50');
@@ -608,7 +612,6 @@ INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUE
 INSERT INTO cfg_payment ("id", "name", "desc", "qua", "price", "intimacy") VALUES (20103, '星空豪华包', '星空商人限量礼包', 5, 68, 68);
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (30008, '抽奖券', '星空商人抽奖使用', '', 1, 1, 0, 3, 30, 1, '30008', '30008', '30008');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (34, '船体材料', '改造舰船的材料', '', 1, 1, 0, 2, 34, 1, '34', '34', '34');
-INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11003, '舰队跃迁', '将基地迁移到指定位置', '', 1, 1, 0, 3, 43, 1, '11003', '11003', '11003');
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (30008, 50);
 -- G65 help pages (id = HelpType)
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (3, '指挥中心', '指挥中心等级决定其他建筑的等级上限。');
@@ -665,3 +668,40 @@ INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1140140
 INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1165165, '织女星');
 INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1130170, '北落师门');
 INSERT INTO cfg_npc_castle_name ("area", "planet_id", "name") VALUES (6, 1175130, '参宿四');
+-- G47 G53 G54 world items: migration 11000-11002/12004, march speed-up 11003/11004/12002, recall 11005/11006/12001, base shield 11007 (8 h) / 11008 (24 h); crystal prices for buying the shortfall
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11000, '低级迁城令', '将基地迁移到本星区指定的空地；基地被攻击期间迁移需5枚', '', 1, 1, 0, 2, 100, 1, '11000', '11000', '11000');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11000, 40);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11001, '随机迁城令', '将基地随机迁移到下一星系', '', 1, 1, 0, 2, 101, 1, '11001', '11001', '11001');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11001, 45);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11002, '定向迁城令', '将基地迁移到任意星区指定的空地', '', 1, 1, 0, 3, 102, 1, '11002', '11002', '11002');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11002, 150);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11003, '行军加速', '正在行军的舰队剩余航行时间减少50%', '', 1, 1, 0, 2, 103, 1, '11003', '11003', '11003');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11003, 10);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11004, '高级行军加速', '正在行军的舰队剩余航行时间减少75%', '', 1, 1, 0, 3, 104, 1, '11004', '11004', '11004');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11004, 30);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11005, '舰队召回', '召回正在行军的舰队', '', 1, 1, 0, 2, 105, 1, '11005', '11005', '11005');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11005, 10);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11006, '高级舰队召回', '召回正在行军的舰队，返航时间缩短', '', 1, 1, 0, 3, 106, 1, '11006', '11006', '11006');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11006, 30);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11007, '8小时护盾', '激活8小时基地保护，保护期间不会被攻击和侦察', '', 1, 1, 0, 3, 107, 1, '11007', '11007', '11007');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11007, 100);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (11008, '24小时护盾', '激活24小时基地保护，保护期间不会被攻击和侦察', '', 1, 1, 0, 4, 108, 1, '11008', '11008', '11008');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (11008, 250);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (12001, '免费召回', '免费召回一支正在行军的舰队', '', 1, 1, 0, 2, 109, 1, '12001', '12001', '12001');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (12001, 0);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (12002, '免费加速', '正在行军的舰队立即抵达', '', 1, 1, 0, 2, 110, 1, '12002', '12002', '12002');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (12002, 0);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (12004, '免费迁城令', '免费将基地迁移到本星区指定的空地', '', 1, 1, 0, 3, 111, 1, '12004', '12004', '12004');
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (12004, 0);
+-- G55 farm time rewards (seconds of speed-up shown in minutes)
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (30, '招募加速', '减少招募时间', '', 1, 0, 0, 2, 112, 0, '30', '30', '30');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (31, '建造加速', '减少建造时间', '', 1, 0, 0, 2, 113, 0, '31', '31', '31');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (32, '研究加速', '减少研究时间', '', 1, 0, 0, 2, 114, 0, '32', '32', '32');
+-- G51 pirates (and neutral centre cells): the Lv n pirate fleet is 3 ships of row n (a new commander's topped-up first ship beats Lv 1)
+INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92001, '海盗快艇', 1, 'ship_101001', 1, 1, 15, 0, 0, 0, 0, 10, 0, 30, 0, 1, 1, 1);
+INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92002, '海盗巡航舰', 1, 'ship_101001', 1, 2, 25, 0, 0, 0, 0, 15, 0, 50, 0, 1, 1, 2);
+INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92003, '海盗驱逐舰', 1, 'ship_101001', 1, 3, 40, 0, 0, 0, 0, 20, 0, 80, 0, 1, 1, 3);
+INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92004, '海盗重巡舰', 1, 'ship_101001', 1, 4, 60, 0, 0, 0, 0, 30, 0, 120, 0, 1, 1, 4);
+INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92005, '海盗战列舰', 1, 'ship_101001', 1, 4, 90, 0, 0, 0, 0, 45, 0, 180, 0, 1, 1, 5);
+-- G56 world item drops arrive as this mail (push 2066 names it)
+INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (151, 1, '星际掉落', '你的舰队在清剿海盗时拾获了以下物品。', '星际掉落', '清剿海盗拾获物品');

@@ -267,7 +267,7 @@ public class BuildingTeamInfo : UniqueModule
                     }
                     else
                     {
-                        DialogManager.Show<_D_BuyProp>();
+                        DialogManager.Show<_D_BuyProp>().OnShow(PropType.Building);
                     }
                     break;
                 case 100://资源不足

@@ -79,7 +79,7 @@ public abstract class Dialog : JDBehaviour
                 DialogManager.Show<_D_Pay>().OnShow(0);
             });
             Text money = BtnRecharge.GetComponentInChildren<Text>();
-            if (money)
+            if (money && Uinfo.Instance.Player != null)
             {
                 money.text = "" + Uinfo.Instance.Player.Info.ugold;
                 // This listener is never removed here, so it outlives the dialog's visibility and

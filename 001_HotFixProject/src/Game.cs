@@ -43,6 +43,9 @@ public class Game
     {
         Instance = this;
         Cfg.InitAsync();
+        // an exception anywhere shows the error alert with version, uid and server; its button quits
+        JDDefaultExceptionHandle.Init(Application.Quit, PlatformSdk.GetInstance(),
+            () => User.Server != null ? User.Server.ToString() : "null", VersionManager.GetVersion, () => User.Uid.ToString());
         WireNetwork();
         StartLogin();
     }

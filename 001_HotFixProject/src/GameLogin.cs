@@ -124,6 +124,7 @@ public class GameLogin
             {
                 _serverItem.Refresh(User.Server);
             }
+            ShowNews(list);
             if (User.AutoEntryGame || User.AutoLogin)
             {
                 User.AutoEntryGame = false;
@@ -131,6 +132,23 @@ public class GameLogin
                 EnterGame();
             }
         });
+    }
+
+    // the server's daily notice, unless the player ticked "don't show again today" (a forced one shows anyway)
+    private static void ShowNews(P_ServerList list)
+    {
+        if (list == null || list.news == null)
+        {
+            return;
+        }
+        foreach (News news in list.news)
+        {
+            if (news != null && !string.IsNullOrEmpty(news.news) && (news.is_force == 1 || !_D_Notice.DontShowToday()))
+            {
+                DialogManager.Show<_D_Notice>().OnShow(news);
+                return;
+            }
+        }
     }
 
     private static ServerInfo ChooseServer(P_ServerList list)
@@ -231,6 +249,12 @@ public class GameLogin
             catch (Exception e)
             {
                 Alert.Ok("failed to login: " + e.Message);
+                return;
+            }
+            if (json.IsArray && json.Count > 2 && (int)json[0] == NetworkError.ERR_SERVER_STOPPED)
+            {
+                // maintenance: countdown to the given end time and the server's announcement
+                DialogManager.Show<_D_ServerNotice>().OnShow(json[2].IsLong ? (long)json[2] : (int)json[2]);
                 return;
             }
             if (!json.IsArray || json.Count < 2 || (int)json[0] != 1)

@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The city's own menu (top bar): metal, crystal and energy amounts and the soldier count, kept up
-/// to date from the resource and soldier events. Clicking a resource opens the resource jump.
+/// to date from the resource and soldier events. Clicking a resource opens the resource jump; the
+/// commander's head (with the name) opens the commander info.
 /// </summary>
 public class _CityMenu : JDBehaviour
 {
@@ -11,6 +12,7 @@ public class _CityMenu : JDBehaviour
     private Text _textCrystal;
     private Text _textEnergy;
     private Text _textSoldier;
+    private Text _textName;
 
     public override void Awake()
     {
@@ -18,6 +20,8 @@ public class _CityMenu : JDBehaviour
         _textCrystal = transform.FindText("Res/Crystal/Text", true);
         _textEnergy = transform.FindText("Res/Energy/Text", true);
         _textSoldier = transform.FindText("Res/Soldier/Text", true);
+        _textName = transform.FindText("Head/TextName", true);
+        transform.FindButton("Head", true).onClick.SetListener(() => DialogManager.Show<_D_PlayerInfo>().OnShow());
 
         transform.FindButton("Res/Metal", true).onClick.SetListener(() => DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Metal));
         transform.FindButton("Res/Crystal", true).onClick.SetListener(() => DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Crystal));
@@ -34,6 +38,8 @@ public class _CityMenu : JDBehaviour
 
         RefreshRes(Uinfo.Instance.Res.Info);
         RefreshSoldier();
+        RefreshName();
+        EventCenter.Instance.UpdatePlayerName.AddListener(RefreshName);
         EventCenter.Instance.UpdateResInfo.AddListener(RefreshRes);
         EventCenter.Instance.UpdateSoldierNum.AddListener(RefreshSoldier);
     }
@@ -47,6 +53,14 @@ public class _CityMenu : JDBehaviour
         _textMetal.text = GLobal.NumFormat(info.num_metal);
         _textCrystal.text = GLobal.NumFormat(info.num_crystal);
         _textEnergy.text = GLobal.NumFormat(info.num_energy);
+    }
+
+    private void RefreshName()
+    {
+        if (gameObject)
+        {
+            _textName.text = Uinfo.Instance.Player.Info.uname;
+        }
     }
 
     private void RefreshSoldier()

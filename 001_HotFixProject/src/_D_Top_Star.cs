@@ -13,6 +13,7 @@ public class _D_Top_Star : Dialog
     private readonly Dictionary<string, _PlanetPage> _pages = new Dictionary<string, _PlanetPage>();
     private _PlanetPage _current;
     private P_WorldUnitInfo _planetInfo;
+    private _PlnDlg_farmRes _farmRes;
 
     protected override void InitRef()
     {
@@ -33,6 +34,11 @@ public class _D_Top_Star : Dialog
         AddPage<_PlnDlg_Res>();
         AddPage<_PlnDlg_Grid>();
         AddPage<_PlnDlg_pirate>();
+        // A farm tile of the player's territory gets the gathering popup instead of a page.
+        _farmRes = new _PlnDlg_farmRes();
+        ObjectGroup farm = UI.Get<ObjectGroup>("_PlnDlg_farmRes");
+        _farmRes.InitRef(farm, this);
+        farm.gameObject.SetActive(false);
     }
 
     private void AddPage<T>() where T : _PlanetPage, new()
@@ -63,6 +69,13 @@ public class _D_Top_Star : Dialog
         {
             _current.OnClose();
         }
+        _current = null;
+        UI.Get<ObjectGroup>("_PlnDlg_farmRes").gameObject.SetActive(false);
+        if (planetInfo.GetPlanetType() == PlanetType.FarmRes)
+        {
+            _farmRes.Show(planetInfo);
+            return;
+        }
         _current = _pages[PageName(planetInfo)];
         _current.OnShow(planetInfo);
         if (showDetail)
@@ -83,7 +96,7 @@ public class _D_Top_Star : Dialog
                 }
                 return info.state == me.ustate ? "_PlnDlg_Friend" : "_PlnDlg_Enemy";
             case PlanetType.NPC:
-                return info.cqr_uid > 0 && info.state == me.ustate ? "_PlnDlg_Npc_friend" : "_PlnDlg_Npc_enemy";
+                return info.state == me.ustate ? "_PlnDlg_Npc_friend" : "_PlnDlg_Npc_enemy";
             case PlanetType.Res:
                 return "_PlnDlg_Res";
             case PlanetType.Grid:

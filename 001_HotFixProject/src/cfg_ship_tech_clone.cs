@@ -34,11 +34,11 @@ public int done { get; set; }
 public int finish { get; set; }
 
 /// <summary>
-/// Bonus of this stage for every ship attribute (a fresh dictionary each call).
+/// The attributes this stage raises, with their bonus (zero columns left out; a fresh dictionary each call).
 /// </summary>
 public Dictionary<ShipAttributeType, int> GetAttri()
 {
-    return new Dictionary<ShipAttributeType, int>
+    var all = new Dictionary<ShipAttributeType, int>
     {
         { ShipAttributeType.Laser, laser },
         { ShipAttributeType.AirCraft, aircraft },
@@ -46,5 +46,8 @@ public Dictionary<ShipAttributeType, int> GetAttri()
         { ShipAttributeType.AntiAir, anti_air },
         { ShipAttributeType.Hp, hp },
     };
+    var ret = new Dictionary<ShipAttributeType, int>();
+    foreach (var kv in all) if (kv.Value != 0) ret.Add(kv.Key, kv.Value);
+    return ret;
 }
 }

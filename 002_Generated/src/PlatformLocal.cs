@@ -154,6 +154,7 @@ public class PlatformLocal : IPlatform
 
         _localAccount.OnClose = (loginid, pwd) =>
         {
+            if (string.IsNullOrEmpty(loginid) || string.IsNullOrEmpty(pwd)) { _localAccount.gameObject.SetActive(true); return; }
             var ret = new P_LoginData
             {
                 code = 1,

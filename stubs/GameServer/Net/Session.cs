@@ -15,6 +15,7 @@ namespace GameServer
         readonly object _sendLock = new object();
         public PlayerState Player;
         public int RemotePort;
+        public int Heartbeats;   // heartbeats received on this socket
 
         public Session(TcpClient client)
         {

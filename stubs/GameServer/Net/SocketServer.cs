@@ -65,6 +65,7 @@ namespace GameServer
             switch (opcode)
             {
                 case OP_HEARTBEAT:
+                    s.Heartbeats++;
                     s.Send(0, OP_HEARTBEAT_REPLY, J.Arr(J.Now).ToJson());
                     break;
                 case OP_LOGIN:
@@ -89,6 +90,8 @@ namespace GameServer
             try { a = J.Parse(json); } catch (Exception) { return J.Arr(-6, "login payload is not JSON"); }
             string account = J.S(J.Arg(a, 1)), password = J.S(J.Arg(a, 2));
             if (string.IsNullOrEmpty(account)) return J.Arr(-5, "empty account");
+            // server_state 4 = maintenance: ERR_SERVER_STOPPED with the time it ends
+            if (J.I(_world.Rules, "server_state") == 4) return J.Arr(-3, "服务器维护中", J.L(_world.Rules, "maintenance_end", J.Now + 3600));
             lock (_world.Lock)
             {
                 var p = _world.Login(account, password, out bool wrong);

@@ -32,7 +32,7 @@ namespace GameServer
                 return RpcTable.Ok(J.Obj("gold", gold, "building_team", Teams(p)));
             });
             t.Add("unlockBuilding", UnlockBuilding);
-            t.Add("missionUnlockSomeLand", (p, a) => RpcTable.Ok(J.Arr()));   // land blocks are client-side; the reply is ignored
+            t.Add("missionUnlockSomeLand", UnlockLand);
             t.Add("addBuildingTeam", (p, a) =>
             {
                 if (J.I(p.Info, "ulevel") < Jobs.Rule(p, "second_team_level", 15)) return RpcTable.Err(3, "指挥官等级不足");
@@ -49,6 +49,24 @@ namespace GameServer
             t.Add("getServerInfoOpen", (p, a) => RpcTable.Ok(J.F(p.World.Rules, "server_open") ?? J.Obj("rank_open", 1, "review_server", 0)));
             t.Add("getUserTalentInfo", (p, a) => RpcTable.Ok(Talents(p)));
             t.Add("employTalent", EmployTalent);
+        }
+
+        // ---- land blocks (G03): the gating main missions of _BlockUnlock.UnlockMids (Res, Factory, WareHouse, Port, GalaxyCenter)
+        static readonly int[] LandMissions = { 30, 320, 420, 678, 10091 };
+
+        /// <summary>Unlocks the blocks whose mission's show_seq is reached by the current main mission (the first gtype-0 cfg_mission
+        /// row not yet rewarded; none left = all). Reply: the unlocked missions' ids; [2] when no new block is unlockable.</summary>
+        public static JsonData UnlockLand(PlayerState p, JsonData a)
+        {
+            var got = J.Items(Jobs.Sec(p, "mission_got", () => J.Arr())).Select(g => (long)J.I(g)).ToHashSet();
+            var main = Kit.Rows("cfg_mission").Where(r => Kit.N(r, "gtype") == 0 && !got.Contains(Kit.N(r, "tid"))).OrderBy(r => Kit.N(r, "tid")).FirstOrDefault();
+            long seq = main == null ? long.MaxValue : Kit.N(main, "show_seq");
+            var lands = Jobs.Sec(p, "lands", () => J.Arr());
+            var open = LandMissions.Where(m => Kit.Row("cfg_mission", "tid", m) is var r && r != null && Kit.N(r, "show_seq") <= seq
+                && !J.Items(lands).Any(l => J.I(l) == m)).ToList();
+            if (open.Count == 0) return RpcTable.Err(2, "没有可解锁的地块");
+            foreach (var m in open) lands.Add(m);
+            return RpcTable.Ok(lands);
         }
 
         // ---- tax: one collection per tax_interval seconds since last_ts, at most tax_max (12, ResInfo.MaxTaxCount) stored

@@ -42,6 +42,8 @@ namespace GameServer
                 Kit.Add(p, 18, face);
                 d["state_build"] = times;
                 Week(p)["build"] = J.I(Week(p), "build") + 1;
+                Jobs.PushAfter(p, 2060, "");   // faction missions and pioneer missions count constructions
+                Jobs.PushAfter(p, 2062, "");
                 return RpcTable.Ok(J.Obj("face", face, "need_items", paid, "state_lv", J.I(f, "state_lv", 1), "state_exp", J.I(f, "state_exp")));
             });
             // ---- G35 missions and warehouse

@@ -284,7 +284,7 @@ namespace GameServer
             return RpcTable.Ok(s);
         }
 
-        /// <summary>Equipment model + 1: row "next" of rules.equips, paid with the row's needitem. Reply {need_items (signed), ship_detail}.</summary>
+        /// <summary>Equipment model + 1: row "next" of rules.equips, paid with that next row's needitem (as _TabEquipModify shows it). Reply {need_items (signed), ship_detail}.</summary>
         static JsonData UpgradeEquip(PlayerState p, JsonData a)
         {
             var e = J.Find(p["ship_equips"], "ue_id", J.I(J.Arg(a, 0)));
@@ -292,7 +292,7 @@ namespace GameServer
             var row = Jobs.Row(p, "equips", J.I(e, "id"));
             var next = Jobs.Row(p, "equips", J.I(row, "next"));
             if (next == null) return RpcTable.Err(3, "装备已满级");
-            var cost = Jobs.Parse(J.S(row, "needitem"));
+            var cost = Jobs.Parse(J.S(next, "needitem"));
             var err = Jobs.Pay(p, cost);
             if (err != null) return err;
             e["id"] = J.I(row, "next"); e["model"] = J.I(next, "model"); e["star"] = J.I(next, "star");
@@ -318,7 +318,7 @@ namespace GameServer
             return RpcTable.Ok(s);
         }
 
-        /// <summary>Tech-clone stage (rules tech_clones: ship_id, type, pro_id, need_upstar, cost). Reply [1, ship] | [0, text].</summary>
+        /// <summary>Tech-clone stage (rules tech_clones: ship_id, type, pro_id from 0, need_upstar, cost). Reply [1, ship] | [0, text].</summary>
         static JsonData TechClone(PlayerState p, JsonData a)
         {
             var s = Ship(p, J.I(J.Arg(a, 0)));
@@ -329,7 +329,7 @@ namespace GameServer
             string tc = J.S(s, "tech_clone"), cur = J.I(row, "type") + "|" + J.I(row, "pro_id"), prev = J.I(row, "type") + "|" + (J.I(row, "pro_id") - 1);
             var parts = tc.Split(',', StringSplitOptions.RemoveEmptyEntries).ToList();
             if (parts.Contains(cur)) return J.Arr(0, "已激活");
-            if (J.I(row, "pro_id") > 1 && !parts.Contains(prev)) return J.Arr(0, "需要先激活上一阶段");
+            if (J.I(row, "pro_id") > 0 && !parts.Contains(prev)) return J.Arr(0, "需要先激活上一阶段");
             var err = Jobs.Pay(p, Jobs.Parse(J.S(row, "cost")));
             if (err != null) return J.Arr(0, J.S(err[1]));
             parts.Remove(prev); parts.Add(cur);

@@ -101,6 +101,7 @@ namespace GameServer
                 u["is_battle"] = u["is_under_atk"] = Wars.Any(w => J.I(w, "planet_id") == pid) ? 1 : 0;
                 u["atk_state"] = string.Join(",", Wars.Where(w => J.I(w, "planet_id") == pid).Select(w => J.I(w, "atk_state")));
                 if (J.I(pl, "cqr_uid") > 0) u["in_res_uname"] = J.S(W.ByUid(J.I(pl, "cqr_uid"))?.Info, "uname");
+                if (J.I(pl, "land_type") > 1000 && J.I(pl, "land_type") < 10000) u["cqr_uid"] = Holder(pl);   // an NPC planet's holder: its lord, else its faction
                 return u;
             }
             var o = BaseOwner(pid);
@@ -113,6 +114,9 @@ namespace GameServer
                 "protect_ts", (int)Math.Max(0, J.L(i, "protect_ts") - J.Now), "sms_count", J.I(sms, "sms_count"),
                 "sms_sts", J.I(sms, "sms_sts"), "sms_ets", J.I(sms, "sms_ets"), "is_battle", 0, "is_under_atk", 0, "res_count", 0);
         }
+
+        /// <summary>Who holds an NPC planet as the client reads cqr_uid: the lord's uid (above 10), else the faction (1-3), 0 when neutral.</summary>
+        public static int Holder(JsonData pl) => J.I(pl, "cqr_uid") > 0 ? J.I(pl, "cqr_uid") : J.I(pl, "state");
 
         public static int BaseLv(PlayerState o) => Math.Max(1, J.I(J.Find(o["buildings"], "building_type", 10), "building_level", 1));
 
@@ -358,7 +362,7 @@ namespace GameServer
         void ItemDrop(PlayerState p, int lv)
         {
             string items = Kit.Str(new[] { (11003, 1L), (2, 500L * lv) });
-            var m = Jobs_Mail.Mail(p, 1, 1, "", items, null);
+            var m = Jobs_Mail.Mail(p, 151, 1, "", items, null);
             p.Push(2066, J.Obj("mid", J.I(m, "mid"), "items", items).ToJson());
         }
     }
@@ -503,7 +507,7 @@ namespace GameServer
                 if (pay != null) return pay;
                 int now = (int)J.Now;
                 string key = J.I(f, "finished") == 0 ? "ts_arrive" : "ts_end";
-                int left = Math.Max(0, J.I(f, key) - now), cut = type == 5 ? left : item == 11003 ? left / 2 : left / 4;
+                int left = Math.Max(0, J.I(f, key) - now), cut = type == 5 ? left : item == 11003 ? left / 2 : left * 3 / 4;   // 11003 halves what is left, 11004 takes three quarters off
                 f[key] = J.I(f, key) - cut;
                 if (key == "ts_arrive") f["ts_end"] = J.I(f, "ts_end") - cut;
                 Globe.Of(p).PushFleet(p, f);
@@ -710,7 +714,7 @@ namespace GameServer
                 string output = Kit.T(row, "output");
                 if (output == "") output = "1|1000";
                 var (id, n) = Kit.Parse(output)[0];
-                if (id < 30 || id > 32) Kit.Add(p, id, n);
+                if (id < 30 || id > 32) Kit.Add(p, id, n); else TimeReward(p, id, n);
                 farm["status"] = 0;
                 farm["start_ts"] = farm["finish_ts"] = 0L;
                 farm["refresh_ts"] = J.Now;
@@ -866,10 +870,10 @@ namespace GameServer
             var free = (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 3), "job" + J.I(p.Info, "uchief"), 1);
             return RpcTable.Ok(J.Obj("rebuild", J.L(pl, "hp") < J.L(pl, "hp_max") ? 1 : 0, "drop", Kit.Str(new[] { (10000 + J.I(pl, "land_lv"), 1L) }),
                 "ready_ts", J.L(pl, "prod_ts"), "goldbuild", 0, "planet_id", pid, "uname", lord == null ? "" : J.S(lord.Info, "uname"),
-                "allleft", 0, "rebuildItem", J.I(Kit.Daily(p), "day_rebulid_castle_free") < free ? "" : RebuildItem(pl), "cqr_ts", J.I(pl, "cqr_ts"),
-                "repairItem", RepairItem(pl), "nowleft", 0, "ustate", J.I(pl, "state"), "isAtker", g.Wars.Any(w => J.I(w, "planet_id") == pid && J.I(w, "atk_state") == J.I(p.Info, "ustate")) ? 1 : 0,
+                "allleft", J.L(pl, "hp_max"), "rebuildItem", J.I(Kit.Daily(p), "day_rebulid_castle_free") < free ? "" : RebuildItem(pl), "cqr_ts", J.I(pl, "cqr_ts"),
+                "repairItem", RepairItem(pl), "nowleft", J.L(pl, "hp"), "ustate", J.I(pl, "state"), "isAtker", g.Wars.Any(w => J.I(w, "planet_id") == pid && J.I(w, "atk_state") == J.I(p.Info, "ustate")) ? 1 : 0,
                 "PlanetName2", J.S(pl, "planet_name2"), "svc_ts", (int)J.Now, "term_ts", J.I(pl, "term_ts"), "need_item", mine ? NeedItem(pl) : "",
-                "land_type", J.I(pl, "land_type"), "land_lv", J.I(pl, "land_lv"), "cqr_uid", J.I(pl, "cqr_uid"), "planet_name", J.S(pl, "planet_name"),
+                "land_type", J.I(pl, "land_type"), "land_lv", J.I(pl, "land_lv"), "cqr_uid", Globe.Holder(pl), "planet_name", J.S(pl, "planet_name"),
                 "need_time", g.Scaled(3600), "start_ts", J.I(pl, "cqr_ts"), "in_elec", 0, "can_elec", mine ? 1 : 0, "is_me_elec", J.I(pl, "cqr_uid") == p.Uid ? 1 : 0,
                 "elec_list", J.Arr(), "hp", J.L(pl, "hp"), "hp_max", J.L(pl, "hp_max")));
         }
@@ -1007,6 +1011,18 @@ namespace GameServer
             return RpcTable.Ok(J.Obj("desc", "召唤已发出，5名队友可响应召唤", "cost", gold));
         }
 
+        /// <summary>A farm's time reward (seconds): 30 the running soldier queues, 31 the buildings being built, 32 the running research.</summary>
+        static void TimeReward(PlayerState p, int id, long sec)
+        {
+            long now = J.Now;
+            if (id == 31) { foreach (var t in J.Items(p["building_teams"]).Where(t => J.L(t, "build_end") > now)) t["build_end"] = J.L(t, "build_end") - sec; return; }
+            foreach (var pos in id == 30 ? new[] { "21", "22", "23" } : new[] { "6" })
+            {
+                var it = J.Items(J.F(p["produce_teams"], pos)).FirstOrDefault(x => J.L(x, "end_ts") > now);
+                if (it != null) it["end_ts"] = J.L(it, "end_ts") - sec;
+            }
+        }
+
         /// <summary>The player's farm tiles (P_FarmRes), made around the base from cfg_user_map_res on first use.</summary>
         static JsonData Terrain(PlayerState p)
         {
@@ -1015,7 +1031,7 @@ namespace GameServer
             {
                 var rows = Kit.Rows("cfg_user_map_res");
                 int baseId = J.I(p.Info, "castle_id"), i = 0;
-                foreach (var r in rows.Take(3).DefaultIfEmpty(null))
+                foreach (var r in rows.Take(4).DefaultIfEmpty(null))
                 {
                     i++;
                     t.Add(J.Obj("id", i, "resid", r == null ? 1 : (int)Kit.N(r, "resid"), "planet_id", Globe.Pid(Globe.X(baseId) + i, Globe.Y(baseId) + 2),

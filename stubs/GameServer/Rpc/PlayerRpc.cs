@@ -20,6 +20,7 @@ namespace GameServer
             t.Add("buyUserTili", BuyTili);
             t.Add("selectHeadFrame", (p, a) =>
             {
+                if (J.I(J.Arg(a, 0)) != 0 && p.ItemCount(J.I(J.Arg(a, 0))) <= 0) return RpcTable.Err(2, "未获得该物品,暂时无法佩戴");
                 p.Info["photo_frame"] = J.I(J.Arg(a, 0));
                 return RpcTable.Ok(J.I(J.Arg(a, 0)));
             });
@@ -97,6 +98,8 @@ namespace GameServer
             RegenTili(p);
             var info = p.Info;
             int need = J.I(info, "u_tili_buy_need_gold", 50);
+            var role = Kit.Row("cfg_lv_role", "role_lv", J.I(info, "ulevel"));   // tili_buy: buys a day at this level
+            if (role != null && J.I(info, "u_tili_buy_count") >= Kit.N(role, "tili_buy")) return RpcTable.Err(2, "今日购买行动力次数已用尽！");
             if (J.I(info, "ugold") < need) return RpcTable.Err(100, "not enough crystals");
             p.AddGold(-need);
             info["u_tili"] = J.I(info, "u_tili") + 100;

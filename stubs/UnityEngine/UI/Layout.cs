@@ -39,7 +39,9 @@ namespace UnityEngine.UI
         Vector2 m_PrevPosition = new Vector2(0f, 1f);
         bool m_Dragging;
 
-        public RectTransform content { get; set; }
+        RectTransform m_Content;
+        // A scroll view of a missing prefab gets its content the way the prefab's would be: the "Viewport/Content" child.
+        public RectTransform content { get { return m_Content ?? (m_Content = gameObject.IsPlaceholder ? transform.Find("Viewport/Content") as RectTransform : null); } set { m_Content = value; } }
         public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;

@@ -177,7 +177,9 @@ namespace UnityEngine.UI
         protected float m_Value;
         SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public RectTransform fillRect { get; set; }
+        RectTransform m_FillRect;
+        // A slider of a missing prefab gets its fill the way the prefab's would be: the "Fill Area/Fill" child.
+        public RectTransform fillRect { get { return m_FillRect ?? (m_FillRect = gameObject.IsPlaceholder ? transform.Find("Fill Area/Fill") as RectTransform : null); } set { m_FillRect = value; } }
         public RectTransform handleRect { get; set; }
         public float minValue { get { return m_MinValue; } set { if (m_MinValue != value) { m_MinValue = value; Set(m_Value); } } }
         public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue != value) { m_MaxValue = value; Set(m_Value); } } }

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using GameServer;
+
+/// <summary>
+/// The stand-in game server in-process (free 127.0.0.1 ports) and the player (stubs/Player) as a child process
+/// pointed at it: a script of player commands goes to its standard input, its output comes back.
+/// A child process is needed: the launcher refuses to load a second Assembly-CSharp into a process.
+/// Script lines starting with '@' are not sent: the run waits until the player has done every command
+/// before them, then calls the test's action with the rest of the line (e.g. to change the server's state).
+/// </summary>
+public sealed class PlayerRun : IDisposable
+{
+    public const string NewAccount =
+        "until pfb_LocalAccount(Clone)/AccountField\n" +
+        "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
+        "type pfb_LocalAccount(Clone)/PasswordField pw\n" +
+        "click pfb_LocalAccount(Clone)/_btnLogin\n" +
+        "until Login/UI/BtnServer/TextServerName\n" +
+        "until Local\n" +
+        "click Login/UI/BtnStart\n" +
+        "until Director/_btnSkip\n" +
+        "click Director/_btnSkip\n" +
+        "until pfb_NewAccount(Clone)/Panel/BtnConfirm\n" +
+        "click pfb_NewAccount(Clone)/Panel/BtnConfirm\n" +
+        CityReached;
+    public const string CityReached = "until City/UI/pfb_CityMainMenu(Clone)\n";
+    public const string InCity = "[player] until City/UI/pfb_CityMainMenu(Clone): after";
+
+    public readonly GameServerHost Server;
+    public readonly string Data = Path.Combine(Path.GetTempPath(), "playerrun-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+    public readonly int HttpPort;
+
+    public PlayerRun()
+    {
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                HttpPort = FreePort();
+                Server = GameServerHost.Start(HttpPort, 0, GameServerHost.DefaultDataPath);
+                break;
+            }
+            catch (HttpListenerException) when (i < 5) { }
+        }
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    public static string PlayerDll
+    {
+        get
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/', '\\'));
+            // artifacts layout: <art>/bin/Tests/<config>/ -> <art>/bin/Player/<config>/; project layout: tests/bin/<Config>/<tfm>/
+            var candidates = new[]
+            {
+                Path.Combine(dir.Parent.Parent.FullName, "Player", dir.Name, "Player.dll"),
+                Path.Combine(dir.Parent.Parent.Parent.Parent.FullName, "stubs", "Player", "bin", dir.Parent.Name, dir.Name, "Player.dll"),
+            };
+            foreach (var c in candidates) if (File.Exists(c)) return c;
+            throw new FileNotFoundException("Player.dll not built next to the tests: " + string.Join(", ", candidates));
+        }
+    }
+
+    /// <summary>Runs the player once on this run's data folder; returns everything it printed.</summary>
+    public string Run(string script, Action<string> at = null, params string[] args)
+    {
+        var psi = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        foreach (var a in new[] { PlayerDll, "--server", "http://127.0.0.1:" + HttpPort, "--data", Data }) psi.ArgumentList.Add(a);
+        foreach (var a in args) psi.ArgumentList.Add(a);
+        psi.StandardOutputEncoding = Encoding.UTF8;
+        var output = new StringBuilder();
+        int syncs = 0;
+        using var p = Process.Start(psi);
+        p.OutputDataReceived += (s, e) =>
+        {
+            if (e.Data == null) return;
+            lock (output)
+            {
+                output.AppendLine(e.Data);
+                if (e.Data.StartsWith("[player] until Main:")) syncs++;
+                Monitor.PulseAll(output);
+            }
+        };
+        p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine("[stderr] " + e.Data); };
+        p.BeginOutputReadLine();
+        p.BeginErrorReadLine();
+        var deadline = DateTime.UtcNow.AddSeconds(150);
+        int sent = 0;
+        try
+        {
+            foreach (var raw in (script + "\nquit\n").Split('\n'))
+            {
+                var line = raw.Trim();
+                if (!line.StartsWith("@")) { p.StandardInput.WriteLine(line); continue; }
+                // sync: every command before this line is done once the player answers this one
+                p.StandardInput.WriteLine("until Main");
+                p.StandardInput.Flush();
+                sent++;
+                lock (output)
+                    while (syncs < sent && !p.HasExited && DateTime.UtcNow < deadline) Monitor.Wait(output, 200);
+                at?.Invoke(line.Substring(1).Trim());
+            }
+            p.StandardInput.Close();
+        }
+        catch (IOException) { }   // the player ended early
+        catch (Exception) { if (!p.HasExited) p.Kill(true); throw; }
+        if (!p.WaitForExit((int)Math.Max(1000, (deadline - DateTime.UtcNow).TotalMilliseconds)))
+        {
+            p.Kill(true);
+            lock (output) output.AppendLine("[test] player killed after the time limit");
+        }
+        p.WaitForExit();
+        lock (output)
+        {
+            var dump = Environment.GetEnvironmentVariable("PLAYERRUN_DUMP");   // a file that collects every run's output
+            if (!string.IsNullOrEmpty(dump)) File.AppendAllText(dump, output.ToString());
+            return output.ToString();
+        }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        try { Directory.Delete(Data, true); } catch (Exception) { }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameServer;
+using LitJson;
+using Xunit;
+
+// Issue 12: the world map and fleets G44-G57. One player run per fixture drives the map (jumps, taps on the
+// map through the touch panel, the dialogs' buttons); the rules and error paths go through the server's handlers.
+static class WorldScript
+{
+    public const string W = "World/WorldWithoutCamera/pfb_WorldMainMenu/", D = "Dialogs/", Star = "Dialogs/_D_Top_Star/";
+    public const string Fleet0 = W + "FleetManager/Content_Fleet/_fleetItem0(Clone)/", Yes = "AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes";
+    public const string Enter = "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonWorld\nuntil " + W + "_inputX\nwait 60\n";
+    public static string Jump(int x, int y) => $"type {W}_inputX {x}\ntype {W}_inputY {y}\nclick {W}_btnJump\nwait 60\n";
+    // a finger on the middle of the screen: the view's centre is the cell jumped to
+    public static string Tap(int x, int y) => Jump(x, y) + "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
+}
+
+public sealed class WorldRunA : IDisposable
+{
+    public readonly PlayerRun Run = new PlayerRun();
+    public readonly string Output;
+    public JsonData Fleets, Daily, Wild;
+    public long Gold0, Gold1;
+
+    public WorldRunA()
+    {
+        var w = Run.Server.World;
+        lock (w.Lock) w.Rules["world_time_pct"] = 2;   // marches of seconds
+        string W = WorldScript.W, Star = WorldScript.Star, F = WorldScript.Fleet0;
+        Output = Run.Run(string.Format(PlayerRun.NewAccount, "world_a") + WorldScript.Enter +
+            "show\n" +
+            // G44: empty coordinates, a jump, a drag, home, another sector
+            $"type {W}_inputX \nclick {W}_btnJump\nwait 3\nfind 请输入X\n" +
+            WorldScript.Jump(160, 160) + $"find 6星区\n" +
+            $"drag World/WorldWithoutCamera/_TouchPanel 640 360 440 360\nwait 30\nshow\n" +
+            $"click {W}_btnGoHome\nwait 3\nfind 跳转至玩家基地\nwait 30\n" +
+            WorldScript.Jump(250, 250) +
+            // G45: the pages by planet
+            WorldScript.Tap(150, 155) + $"find 我的官职\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(144, 155) + $"find Orion\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(162, 158) + $"find Rigel\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140) + $"find 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(165, 165) + $"find 织女星\nfind 联邦\nclick {Star}__BtnClose\n" +
+            // G51 + G46 + G56: the pirate button finds the Lv 1 pirate; attack it; the drop
+            WorldScript.Tap(145, 160) + $"click {Star}_PlnDlg_pirate/_btnAtk\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick {Star}__BtnClose\n" +
+            $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
+            "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
+            $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
+            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil {D()}_D_Top_Email/MailTab1\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n" +
+            // G47: a slow march to the Lv 2 pirate; speed it up (buy 11003), locate it, recall it (buy 11005)
+            "@slow\n" +
+            WorldScript.Tap(158, 155) + $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nclick {D()}_D_FleetAction_base/_btnAction\nwait 20\n" +
+            "focus\nwait 5\n" +
+            $"click {W}FleetAction\nwait 10\nshow\n@gold0\n" +
+            $"click {F}Button_SpeedUp\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nshow\n@sped\n" +
+            $"click {F}Button_Location\nwait 60\nshow\n" +
+            $"click {W}FleetAction\nwait 10\nclick {F}Button_Callback\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nfind 返航\n@recalled\n",
+            at =>
+            {
+                lock (w.Lock)
+                {
+                    var p = w.ByAccount("world_a");
+                    if (at == "slow") w.Rules["world_time_pct"] = 100;
+                    if (at == "gold0") Gold0 = J.L(p.Info, "ugold");
+                    if (at == "sped") Gold1 = J.L(p.Info, "ugold");
+                    if (at == "recalled") { Fleets = J.Parse(J.F(p.D, "fleets")?.ToJson() ?? "[]"); Daily = J.Parse(Kit.Daily(p).ToJson()); }
+                }
+            });
+        static string D() => WorldScript.D;
+    }
+
+    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_a.txt", Output); Run.Dispose(); }
+}
+
+public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
+{
+    readonly WorldRunA _f;
+    public WorldJobsPlayerTestsA(WorldRunA f) { _f = f; }
+    void Has(string s) => Assert.Contains(s, _f.Output);
+
+    [Fact]
+    public void G44_the_map_shows_the_sector_and_jumps_checks_and_goes_home()
+    {
+        Has("UserName_Mine");
+        Has("UserName_Enemy \"3.海盗\"");
+        Has("_txtArea \"6星区\"");
+        Has("HintWithBg(Clone)/Text  \"请输入X、Y坐标\"");
+        Has("跳转至玩家基地");
+        Has("[alert] AlertRoot/AlertOK(Clone): 现阶段无法观察到其他星区");
+    }
+}
