@@ -237,8 +237,8 @@ public class EventsRunFixture : IDisposable
     public const string D = "Dialogs/", Set = "\"Dialogs/_D_Setting/Scroll View/Viewport/Content/", More = "Loading/pfb_MainMenuBottom/MoreButton/Button_Root_2nd/";
     public readonly PlayerRun RunA = new PlayerRun(), RunB = new PlayerRun(), RunC = new PlayerRun();
     public readonly string A, B, C, Prefs;
-    public JsonData Rebuild, AppPush, Items, Orders, Items2;
-    public int Gold2;
+    public JsonData Rebuild, AppPush, Items;
+    public string Orders;
 
     const string Confirm = "click pfb_NewAccount(Clone)/Panel/BtnConfirm\n";   // the account exists, its data is not loaded yet
     static PlayerState P(PlayerRun run, string account) => run.Server.World.ByAccount(account);
@@ -288,14 +288,21 @@ public class EventsRunFixture : IDisposable
             "click " + More + "Button_Rank\nuntil " + D + "_D_Rank/Tab_01/ScrollView_1/Viewport/Content/Item/Busy\nclick " + D + "_D_Rank/Btn_Tab2\nuntil " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nshow\n" +
             "click " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nuntil " + D + "_D_CheckPlayerInfo/GameObject/Text/_txtName\nshow\nclick " + D + "_D_CheckPlayerInfo/__BtnClose\nwait 10\n" +
             "click " + D + "_D_Rank/__BtnHelp\nuntil " + D + "_D_Top_HelpDesc/introduce/Title\nshow\nclick " + D + "_D_Top_HelpDesc/introduce/ButtonLeft\nwait 5\nshow\n" +
+            "@paid\nuntil 星空商人礼包\nshow\nclick " + D + "_D_OnGiftBag/Main_01/Button\nwait 30\n" +
             "@state\n", at =>
             {
+                PlayerState p;
                 lock (RunB.Server.World.Lock)
                 {
-                    var p = P(RunB, "events_b");
+                    p = P(RunB, "events_b");
                     if (at == "tickets") { p.AddItem(30008, 3); RunB.Server.World.Rules["act2029_settle"] = 0; }   // the week's power rank is settled
-                    else { Orders = J.F(p.D, "orders"); Items2 = p["items"]; Gold2 = J.I(p.Info, "ugold"); }
+                    else if (at == "paid")
+                    {
+                        Orders = J.F(p.D, "orders")?.ToJson();   // what the local platform's buy left behind
+                        RunB.Server.Rpc.Get("buyActShopGift")(p, J.Arr("googleplay", 3000, 1));   // an order made on a paying platform
+                    }
                 }
+                if (at == "paid") RunB.Server.MarkPaid(p.Uid, 40102);   // the test's own payment report
             });
 
         // G58 the own galaxy: NPC planets by name, other players shown, help, the locked universe; G66 the battle guide on entering the world at level 6
@@ -371,7 +378,9 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
         Assert.Contains("MainLottery/left_times \"抽奖剩余次数: 2\"", _f.B);  // one ticket spent
         Assert.Contains("MainLottery/reward_title \"恭喜您，获得\"", _f.B);
         Assert.Contains("[alert] AlertRoot/AlertYesNo(Clone): local平台无法购买", _f.B);
-        Assert.True(_f.Orders == null || _f.Orders.Count == 0);               // no order, nothing paid
+        Assert.True(_f.Orders == null || _f.Orders == "[]");                  // no order from the local platform
+        Assert.Contains("_D_OnGiftBag/Main_01/Text_Title \"星空商人礼包\"", _f.B);   // a paid order (the test's report) pops the gift up
+        Assert.Matches("_D_OnGiftBag/Main_01/Scroll View/.*\"x300\"", _f.B);
         Assert.DoesNotContain("[exception]", _f.B);
     }
 

@@ -232,7 +232,7 @@ public class ProductionRunFixture : IDisposable
             "click " + Fa + "[1]/Extend/Button\nuntil Dialogs/_D_BarracksExtend/Main/ButtonBuy\nfind 兵营容量：\n" +
             "click Dialogs/_D_BarracksExtend/Main/ButtonBuy\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" +
             "until \"" + Fa + "[2]/Extend/Button\"\n" +
-            "slide \"" + Fa + "/normal/Slider\" 0.5\nfind 消耗时间\nclick " + Fa + "/normal/Btn_02\nuntil \"" + Fa + "/Busy/BtnSpeedup\"\nfind 开始征召\n" +
+            "slide \"" + Fa + "/normal/Slider\" 0.5\nfind 消耗时间\nclick " + Fa + "/normal/Btn_02\nuntil 开始征召60\nfind 开始征召60\nuntil \"" + Fa + "/Busy/BtnSpeedup\"\n" +
             "slide \"" + Fa + "[1]/normal/Slider\" 0\nclick " + Fa + "[1]/normal/Btn_02\nuntil \"" + Fa + "[1]/Busy/BtnCancel\"\n" +
             "click " + Fa + "[1]/Busy/BtnCancel\nuntil 已取消此次征兵\nfind 已取消\n" +
             "click Dialogs/_D_RobotFactory/CloseBtn/ButtonAddTime\nuntil Dialogs/_D_BarracksBuff/Main/Text_Free\nfind 需要指挥官等级\n" +

@@ -50,25 +50,36 @@ public sealed class WorldRunA : IDisposable
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
             $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil {D()}_D_Top_Email/MailTab1\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n" +
             // G47: a slow march to the Lv 2 pirate; speed it up (buy 11003), locate it, recall it (buy 11005)
-            "@slow\n" +
+            "@home\n" +
             WorldScript.Tap(158, 155) + $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nclick {D()}_D_FleetAction_base/_btnAction\nwait 20\n" +
             "focus\nwait 5\n" +
             $"click {W}FleetAction\nwait 10\nshow\n@gold0\n" +
             $"click {F}Button_SpeedUp\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nshow\n@sped\n" +
             $"click {F}Button_Location\nwait 60\nshow\n" +
-            $"click {W}FleetAction\nwait 10\nclick {F}Button_Callback\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nfind 返航\n@recalled\n",
+            $"click {F}Button_Callback\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nfind 返航\n@recalled\n",
             at =>
             {
                 lock (w.Lock)
                 {
                     var p = w.ByAccount("world_a");
-                    if (at == "slow") w.Rules["world_time_pct"] = 100;
+                    if (at == "home") { w.Rules["world_time_pct"] = 100; Home(w, p); }
                     if (at == "gold0") Gold0 = J.L(p.Info, "ugold");
                     if (at == "sped") Gold1 = J.L(p.Info, "ugold");
                     if (at == "recalled") { Fleets = J.Parse(J.F(p.D, "fleets")?.ToJson() ?? "[]"); Daily = J.Parse(Kit.Daily(p).ToJson()); }
                 }
             });
         static string D() => WorldScript.D;
+    }
+
+    /// <summary>Waits (at most 20 s) until the player's fleets are all back at the base.</summary>
+    public static void Home(World w, PlayerState p)
+    {
+        for (int i = 0; i < 200 && J.Items(J.F(p.D, "fleets")).Any(); i++)
+        {
+            System.Threading.Monitor.Exit(w.Lock);
+            System.Threading.Thread.Sleep(100);
+            System.Threading.Monitor.Enter(w.Lock);
+        }
     }
 
     public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_a.txt", Output); Run.Dispose(); }
@@ -89,5 +100,92 @@ public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
         Has("HintWithBg(Clone)/Text  \"请输入X、Y坐标\"");
         Has("跳转至玩家基地");
         Has("[alert] AlertRoot/AlertOK(Clone): 现阶段无法观察到其他星区");
+    }
+}
+
+/// <summary>A commander made before the run (Lv 45, an officer with the scouting tech, crystals), who then logs in.</summary>
+static class WorldSetup
+{
+    public static PlayerState Veteran(World w, string account)
+    {
+        lock (w.Lock)
+        {
+            var p = w.Login(account, "pw", out _);
+            p.IsNew = false;
+            foreach (var (k, v) in new (string, int)[] { ("ulevel", 45), ("uchief", 1), ("ugold", 5000), ("uoffice_lv", 2) }) p.Info[k] = v;
+            p["techs"].Add(J.Obj("tid", 9001, "tstep", 1, "finished", 1, "ts", 0));
+            Kit.Add(p, 18, 2000);
+            return p;
+        }
+    }
+
+    public const string Login =
+        "until pfb_LocalAccount(Clone)/AccountField\n" +
+        "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
+        "type pfb_LocalAccount(Clone)/PasswordField pw\n" +
+        "click pfb_LocalAccount(Clone)/_btnLogin\n" +
+        "until Local\n" +
+        "click Login/UI/BtnStart\n" + PlayerRun.CityReached;
+}
+
+public sealed class WorldRunB : IDisposable
+{
+    public readonly PlayerRun Run = new PlayerRun();
+    public readonly string Output;
+    public int Castle0, Castle1, Castle2;
+    public long Protect, Metal0, Metal1, Build0, Build1;
+    public JsonData SpyMail, Hostile, Summons;
+
+    public WorldRunB()
+    {
+        var w = Run.Server.World;
+        var me = WorldSetup.Veteran(w, "world_b");
+        lock (w.Lock) { w.Rules["world_time_pct"] = 2; w.Rules["farm_time"] = 60; }
+        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, Y = WorldScript.Yes;
+        Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
+            // G55: the metal farm (costs energy), then the free time rift (build speed-up)
+            WorldScript.Tap(149, 156) + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
+            "until _BtnHarvest 3000\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 金属\n@farm1\n" +
+            WorldScript.Tap(150, 154) + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
+            "until _BtnHarvest 3000\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 建造加速\n@farm2\n" +
+            // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
+            "@slow\n" +
+            WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nwait 30\n" +
+            "focus\nwait 20\nfind 进攻我的基地\n@spied\n" +
+            // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
+            WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
+            $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
+            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
+            // G54: summon (an officer), then answer Vega's summons
+            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil {D}_D_CallAllies/_btnCallAllies\nclick {D}_D_CallAllies/_btnCallAllies\nwait 20\nfind 召唤\n@summoned\n" +
+            WorldScript.Jump(156, 152) + "show\n",
+            at =>
+            {
+                lock (w.Lock)
+                {
+                    if (at == "start") Castle0 = J.I(me.Info, "castle_id");
+                    if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
+                    if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 50; }
+                    if (at == "spied") { SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
+                    if (at == "moved") Castle1 = J.I(me.Info, "castle_id");
+                    if (at == "shield") Protect = J.L(me.Info, "protect_ts");
+                    if (at == "summoned") Summons = J.Parse(Kit.Daily(me).ToJson());
+                }
+            });
+    }
+
+    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output); Run.Dispose(); }
+}
+
+public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
+{
+    readonly WorldRunB _f;
+    public WorldJobsPlayerTestsB(WorldRunB f) { _f = f; }
+    void Has(string s) => Assert.Contains(s, _f.Output);
+
+    [Fact]
+    public void G55_a_farm_is_started_then_harvested()
+    {
+        Has("_PlnDlg_farmRes/_Title  \"采集 金属矿田\"");
     }
 }

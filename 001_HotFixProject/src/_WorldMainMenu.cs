@@ -481,7 +481,7 @@ public class _WorldMainMenu : IUpdate
     WorldMission _worldMission;
     private int currentTid;
     int _areaIndex;
-    bool _firstSwitchWorld;
+    bool _firstSwitchWorld = true;
     /// <summary>
     /// 国战演示标志
     /// </summary>

@@ -79,6 +79,7 @@ namespace GameServer
             p = new PlayerState { Uid = _nextUid++, Account = account, Password = password, D = J.Parse(_seedText), IsNew = true, World = this };
             p.Info["uname"] = string.IsNullOrEmpty(J.S(p.Info, "uname")) ? account : J.S(p.Info, "uname");
             p.Info["castle_id"] = J.I(p.Info, "castle_id") + p.Uid % 1000;   // distinct base planet per player
+            foreach (var m in J.Items(p["mails"])) if (J.L(m, "ts") == 0) m["ts"] = J.Now - J.I(m, "mid");   // the seed's mails arrive with the account
             _byAccount[account] = p;
             _byUid[p.Uid] = p;
             return p;

@@ -21,12 +21,17 @@ namespace UnityEngine
             return n;
         }
 
+        /// <summary>Paths a placeholder prefab holds from the start (by asset name), set by the host: where the code reaches a
+        /// named object by name alone but then works on its parent (e.g. a badge around a text), the object sits in that parent.</summary>
+        public static readonly Dictionary<string, string[]> PrefabPaths = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>A placeholder prefab: an inactive template outside any scene; Find/GetComponent inside it create what is asked.</summary>
         public static GameObject Prefab(string path, string key = null)
         {
             key = key ?? path;
             if (s_Prefabs.TryGetValue(key, out var go) && go) return go;
             go = GameObject.CreatePlaceholderTemplate(AssetName(path));
+            if (PrefabPaths.TryGetValue(go.name, out var paths)) foreach (var p in paths) go.transform.Find(p);
             s_Prefabs[key] = go;
             return go;
         }
