@@ -264,29 +264,29 @@ public class ShipRunFixture : IDisposable
             "click " + Air + "Button/03\nuntil \"Dialogs/_D_Top_TechClone/Main/Scroll View/Viewport/Content/Item/Button\"\nfind 火控克隆\n" +
             "click Dialogs/_D_Top_TechClone/Main/Scroll View/Viewport/Content/Item/Button\nuntil 已达成\nfind 已达成\n" +
             "click Dialogs/_D_Top_TechClone/__BtnClose\nclick Dialogs/_D_Airship/__BtnClose\nclick Dialogs/_D_Fleet/__BtnClose\nwait 30\n" +
-            // G15: radar 1 onto the ship, reform it once; dismantle: first with nothing placed, then the free radar 2
+            // G15: the first radar of the bag (精良雷达, the higher quality) onto the ship, reform it once; dismantle: first with nothing placed, then the free 初级雷达
             "click City/Scene/Buildings/11/Root/Model\nuntil \"Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\"\n" +
-            "click Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\nuntil Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nfind 火力提高\n" +
+            "click Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\nuntil Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nfind 护盾提高\n" +
             "click Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nuntil Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\n" +
             "click Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\nuntil Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nfind 消耗天线\n" +
-            "click Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nuntil \"初级雷达 +1\"\nfind 初级雷达 +1\nfind 消耗天线\n" +
+            "click Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nuntil \"精良雷达 +1\"\nfind 精良雷达 +1\nfind 消耗天线\n" +
             "click Dialogs/_D_RadarReform/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Radar/CloseBtn/ButtonResolve\nuntil Dialogs/_D_RadarResolve/Main/Main/Btn_resolve\n" +
-            "click Dialogs/_D_RadarResolve/Main/Main/Btn_resolve\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
+            "click Dialogs/_D_RadarResolve/Main/Main/Btn_resolve\nwait 5\nfind 您需要\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
             "click Dialogs/_D_RadarResolve/Main/Main/Btn_place\nwait 5\nclick Dialogs/_D_RadarResolve/Main/Main/Btn_resolve\n" +
-            "until Dialogs/_D_MissionAccomplished/Main/ButtonGet\nfind 拆解获得\nfind x10\nclick Dialogs/_D_MissionAccomplished/Main/ButtonGet\nwait 30\n" +
+            "until Dialogs/_D_MissionAccomplished/Main/ButtonGet\nfind 拆解获得\nfind x5\nclick Dialogs/_D_MissionAccomplished/Main/ButtonGet\nwait 30\n" +
             "click Dialogs/_D_RadarResolve/__BtnClose\nclick Dialogs/_D_Radar/__BtnClose\nwait 30\n" +
             // G14
             "click " + Menu + "Button_Bag\nuntil Dialogs/_D_Bag/Btn_Tap/Btn_02\nclick Dialogs/_D_Bag/Btn_Tap/Btn_02\nuntil " + Bag + "Btn_use\nfind /20\n" +
-            "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
+            "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nfind 零件解锁\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
             "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Bag/__BtnClose\nwait 30\n" +
             // G12: refill (20 soldiers in the barracks), refill again with none left, auto refill on, swap 导弹舰 in (keep the equipment)
-            "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nfind /220\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nwait 5\nfind /220\n" +
+            "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nwait 30\nfind /24\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nwait 5\nfind /24\n" +
             "click " + Fl + "Btn_addsoldier\nuntil Dialogs/_D_JumpConfirm/Inf_01/Text\nfind 士兵不足\nclick Dialogs/_D_JumpConfirm/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Fleet/AutoRepair/Btn_enable\nuntil Dialogs/_D_Fleet/AutoRepair/Btn_disenable\n" +
             "click " + Fl + "Btn_exchange\nuntil \"Dialogs/_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\"\nfind 导弹舰\n" +
-            "click Dialogs/_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nuntil " + YesNo + "BtnNo\nclick " + YesNo + "BtnNo\n" +
+            "click Dialogs/_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nuntil " + YesNo + "BtnNo\nfind 是否将下阵\nclick " + YesNo + "BtnNo\n" +
             "wait 60\nfind 导弹舰\n" +
             "@state\n", _ =>
             {
@@ -325,10 +325,10 @@ public class ShipJobsPlayerTests : IClassFixture<ShipRunFixture>
     [Fact]
     public void G12_soldiers_are_refilled_auto_refill_is_on_and_the_new_ship_takes_the_slot()
     {
-        Has("Text_solider  \"50/220\"");   // Lv 2 since G13: carries 10% more
-        Has("Text_solider  \"70/220\"");
+        Has("Text_solider  \"50/240\"");   // since G13: Lv 2 (200 × 1.1) and the 中级火炮 (+20)
+        Has("Text_solider  \"70/240\"");
         Has("指挥官，您战舰的士兵不足！");
-        Has("\"是否将下阵战舰的装备全部卸下？\"");
+        Has("是否将下阵战舰的装备全部卸下？");
         Assert.Equal(1, J.I(_f.Info, "auto_give_soldier"));
         Assert.Equal(1, J.I(Ship(102001), "team_id"));
         Assert.Equal(0, J.I(Ship(101001), "team_id"));
@@ -365,13 +365,14 @@ public class ShipJobsPlayerTests : IClassFixture<ShipRunFixture>
     public void G15_a_radar_is_equipped_reformed_and_another_dismantled()
     {
         Has("Text_cost  \"消耗天线 10\"");
-        Has("Text_name  \"初级雷达 +1\"");
+        Has("TextName  \"精良雷达 +1\"");
         Has("您需要至少放置一个雷达");
         Has("TextType  \"拆解获得\"");
-        var r = J.Find(_f.Radars, "id", 1);
+        Has("CountText  \"x5\"");   // 初级雷达: resolve_wire 5
+        var r = J.Find(_f.Radars, "id", 2);
         Assert.Equal((101001, 1), (J.I(r, "ship_id"), J.I(r, "upgrade_lv")));
-        Assert.Null(J.Find(_f.Radars, "id", 2));
-        Assert.Equal(50 - 10 + 10, Item(50002));
+        Assert.Null(J.Find(_f.Radars, "id", 1));
+        Assert.Equal(50 - 10 + 5, Item(50002));
         Assert.DoesNotContain("[exception]", _f.Output);
     }
 }

@@ -115,6 +115,7 @@ static class WorldSetup
             foreach (var (k, v) in new (string, int)[] { ("ulevel", 45), ("uchief", 1), ("ugold", 5000), ("uoffice_lv", 2) }) p.Info[k] = v;
             p["techs"].Add(J.Obj("tid", 9001, "tstep", 1, "finished", 1, "ts", 0));
             Kit.Add(p, 18, 2000);
+            Kit.Sec(p, "map", () => J.Obj())["step"] = 100;   // the northern step: other sectors, summons
             return p;
         }
     }
@@ -145,13 +146,13 @@ public sealed class WorldRunB : IDisposable
         Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
             WorldScript.Tap(149, 156) + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until _BtnHarvest 3000\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 金属\n@farm1\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 金属\n@farm1\n" +
             WorldScript.Tap(150, 154) + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until _BtnHarvest 3000\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 建造加速\n@farm2\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 建造加速\n@farm2\n" +
             // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
             "@slow\n" +
             WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nwait 30\n" +
-            "focus\nwait 20\nfind 进攻我的基地\n@spied\n" +
+            $"focus\nwait 20\nfind 进攻我的基地\nclick {W}FleetAction\nwait 10\nshow\nclick {W}FleetAction\n@spied\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
             WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
@@ -163,6 +164,7 @@ public sealed class WorldRunB : IDisposable
             {
                 lock (w.Lock)
                 {
+                    if (at == "ripe") Ripe(w, me);
                     if (at == "start") Castle0 = J.I(me.Info, "castle_id");
                     if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
                     if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 50; }
@@ -174,7 +176,18 @@ public sealed class WorldRunB : IDisposable
             });
     }
 
-    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output); Run.Dispose(); }
+    /// <summary>Waits (at most 5 s) until the started farm's production time has passed on the server.</summary>
+    static void Ripe(World w, PlayerState p)
+    {
+        for (int i = 0; i < 50 && J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now); i++)
+        {
+            System.Threading.Monitor.Exit(w.Lock);
+            System.Threading.Thread.Sleep(100);
+            System.Threading.Monitor.Enter(w.Lock);
+        }
+    }
+
+    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output + "\n" + Hostile?.ToJson() + "\n" + Run.Server.World.ByAccount("world_b")?["terrain"]?.ToJson()); Run.Dispose(); }
 }
 
 public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
@@ -187,5 +200,52 @@ public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
     public void G55_a_farm_is_started_then_harvested()
     {
         Has("_PlnDlg_farmRes/_Title  \"采集 金属矿田\"");
+    }
+}
+
+public sealed class WorldRunC : IDisposable
+{
+    public readonly PlayerRun Run = new PlayerRun();
+    public readonly string Output;
+    public JsonData Friend, War, Grids;
+
+    public WorldRunC()
+    {
+        var w = Run.Server.World;
+        var me = WorldSetup.Veteran(w, "world_c");
+        var g = Globe.Of(w);
+        lock (w.Lock)
+        {
+            w.Rules["world_time_pct"] = 2;
+            var pl = g.Planets[Globe.Pid(140, 140)];   // the faction's planet: its production is ready, its defences half down
+            pl["prod_ts"] = J.Now - 1; pl["hp"] = J.L(pl, "hp_max") / 2; pl["cqr_ts"] = J.Now - 600;
+        }
+        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D;
+        Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
+            // G49 on the own faction's planet: harvest the blueprints, apply to be lord, repair
+            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nwait 20\nshow\n" +
+            "click Dialogs/_D_Top_Planet_Harvest/Main/Npc_empty/mod1/_btnH1\nwait 20\nshow\n" +
+            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 10\nshow\n" +
+            // G52: a far centre cell can be attacked; one near the centre needs a foothold
+            WorldScript.Tap(230, 230) + "show\n" +
+            WorldScript.Tap(252, 251) + "show\n" +
+            // G49 + G50: declare a campaign on the Federation's planet, then the war list
+            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 10\nshow\n",
+            at => { });
+    }
+
+    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_c.txt", Output); Run.Dispose(); }
+}
+
+public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
+{
+    readonly WorldRunC _f;
+    public WorldJobsPlayerTestsC(WorldRunC f) { _f = f; }
+    void Has(string s) => Assert.Contains(s, _f.Output);
+
+    [Fact]
+    public void G49_the_faction_planet_is_harvested()
+    {
+        Has("天狼星");
     }
 }

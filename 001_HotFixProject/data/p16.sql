@@ -705,3 +705,5 @@ INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "
 INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts", "ship_lv") VALUES (92005, '海盗战列舰', 1, 'ship_101001', 1, 4, 90, 0, 0, 0, 0, 45, 0, 180, 0, 1, 1, 5);
 -- G56 world item drops arrive as this mail (push 2066 names it)
 INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (151, 1, '星际掉落', '你的舰队在清剿海盗时拾获了以下物品。', '星际掉落', '清剿海盗拾获物品');
+-- G48 scouting: the tech that shows the scout button on an enemy base (Tech.TECH.PLAYER_DETECT)
+INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (9001, 9001, 1, '侦查敌方玩家', '可侦察敌方指挥官的基地', 'tech_9001', 1, 1, 600.0, '3|2000', '', 5);

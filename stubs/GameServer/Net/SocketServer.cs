@@ -161,9 +161,9 @@ namespace GameServer
                 int ustate = J.I(m, "ustate", J.I(info, "ustate"));
                 chat = J.Obj("uid", p.Uid, "uname", J.S(info, "uname"), "ustate", ustate, "ulevel", J.I(info, "ulevel"),
                     "uphoto", J.I(info, "uphoto"), "msg", J.S(m, "msg"), "mtype", 0, "ts", J.Now, "msgid", _world.NextMsgId++,
-                    "lang", "", "trans_msg", "", "vip", J.I(info, "vip"), "channel", channel, "head_frame", J.I(info, "photo_frame"),
+                    "lang", "", "trans_msg", "", "vip", J.I(info, "vip"), "channel", channel == 100 ? 1 : 2, "head_frame", J.I(info, "photo_frame"),
                     "uoffice_lv", J.I(info, "uoffice_lv"), "world_pos", J.I(info, "castle_id"), "type", 0);
-                // channel 100 = world broadcast; any other channel goes to the sender's faction (ustate)
+                // the sent channel is a distance: 100 = world broadcast, else the sender's faction (ustate); P_Chat.channel is Talk.TalkChannel (1 world, 2 faction)
                 to = _world.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate) && !Kit.Blocks(o, p.Uid)).ToList();
             }
             var text = chat.ToJson();

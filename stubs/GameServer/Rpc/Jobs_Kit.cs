@@ -192,7 +192,7 @@ namespace GameServer
             int ustate = J.I(info, "ustate");
             var chat = J.Obj("uid", from.Uid, "uname", J.S(info, "uname"), "ustate", ustate, "ulevel", J.I(info, "ulevel"),
                 "uphoto", J.I(info, "uphoto"), "msg", msg, "mtype", mtype, "ts", J.Now, "msgid", w.NextMsgId++, "lang", "", "trans_msg", "",
-                "vip", J.I(info, "vip"), "channel", channel, "head_frame", J.I(info, "photo_frame"), "uoffice_lv", J.I(info, "uoffice_lv"),
+                "vip", J.I(info, "vip"), "channel", channel == 100 ? 1 : 2, "head_frame", J.I(info, "photo_frame"), "uoffice_lv", J.I(info, "uoffice_lv"),
                 "world_pos", J.I(info, "castle_id"), "type", mtype, "data", data ?? J.Obj("type", 0, "planet_id", 0, "mid", 0, "data", ""));
             var text = chat.ToJson();
             foreach (var o in w.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate) && !Blocks(o, from.Uid)).ToList())
