@@ -237,7 +237,10 @@ public class ProductionRunFixture : IDisposable
             "click " + Fa + "[1]/Busy/BtnCancel\nuntil 已取消此次征兵\nfind 已取消\n" +
             "click Dialogs/_D_RobotFactory/CloseBtn/ButtonAddTime\nuntil Dialogs/_D_BarracksBuff/Main/Text_Free\nfind 需要指挥官等级\n" +
             "@soldiers\n" +
-            "click Dialogs/_D_BarracksBuff/__BtnClose\nclick Dialogs/_D_RobotFactory/__BtnClose\nwait 30\n" +
+            "click Dialogs/_D_BarracksBuff/__BtnClose\nwait 30\n" +
+            // the quick recruit is locked until the shop's gift (cfg_vip_shop 72) is bought
+            "click Dialogs/_D_RobotFactory/CloseBtn/Button_01Free\nwait 5\nfind 士兵强征礼包\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
+            "click Dialogs/_D_RobotFactory/__BtnClose\nwait 30\n" +
             // G09: research one step of 资源产量 and finish it with crystals
             "click City/Scene/Buildings/6/Root/Model\nuntil \"" + Te + "Study/Scroll View/Viewport/Content/Item/Busy/Btn_02\"\n" +
             "click " + Te + "Study/Scroll View/Viewport/Content/Item/Busy/Btn_02\nuntil Dialogs/_D_Top_Research/Main/Btn/Button\nfind /1,000\n" +
@@ -282,6 +285,7 @@ public class ProductionJobsPlayerTests : IClassFixture<ProductionRunFixture>
         Has("开始征召60士兵");
         Has("已取消此次征兵");
         Has("需要指挥官等级10级开启");
+        Has("商店店娘亲密度3级会出售该礼包");
         Assert.Equal(21, J.I(J.Find(_f.Soldiers, "building_pos", 21), "soldier_count"));
         Assert.Equal(1, J.I(_f.Extra, "21"));
     }

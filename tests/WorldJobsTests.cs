@@ -152,7 +152,7 @@ public sealed class WorldRunB : IDisposable
             // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
             "@slow\n" +
             WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nwait 30\n" +
-            $"focus\nwait 20\nfind 进攻我的基地\nclick {W}FleetAction\nwait 10\nshow\nclick {W}FleetAction\n@spied\n" +
+            "@spied\nfocus\nwait 30\nfind 对<Color\nclick Dialogs/_D_Top_Email/__BtnClose\nclick Dialogs/_D_Top_Star/__BtnClose\nwait 5\nfind 进攻我的基地\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
             WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
@@ -168,7 +168,7 @@ public sealed class WorldRunB : IDisposable
                     if (at == "start") Castle0 = J.I(me.Info, "castle_id");
                     if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
                     if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 50; }
-                    if (at == "spied") { SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
+                    if (at == "spied") { Until(w, () => J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).Any()); SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
                     if (at == "moved") Castle1 = J.I(me.Info, "castle_id");
                     if (at == "shield") Protect = J.L(me.Info, "protect_ts");
                     if (at == "summoned") Summons = J.Parse(Kit.Daily(me).ToJson());
@@ -177,9 +177,12 @@ public sealed class WorldRunB : IDisposable
     }
 
     /// <summary>Waits (at most 5 s) until the started farm's production time has passed on the server.</summary>
-    static void Ripe(World w, PlayerState p)
+    static void Ripe(World w, PlayerState p) => Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
+
+    /// <summary>Lets the server work (the world lock released) until done() or 5 s.</summary>
+    public static void Until(World w, Func<bool> done)
     {
-        for (int i = 0; i < 50 && J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now); i++)
+        for (int i = 0; i < 50 && !done(); i++)
         {
             System.Threading.Monitor.Exit(w.Lock);
             System.Threading.Thread.Sleep(100);
@@ -220,18 +223,28 @@ public sealed class WorldRunC : IDisposable
             var pl = g.Planets[Globe.Pid(140, 140)];   // the faction's planet: its production is ready, its defences half down
             pl["prod_ts"] = J.Now - 1; pl["hp"] = J.L(pl, "hp_max") / 2; pl["cqr_ts"] = J.Now - 600;
         }
-        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D;
+        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
         Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
-            // G49 on the own faction's planet: harvest the blueprints, apply to be lord, repair
-            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nwait 20\nshow\n" +
-            "click Dialogs/_D_Top_Planet_Harvest/Main/Npc_empty/mod1/_btnH1\nwait 20\nshow\n" +
-            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 10\nshow\n" +
-            // G52: a far centre cell can be attacked; one near the centre needs a foothold
-            WorldScript.Tap(230, 230) + "show\n" +
-            WorldScript.Tap(252, 251) + "show\n" +
-            // G49 + G50: declare a campaign on the Federation's planet, then the war list
-            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 10\nshow\n",
-            at => { });
+            // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
+            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
+            $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
+            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nwait 20\n@lord\n" +
+            WorldScript.Tap(140, 140) + $"find 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
+            // G52: a cell with no foothold of the faction beside it is refused; one beside the faction's cell is attacked
+            WorldScript.Tap(252, 251) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(241, 240) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
+            // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
+            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nwait 20\nfind 您已在该天体发起了战役\nclick {YN}\nwait 20\n@war\nshow\n" +
+            $"click {W}PlanetWar\nwait 20\nshow\n",
+            at =>
+            {
+                lock (w.Lock)
+                {
+                    if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
+                    if (at == "grid") { WorldRunA.Home(w, me); Grids = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]"); }
+                    if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
+                }
+            });
     }
 
     public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_c.txt", Output); Run.Dispose(); }
@@ -247,5 +260,235 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
     public void G49_the_faction_planet_is_harvested()
     {
         Has("天狼星");
+    }
+}
+
+// The rules and error paths the world jobs rest on, through the server's handlers and the p16.sql rows.
+public class WorldJobsRulesTests
+{
+    readonly World _w = new World(GameServerHost.DefaultDataPath);
+    readonly RpcTable _rpc;
+    readonly PlayerState _p;
+    readonly Globe _g;
+
+    public WorldJobsRulesTests()
+    {
+        _rpc = new RpcTable(_w);
+        _g = Globe.Of(_w);
+        _p = _w.Login("world-rules", "pw", out _);   // base [150,155], faction 1 (the Empire), one ship in team 1
+    }
+
+    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
+    static int Code(JsonData r) => (int)r[0];
+    static string Text(JsonData r) => (string)r[1];
+    int Gold => J.I(_p.Info, "ugold");
+    JsonData Fleet => J.Items(Globe.Fleets(_p)).FirstOrDefault();
+    void Set(string k, int v) => _p.Info[k] = v;
+
+    [Fact]
+    public void G44_map_cells_show_planets_and_bases_and_nothing_for_empty_space()
+    {
+        var r = Call("getLocalMapByPos", "1150155,1153148,1140140,1149149");
+        Assert.Equal(3, r[1].Count);                                       // own base, a pirate, an NPC planet; the empty cell is left out
+        var npc = J.Find(r[1], "planet_id", 1140140);
+        Assert.Equal(1, J.I(npc, "cqr_uid"));                              // a faction-held NPC planet names its faction (no lord)
+        Assert.Equal(10001, J.I(J.Find(r[1], "planet_id", 1150155), "land_type"));
+        var bases = Call("getWorldInfoByPos", 1, 6)[1];                    // the minimap: bases of sector 6
+        Assert.Contains(J.Items(bases), b => J.I(b, "castle_id") == 1150155);
+    }
+
+    [Fact]
+    public void G46_G51_attacks_check_the_team_pirate_level_daily_cap_faction_and_energy()
+    {
+        Assert.Equal("请选择出征舰队", Text(Call("doAtkCastle", 1153148, "2")));
+        Assert.Equal("不可冒进,先击败1级海盗吧。", Text(Call("doAtkCastle", 1158155, "1")));   // Lv 2 before any win
+        Kit.Daily(_p)["daily_pirate_count"] = 10;
+        Assert.Equal("今日击杀海盗数量已到上限", Text(Call("doAtkCastle", 1153148, "1")));
+        Kit.Daily(_p)["daily_pirate_count"] = 0;
+        Assert.Equal("不能攻打本势力的指挥官", Text(Call("doAtkCastle", 1144155, "1")));   // Orion, an Empire commander
+        long energy = J.L(_p.Res, "num_energy");
+        var r = Call("doAtkCastle", 1153148, "1");
+        Assert.Equal(1, Code(r));
+        Assert.Equal(8 * 10, J.I(Fleet, "ts_arrive") - J.I(Fleet, "ts_start"));      // 8 s a cell, |153-150|+|148-155| = 10 cells
+        Assert.Equal(energy - (long)Math.Ceiling((50 / 10 + 80 * 5) * 0.25), J.L(_p.Res, "num_energy"));
+        Assert.Equal(2, J.I(J.Find(_p["ships"], "ship_id", 101001), "status"));
+        Assert.Equal("请选择出征舰队", Text(Call("doAtkCastle", 1153148, "1")));   // the team is out
+    }
+
+    [Fact]
+    public void G46_a_commanders_base_is_a_war_the_defender_sees_as_hostile_and_a_shield_protects_it()
+    {
+        var rigel = _w.ByAccount("npc:rigel");
+        Set("ulevel", 29);
+        Assert.Equal("指挥官不足30级，无法发起基地战", Text(Call("createAtkUserGroup", 1162158, "1", 1)));
+        Set("ulevel", 30);
+        rigel.Info["protect_ts"] = J.Now + 60;
+        Assert.Equal("目标处于保护状态", Text(Call("createAtkUserGroup", 1162158, "1", 1)));
+        rigel.Info["protect_ts"] = 0L;
+        Assert.Equal(1, Code(Call("createAtkUserGroup", 1162158, "1", 1)));
+        Assert.Equal(98, J.I(Fleet, "b_type"));                            // a war on a base: the defender's hostile warning shows it
+        Assert.Equal(rigel.Uid, J.I(Fleet, "uid_def"));
+        Assert.Contains(J.Items(_rpc.Get("getMyShipBattleInfo")(rigel, J.Arr(""))[1]), f => J.I(f, "uid_atk") == _p.Uid);
+    }
+
+    [Fact]
+    public void G47_speed_ups_cut_what_is_left_and_a_recall_costs_an_item_until_arrival()
+    {
+        Call("doAtkCastle", 1153148, "1");
+        int left() => J.I(Fleet, "ts_arrive") - (int)J.Now;
+        int gold = Gold, l0 = left();
+        Assert.Equal("道具11003不足", Text(Call("fastMarchTime", J.I(Fleet, "id"), 1)));
+        Assert.Equal(1, Code(Call("fastMarchTime", J.I(Fleet, "id"), 3)));        // 11003 bought: half of what is left
+        Assert.Equal(gold - 10, Gold);
+        Assert.InRange(left(), l0 / 2 - 1, l0 / 2 + 1);
+        int l1 = left();
+        Assert.Equal(1, Code(Call("fastMarchTime", J.I(Fleet, "id"), 4)));        // 11004 bought: three quarters off
+        Assert.Equal(gold - 40, Gold);
+        Assert.InRange(left(), l1 - l1 * 3 / 4 - 1, l1 - l1 * 3 / 4 + 1);
+        Assert.Equal("舰队尚未抵达，需要使用召回道具", Text(Call("callMarchBack", J.I(Fleet, "id"), 5, 0, 0)));
+        _p.AddItem(11005, 1);
+        int gone = (int)J.Now - J.I(Fleet, "ts_start");
+        Assert.Equal(1, Code(Call("callMarchBack", J.I(Fleet, "id"), 1, 0, 0)));
+        Assert.Equal(0, _p.ItemCount(11005));
+        Assert.Equal(1, J.I(Fleet, "finished"));
+        Assert.InRange(J.I(Fleet, "ts_end") - (int)J.Now, gone, gone + 1);      // back as long as it was out
+    }
+
+    [Fact]
+    public void G48_scouting_costs_energy_by_the_targets_level_and_crystals_by_extra_levels()
+    {
+        long energy = J.L(_p.Res, "num_energy");
+        int gold = Gold;
+        var r = Call("spyEnemy", 1162158, 2);                               // Rigel's base Lv 1: 100 energy; 2 levels more: 30 crystals
+        Assert.Equal(100, J.I(r[1], "energy"));
+        Assert.Equal(energy - 100, J.L(_p.Res, "num_energy"));
+        Assert.Equal(gold - 30, Gold);
+        Assert.NotNull(J.Find(_p["mails"], "mtype", 171));
+        Assert.Equal(_p.Uid, J.I(J.Items(Globe.Fleets(_w.ByAccount("npc:rigel"))).First(), "uid_def"));   // he strikes back
+        Assert.Equal("不能侦察本势力的指挥官", Text(Call("spyEnemy", 1156152, 0)));
+    }
+
+    [Fact]
+    public void G49_campaigns_need_level_45_and_one_per_faction_and_lords_and_repairs_cost_by_the_rows()
+    {
+        Assert.Equal("指挥官先磨砺至45级，再发动战役吧", Text(Call("createAtkGroup", 1165165)));
+        Set("ulevel", 45);
+        Assert.Equal("不能对本势力的天体发起战役", Text(Call("createAtkGroup", 1140140)));
+        Assert.Equal(1, Code(Call("createAtkGroup", 1165165)));
+        Assert.Equal(1200, J.I(_g.Wars[0], "ts_end") - J.I(_g.Wars[0], "ts_start"));   // Lv 3: 20 minutes to prepare
+        Assert.Equal(4, Code(Call("createAtkGroup", 1165165)));
+        var pl = _g.Planets[1140140];
+        Assert.Equal("生产尚未完成", Text(Call("gainCqrCastle", 1140140)));
+        pl["prod_ts"] = J.Now - 1;
+        Kit.Add(_p, 18, 100);
+        Assert.Equal(1, Code(Call("gainCqrCastle", 1140140)));
+        Assert.Equal(0, Kit.Count(_p, 18));                                // 100 honour for a Lv 1 planet
+        Assert.Equal("该天体不需要修复", Text(Call("repairCity", 1140140)));
+        pl["cqr_ts"] = J.Now - 100;
+        Assert.Equal("天体攻占300秒后才可申请领主", Text(Call("applyCityCastlelan", 1140140)));
+        pl["cqr_ts"] = J.Now - 301;
+        long metal = J.L(_p.Res, "num_metal");
+        Assert.Equal(1, Code(Call("applyCityCastlelan", 1140140)));        // the day's free application (no title: 1 free)
+        Assert.Equal(_p.Uid, Globe.Holder(pl));
+        pl["hp"] = 4000L;
+        Assert.Equal(1, Code(Call("repairCity", 1140140)));
+        Assert.Equal(metal - (10000 - 4000) / 2, J.L(_p.Res, "num_metal"));
+        Assert.Equal(10000L, J.L(pl, "hp"));
+    }
+
+    [Fact]
+    public void G50_joining_a_war_checks_the_side_and_the_time_left()
+    {
+        Set("ulevel", 45);
+        Call("createAtkGroup", 1165165);
+        int gtid = J.I(_g.Wars[0], "gtid");
+        Assert.Equal("只能加入本势力的一方", Text(Call("addToDefGroup", gtid, "1")));
+        _g.Wars[0]["ts_end"] = J.Now + 60;                                 // 30 cells away need 240 s
+        Assert.Equal("舰队航行时间超出，无法加入战斗", Text(Call("addToGroup", gtid, "1")));
+        _g.Wars[0]["ts_end"] = J.Now + 600;
+        Assert.Equal(1, Code(Call("addToGroup", gtid, "1")));
+        var info = Call("getGroupInfoDetailByPos", 1165165)[1][0];
+        Assert.Equal(1, J.I(info, "atk_ship_num"));
+        Assert.Equal(1, Call("getWorldPosCastleBattleInfo", 6)[1].Count);
+        Assert.Equal("此处并未开战", Text(Call("addToGroup", 999, "1")));
+    }
+
+    [Fact]
+    public void G52_centre_cells_need_a_foothold_beside_them_and_can_be_given_up()
+    {
+        Assert.Equal("请在该坐标附近攻占一个立足点，以发起进攻", Text(Call("createBlankGroup", Globe.Pid(252, 251), "1")));
+        Assert.Equal("该地块已属于本势力", Text(Call("createBlankGroup", Globe.Pid(240, 240), "1")));
+        Assert.Equal(1, Code(Call("createBlankGroup", Globe.Pid(241, 240), "1")));   // beside the Empire's cell
+        var states = Call("getCastleCqrState", $"{Globe.Pid(240, 240)},{Globe.Pid(250, 250)},{Globe.Pid(230, 230)}")[1];
+        Assert.Equal(2, states.Count);                                     // unowned cells are left out
+        Assert.Equal(1, Code(Call("giveUpCqrBlank", Globe.Pid(240, 240))));
+        Assert.False(_g.Grids.ContainsKey(Globe.Pid(240, 240)));
+        Assert.Equal(2, Code(Call("giveUpCqrBlank", Globe.Pid(250, 250))));
+    }
+
+    [Fact]
+    public void G53_moving_the_base_costs_five_items_under_attack_and_not_with_a_fleet_out_and_the_shield_adds_up()
+    {
+        _p.AddItem(11000, 1);
+        Assert.Equal("目标位置不可迁移", Text(Call("moveCastle", 0, 1, 153, 148)));   // a pirate is there
+        _g.March(_w.ByAccount("npc:rigel"), 1150155, J.Items(_w.ByAccount("npc:rigel")["ships"]).ToList(), 1, defUid: _p.Uid);
+        Assert.Equal("道具11000不足", Text(Call("moveCastle", 0, 1, 148, 152)));     // 5 while a hostile fleet comes
+        int gold = Gold;
+        Assert.Equal(1, Code(Call("moveCastle", 0, 2, 148, 152)));                     // buy the 4 missing at 40
+        Assert.Equal(gold - 4 * 40, Gold);
+        Assert.Equal(Globe.Pid(148, 152), J.I(_p.Info, "castle_id"));
+        Call("doAtkCastle", 1153148, "1");
+        Assert.Equal("舰队出征中，无法迁移基地", Text(Call("moveCastle", 0, 2, 147, 152)));
+        long now = J.Now;
+        Assert.Equal(1, Code(Call("doLockCastleByGold", 11007)));
+        Assert.Equal(1, Code(Call("doLockCastleByGold", 11008)));
+        Assert.InRange(J.L(_p.Info, "protect_ts") - now, 32 * 3600, 32 * 3600 + 1);
+        Assert.Equal(gold - 160 - 100 - 250, Gold);
+    }
+
+    [Fact]
+    public void G54_summons_need_a_title_three_a_day_and_an_answer_moves_the_base_near_the_summoner()
+    {
+        Assert.Equal("只有官员可以召唤", Text(Call("singsSummons", 1)));
+        Set("uchief", 1);
+        Set("ugold", 10000);
+        for (int i = 0; i < 3; i++) Assert.Equal(1, Code(Call("singsSummons", 1)));
+        Assert.Equal("今日召唤次数已用完", Text(Call("singsSummons", 1)));
+        Assert.Equal(3, J.I(Call("getSummonsInfo", _p.Uid)[1], "do_count"));
+        var orion = _w.ByAccount("npc:orion");
+        int to = J.I(_rpc.Get("acceptSummons")(orion, J.Arr(J.I(_p.Info, "castle_id")))[1]);
+        Assert.Equal(to, J.I(orion.Info, "castle_id"));
+        Assert.InRange(Globe.Dist(to, J.I(_p.Info, "castle_id")), 1, 3);
+        Assert.Equal("只能响应同势力的召唤", Text(_rpc.Get("acceptSummons")(_w.ByAccount("npc:rigel"), J.Arr(J.I(_p.Info, "castle_id")))));
+    }
+
+    [Fact]
+    public void G55_a_farm_costs_its_row_then_yields_its_output_and_time_rifts_shorten_the_build()
+    {
+        var farms = Call("getUserTerrain")[1];
+        Assert.Equal(4, farms.Count);
+        long energy = J.L(_p.Res, "num_energy"), metal = J.L(_p.Res, "num_metal");
+        Assert.Equal(1, Code(Call("startUserResProduce", 1)));               // 金属矿田: 500 energy
+        Assert.Equal(energy - 500, J.L(_p.Res, "num_energy"));
+        Assert.Equal("正在生产中", Text(Call("startUserResProduce", 1)));
+        Assert.Equal("生产尚未完成", Text(Call("gainUserMapRes", 1)));
+        J.Find(farms, "id", 1)["finish_ts"] = J.Now - 1;
+        Assert.Equal("1|5000", (string)Call("gainUserMapRes", 1)[1]);
+        Assert.Equal(metal + 5000, J.L(_p.Res, "num_metal"));
+        var team = J.Find(_p["building_teams"], "team_id", 1);
+        team["build_end"] = J.Now + 3600;
+        Call("startUserResProduce", 4);
+        J.Find(farms, "id", 4)["finish_ts"] = J.Now - 1;
+        Assert.Equal("31|600", (string)Call("gainUserMapRes", 4)[1]);
+        Assert.InRange(J.L(team, "build_end") - J.Now, 2999, 3000);
+    }
+
+    [Fact]
+    public void G56_G57_world_drops_arrive_as_a_mail_named_by_push_2066()
+    {
+        var rows = Kit.Rows("cfg_mail");
+        Assert.Contains(rows, r => Kit.N(r, "id") == 151);
+        Assert.Contains(Kit.Rows("cfg_item"), r => Kit.N(r, "itemid") == 11003);
+        Assert.Equal(3, Kit.Rows("cfg_monst").Count(r => Kit.N(r, "ship_lv") <= 3));
     }
 }

@@ -478,6 +478,7 @@ INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (10091, 0, '升级指挥中心', '将指挥中心升级到3级', 'building|10', 1, 3, '2|3000', 0, 7, 0);
 
 -- G08-G15 (production, shipyard, fleets, warships, radars)
+INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (72, 2, 8, '士兵强征礼包', '开启机器人工厂的快速征兵', 40019, 0, 1, 1500, 800, 0, '40019|1', 0, '4|3|99', '5|5|5');
 INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (15001, 15001, 1, '自动补兵', '出征前自动为舰队补充士兵', 'tech_15001', 0, 1, 600.0, '1|5000', '', 1);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13001, 5);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13002, 50);
@@ -650,10 +651,10 @@ INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (4, 222, '剿灭叛军', '击败第1关叛军', 'rebel', 1, 1, '1|3000,34|2', 0, 9, 0);
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20010, 1, '追击海盗', '在宇宙中击败一支海盗舰队', 'pirate', 1, 1, '1|5000', 1, 20, 0);
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20020, 1, '势力建设', '为势力建设一次', 'state_build', 1, 1, '2|5000', 1, 21, 0);
--- G31 rebel stages: row = pos y; the last stage of a row is a boss; ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (1, 1, 1, '叛军前哨', '2002|1|1|2', '', '1|1');
+-- G31 rebel stages: pos "x|row"; type 2 = the boss look (DataRebel.CheckBossRebel takes stage 1, whose mid + 1 is a row number, and the last stage); ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (1, 1, 2, '叛军前哨', '2002|1|1|2', '', '1|1');
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (2, 2, 1, '叛军巡逻队', '102001|1|1|0', '', '2|1');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (3, 3, 2, '叛军旗舰', '101001|1|1|10,102001|1|1|20', '', '3|1');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (3, 3, 1, '叛军旗舰', '101001|1|1|10,102001|1|1|20', '', '3|1');
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (4, 4, 1, '叛军补给站', '', '', '1|2');
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (5, 4, 1, '叛军要塞', '', '', '2|2');
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (6, 4, 2, '叛军母港', '', '', '3|2');

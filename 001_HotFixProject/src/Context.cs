@@ -57,15 +57,6 @@ public class Context<TEntity> where TEntity : Entity
         return _entities.ToArray();
     }
 
-    public void DestroyAllEntities()
-    {
-        foreach (TEntity e in _entities.ToArray())
-        {
-            RemoveEntity(e);
-            e.InternalDestroy();
-        }
-    }
-
     /// <summary>
     /// A collector of the entities whose components at any of indices change.
     /// </summary>

@@ -5,5 +5,4 @@ public static class Define
 {
     public const int TIME_MINUTE = 60;
     public const int TIME_HOUR = 60 * TIME_MINUTE;
-    public const int TIME_DAY = 24 * TIME_HOUR;
 }

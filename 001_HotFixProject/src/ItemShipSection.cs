@@ -19,9 +19,13 @@ public class ItemShipSection : IItemBase, IItemCheckable
         EventCenter.Instance.RefreshShipSection.Broadcast();
     }
 
+    /// <summary>
+    /// Without the bag's item broadcast; the parts count on the stage map (RefreshShipSection) still follows.
+    /// </summary>
     public void AddSelfWithoutBroadCast()
     {
         Uinfo.Instance.Bag.AddItem(ItemId, _count, false);
+        EventCenter.Instance.RefreshShipSection.Broadcast();
     }
 
     public void ReduceSelf()

@@ -4,5 +4,4 @@
 public static class MovePlanetStep
 {
     public const int StartMove = 1;
-    public const int EndMove = 2;
 }

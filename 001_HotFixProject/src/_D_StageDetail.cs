@@ -109,6 +109,8 @@ public class _D_StageDetail : Dialog
         }
         Uinfo.Instance.Stage.SweepDugeon(_info.mid, 1, data =>
         {
+            _state.win_count += 1;
+            _textWin.text = string.Format(Lang.Get("已通关{0}次"), _state.win_count);
             Uinfo.Instance.Player.AddTili(-data.tili_cost);
             if (!string.IsNullOrEmpty(data.prize))
             {

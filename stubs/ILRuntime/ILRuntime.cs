@@ -23,7 +23,6 @@ namespace ILRuntime.Runtime.Intepreter
 {
     public class ILTypeInstance
     {
-        public ILTypeInstance(ILRuntime.CLR.TypeSystem.ILType type) { Type = type; }
         public ILRuntime.CLR.TypeSystem.ILType Type { get; }
     }
 }

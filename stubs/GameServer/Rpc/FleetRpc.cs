@@ -1,4 +1,4 @@
-// Stand-in for the game's server: shipyard, ship equipment, radars, radar shop, star meeting and base rebuild RPCs.
+// Stand-in for the game's server: shipyard, ship equipment and radar list RPCs (the rest of the ships: Jobs_Ships).
 using LitJson;
 
 namespace GameServer
@@ -22,8 +22,6 @@ namespace GameServer
                 return RpcTable.Ok(list);
             });
             t.Add("getUserRadarList", (p, a) => { foreach (var r in J.Items(p["radars"])) r["uid"] = p.Uid; return RpcTable.Ok(p["radars"]); });
-            t.Add("getThroneHallMissionInfo", (p, a) => { p["meeting"]["uid"] = p.Uid; return RpcTable.Ok(p["meeting"]); });
-            t.Add("getBaseBattleRobBackInfo", (p, a) => RpcTable.Ok(p["base_rebuild"]));
         }
     }
 }

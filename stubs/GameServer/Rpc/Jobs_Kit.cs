@@ -157,12 +157,7 @@ namespace GameServer
         public static void PushRes(PlayerState p) => Jobs.PushRes(p);
 
         // ---- the player's sections this side adds at run time
-        public static JsonData Sec(PlayerState p, string key, Func<JsonData> init)
-        {
-            var s = J.F(p.D, key);
-            if (s == null) p.D[key] = s = init();
-            return s;
-        }
+        public static JsonData Sec(PlayerState p, string key, Func<JsonData> init) => Jobs.Sec(p, key, init);
 
         public static long DayStart(long ts, World w) { int tz = J.I(w.Rules, "timezone", 8) * 3600; return (ts + tz) / 86400 * 86400 - tz; }
 
@@ -182,7 +177,7 @@ namespace GameServer
             return d;
         }
 
-        public static int Rint(PlayerState p, string key, int def) => J.I(p.World.Rules, key, def);
+        public static int Rint(PlayerState p, string key, int def) => Jobs.Rule(p, key, def);
 
         // ---- chat posts made by the server (shares, summons, backup calls) go out as opcode 1021
         public static void Chat(PlayerState from, int mtype, string msg, JsonData data, int channel = 1)

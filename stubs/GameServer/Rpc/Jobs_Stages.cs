@@ -112,7 +112,8 @@ namespace GameServer
             string.Join(",", new[] { J.F(list, "main_mission") }.Concat(J.Items(list["branch_mission"])).Concat(J.Items(list["mission"]))
                 .Where(m => m != null).Select(m => J.I(m, "tid") + ":" + J.I(m, "finished") + ":" + J.I(m, "do_number")));
 
-        static long Need(Dictionary<string, string> row) => Math.Max(1, Kit.N(row, "value", Kit.N(row, "need_count", 1)));
+        /// <summary>The target of mission_finish: value (a level, a stage), else need_count.</summary>
+        static long Need(Dictionary<string, string> row) => Math.Max(1, Kit.N(row, "value") > 0 ? Kit.N(row, "value") : Kit.N(row, "need_count", 1));
 
         static long Done(PlayerState p, Dictionary<string, string> row)
         {
@@ -138,13 +139,15 @@ namespace GameServer
             var open = Kit.Rows("cfg_mission").Where(r => !J.Items(got).Any(g => J.I(g) == Kit.N(r, "tid"))).OrderBy(r => Kit.N(r, "tid")).ToList();
             Func<Dictionary<string, string>, JsonData> m = r =>
             {
-                long done = Done(p, r), need = Need(r);
-                return J.Obj("tid", (int)Kit.N(r, "tid"), "gtype", (int)Kit.N(r, "gtype"), "finished", done >= need ? 1 : 0, "do_number", (int)Math.Min(done, need));
+                // the list shows do_number/need_count: a single goal counts 0 or 1, a counted one its progress
+                long done = Done(p, r), need = Need(r), count = Math.Max(1, Kit.N(r, "need_count", 1));
+                return J.Obj("tid", (int)Kit.N(r, "tid"), "gtype", (int)Kit.N(r, "gtype"), "finished", done >= need ? 1 : 0,
+                    "do_number", (int)(count == 1 ? (done >= need ? 1 : 0) : Math.Min(done, count)));
             };
             var main = open.FirstOrDefault(r => Kit.N(r, "gtype") == 0);
             var branch = J.Arr();
             var world = J.Arr();
-            foreach (var r in open.Where(r => r != main))
+            foreach (var r in open.Where(r => Kit.N(r, "gtype") != 0))   // later main missions wait for this one
                 (Kit.N(r, "show_group") == 1 ? world : branch).Add(m(r));
             return J.Obj("main_mission", main == null ? null : m(main), "branch_mission", branch, "mission", world);
         }

@@ -16,7 +16,6 @@ namespace GameServer
             // launcher TimeManager: [1, ts, timezone]
             t.Add("getUnixTimeStamp", (p, a) => RpcTable.Ok(J.Now, J.I(w.Rules, "timezone", 8)));
             t.Add("getPlayerInfo", (p, a) => { RegenTili(p); p.Info["uid"] = p.Uid; return RpcTable.Ok(p.Info); });
-            t.Add("getCastleProtectTs", (p, a) => RpcTable.Ok(J.I(p.Info, "protect_ts")));
             t.Add("buyUserTili", BuyTili);
             t.Add("selectHeadFrame", (p, a) =>
             {
@@ -47,20 +46,6 @@ namespace GameServer
                 return RpcTable.Ack();
             });
             t.Add("getDayCount", (p, a) => RpcTable.Ok(p["daily_action"]));
-            t.Add("getSignInfo", (p, a) => RpcTable.Ok(p["sign"]));
-            t.Add("getSignReward", (p, a) =>
-            {
-                var sign = p["sign"];
-                if (J.I(sign, "left_times") <= 0) return RpcTable.Err(2, "already signed in today");
-                sign["left_times"] = J.I(sign, "left_times") - 1;
-                var got = J.Arr();
-                foreach (var it in J.Items(J.F(w.Rules, "sign_reward")))
-                {
-                    p.AddItem(J.I(it, "itemid"), J.I(it, "count"));
-                    got.Add(J.Obj("itemid", J.I(it, "itemid"), "count", J.I(it, "count")));
-                }
-                return RpcTable.Ok(got);
-            });
         }
 
         /// <summary>Commander exp: levels up while the exp reaches cfg_lv_role.role_exp of the level (and a next level exists);

@@ -19,7 +19,6 @@ namespace GameServer
             CityRpc.Register(this);
             FleetRpc.Register(this);
             SocialRpc.Register(this);
-            WorldRpc.Register(this);
             Jobs_Mail.Register(this);
             Jobs_Faction.Register(this);
             Jobs_World.Register(this);
@@ -40,7 +39,6 @@ namespace GameServer
 
         public void Add(string method, RpcHandler handler) => _handlers[method] = handler;
         public RpcHandler Get(string method) => _handlers.TryGetValue(method, out var h) ? h : null;
-        public IEnumerable<string> Methods => _handlers.Keys;
 
         /// <summary>[1, payload...]: success.</summary>
         public static JsonData Ok(params object[] payload)

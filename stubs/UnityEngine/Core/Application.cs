@@ -45,22 +45,14 @@ namespace UnityEngine
         public static string dataPath => Sub("Data");
         public static string persistentDataPath => Sub("persistent");
         public static string streamingAssetsPath => Sub("StreamingAssets");
-        public static string temporaryCachePath => Sub("cache");
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
         public static bool isPlaying => true;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
         public static string version { get; set; } = "1.0.0";
-        public static string unityVersion => "2017.4.0f1";
         public static string identifier { get; set; } = "com.game.client";
-        [Obsolete] public static string bundleIdentifier => identifier;
         public static string productName { get; set; } = "Game";
-        public static string companyName { get; set; } = "Company";
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static bool isFocused { get; internal set; } = true;
 
         /// <summary>URLs the game asked to open (the stand-in records them).</summary>
@@ -77,7 +69,6 @@ namespace UnityEngine
 
     public sealed class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Emit(message, LogType.Log);
         public static void Log(object message, Object context) => Emit(message, LogType.Log);
         public static void LogFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Log);
@@ -93,7 +84,6 @@ namespace UnityEngine
         public static void Assert(bool condition, object message) { if (!condition) Emit(message, LogType.Assert); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         static void Emit(object message, LogType type) => Application.Emit(message?.ToString() ?? "Null", type >= LogType.Log ? "" : Environment.StackTrace, type);
     }
 

@@ -153,7 +153,6 @@ namespace UnityEngine
         public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest(Load(path, type));
         public static T[] LoadAll<T>(string path) where T : Object => new T[0];
         public static Object[] LoadAll(string path) => new Object[0];
-        public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
     }
 
@@ -176,16 +175,8 @@ namespace UnityEngine
             s_Loaded.Add(b);
             return b;
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
-        public static AssetBundle LoadFromMemory(byte[] binary) { var b = new AssetBundle { m_Path = "<memory>", name = "memory" }; s_Loaded.Add(b); return b; }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
-        public static AssetBundle[] GetAllLoadedAssetBundles() => s_Loaded.ToArray();
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (var b in s_Loaded.ToArray()) b.Unload(unloadAllObjects); }
 
-        public bool isStreamedSceneAssetBundle => m_Path != null && m_Path.Replace('\\', '/').Contains("scenes/");
         public bool Contains(string name) => true;
-        public string[] GetAllAssetNames() => new string[0];
-        public string[] GetAllScenePaths() => new string[0];
 
         Object Asset(string n, Type t) => Placeholders.Get(n, t, (m_Path ?? "") + "::" + n);
 
@@ -223,9 +214,6 @@ namespace UnityEngine
 
     public sealed class AssetBundleManifest : Object
     {
-        public string[] GetAllAssetBundles() => new string[0];
-        public string[] GetAllAssetBundlesWithVariant() => new string[0];
         public string[] GetAllDependencies(string assetBundleName) => new string[0];
-        public string[] GetDirectDependencies(string assetBundleName) => new string[0];
     }
 }

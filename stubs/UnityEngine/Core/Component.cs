@@ -67,7 +67,6 @@ namespace UnityEngine
         internal bool m_Awoken, m_On, m_Started;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; } = true;
 
         internal void Refresh(bool goActive)
         {
@@ -154,7 +153,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() { foreach (var c in m_Coroutines.ToArray()) if (c.m_MethodName != null && c.m_MethodName.StartsWith("\0invoke:")) c.Stop(); }
         public void CancelInvoke(string methodName) => StopCoroutine("\0invoke:" + methodName);
-        public bool IsInvoking(string methodName) => m_Coroutines.Exists(c => c.m_MethodName == "\0invoke:" + methodName && !c.m_Done);
     }
 
     // Finds and calls Unity message methods by name (any visibility, declared anywhere in the class chain).

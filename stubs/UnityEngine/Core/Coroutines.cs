@@ -90,7 +90,6 @@ namespace UnityEngine
             remove { m_Completed -= value; }
         }
         public void SetDone() { m_Done = true; Notify(); }
-        internal void SetProgress(float p) => m_Progress = p;
 
         // returns true once the operation has finished and its listeners were told
         internal bool Notify()

@@ -7,9 +7,6 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         static int s_NextId;
@@ -24,7 +21,6 @@ namespace UnityEngine
             get { if (this is Component c) return c.gameObject != null ? c.gameObject.name : m_Name; return m_Name; }
             set { if (this is Component c && c.gameObject != null) c.gameObject.name = value; else m_Name = value ?? ""; }
         }
-        public HideFlags hideFlags { get; set; }
         public int GetInstanceID() => m_InstanceID;
         public override int GetHashCode() => m_InstanceID;
         public override bool Equals(object other) => other is Object o ? this == o : other == null && !IsAlive(this);

@@ -10,17 +10,12 @@ namespace UnityEngine
         internal static float s_Time, s_Unscaled;
         internal static int s_Frame;
         public static float time => s_Time;
-        public static float timeSinceLevelLoad => s_Time;
         public static float unscaledTime => s_Unscaled;
         public static float deltaTime => PlayerLoop.FrameSeconds * timeScale;
-        public static float unscaledDeltaTime => PlayerLoop.FrameSeconds;
-        public static float smoothDeltaTime => deltaTime;
         public static float realtimeSinceStartup => s_Unscaled;
-        public static float fixedTime => s_Time;
         public static int frameCount => s_Frame;
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
     }
 
     // The frame driver of the stand-in (not a Unity API): one Tick() = one frame.

@@ -16,9 +16,7 @@ namespace UnityEngine.SceneManagement
         public string name => D?.Name;
         public string path => D == null ? null : "Assets/Scenes/" + D.Name + ".unity";
         public bool isLoaded => D != null && D.Loaded;
-        public int buildIndex => D?.BuildIndex ?? -1;
         public bool IsValid() => D != null;
-        public int rootCount => GetRootGameObjects().Length;
         public GameObject[] GetRootGameObjects() { int h = m_Handle; return GameObject.s_Roots.Where(g => g && g.m_Scene == h && !g.m_IsAsset).ToArray(); }
         public void GetRootGameObjects(List<GameObject> roots) { roots.Clear(); roots.AddRange(GetRootGameObjects()); }
         public static bool operator ==(Scene a, Scene b) => a.m_Handle == b.m_Handle;
@@ -62,7 +60,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static int sceneCount => s_Scenes.Count;
-        public static int sceneCountInBuildSettings => s_Scenes.Count;
         public static Scene GetActiveScene() => new Scene(ActiveHandle);
         public static bool SetActiveScene(Scene scene)
         {
@@ -138,6 +135,5 @@ namespace UnityEngine.SceneManagement
             try { sceneUnloaded?.Invoke(scene); } catch (Exception e) { Debug.LogException(e); }
             var op = new AsyncOperation(); op.SetDone(); return op;
         }
-        [Obsolete] public static bool UnloadScene(string sceneName) => UnloadSceneAsync(sceneName) != null;
     }
 }

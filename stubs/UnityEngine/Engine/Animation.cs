@@ -9,7 +9,6 @@ namespace UnityEngine
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
         // The state most recently started with Play/CrossFade.
         public string currentStateName { get; private set; }
 
@@ -19,11 +18,6 @@ namespace UnityEngine
         public void CrossFade(string stateName, float normalizedTransitionDuration) => currentStateName = stateName;
 
         public void SetTrigger(string name) => _params[name] = true;
-        public void ResetTrigger(string name) => _params[name] = false;
-        public void SetBool(string name, bool value) => _params[name] = value;
-        public bool GetBool(string name) => _params.TryGetValue(name, out var v) && v is bool b && b;
-        public void SetInteger(string name, int value) => _params[name] = value;
-        public int GetInteger(string name) => _params.TryGetValue(name, out var v) && v is int i ? i : 0;
         public void SetFloat(string name, float value) => _params[name] = value;
         public float GetFloat(string name) => _params.TryGetValue(name, out var v) && v is float f ? f : 0f;
     }
@@ -34,7 +28,6 @@ namespace UnityEngine
         float _startTime;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
 
         // Clips are placeholders with no length: a started clip counts as playing for one frame of game time.
         public bool isPlaying => _playing != null && Time.time - _startTime < Time.deltaTime;

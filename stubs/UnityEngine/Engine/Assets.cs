@@ -101,8 +101,6 @@ namespace UnityEngine
         public float GetFloat(string name) => Get(name, 0f);
         public void SetInt(string name, int value) => _props[name] = (float)value;
         public int GetInt(string name) => (int)Get(name, 0f);
-        public void SetVector(string name, Vector4 value) => _props[name] = value;
-        public Vector4 GetVector(string name) => Get(name, new Vector4(0f, 0f, 0f, 0f));
         public void SetTexture(string name, Texture value) => _props[name] = value;
         public Texture GetTexture(string name) => Get<Texture>(name, null);
         public void SetTextureOffset(string name, Vector2 value) => _props[name + "_ST.offset"] = value;
@@ -114,12 +112,9 @@ namespace UnityEngine
     public sealed class QualitySettings : Object
     {
         public static int vSyncCount { get; set; } = 1;
-        public static int antiAliasing { get; set; }
     }
 
     public sealed class RenderSettings : Object
     {
-        public static bool fog { get; set; }
-        public static Color ambientLight { get; set; }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
         public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public int priority { get; set; } = 128;
-        public float spatialBlend { get; set; }
 
         float Elapsed => ((_paused ? _pausedAt : Time.unscaledTime) - _startTime) * System.Math.Abs(pitch);
 
@@ -36,7 +35,6 @@ namespace UnityEngine
         public void Play(ulong delay) => Play();
         public void Stop() { _playing = false; _paused = false; }
         public void Pause() { if (_playing && !_paused) { _paused = true; _pausedAt = Time.unscaledTime; } }
-        public void UnPause() { if (_paused) { _startTime += Time.unscaledTime - _pausedAt; _paused = false; } }
 
         // One-shots overlap the source's own clip and leave its state alone; the last one is kept for inspection.
         public AudioClip lastOneShot { get; private set; }

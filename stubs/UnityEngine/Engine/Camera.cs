@@ -15,9 +15,7 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public RenderTexture targetTexture { get; set; }
 
         float _aspect = -1f;
         // Until set, the aspect follows the camera's pixel rectangle.
@@ -26,19 +24,16 @@ namespace UnityEngine
             get { if (_aspect > 0f) return _aspect; var p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; }
             set => _aspect = value;
         }
-        public void ResetAspect() => _aspect = -1f;
 
         public Rect pixelRect
         {
             get { var r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
             set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height);
         }
-        public int pixelWidth => (int)pixelRect.width;
         public int pixelHeight => (int)pixelRect.height;
 
         // The enabled cameras in active objects, in hierarchy order.
         public static Camera[] allCameras => FindObjectsOfType<Camera>();
-        public static int allCamerasCount => allCameras.Length;
 
         static Camera s_Main;
         static int s_MainFrame = -1;

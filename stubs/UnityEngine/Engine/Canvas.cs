@@ -12,12 +12,8 @@ namespace UnityEngine
         public bool overrideSorting { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public float scaleFactor { get; set; } = 1f;
-        public float referencePixelsPerUnit { get; set; } = 100f;
-        public bool pixelPerfect { get; set; }
 
         // A nested canvas sits under another canvas in the hierarchy.
-        public bool isRootCanvas => FindParentCanvas() == null;
 
         // The topmost canvas above (or at) this one.
         public Canvas rootCanvas
@@ -48,25 +44,20 @@ namespace UnityEngine
             }
         }
 
-        public static void ForceUpdateCanvases() { }
     }
 
     public sealed class CanvasGroup : Component, ICanvasRaycastFilter
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component
     {
         Color _color = new Color(1f, 1f, 1f, 1f);
         float _alpha = 1f;
-        public bool cull { get; set; }
         public void SetColor(Color color) => _color = color;
         public Color GetColor() => _color;
         public void SetAlpha(float alpha) => _alpha = alpha;
-        public float GetAlpha() => _alpha;
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
         public static bool fullScreen { get; set; }
-        public static float dpi { get; set; } = 96f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
         public static void SetResolution(int width, int height, bool fullscreen)
@@ -27,7 +26,6 @@ namespace UnityEngine
         public const int SystemSetting = -2;
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32 }
 
     // There is no pointer device: the host ("Player") drives the pointer with SetMousePosition /
     // SetMouseButton; a press or release counts as "Down"/"Up" during the frame it was made in.
@@ -38,11 +36,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; private set; }
         public static int touchCount => 0;
-        public static bool touchSupported => false;
-        public static bool mousePresent => true;
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey => Array.IndexOf(s_Held, true) >= 0;
-        public static bool anyKeyDown => Array.IndexOf(s_DownFrame, Time.frameCount) >= 0;
 
         public static void SetMousePosition(Vector3 position) => mousePosition = position;
 
@@ -59,10 +52,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => Valid(button) && s_UpFrame[button] == Time.frameCount;
 
         // No keyboard or axes.
-        public static float GetAxis(string axisName) => 0f;
-        public static bool GetKey(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
     }
 
     public sealed class SystemInfo
@@ -84,15 +73,12 @@ namespace UnityEngine
         }
 
         public static string deviceModel => "Stand-in PC (" + RuntimeInformation.OSArchitecture + ")";
-        public static string deviceName => Environment.MachineName;
         public static string operatingSystem => RuntimeInformation.OSDescription + (Environment.Is64BitOperatingSystem ? " 64bit" : "");
         public static string processorType => RuntimeInformation.ProcessArchitecture + " x" + Environment.ProcessorCount;
-        public static int processorCount => Environment.ProcessorCount;
         public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
         // No GPU: like Unity in batch mode.
         public static Rendering.GraphicsDeviceType graphicsDeviceType => Rendering.GraphicsDeviceType.Null;
         public static string graphicsDeviceName => "Null Device";
-        public static int graphicsMemorySize => 0;
     }
 
     public sealed class Random

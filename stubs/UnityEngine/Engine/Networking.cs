@@ -23,7 +23,6 @@ namespace UnityEngine.Networking
 
     public sealed class DownloadHandlerBuffer : DownloadHandler
     {
-        public static string GetContent(UnityWebRequest www) => www.downloadHandler?.text;
     }
 
     public class UploadHandler : IDisposable
@@ -85,10 +84,8 @@ namespace UnityEngine.Networking
         public UploadHandler uploadHandler { get; set; }
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
         public bool disposeUploadHandlerOnDispose { get; set; } = true;
-        public bool chunkedTransfer { get; set; }
 
         public bool isDone => _done;
-        public bool isModifiable => _op == null;
         public long responseCode => Interlocked.Read(ref _code);
         // Transport failures only; an HTTP status >= 400 is reported by isHttpError.
         public string error => _error;
@@ -96,7 +93,6 @@ namespace UnityEngine.Networking
         public bool isError => isNetworkError;
         public bool isHttpError => !isNetworkError && responseCode >= 400;
         public ulong downloadedBytes => (ulong)Interlocked.Read(ref _downloaded);
-        public ulong uploadedBytes => _done && uploadHandler?.data != null ? (ulong)uploadHandler.data.Length : 0;
         public float downloadProgress
         {
             get
@@ -108,20 +104,7 @@ namespace UnityEngine.Networking
         }
         public float uploadProgress => _op == null ? -1f : (_done || Interlocked.Read(ref _code) != 0 ? 1f : 0f);
 
-        public void SetRequestHeader(string name, string value)
-        {
-            if (_op != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request headers cannot be altered");
-            _headers[name] = value;
-        }
         public string GetRequestHeader(string name) => _headers.TryGetValue(name, out var v) ? v : null;
-        public string GetResponseHeader(string name)
-        {
-            var h = _done ? _responseHeaders : null;
-            if (h == null) return null;
-            foreach (var kv in h) if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)) return kv.Value;
-            return null;
-        }
-        public Dictionary<string, string> GetResponseHeaders() => _done && _responseHeaders != null ? new Dictionary<string, string>(_responseHeaders) : null;
 
         public AsyncOperation Send() => SendWebRequest();
 
@@ -169,16 +152,7 @@ namespace UnityEngine.Networking
                 foreach (var h in resp.Content.Headers) headers[h.Key] = string.Join(", ", h.Value);
                 _responseHeaders = headers;
                 Interlocked.Exchange(ref _total, resp.Content.Headers.ContentLength ?? -1);
-                using var stream = await resp.Content.ReadAsStreamAsync(ct).ConfigureAwait(false);
-                var ms = new MemoryStream();
-                var buf = new byte[16384];
-                int n;
-                while ((n = await stream.ReadAsync(buf, 0, buf.Length, ct).ConfigureAwait(false)) > 0)
-                {
-                    ms.Write(buf, 0, n);
-                    Interlocked.Add(ref _downloaded, n);
-                }
-                downloadHandler?.SetData(ms.ToArray());
+                downloadHandler?.SetData(await ReadBody(resp, n => Interlocked.Add(ref _downloaded, n), ct).ConfigureAwait(false));
                 Interlocked.Exchange(ref _code, (long)resp.StatusCode);
             }
             catch (OperationCanceledException)
@@ -199,6 +173,21 @@ namespace UnityEngine.Networking
                 if (downloadHandler != null) downloadHandler.isDone = true;
                 _done = true;
             }
+        }
+
+        /// <summary>Reads a response body in chunks, reporting each chunk's size (download progress); WWW reads the same way.</summary>
+        internal static async Task<byte[]> ReadBody(HttpResponseMessage resp, Action<int> progress, CancellationToken ct)
+        {
+            using var stream = await resp.Content.ReadAsStreamAsync(ct).ConfigureAwait(false);
+            var ms = new MemoryStream();
+            var buf = new byte[16384];
+            int n;
+            while ((n = await stream.ReadAsync(buf, 0, buf.Length, ct).ConfigureAwait(false)) > 0)
+            {
+                ms.Write(buf, 0, n);
+                progress(n);
+            }
+            return ms.ToArray();
         }
 
         volatile bool _aborted;

@@ -73,13 +73,6 @@ namespace UnityEngine
 
         // Unity's built-in layer names; the project's own layers are only used by number.
         public static int NameToLayer(string layerName) => Array.IndexOf(s_Names, layerName);
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
-        public static int GetMask(params string[] layerNames)
-        {
-            int m = 0;
-            foreach (var n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-            return m;
-        }
     }
 
     public class Physics

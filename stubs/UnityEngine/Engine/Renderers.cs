@@ -13,7 +13,6 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public bool receiveShadows { get; set; }
 
         // The renderer's box: its transform's position and scale (a unit mesh).
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
@@ -64,18 +63,13 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public sealed class LineRenderer : Renderer
     {
         readonly List<Vector3> _points = new List<Vector3>();
-        public bool useWorldSpace { get; set; } = true;
         public float startWidth { get; set; } = 1f;
         public float endWidth { get; set; } = 1f;
-        public Color startColor { get; set; } = new Color(1f, 1f, 1f, 1f);
-        public Color endColor { get; set; } = new Color(1f, 1f, 1f, 1f);
 
         public int positionCount
         {
@@ -83,14 +77,11 @@ namespace UnityEngine
             set { while (_points.Count > value) _points.RemoveAt(_points.Count - 1); while (_points.Count < value) _points.Add(new Vector3(0f, 0f, 0f)); }
         }
         public void SetPosition(int index, Vector3 position) => _points[index] = position;
-        public Vector3 GetPosition(int index) => _points[index];
-        public void SetPositions(Vector3[] positions) { _points.Clear(); _points.AddRange(positions); }
     }
 
     public sealed class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public bool emitting { get; set; } = true;
         public float startWidth { get; set; } = 1f;
         public float endWidth { get; set; } = 1f;
         // The trail keeps no points here; Clear marks when it was last wiped.
@@ -112,8 +103,6 @@ namespace UnityEngine
         public float time => _playing ? (loop ? Elapsed % duration : Mathf.Min(Elapsed, duration)) : 0f;
         public bool isPlaying => _playing && !_paused && (loop || Elapsed < duration);
         public bool isPaused => _playing && _paused;
-        public bool isStopped => !isPlaying && !isPaused;
-        public bool isEmitting => isPlaying;
         public bool IsAlive() => isPlaying || isPaused;
 
         IEnumerable<ParticleSystem> Targets(bool withChildren)

@@ -37,9 +37,7 @@ namespace UnityEngine
         public override bool keepWaiting => !_done;
         public string error => _done ? _error : null;
         public byte[] bytes => _done ? _bytes ?? new byte[0] : new byte[0];
-        public int bytesDownloaded => (int)Interlocked.Read(ref _received);
         public string text => _done && _bytes != null ? Encoding.UTF8.GetString(_bytes) : "";
-        public Dictionary<string, string> responseHeaders => _done ? _headers : new Dictionary<string, string>();
         public float progress
         {
             get
@@ -51,8 +49,6 @@ namespace UnityEngine
         }
         public float uploadProgress => _done ? 1f : 0f;
 
-        public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
 
         void ReadFile(string url)
         {
@@ -97,16 +93,7 @@ namespace UnityEngine
                 h["STATUS"] = $"HTTP/{resp.Version} {(int)resp.StatusCode} {resp.ReasonPhrase}";
                 _headers = h;
                 Interlocked.Exchange(ref _total, resp.Content.Headers.ContentLength ?? -1);
-                using var stream = await resp.Content.ReadAsStreamAsync(ct).ConfigureAwait(false);
-                var ms = new MemoryStream();
-                var buf = new byte[16384];
-                int n;
-                while ((n = await stream.ReadAsync(buf, 0, buf.Length, ct).ConfigureAwait(false)) > 0)
-                {
-                    ms.Write(buf, 0, n);
-                    Interlocked.Add(ref _received, n);
-                }
-                _bytes = ms.ToArray();
+                _bytes = await Networking.UnityWebRequest.ReadBody(resp, n => Interlocked.Add(ref _received, n), ct).ConfigureAwait(false);
                 // Like Unity, an HTTP status of 400 or more is reported as the error.
                 if ((int)resp.StatusCode >= 400) _error = $"{(int)resp.StatusCode} {resp.ReasonPhrase}";
             }

@@ -21,10 +21,7 @@ namespace UnityEngine.UI
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
         public virtual bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform ?? GetComponent<RectTransform>(); } }
-        public virtual void SetNativeSize() { }
         // Fades are applied at once (there is no renderer to animate).
-        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { m_Color.a = alpha; }
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { m_Color = useAlpha ? targetColor : new Color(targetColor.r, targetColor.g, targetColor.b, m_Color.a); }
     }
 
     public abstract class MaskableGraphic : Graphic, IClippable, IMaskable, IMaterialModifier { }
@@ -99,11 +96,9 @@ namespace UnityEngine.UI
         public enum Type { Simple, Sliced, Tiled, Filled }
 
         Sprite m_Sprite;
-        Sprite m_OverrideSprite;
         float m_FillAmount = 1f;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
-        public Sprite overrideSprite { get { return m_OverrideSprite == null ? m_Sprite : m_OverrideSprite; } set { m_OverrideSprite = value; } }
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
         public Type type { get; set; } = Type.Simple;
     }

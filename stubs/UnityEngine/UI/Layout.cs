@@ -26,7 +26,6 @@ namespace UnityEngine.UI
     public class LayoutRebuilder : ICanvasElement
     {
         public static void MarkLayoutForRebuild(RectTransform rect) { }
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
     }
 
     [RequireComponent(typeof(RectTransform))]
@@ -53,7 +52,6 @@ namespace UnityEngine.UI
             get { return m_Position; }
             set { m_Position = new Vector2(Mathf.Clamp01(value.x), Mathf.Clamp01(value.y)); }
         }
-        public float horizontalNormalizedPosition { get { return m_Position.x; } set { normalizedPosition = new Vector2(value, m_Position.y); } }
         public float verticalNormalizedPosition { get { return m_Position.y; } set { normalizedPosition = new Vector2(m_Position.x, value); } }
 
         public virtual void StopMovement() { velocity = Vector2.zero; }

@@ -156,15 +156,7 @@ namespace UnityEngine.UI
         public void UnregisterToggle(Toggle toggle) { m_Toggles.Remove(toggle); }
         public void RegisterToggle(Toggle toggle) { if (!m_Toggles.Contains(toggle)) m_Toggles.Add(toggle); }
         public bool AnyTogglesOn() { return m_Toggles.Find(x => x.isOn) != null; }
-        public IEnumerable<Toggle> ActiveToggles() { return m_Toggles.FindAll(x => x.isOn); }
 
-        public void SetAllTogglesOff()
-        {
-            bool old = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (var t in m_Toggles.ToArray()) t.isOn = false;
-            allowSwitchOff = old;
-        }
     }
 
     public class Slider : Selectable, IDragHandler, IInitializePotentialDragHandler, ICanvasElement
@@ -180,7 +172,6 @@ namespace UnityEngine.UI
         RectTransform m_FillRect;
         // A slider of a missing prefab gets its fill the way the prefab's would be: the "Fill Area/Fill" child.
         public RectTransform fillRect { get { return m_FillRect ?? (m_FillRect = gameObject.IsPlaceholder ? transform.Find("Fill Area/Fill") as RectTransform : null); } set { m_FillRect = value; } }
-        public RectTransform handleRect { get; set; }
         public float minValue { get { return m_MinValue; } set { if (m_MinValue != value) { m_MinValue = value; Set(m_Value); } } }
         public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue != value) { m_MaxValue = value; Set(m_Value); } } }
         public bool wholeNumbers { get { return m_WholeNumbers; } set { if (m_WholeNumbers != value) { m_WholeNumbers = value; Set(m_Value); } } }
@@ -260,7 +251,6 @@ namespace UnityEngine.UI
         public ContentType contentType { get; set; } = ContentType.Standard;
         public bool readOnly { get; set; }
         public bool isFocused { get { return m_AllowInput; } }
-        public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; UpdateLabel(); } }
         public Graphic placeholder { get; set; }
 
         // As in Unity, text set by code goes through the same character checks as typing.
@@ -430,7 +420,6 @@ namespace UnityEngine.UI
 
         public void AddOptions(List<OptionData> list) { options.AddRange(list); RefreshShownValue(); }
         public void AddOptions(List<string> list) { foreach (var s in list) options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void ClearOptions() { options.Clear(); m_Value = 0; RefreshShownValue(); }
 
         public virtual void OnPointerClick(PointerEventData eventData) { }
         public virtual void OnSubmit(BaseEventData eventData) { }

@@ -66,27 +66,9 @@ namespace UnityEngine.UI
         }
 
         // Taps the toggle when it is not yet in the wanted state.
-        public static bool SetToggle(Toggle toggle, bool on)
-        {
-            if (toggle == null) return false;
-            if (toggle.isOn != on) Click(toggle.gameObject);
-            return toggle.isOn == on;
-        }
 
         // Moves the slider's handle to a value (clamped and rounded by the slider).
-        public static bool SetSlider(Slider slider, float value)
-        {
-            if (slider == null || !slider.IsActive() || !slider.IsInteractable()) return false;
-            slider.value = value;
-            return true;
-        }
 
         // Picks an option of a dropdown.
-        public static bool SetDropdown(Dropdown dropdown, int index)
-        {
-            if (dropdown == null || !dropdown.IsActive() || !dropdown.IsInteractable() || index < 0 || index >= dropdown.options.Count) return false;
-            dropdown.value = index;
-            return true;
-        }
     }
 }
