@@ -16,7 +16,7 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // One boot for all entries, as the player host and __Game__ do it before StartGame.
-public class BootFixture
+public class BootFixture : IDisposable
 {
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "dev-entries-" + Guid.NewGuid().ToString("N"));
 
@@ -37,6 +37,11 @@ public class BootFixture
         main.AddComponent<UpdateManager>();
         main.AddComponent<AudioManager>();
         PlayerLoop.Tick();
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
     }
 }
 

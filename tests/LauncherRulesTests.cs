@@ -10,11 +10,18 @@ using UnityEngine;
 using Xunit;
 
 // One class: MessageHandler, PlatformSdk and the data folder are static, so these run in sequence.
-public class LauncherRulesTests
+public class LauncherRulesTests : IDisposable
 {
+    readonly string _folder = Path.Combine(Path.GetTempPath(), "lnet-tests-" + Guid.NewGuid().ToString("N"));
+
     public LauncherRulesTests()
     {
-        Application.DataFolder = Path.Combine(Path.GetTempPath(), "lnet-tests-" + Guid.NewGuid().ToString("N"));
+        Application.DataFolder = _folder;
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_folder, true); } catch (IOException) { }
     }
 
     static void Pump(JDSocket socket, Func<bool> done)

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using GameServer;
@@ -81,7 +82,9 @@ public sealed class PlayerRun : IDisposable
     {
         var psi = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
         foreach (var a in new[] { PlayerDll, "--server", "http://127.0.0.1:" + HttpPort, "--data", Data }) psi.ArgumentList.Add(a);
-        foreach (var a in args) psi.ArgumentList.Add(a);
+        foreach (var a in args)
+            if (a == "--hot-update") Server.Http.OfferHotUpdate = true;   // a server setting: this server offers its hot update
+            else psi.ArgumentList.Add(a);
         psi.StandardOutputEncoding = Encoding.UTF8;
         var output = new StringBuilder();
         int syncs = 0;
@@ -137,5 +140,17 @@ public sealed class PlayerRun : IDisposable
     {
         Server.Dispose();
         try { Directory.Delete(Data, true); } catch (Exception) { }
+    }
+}
+
+/// <summary>Tests that use the engine's paths without setting a data folder share one, removed when the test run ends.</summary>
+static class TestDataFolder
+{
+    [ModuleInitializer]
+    internal static void Init()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "unity-tests-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        Environment.SetEnvironmentVariable("UNITY_DATA_DIR", dir);
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dir, true); } catch (IOException) { } };
     }
 }

@@ -5,7 +5,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 7: the jobs of ships and fleets G11-G15 (shipyard guards, fleets, warships, the unlock reveal, radars).
+// Issue 7: the jobs of ships and fleets G11-G16 (shipyard guards, fleets, warships, the unlock reveal, radars, the radar shop).
 // Rules and error paths through the server's handlers, the p16.sql rows and the client's rules; then one player run.
 public class ShipJobsTests
 {
@@ -225,11 +225,67 @@ public class ShipJobsTests
         Assert.Equal(50 - 10 + 20, _p.ItemCount(50002));
         Assert.Empty(J.Items(_p["radars"]));
     }
+
+    // ---- G16 radar shop
+
+    static List<int> Ids(JsonData sell) => J.Items(sell).Select(e => J.I(e, "id")).OrderBy(i => i).ToList();
+
+    [Fact]
+    public void The_radar_shop_sells_each_row_once_for_its_price_and_its_exp_raises_the_shop_level_and_the_stock()
+    {
+        var shop = Call("getRadarShopInfo")[1];
+        Assert.Equal(new List<int> { 1, 2, 3, 4 }, Ids(shop["sell_info"]));   // row 5 needs shop Lv 2
+        Assert.Equal(2, J.I(J.Find(shop["sell_info"], "id", 3), "type"));      // the waveguide tab
+        var r = Call("buyRadarShopItem", 1);   // 300|1 for 20 waveguide
+        Assert.Equal(1, J.I(r[1]["radar"], "radar_id"));
+        Assert.Equal(80, _p.ItemCount(50001));
+        Assert.Equal(2, Code(Call("buyRadarShopItem", 1)));     // sold out
+        Assert.Equal(100, Code(Call("buyRadarShopItem", 2)));   // 150 waveguide
+        Assert.Equal("50001|10", J.S(Call("buyRadarShopItem", 3)[1], "get_item"));
+        Assert.Equal((90, 480), (_p.ItemCount(50001), Gold));
+        var info = _p["radar_shop"]["shop_info"];
+        Assert.Equal((1, 20), (J.I(info, "shop_level"), J.I(info, "shop_exp")));   // 10 a buy, Lv 1 needs 100
+        info["shop_exp"] = 95;
+        Call("buyRadarShopItem", 4);
+        Assert.Equal((2, 5), (J.I(info, "shop_level"), J.I(info, "shop_exp")));
+        Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, Ids(Call("refreshForce")[1]));
+    }
+
+    [Fact]
+    public void A_paid_refresh_costs_10_crystals_five_times_until_the_timed_restock()
+    {
+        Call("getRadarShopInfo");
+        Call("buyRadarShopItem", 1);
+        Assert.Contains(1, Ids(Call("refreshForce")[1]));   // restocked
+        Assert.Equal(490, Gold);
+        for (int i = 0; i < 4; i++) Call("refreshForce");
+        Assert.Equal(450, Gold);
+        Assert.Equal(2, Code(Call("refreshForce")));   // "今日刷新次数已用完"
+        var info = _p["radar_shop"]["shop_info"];
+        info["next_refresh_ts"] = (int)J.Now - 1;
+        Assert.Equal(5, J.I(Call("getRadarShopInfo")[1]["shop_info"], "refresh_times"));
+        Assert.True(J.L(info, "next_refresh_ts") > J.Now + 21000);
+        _p.Info["ugold"] = 9;
+        Assert.Equal(100, Code(Call("refreshForce")));
+        Assert.Equal(5, J.I(info, "refresh_times"));
+    }
+
+    [Fact]
+    public void The_radar_catalogue_lists_only_radar_rows_and_a_top_shop_level_keeps_the_last_exp()
+    {
+        var shop = new DataRadarShop();
+        shop.Init(new Dictionary<int, cfg_radar_shop> { [1] = new cfg_radar_shop { id = 1, sell_item = "300|1", cost_item = "50001|20" }, [3] = new cfg_radar_shop { id = 3, sell_item = "50001|10", cost_item = "10|20" } });
+        Assert.Equal(new[] { 1 }, shop.GetBaseRadar().Select(r => r.id));
+        var lv = new DataLvRadarShop();
+        lv.Init(new List<cfg_lv_radar_shop> { new cfg_lv_radar_shop { lv = 1, exp = 100 }, new cfg_lv_radar_shop { lv = 2, exp = 200 } });
+        Assert.Equal(200, lv.GetExp(2));
+        Assert.Equal(200, lv.GetExp(9));
+    }
 }
 
 // One player run: shipyard guard search and upgrade, idle ships and rebuild count (G11); the flagship's level, equipment
 // and tech-clone (G13); radar equip, reform and dismantle (G15); unlock 导弹舰 from parts and its reveal (G14); refill
-// soldiers, auto refill and the swap into the fleet (G12).
+// soldiers, auto refill and the swap into the fleet (G12); buy in the radar shop (G16).
 public class ShipRunFixture : IDisposable
 {
     const string Yes = "AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes", YesNo = "AlertRoot/AlertYesNo(Clone)/Main/Button/";
@@ -238,9 +294,10 @@ public class ShipRunFixture : IDisposable
     const string Air = "Dialogs/_D_Airship/_D_Airship02/";
     const string Bag = "Dialogs/_D_Bag/Tap_T1/Scroll_root/Viewport/ContentsAll/Content_2/List_01/Type2/";
     const string Menu = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/";
+    const string Shop = "Dialogs/_D_RadarShop/Tab_01/Scroll View/Viewport/Content/";
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
-    public JsonData Guards, Ships, Equips, Radars, Items, Info;
+    public JsonData Guards, Ships, Equips, Radars, Items, Info, RadarShop;
 
     public ShipRunFixture()
     {
@@ -276,6 +333,15 @@ public class ShipRunFixture : IDisposable
             "click Dialogs/_D_RadarResolve/Main/Main/Btn_place\nwait 5\nclick Dialogs/_D_RadarResolve/Main/Main/Btn_resolve\n" +
             "until Dialogs/_D_MissionAccomplished/Main/ButtonGet\nfind 拆解获得\nfind x5\nclick Dialogs/_D_MissionAccomplished/Main/ButtonGet\nwait 30\n" +
             "click Dialogs/_D_RadarResolve/__BtnClose\nclick Dialogs/_D_Radar/__BtnClose\nwait 30\n" +
+            // G16: 初级雷达 for waveguide; 精良雷达 (150) is short of waveguide: the jump to the waveguide tab, 10 bought for crystals; a paid refresh
+            "click City/Scene/Buildings/11/Root/Model\nuntil Dialogs/_D_Radar/CloseBtn/ButtonBuy\nclick Dialogs/_D_Radar/CloseBtn/ButtonBuy\n" +
+            "until \"" + Shop + "Item[1]/Button\"\nfind 雷达\nclick \"" + Shop + "Item[1]/Button\"\nuntil Dialogs/_D_BuyRadar/Main/Main/Btn\n" +
+            "click Dialogs/_D_BuyRadar/Main/Main/Btn\nuntil Dialogs/_D_GetRadarItem/Close\nfind 火力提高\nclick Dialogs/_D_GetRadarItem/Close\nwait 30\n" +
+            "click \"" + Shop + "Item/Button\"\nuntil Dialogs/_D_BuyRadar/Main/Main/Btn\nclick Dialogs/_D_BuyRadar/Main/Main/Btn\nuntil Dialogs/_D_JumpConfirm/Inf_04/Button\n" +
+            "find 波导不足\nclick Dialogs/_D_JumpConfirm/Inf_04/Button\nuntil \"Dialogs/_D_RadarShop/Tab_02/Scroll View/Viewport/Content/Item/Button\"\nfind 波导x10\n" +
+            "click \"Dialogs/_D_RadarShop/Tab_02/Scroll View/Viewport/Content/Item/Button\"\nuntil " + YesNo + "BtnYes\nclick " + YesNo + "BtnYes\nwait 30\n" +
+            "click Dialogs/_D_RadarShop/Btn_Tap/Btn_Tab1\nwait 30\nclick Dialogs/_D_RadarShop/Tab_01/Banner_02/Button\nuntil " + YesNo + "BtnYes\nfind 氪晶刷新\n" +
+            "click " + YesNo + "BtnYes\nwait 30\nfind 剩余刷新次数\nfind /100\nclick Dialogs/_D_RadarShop/__BtnClose\nclick Dialogs/_D_Radar/__BtnClose\nwait 30\n" +
             // G14
             "click " + Menu + "Button_Bag\nuntil Dialogs/_D_Bag/Btn_Tap/Btn_02\nclick Dialogs/_D_Bag/Btn_Tap/Btn_02\nuntil " + Bag + "Btn_use\nfind /20\n" +
             "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nfind 零件解锁\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
@@ -294,7 +360,7 @@ public class ShipRunFixture : IDisposable
                 {
                     var p = Run.Server.World.ByAccount("ships_a");
                     Guards = J.Parse(p["shipyard_monsts"].ToJson()); Ships = J.Parse(p["ships"].ToJson()); Equips = J.Parse(p["ship_equips"].ToJson());
-                    Radars = J.Parse(p["radars"].ToJson()); Items = J.Parse(p["items"].ToJson()); Info = J.Parse(p.Info.ToJson());
+                    Radars = J.Parse(p["radars"].ToJson()); Items = J.Parse(p["items"].ToJson()); Info = J.Parse(p.Info.ToJson()); RadarShop = J.Parse(p["radar_shop"].ToJson());
                 }
             });
     }
@@ -374,5 +440,21 @@ public class ShipJobsPlayerTests : IClassFixture<ShipRunFixture>
         Assert.Null(J.Find(_f.Radars, "id", 1));
         Assert.Equal(50 - 10 + 5, Item(50002));
         Assert.DoesNotContain("[exception]", _f.Output);
+    }
+
+    [Fact]
+    public void G16_a_radar_is_bought_for_waveguide_the_shortfall_jumps_to_the_waveguide_tab_and_a_refresh_is_paid()
+    {
+        Has("Tab_01/Scroll View/Viewport/Content/Item/Text_Name  \"精良雷达\"");   // place 1 before 初级雷达's 2
+        Has("Tab_01/Scroll View/Viewport/Content/Item[1]/Text_Name  \"初级雷达\"");
+        Has("指挥官，您的波导不足!");
+        Has("Item/Text_Name  \"波导x10\"");
+        Has("是否花费10氪晶刷新");
+        Has("TextCount  \"剩余刷新次数：4\"");
+        Has("Text_intimacyProcText  \"20/100\"");
+        Assert.Contains(J.Items(_f.Radars), r => J.I(r, "radar_id") == 1);   // the G15 one is dismantled
+        Assert.Equal(100 - 20 + 10, Item(50001));
+        var info = _f.RadarShop["shop_info"];
+        Assert.Equal((4, 20), (J.I(info, "refresh_times"), J.I(info, "shop_exp")));
     }
 }

@@ -21,8 +21,7 @@ public sealed class WorldRunA : IDisposable
 {
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
-    public JsonData Fleets, Daily, Wild;
-    public long Gold0, Gold1;
+    public JsonData Daily;
 
     public WorldRunA()
     {
@@ -48,24 +47,13 @@ public sealed class WorldRunA : IDisposable
             $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
             "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
-            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil {D()}_D_Top_Email/MailTab1\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n" +
-            // G47: a slow march to the Lv 2 pirate; speed it up (buy 11003), locate it, recall it (buy 11005)
-            "@home\n" +
-            WorldScript.Tap(158, 155) + $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nclick {D()}_D_FleetAction_base/_btnAction\nwait 20\n" +
-            "focus\nwait 5\n" +
-            $"click {W}FleetAction\nwait 10\nshow\n@gold0\n" +
-            $"click {F}Button_SpeedUp\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nshow\n@sped\n" +
-            $"click {F}Button_Location\nwait 60\nshow\n" +
-            $"click {F}Button_Callback\nuntil {D()}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D()}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\nfind 返航\n@recalled\n",
+            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil {D()}_D_Top_Email/MailTab1\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
             at =>
             {
                 lock (w.Lock)
                 {
                     var p = w.ByAccount("world_a");
-                    if (at == "home") { w.Rules["world_time_pct"] = 100; Home(w, p); }
-                    if (at == "gold0") Gold0 = J.L(p.Info, "ugold");
-                    if (at == "sped") Gold1 = J.L(p.Info, "ugold");
-                    if (at == "recalled") { Fleets = J.Parse(J.F(p.D, "fleets")?.ToJson() ?? "[]"); Daily = J.Parse(Kit.Daily(p).ToJson()); }
+                    if (at == "recalled") Daily = J.Parse(Kit.Daily(p).ToJson());
                 }
             });
         static string D() => WorldScript.D;
@@ -100,6 +88,27 @@ public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
         Has("HintWithBg(Clone)/Text  \"请输入X、Y坐标\"");
         Has("跳转至玩家基地");
         Has("[alert] AlertRoot/AlertOK(Clone): 现阶段无法观察到其他星区");
+        Has("pfb_WorldMainMenu/_inputX [Input \"162\"]");                 // dragged 200 px left from [160,160]
+    }
+
+    [Fact]
+    public void G45_a_tap_opens_the_page_of_the_planets_kind()
+    {
+        Has("_PlnDlg_me/_textOffice  \"我的官职：<Color=#ffcc00ff>无</Color>\"");
+        Has("_PlnDlg_Friend/_infoMod/_textPlayerName  \"Orion\"");
+        Has("_PlnDlg_Enemy/_infoMod/_textPlayerName  \"Rigel\"");
+        Has("_PlnDlg_Npc_friend/_text_Def  \"天体防御值 10000/10000\"");
+        Has("_PlnDlg_Npc_enemy/_infoMod/_txtState  \"联邦\"");
+    }
+
+    [Fact]
+    public void G46_G51_G56_the_pirate_button_finds_the_pirate_the_fleet_beats_it_and_the_drop_mail_opens()
+    {
+        Has("[alert] AlertRoot/AlertOK(Clone)[1]: 不可冒进,先击败1级海盗吧。");
+        Has("_text_BattletypeReachtime  \"<color=#00FFFFFF>讨伐海盗</color>");
+        Has("Text_PirateCount  \"本日击杀海盗 1/10\"");
+        Has("MailTab1/Prize/ScrollView/Viewport/Content/Item/Text_name  \"行军加速\"");
+        Assert.Equal(1, J.I(_f.Daily, "daily_pirate_count"));
     }
 }
 
@@ -146,12 +155,12 @@ public sealed class WorldRunB : IDisposable
         Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
             WorldScript.Tap(149, 156) + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 金属\n@farm1\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 600\nfind 金属\n@farm1\n" +
             WorldScript.Tap(150, 154) + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nwait 20\nfind 建造加速\n@farm2\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil 建造加速10分钟 600\n@farm2\n" +
             // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
             "@slow\n" +
-            WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nwait 30\n" +
+            WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 600\n" +
             "@spied\nfocus\nwait 30\nfind 对<Color\nclick Dialogs/_D_Top_Email/__BtnClose\nclick Dialogs/_D_Top_Star/__BtnClose\nwait 5\nfind 进攻我的基地\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
             WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
@@ -203,6 +212,35 @@ public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
     public void G55_a_farm_is_started_then_harvested()
     {
         Has("_PlnDlg_farmRes/_Title  \"采集 金属矿田\"");
+        Has("MessageRoot/HintReward(Clone)/01/Text_Name  \"金属\"");
+        Has("MessageRoot/HintWithBg(Clone)/Text  \"获得 : 建造加速10分钟\"");
+    }
+
+    [Fact]
+    public void G48_G57_scouting_brings_the_report_and_the_target_strikes_back_under_a_warning()
+    {
+        Has("MailTab2/Text_title  \"对<Color=#ff9900ff>[联邦] Lv.38 Rigel [162,158]</Color>侦察，结果如下\"");
+        Assert.NotNull(_f.SpyMail);
+        Has("Bars/Alert/Mask/Text_Warning  \"<Color=#ff3333ff>[警报]</Color> Rigel[162,158]进攻我的基地");
+        Assert.Equal(98, J.I(_f.Hostile, "b_type"));
+    }
+
+    [Fact]
+    public void G53_the_base_moves_to_the_tapped_cell_for_five_items_under_attack_and_the_shield_is_bought()
+    {
+        Has("_D_BuyProp/_titleText  \"迁移基地\"");
+        Assert.Equal(1150155, _f.Castle0);
+        Assert.Equal(1148152, _f.Castle1);
+        Has("_D_BuyProp/_titleText  \"激活护盾\"");
+        Assert.InRange(_f.Protect - J.Now, 7 * 3600, 8 * 3600);
+    }
+
+    [Fact]
+    public void G54_an_officer_summons_allies()
+    {
+        Has("[alert] AlertRoot/AlertOK(Clone): 召唤已发出，5名队友可响应召唤");
+        Has("TextCallTimeCount(Clone)/_text  \"召唤 00:");
+        Assert.Equal(1, J.I(_f.Summons, "summons_count"));
     }
 }
 
@@ -210,7 +248,8 @@ public sealed class WorldRunC : IDisposable
 {
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
-    public JsonData Friend, War, Grids;
+    public JsonData Friend, War, Grids, Fleets;
+    public long Gold0, Gold1;
 
     public WorldRunC()
     {
@@ -223,25 +262,33 @@ public sealed class WorldRunC : IDisposable
             var pl = g.Planets[Globe.Pid(140, 140)];   // the faction's planet: its production is ready, its defences half down
             pl["prod_ts"] = J.Now - 1; pl["hp"] = J.L(pl, "hp_max") / 2; pl["cqr_ts"] = J.Now - 600;
         }
-        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
+        string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, F = WorldScript.Fleet0, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
         Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
             WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
             $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
-            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nwait 20\n@lord\n" +
+            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 600\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
             WorldScript.Tap(140, 140) + $"find 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
             // G52: a cell with no foothold of the faction beside it is refused; one beside the faction's cell is attacked
             WorldScript.Tap(252, 251) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(241, 240) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
+            // G47: the march to the cell: speed it up (buy 11003), locate it, recall it (buy 11005)
+            $"focus\nwait 5\nclick {W}FleetAction\nuntil {F}Button_SpeedUp\n@gold0\n" +
+            $"click {F}Button_SpeedUp\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@sped\n" +
+            $"click {F}Button_Location\nwait 60\n" +
+            $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nshow\nclick {W}FleetAction\n" +
             // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
-            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nwait 20\nfind 您已在该天体发起了战役\nclick {YN}\nwait 20\n@war\nshow\n" +
-            $"click {W}PlanetWar\nwait 20\nshow\n",
+            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle\nwait 20\n@war\nshow\n" +
+            $"click {D}_D_JoinBattle/__BtnClose\nfocus\nclick {W}PlanetWar\nwait 20\nshow\n",
             at =>
             {
                 lock (w.Lock)
                 {
                     if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
-                    if (at == "grid") { WorldRunA.Home(w, me); Grids = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]"); }
+                    if (at == "grid") Grids = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]");
+                    if (at == "gold0") Gold0 = J.L(me.Info, "ugold");
+                    if (at == "sped") Gold1 = J.L(me.Info, "ugold");
+                    if (at == "recalled") Fleets = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]");
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
                 }
             });
@@ -257,9 +304,40 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
     void Has(string s) => Assert.Contains(s, _f.Output);
 
     [Fact]
-    public void G49_the_faction_planet_is_harvested()
+    public void G49_the_faction_planet_is_harvested_gets_a_lord_and_is_repaired_and_a_campaign_is_declared()
     {
-        Has("天狼星");
+        Has("_text_needItem  \"征收消耗: 功勋x100\"");
+        Has("[alert] AlertRoot/AlertOK(Clone): 恭喜您成为天狼星的领主");
+        Has("是否花费  金属x2500 修复天体防御？");
+        Assert.Equal(J.L(_f.Friend, "hp_max"), J.L(_f.Friend, "hp"));
+        Assert.True(J.I(_f.Friend, "cqr_uid") > 10);
+        Has("[alert] AlertRoot/AlertYesNo(Clone): 是否在此处发起战役？ 战役准备时间20分钟。");
+        Assert.Equal(1165165, J.I(_f.War, "planet_id"));
+    }
+
+    [Fact]
+    public void G47_the_fleet_list_speeds_up_locates_and_recalls_a_march()
+    {
+        Has("_D_BuyProp/_titleText  \"航行加速\"");
+        Has("_D_BuyProp/_titleText  \"召回舰队\"");
+        Assert.Equal(_f.Gold0 - 10, _f.Gold1);                              // 11003 bought for 10 crystals
+        var f = _f.Fleets[0];
+        Assert.Equal(1, J.I(f, "finished"));                                // recalled: on its way home
+        Assert.Equal(Globe.Pid(241, 240), J.I(f, "aim_pos"));
+    }
+
+    [Fact]
+    public void G50_the_war_list_shows_the_campaign()
+    {
+        Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
+        Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
+    }
+
+    [Fact]
+    public void G52_a_centre_cell_needs_a_foothold_and_one_beside_the_factions_cell_is_attacked()
+    {
+        Has("MessageRoot/HintWithBg(Clone)/Text  \"请在该坐标附近攻占一个立足点，以发起进攻\"");
+        Assert.Contains(J.Items(_f.Grids), f => J.I(f, "aim_pos") == Globe.Pid(241, 240));
     }
 }
 
@@ -387,6 +465,7 @@ public class WorldJobsRulesTests
         pl["cqr_ts"] = J.Now - 100;
         Assert.Equal("天体攻占300秒后才可申请领主", Text(Call("applyCityCastlelan", 1140140)));
         pl["cqr_ts"] = J.Now - 301;
+        Kit.Daily(_p)["day_rebulid_castle_free"] = 0;
         long metal = J.L(_p.Res, "num_metal");
         Assert.Equal(1, Code(Call("applyCityCastlelan", 1140140)));        // the day's free application (no title: 1 free)
         Assert.Equal(_p.Uid, Globe.Holder(pl));
@@ -430,6 +509,7 @@ public class WorldJobsRulesTests
     public void G53_moving_the_base_costs_five_items_under_attack_and_not_with_a_fleet_out_and_the_shield_adds_up()
     {
         _p.AddItem(11000, 1);
+        Set("ugold", 1000);
         Assert.Equal("目标位置不可迁移", Text(Call("moveCastle", 0, 1, 153, 148)));   // a pirate is there
         _g.March(_w.ByAccount("npc:rigel"), 1150155, J.Items(_w.ByAccount("npc:rigel")["ships"]).ToList(), 1, defUid: _p.Uid);
         Assert.Equal("道具11000不足", Text(Call("moveCastle", 0, 1, 148, 152)));     // 5 while a hostile fleet comes

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The set of entities of one kind; passes their component changes on to its collectors and groups.
+/// The set of entities of one kind; passes their component changes on to its collectors.
 /// </summary>
 public class Context<TEntity> where TEntity : Entity
 {
@@ -47,47 +47,12 @@ public class Context<TEntity> where TEntity : Entity
         Raise(entity, -1);
     }
 
-    public bool HasEntity(TEntity entity)
-    {
-        return _entities.Contains(entity);
-    }
-
-    public TEntity[] GetEntities()
-    {
-        return _entities.ToArray();
-    }
-
     /// <summary>
     /// A collector of the entities whose components at any of indices change.
     /// </summary>
     public Collector<TEntity> CreateCollector(params int[] indices)
     {
         return new Collector<TEntity>(this, indices);
-    }
-
-    /// <summary>
-    /// A live group of the entities that have every component in indices.
-    /// </summary>
-    public Group<TEntity> GetGroup(params int[] indices)
-    {
-        return new Group<TEntity>(this, e => HasAll(e, indices));
-    }
-
-    public Group<TEntity> GetGroup(IMatcher<TEntity> matcher)
-    {
-        return new Group<TEntity>(this, matcher.Matches);
-    }
-
-    private static bool HasAll(TEntity e, int[] indices)
-    {
-        foreach (int i in indices)
-        {
-            if (!e.HasComponent(i))
-            {
-                return false;
-            }
-        }
-        return true;
     }
 
     private void Raise(TEntity entity, int index)

@@ -1,54 +1,23 @@
-// Stand-in for the Bugly crash-report SDK (BuglyAgent): records the settings and prints reports to stderr.
+// Stand-in for the Bugly crash-report SDK (BuglyAgent): prints reports (with the user and version set) to stderr.
 using System;
 
-public enum LogSeverity
-{
-    Log,
-    LogDebug,
-    LogInfo,
-    LogWarning,
-    LogAssert,
-    LogError,
-    LogException
-}
+public enum LogSeverity { LogAssert }
 
 public static class BuglyAgent
 {
-    public static string AppId { get; private set; }
-    public static string UserId { get; private set; }
-    public static string Channel { get; private set; }
-    public static string Version { get; private set; }
-    public static bool DebugMode { get; private set; }
-    public static bool AutoQuit { get; private set; }
-    public static LogSeverity AutoReportLevel { get; private set; }
-    public static int ReportCount { get; private set; }
+    static string s_UserId, s_Version;
 
     public static void ConfigDefault(string channel, string version, string user, long delay)
     {
-        Channel = channel;
-        Version = version;
-        UserId = user;
+        s_Version = version;
+        s_UserId = user;
     }
 
-    public static void ConfigDebugMode(bool enable)
-    {
-        DebugMode = enable;
-    }
-
-    public static void InitWithAppId(string appId)
-    {
-        AppId = appId;
-    }
-
-    public static void ConfigAutoReportLogLevel(LogSeverity level)
-    {
-        AutoReportLevel = level;
-    }
-
-    public static void ConfigAutoQuitApplication(bool autoQuit)
-    {
-        AutoQuit = autoQuit;
-    }
+    // No report service here: the app id, debug mode, report level and auto-quit choose nothing.
+    public static void ConfigDebugMode(bool enable) { }
+    public static void InitWithAppId(string appId) { }
+    public static void ConfigAutoReportLogLevel(LogSeverity level) { }
+    public static void ConfigAutoQuitApplication(bool autoQuit) { }
 
     public static void EnableExceptionHandler()
     {
@@ -58,12 +27,11 @@ public static class BuglyAgent
 
     public static void SetUserId(string userId)
     {
-        UserId = userId;
+        s_UserId = userId;
     }
 
     public static void ReportException(Exception e, string message)
     {
-        ReportCount++;
-        Console.Error.WriteLine("[Bugly] uid={0} ver={1}: {2}\n{3}", UserId, Version, message, e);
+        Console.Error.WriteLine("[Bugly] uid={0} ver={1}: {2}\n{3}", s_UserId, s_Version, message, e);
     }
 }

@@ -21,6 +21,8 @@ namespace GameServer
         readonly World _world;
         readonly string _hotfixDir;
         public int Port { get; }
+        /// <summary>A server setting: offer the files under hotfix/ as a hot update to every client not on hot_update_version.</summary>
+        public bool OfferHotUpdate { get; set; }
 
         public HttpFront(World world, int port, string hotfixDir)
         {
@@ -89,12 +91,13 @@ namespace GameServer
             return d;
         }
 
-        /// <summary>P_UpdateData: no update normally; platform=hot_update serves the files under hotfix/ as a hot update to hot_update_version; platform=pkg_update a package update.</summary>
+        /// <summary>P_UpdateData: no update normally; with OfferHotUpdate (or platform=hot_update, the launcher's passphrase-guarded test switch) the files under hotfix/
+        /// as a hot update to hot_update_version; platform=pkg_update a package update.</summary>
         JsonData CheckVer(Dictionary<string, string> q)
         {
             string platform = q.TryGetValue("platform", out var p) ? p : "", ver = q.TryGetValue("ver", out var v) ? v : "";
             string newVer = J.S(_world.Rules, "hot_update_version", "0.8.0.1");
-            if (platform == "hot_update" && ver != newVer)
+            if ((OfferHotUpdate || platform == "hot_update") && ver != newVer)
                 return J.Obj("type", UPDATE_HOT, "newver", newVer, "url", "", "url_hotfix", $"http://127.0.0.1:{Port}/hotfix",
                     "mode", 0, "data", FileList(), "force", 0);
             if (platform == "pkg_update")

@@ -282,14 +282,20 @@ namespace GameServer
                     list.Add(J.Obj("start_ts", next - 86400, "finished", 0, "get_reward", 0, "do_number", 0, "tid", (int)Kit.N(r, "tid")));
                 sm["state_mission"] = list;
             }
-            foreach (var m in J.Items(sm["state_mission"]))
+            Tally(p, sm["state_mission"], "cfg_state_mission", "click", false);
+            return sm;
+        }
+
+        /// <summary>Each task's do_number and finished from the player's progress on its row's condition (column col + mission_desc).</summary>
+        static void Tally(PlayerState p, JsonData tasks, string table, string col, bool weekly)
+        {
+            foreach (var m in J.Items(tasks))
             {
-                var r = Kit.Row("cfg_state_mission", "tid", J.I(m, "tid"));
-                int n = Progress(p, Kit.T(r, "click") + Kit.T(r, "mission_desc"), false), need = (int)Kit.N(r, "need_count", 1);
+                var r = Kit.Row(table, "tid", J.I(m, "tid"));
+                int n = Progress(p, Kit.T(r, col) + Kit.T(r, "mission_desc"), weekly), need = (int)Kit.N(r, "need_count", 1);
                 m["do_number"] = Math.Min(n, need);
                 m["finished"] = n >= need ? 1 : 0;
             }
-            return sm;
         }
 
         static JsonData Store(PlayerState p)
@@ -310,13 +316,7 @@ namespace GameServer
                     l.Add(J.Obj("start_ts", start, "end_ts", start + 7 * 86400, "finished", 0, "get_reward", 0, "do_number", 0, "tid", (int)Kit.N(r, "tid")));
                 return l;
             });
-            foreach (var m in J.Items(list))
-            {
-                var r = Kit.Row("cfg_slxf", "tid", J.I(m, "tid"));
-                int n = Progress(p, Kit.T(r, "mission_finish") + Kit.T(r, "mission_desc"), true), need = (int)Kit.N(r, "need_count", 1);
-                m["do_number"] = Math.Min(n, need);
-                m["finished"] = n >= need ? 1 : 0;
-            }
+            Tally(p, list, "cfg_slxf", "mission_finish", true);
             return list;
         }
 

@@ -105,10 +105,9 @@ namespace GameServer
         {
             switch (id)
             {
-                case 11: PlayerRpc.AddExp(p, n); break;
                 case 13: p.Info["u_tili"] = J.I(p.Info, "u_tili") + (int)n; break;
                 case 18: p.Info["uface"] = J.I(p.Info, "uface") + (int)n; break;
-                default: Jobs.Give(p, id, n); break;   // resources, crystals, bag items, ships and soldiers
+                default: Jobs.Give(p, id, n); break;   // resources, crystals, exp, bag items, ships and soldiers
             }
         }
 

@@ -162,7 +162,7 @@ namespace GameServer
         static string Prize(int mid) => Kit.Str(new[] { (1, 500L * mid), (2, 500L * mid), (34, 1L) });
 
         /// <summary>
-        /// Searching a cleared stage's ship_reward ("id|x|x|price,..."): one reward = free; two = the first search is free and finds one
+        /// Searching a cleared stage's ship_reward ("id|x|x|price,..."): one ship = free, one item (a blueprint) = its price; two = the first search is free and finds one
         /// of the two by chance, the next finds the other for its price in ship parts (item 34). Blueprints (getRebelEquip) likewise.
         /// </summary>
         static JsonData Search(PlayerState p, int mid, bool ships)
@@ -173,7 +173,7 @@ namespace GameServer
             if (rewards.Count == 0) return RpcTable.Err(2, "该叛军没有可搜寻的奖励");
             int first = J.I(st, "get_first"), second = J.I(st, "get_second");
             int pick, price;
-            if (rewards.Count == 1) { if (first != 0) return RpcTable.Err(3, "奖励已被找到"); pick = 0; price = 0; }
+            if (rewards.Count == 1) { if (first != 0) return RpcTable.Err(3, "奖励已被找到"); pick = 0; price = ships ? 0 : int.Parse(rewards[0][3]); }
             else if (first == 0 && second == 0) { pick = Rng.Next(2); price = 0; }
             else if (first == 0) { pick = 0; price = int.Parse(rewards[0][3]); }
             else if (second == 0) { pick = 1; price = int.Parse(rewards[1][3]); }

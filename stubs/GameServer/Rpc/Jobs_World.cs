@@ -555,7 +555,7 @@ namespace GameServer
                 if (lack != null) return lack;
                 string costStr = Kit.Str(cost);
                 Kit.Pay(p, cost);
-                string drop = Kit.Grant(p, Kit.Str(new[] { (10000 + lv, dbl ? 2L : 1L) }));
+                string drop = Kit.Grant(p, Kit.Str(new[] { (Blueprint(lv), dbl ? 2L : 1L) }));
                 pl["prod_ts"] = J.Now + Globe.Of(p).Scaled(3600);
                 return RpcTable.Ok(J.Obj("drop", drop, "cost", costStr));
             });
@@ -854,6 +854,9 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>The equipment blueprint an NPC planet produces: 2001 common (Lv 1-2), 2002 fine (3-5), 2003 rare (6-9), 2004 epic.</summary>
+        static int Blueprint(int lv) => lv <= 2 ? 2001 : lv <= 5 ? 2002 : lv <= 9 ? 2003 : 2004;
+
         static JsonData Own(PlayerState p, int pid) =>
             Globe.Of(p).Planets.TryGetValue(pid, out var pl) && J.I(pl, "land_type") > 1000 && J.I(pl, "state") == J.I(p.Info, "ustate") ? pl : null;
         static string NeedItem(JsonData pl) => "18|" + 100 * J.I(pl, "land_lv");
@@ -868,7 +871,7 @@ namespace GameServer
             var lord = g.W.ByUid(J.I(pl, "cqr_uid"));
             bool mine = J.I(pl, "state") == J.I(p.Info, "ustate");
             var free = (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 3), "job" + J.I(p.Info, "uchief"), 1);
-            return RpcTable.Ok(J.Obj("rebuild", J.L(pl, "hp") < J.L(pl, "hp_max") ? 1 : 0, "drop", Kit.Str(new[] { (10000 + J.I(pl, "land_lv"), 1L) }),
+            return RpcTable.Ok(J.Obj("rebuild", J.L(pl, "hp") < J.L(pl, "hp_max") ? 1 : 0, "drop", Kit.Str(new[] { (Blueprint(J.I(pl, "land_lv")), 1L) }),
                 "ready_ts", J.L(pl, "prod_ts"), "goldbuild", 0, "planet_id", pid, "uname", lord == null ? "" : J.S(lord.Info, "uname"),
                 "allleft", J.L(pl, "hp_max"), "rebuildItem", J.I(Kit.Daily(p), "day_rebulid_castle_free") < free ? "" : RebuildItem(pl), "cqr_ts", J.I(pl, "cqr_ts"),
                 "repairItem", RepairItem(pl), "nowleft", J.L(pl, "hp"), "ustate", J.I(pl, "state"), "isAtker", g.Wars.Any(w => J.I(w, "planet_id") == pid && J.I(w, "atk_state") == J.I(p.Info, "ustate")) ? 1 : 0,

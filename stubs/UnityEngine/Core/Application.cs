@@ -49,11 +49,9 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isPlaying => true;
         public static string version { get; set; } = "1.0.0";
-        public static string identifier { get; set; } = "com.game.client";
         public static string productName { get; set; } = "Game";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isFocused { get; internal set; } = true;
 
         /// <summary>URLs the game asked to open (the stand-in records them).</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -71,19 +69,14 @@ namespace UnityEngine
     {
         public static void Log(object message) => Emit(message, LogType.Log);
         public static void Log(object message, Object context) => Emit(message, LogType.Log);
-        public static void LogFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Log);
         public static void LogWarning(object message) => Emit(message, LogType.Warning);
         public static void LogWarning(object message, Object context) => Emit(message, LogType.Warning);
-        public static void LogWarningFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Warning);
         public static void LogError(object message) => Emit(message, LogType.Error);
         public static void LogError(object message, Object context) => Emit(message, LogType.Error);
-        public static void LogErrorFormat(string format, params object[] args) => Emit(string.Format(format, args), LogType.Error);
         public static void LogException(Exception exception) => Application.Emit(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
         public static void LogException(Exception exception, Object context) => LogException(exception);
         public static void Assert(bool condition) { if (!condition) Emit("Assertion failed", LogType.Assert); }
         public static void Assert(bool condition, object message) { if (!condition) Emit(message, LogType.Assert); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         static void Emit(object message, LogType type) => Application.Emit(message?.ToString() ?? "Null", type >= LogType.Log ? "" : Environment.StackTrace, type);
     }
 

@@ -151,8 +151,6 @@ namespace UnityEngine
                 yield return new WaitForSeconds(rate);
             }
         }
-        public void CancelInvoke() { foreach (var c in m_Coroutines.ToArray()) if (c.m_MethodName != null && c.m_MethodName.StartsWith("\0invoke:")) c.Stop(); }
-        public void CancelInvoke(string methodName) => StopCoroutine("\0invoke:" + methodName);
     }
 
     // Finds and calls Unity message methods by name (any visibility, declared anywhere in the class chain).

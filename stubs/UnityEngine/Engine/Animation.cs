@@ -17,7 +17,6 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime) => currentStateName = stateName;
         public void CrossFade(string stateName, float normalizedTransitionDuration) => currentStateName = stateName;
 
-        public void SetTrigger(string name) => _params[name] = true;
         public void SetFloat(string name, float value) => _params[name] = value;
         public float GetFloat(string name) => _params.TryGetValue(name, out var v) && v is float f ? f : 0f;
     }

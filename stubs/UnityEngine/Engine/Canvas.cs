@@ -10,8 +10,6 @@ namespace UnityEngine
         public float planeDistance { get; set; } = 100f;
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
 
         // A nested canvas sits under another canvas in the hierarchy.
 

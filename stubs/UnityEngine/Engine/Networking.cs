@@ -102,7 +102,6 @@ namespace UnityEngine.Networking
                 return t > 0 ? Math.Min(1f, (float)Interlocked.Read(ref _downloaded) / t) : (_op == null ? -1f : 0f);
             }
         }
-        public float uploadProgress => _op == null ? -1f : (_done || Interlocked.Read(ref _code) != 0 ? 1f : 0f);
 
         public string GetRequestHeader(string name) => _headers.TryGetValue(name, out var v) ? v : null;
 

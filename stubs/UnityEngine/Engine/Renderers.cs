@@ -11,8 +11,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isVisible => enabled && gameObject.activeInHierarchy;
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
 
         // The renderer's box: its transform's position and scale (a unit mesh).
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
@@ -68,8 +66,6 @@ namespace UnityEngine
     public sealed class LineRenderer : Renderer
     {
         readonly List<Vector3> _points = new List<Vector3>();
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
 
         public int positionCount
         {
@@ -82,8 +78,6 @@ namespace UnityEngine
     public sealed class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
         // The trail keeps no points here; Clear marks when it was last wiped.
         public int clearedAtFrame { get; private set; } = -1;
         public void Clear() => clearedAtFrame = Time.frameCount;

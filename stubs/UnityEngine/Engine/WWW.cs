@@ -47,7 +47,6 @@ namespace UnityEngine
                 return t > 0 ? Math.Min(1f, (float)Interlocked.Read(ref _received) / t) : 0f;
             }
         }
-        public float uploadProgress => _done ? 1f : 0f;
 
 
         void ReadFile(string url)

@@ -250,7 +250,6 @@ namespace UnityEngine.UI
         public int characterLimit { get; set; }
         public ContentType contentType { get; set; } = ContentType.Standard;
         public bool readOnly { get; set; }
-        public bool isFocused { get { return m_AllowInput; } }
         public Graphic placeholder { get; set; }
 
         // As in Unity, text set by code goes through the same character checks as typing.
@@ -418,7 +417,6 @@ namespace UnityEngine.UI
             if (captionImage != null) captionImage.sprite = data != null ? data.image : null;
         }
 
-        public void AddOptions(List<OptionData> list) { options.AddRange(list); RefreshShownValue(); }
         public void AddOptions(List<string> list) { foreach (var s in list) options.Add(new OptionData(s)); RefreshShownValue(); }
 
         public virtual void OnPointerClick(PointerEventData eventData) { }
