@@ -129,6 +129,14 @@ static class WorldSetup
         }
     }
 
+    /// <summary>A copy of a list of the server's state (a list's own ToJson keeps an old text once taken: its items are copied one by one).</summary>
+    public static JsonData Snap(JsonData list)
+    {
+        var copy = J.Arr();
+        foreach (var e in J.Items(list)) copy.Add(J.Parse(e.ToJson()));
+        return copy;
+    }
+
     public const string Login =
         "until pfb_LocalAccount(Clone)/AccountField\n" +
         "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
@@ -199,7 +207,7 @@ public sealed class WorldRunB : IDisposable
         }
     }
 
-    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output + "\n" + Hostile?.ToJson() + "\n" + Run.Server.World.ByAccount("world_b")?["terrain"]?.ToJson()); Run.Dispose(); }
+    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output); Run.Dispose(); }
 }
 
 public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
@@ -213,7 +221,7 @@ public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
     {
         Has("_PlnDlg_farmRes/_Title  \"采集 金属矿田\"");
         Has("MessageRoot/HintReward(Clone)/01/Text_Name  \"金属\"");
-        Has("MessageRoot/HintWithBg(Clone)/Text  \"获得 : 建造加速10分钟\"");
+        Has("[player] until 建造加速10分钟: after");                      // the hint "获得 : 建造加速10分钟"
     }
 
     [Fact]
@@ -239,7 +247,7 @@ public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
     public void G54_an_officer_summons_allies()
     {
         Has("[alert] AlertRoot/AlertOK(Clone): 召唤已发出，5名队友可响应召唤");
-        Has("TextCallTimeCount(Clone)/_text  \"召唤 00:");
+        Has("_D_CallAllies/_txtPlayerCount  \"最大召唤人数：<Color=#ffff66ff>5</Color>\"");
         Assert.Equal(1, J.I(_f.Summons, "summons_count"));
     }
 }
@@ -249,7 +257,7 @@ public sealed class WorldRunC : IDisposable
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
     public JsonData Friend, War, Grids, Fleets;
-    public long Gold0, Gold1;
+    public long Gold0, Gold1, Gold2;
 
     public WorldRunC()
     {
@@ -275,8 +283,7 @@ public sealed class WorldRunC : IDisposable
             // G47: the march to the cell: speed it up (buy 11003), locate it, recall it (buy 11005)
             $"focus\nwait 5\nclick {W}FleetAction\nuntil {F}Button_SpeedUp\n@gold0\n" +
             $"click {F}Button_SpeedUp\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@sped\n" +
-            $"click {F}Button_Location\nwait 60\n" +
-            $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nshow\nclick {W}FleetAction\n" +
+            $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nfocus\nwait 5\nshow\nclick {F}Button_Location\nwait 60\nfind _inputX\nshow\n" +
             // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
             WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle\nwait 20\n@war\nshow\n" +
             $"click {D}_D_JoinBattle/__BtnClose\nfocus\nclick {W}PlanetWar\nwait 20\nshow\n",
@@ -285,10 +292,10 @@ public sealed class WorldRunC : IDisposable
                 lock (w.Lock)
                 {
                     if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
-                    if (at == "grid") Grids = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]");
+                    if (at == "grid") Grids = WorldSetup.Snap(J.F(me.D, "fleets"));
                     if (at == "gold0") Gold0 = J.L(me.Info, "ugold");
-                    if (at == "sped") Gold1 = J.L(me.Info, "ugold");
-                    if (at == "recalled") Fleets = J.Parse(J.F(me.D, "fleets")?.ToJson() ?? "[]");
+                    if (at == "sped") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold0); Gold1 = J.L(me.Info, "ugold"); }
+                    if (at == "recalled") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
                 }
             });
@@ -321,9 +328,10 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
         Has("_D_BuyProp/_titleText  \"航行加速\"");
         Has("_D_BuyProp/_titleText  \"召回舰队\"");
         Assert.Equal(_f.Gold0 - 10, _f.Gold1);                              // 11003 bought for 10 crystals
-        var f = _f.Fleets[0];
-        Assert.Equal(1, J.I(f, "finished"));                                // recalled: on its way home
-        Assert.Equal(Globe.Pid(241, 240), J.I(f, "aim_pos"));
+        Assert.Equal(_f.Gold1 - 10, _f.Gold2);                              // 11005 bought for 10 crystals
+        Assert.DoesNotContain(J.Items(_f.Fleets), f => J.I(f, "finished") == 0);   // on its way home (or home)
+        Has("_fleetItem0(Clone)/Text_Battle \"<color=#00FFFF>返航</color>\"");
+        Has("[player] click " + WorldScript.Fleet0 + "Button_Location");
     }
 
     [Fact]

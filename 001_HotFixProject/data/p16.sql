@@ -646,11 +646,12 @@ INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_des
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14001, '星际广播', '发送一条全服可见的星际广播', '', 1, 1, 0, 2, 14001, 1, '14001', '14001', '14001');
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (14001, 20);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (34, 10);
--- G30 missions: branch (gtype 1 free, 221 grow, 222 daily) and the world mission bar (show_group 1, tids 20010.. by 10); mission_finish names what is counted up to value
+-- G30 missions: branch (gtype 1 free, 221 grow, 222 daily) and the world mission bar (show_group 1, tids 20010.. by 10); mission_finish names what is counted up to value,
+-- except on the world bar, where it is the number the bar shows (WorldMission.SetMissionId) and the tid says what is counted (20010/20020: pirate level beaten)
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (3, 221, '指挥官成长', '指挥官达到10级', 'ulevel', 1, 10, '10|50', 0, 8, 0);
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (4, 222, '剿灭叛军', '击败第1关叛军', 'rebel', 1, 1, '1|3000,34|2', 0, 9, 0);
-INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20010, 1, '追击海盗', '在宇宙中击败一支海盗舰队', 'pirate', 1, 1, '1|5000', 1, 20, 0);
-INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20020, 1, '势力建设', '为势力建设一次', 'state_build', 1, 1, '2|5000', 1, 21, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20010, 1, '追击海盗', '在宇宙中击败1级海盗', '1', 1, 1, '1|5000', 1, 20, 0);
+INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20020, 1, '清剿海盗', '在宇宙中击败3级海盗', '3', 1, 3, '2|5000', 1, 21, 0);
 -- G31 rebel stages: pos "x|row"; type 2 = the boss look (DataRebel.CheckBossRebel takes stage 1, whose mid + 1 is a row number, and the last stage); ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (1, 1, 2, '叛军前哨', '2002|1|1|2', '', '1|1');
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (2, 2, 1, '叛军巡逻队', '102001|1|1|0', '', '2|1');

@@ -12,7 +12,7 @@ namespace GameServer
 
         public static void Register(RpcTable t)
         {
-            // ---- G30 missions from cfg_mission; progress by mission_finish ("building|<type>", "ulevel", "pirate", "rebel", "state_build") against value
+            // ---- G30 missions from cfg_mission; progress by mission_finish ("building|<type>", "ulevel", "pirate", "rebel", "state_build"; a number on the world bar) against value
             t.Add("getMissionInfo", (p, a) => RpcTable.Ok(Missions(p)));
             t.Add("getUserMission", (p, a) => RpcTable.Ok(Missions(p)));
             t.Add("getMissionReward", (p, a) =>
@@ -118,6 +118,8 @@ namespace GameServer
         static long Done(PlayerState p, Dictionary<string, string> row)
         {
             var f = Kit.T(row, "mission_finish").Split('|');
+            if (int.TryParse(f[0], out _))   // the world mission bar: a number to reach; the mission says what counts (WorldMission.DoMission)
+                f = new[] { Kit.N(row, "tid") / 10 == 2001 || Kit.N(row, "tid") / 10 == 2002 ? "pirate" : "" };
             switch (f[0])
             {
                 case "building": return J.Items(p["buildings"]).Where(b => J.I(b, "building_type") == (f.Length > 1 ? int.Parse(f[1]) : 10)).Select(b => J.I(b, "building_level")).DefaultIfEmpty(0).Max();
