@@ -40,14 +40,14 @@ public sealed class WorldRunA : IDisposable
             WorldScript.Tap(150, 155) + $"find 我的官职\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(144, 155) + $"find Orion\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(162, 158) + $"find Rigel\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(140, 140) + $"find 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140) + $"until 天体防御值 600\nfind 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(165, 165) + $"find 织女星\nfind 联邦\nclick {Star}__BtnClose\n" +
             // G51 + G46 + G56: the pirate button finds the Lv 1 pirate; attack it; the drop
             WorldScript.Tap(145, 160) + $"click {Star}_PlnDlg_pirate/_btnAtk\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick {Star}__BtnClose\n" +
             $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
             "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
-            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil {D()}_D_Top_Email/MailTab1\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
+            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 600\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
             at =>
             {
                 lock (w.Lock)
@@ -175,7 +175,7 @@ public sealed class WorldRunB : IDisposable
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
             WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
             // G54: summon (an officer), then answer Vega's summons
-            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil {D}_D_CallAllies/_btnCallAllies\nclick {D}_D_CallAllies/_btnCallAllies\nwait 20\nfind 召唤\n@summoned\n" +
+            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil {D}_D_CallAllies/_btnCallAllies\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
             WorldScript.Jump(156, 152) + "show\n",
             at =>
             {
@@ -186,8 +186,11 @@ public sealed class WorldRunB : IDisposable
                     if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
                     if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 50; }
                     if (at == "spied") { Until(w, () => J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).Any()); SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
+                    if (at == "moved") Until(w, () => J.I(me.Info, "castle_id") != Castle0);
                     if (at == "moved") Castle1 = J.I(me.Info, "castle_id");
+                    if (at == "shield") Until(w, () => J.L(me.Info, "protect_ts") > J.Now);
                     if (at == "shield") Protect = J.L(me.Info, "protect_ts");
+                    if (at == "summoned") Until(w, () => J.I(Kit.Daily(me), "summons_count") > 0);
                     if (at == "summoned") Summons = J.Parse(Kit.Daily(me).ToJson());
                 }
             });
@@ -276,7 +279,7 @@ public sealed class WorldRunC : IDisposable
             WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
             $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
             WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 600\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
-            WorldScript.Tap(140, 140) + $"find 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140) + $"until {Star}_PlnDlg_Npc_friend/_btnRepair 600\nfind 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
             // G52: a cell with no foothold of the faction beside it is refused; one beside the faction's cell is attacked
             WorldScript.Tap(252, 251) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(241, 240) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
@@ -291,11 +294,17 @@ public sealed class WorldRunC : IDisposable
             {
                 lock (w.Lock)
                 {
+                    var pl = g.Planets[Globe.Pid(140, 140)];
+                    if (at == "harvested") WorldRunB.Until(w, () => J.L(pl, "prod_ts") > J.Now);
+                    if (at == "lord") WorldRunB.Until(w, () => J.I(pl, "cqr_uid") == me.Uid);
+                    if (at == "repaired") WorldRunB.Until(w, () => J.L(pl, "hp") == J.L(pl, "hp_max"));
                     if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
+                    if (at == "grid") WorldRunB.Until(w, () => J.Items(J.F(me.D, "fleets")).Any());
                     if (at == "grid") Grids = WorldSetup.Snap(J.F(me.D, "fleets"));
                     if (at == "gold0") Gold0 = J.L(me.Info, "ugold");
                     if (at == "sped") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold0); Gold1 = J.L(me.Info, "ugold"); }
                     if (at == "recalled") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
+                    if (at == "war") WorldRunB.Until(w, () => g.Wars.Count > 0);
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
                 }
             });
