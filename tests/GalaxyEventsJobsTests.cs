@@ -212,9 +212,9 @@ public class GalaxyEventsJobsTests
         var players = J.Items(Call("getAreaMap", area, 10001)[1]).ToList();
         Assert.Contains(players, pl => J.I(pl, "cqr_uid") == _p.Uid);
         Assert.Empty(J.Items(Call("getAreaMap", 24, 1001)[1]));
-        Assert.DoesNotContain("12", ((string)Call("getUnlockMapPosStr")[1]).Split(','));   // faction 1 holds no centre cell
-        _p.Info["ustate"] = 2;
-        Assert.Contains("12", ((string)Call("getUnlockMapPosStr")[1]).Split(','));
+        Assert.Contains("12", ((string)Call("getUnlockMapPosStr")[1]).Split(','));   // faction 1 holds the centre cell [240,240]
+        Assert.Equal(1, Code(Call("giveUpCqrBlank", Globe.Pid(240, 240))));
+        Assert.DoesNotContain("12", ((string)Call("getUnlockMapPosStr")[1]).Split(','));   // its only centre cell given up
     }
 
     // ---- G63 push settings

@@ -70,7 +70,7 @@ public sealed class WorldRunA : IDisposable
         }
     }
 
-    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_a.txt", Output); Run.Dispose(); }
+    public void Dispose() { Run.Dispose(); }
 }
 
 public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
@@ -175,7 +175,7 @@ public sealed class WorldRunB : IDisposable
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
             WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
             // G54: summon (an officer), then answer Vega's summons
-            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil {D}_D_CallAllies/_btnCallAllies\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
+            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
             WorldScript.Jump(156, 152) + "show\n",
             at =>
             {
@@ -210,7 +210,7 @@ public sealed class WorldRunB : IDisposable
         }
     }
 
-    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_b.txt", Output); Run.Dispose(); }
+    public void Dispose() { Run.Dispose(); }
 }
 
 public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
@@ -310,7 +310,7 @@ public sealed class WorldRunC : IDisposable
             });
     }
 
-    public void Dispose() { System.IO.File.WriteAllText("/tmp/job12_run_c.txt", Output); Run.Dispose(); }
+    public void Dispose() { Run.Dispose(); }
 }
 
 public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>

@@ -26,7 +26,7 @@ public class TestNetwork
 
     static void TestSocket()
     {
-        string address = Environment.GetEnvironmentVariable("P16_TEST_SERVER_HOST") ?? "192.168.0.166";
+        string address = Environment.GetEnvironmentVariable("P16_TEST_SERVER_HOST") ?? "127.0.0.1";
         int port = int.Parse(Environment.GetEnvironmentVariable("P16_TEST_SERVER_PORT") ?? "8002");
         _JDSocketManager.Instance.DefaultSocket.Connect(address, port, OnConnected, OnConnectFailed);
     }
