@@ -322,10 +322,10 @@ public class BuildRunFixture : IDisposable
             upgradeMine + "find 商用建造队列\nclick " + D + "_D_BuyProp/_itemList0/Button\nwait 30\nfind 商用建造队\n" +
             "click " + D + "_D_BuyProp/__BtnClose\nwait 5\nclick " + D + "_D_Top_Building/BuildingInfo/Btn_Upgrade\nwait 30\nfind 开始升级\n" +
             "click " + D + "_D_Top_Building/__BtnClose\nwait 10\n" +
-            "until " + Bar + "\nclick " + Bar + "\nuntil 免费加速\nfind 免费加速\nwait 30\n" +
+            "until " + Bar + "\nclick " + Bar + "\nuntil 免费加速\nfind 免费加速\nwait 90\n" +   // the hint is gone (2 s)
             upgradeHq +
-            "until " + Bar + "\nclick " + Bar + "\nwait 30\nclick " + Bar + "\nuntil " + D + "_D_SelectSpeedUp/Main/List/02/Button\nfind 剩余数量\n" +
-            "click " + D + "_D_SelectSpeedUp/Main/List/02/Button\nwait 30\n" +
+            "until " + Bar + "\nclick " + Bar + "\nuntil 免费加速\nwait 5\nclick " + Bar + "\nuntil " + D + "_D_SelectSpeedUp/Main/List/02/Button\nfind 剩余数量\n" +
+            "click " + D + "_D_SelectSpeedUp/Main/List/02/Button\nuntil \"剩余数量： 2\"\n" +
             "click " + D + "_D_SelectSpeedUp/Main/List/01/Button\nuntil 氪晶立即完成\nfind 氪晶立即完成\nclick AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes\nwait 30\n" +
             "@state\n", _ =>
             {

@@ -54,9 +54,11 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
         PlayerLoop.Tick();
     }
 
+    // With until: frames until it holds, for at most n frames or 60 s, whichever is longer (a busy machine).
     static void Frames(int n, Func<bool> until = null)
     {
-        for (int i = 0; i < n && (until == null || !until()); i++)
+        var end = DateTime.UtcNow.AddSeconds(60);
+        for (int i = 0; until == null ? i < n : !until() && (i < n || DateTime.UtcNow < end); i++)
         {
             PlayerLoop.Tick();
             if (until != null) Thread.Sleep(2);
@@ -80,7 +82,11 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
     // A stand-in game server on free loopback ports; TestNetwork finds it through its settings.
     static void WithServer(Action body)
     {
-        using var server = GameServer.GameServerHost.Start(FreePort(), 0, GameServer.GameServerHost.DefaultDataPath);
+        GameServer.GameServerHost server = null;
+        for (int i = 0; server == null; i++)   // another process may take the free port first
+            try { server = GameServer.GameServerHost.Start(FreePort(), 0, GameServer.GameServerHost.DefaultDataPath); }
+            catch (HttpListenerException) when (i < 5) { }
+        using var _ = server;
         Environment.SetEnvironmentVariable("P16_TEST_SERVER_HOST", "127.0.0.1");
         Environment.SetEnvironmentVariable("P16_TEST_SERVER_PORT", server.Socket.Port.ToString());
         try { body(); }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GameServer;
 using LitJson;
@@ -188,5 +189,229 @@ public class FactionJobsTests
         Assert.Equal(_p.Uid, J.I(e["elec_list"][0], "uid"));
         Assert.Equal(_p.Info["uname"].ToString(), (string)Call("getStateInfo")[1]["auth_name"]);
         Assert.Equal(0, J.I(_world.Players.First(o => J.S(o.Info, "uname") == "Vega").Info, "uchief"));
+    }
+}
+
+// Player runs: an account made on the server before it logs in (commander level 45, the star meeting at level 3), so it skips the opening.
+public static class FactionRun
+{
+    public const string D = "Dialogs/", M = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/";
+
+    public static PlayerRun Start(string account, Action<PlayerState> seed)
+    {
+        var run = new PlayerRun();
+        lock (run.Server.World.Lock)
+        {
+            run.Server.World.Rules["election_step"] = 1;   // sign-up, whatever the weekday (Sunday's count would make Vega the only commander)
+            var p = run.Server.World.Login(account, "pw", out _);
+            p.Info["ulevel"] = 45;
+            p.Info["uface"] = 2500;
+            J.Find(p["buildings"], "building_pos", 26)["building_level"] = 3;
+            J.Find(p["buildings"], "building_pos", 26)["is_unlock"] = 1;
+            seed?.Invoke(p);
+        }
+        return run;
+    }
+
+    public static string Login(string account) =>
+        "until pfb_LocalAccount(Clone)/AccountField\n" +
+        "type pfb_LocalAccount(Clone)/AccountField " + account + "\ntype pfb_LocalAccount(Clone)/PasswordField pw\nclick pfb_LocalAccount(Clone)/_btnLogin\n" +
+        "until Login/UI/BtnServer/TextServerName\nuntil Local\nclick Login/UI/BtnStart\n" + PlayerRun.CityReached;
+}
+
+// One run through the faction hub: notice, construction, missions and warehouse, rankings, officials, promotion, planets, pioneer missions (G33-G40).
+public class FactionHubFixture : IDisposable
+{
+    public readonly PlayerRun Run;
+    public readonly string Output;
+    public JsonData Player, Store, Faction, Daily, Slxf;
+
+    public FactionHubFixture()
+    {
+        const string D = FactionRun.D, M = FactionRun.M;
+        Run = FactionRun.Start("fac_a", p => p.Info["uchief"] = 1);
+        Output = Run.Run(FactionRun.Login("fac_a") +
+            "click " + M + "Button_State\nuntil " + D + "_D_Country/Notice/TextDesc\nwait 10\nshow\n" +
+            "click " + D + "_D_Country/Notice/Button\nuntil " + D + "_D_ChangeNotice/Button/Btn_send\n" +
+            "type " + D + "_D_ChangeNotice/InputField \nclick " + D + "_D_ChangeNotice/Button/Btn_send\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
+            "type " + D + "_D_ChangeNotice/InputField 周五集结进攻\nclick " + D + "_D_ChangeNotice/Button/Btn_send\nwait 30\nfind 周五集结\n" +
+            "click " + D + "_D_Country/Button/BtnBuild\nuntil " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\n" +
+            "click " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+100\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+120\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 个人功勋x15\n" +
+            "show\nclick " + D + "_D_Top_CountryBuild/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnStateMission\nuntil 完成5次势力建设\n" +
+            "wait 45\nclick " + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\nwait 2s\nuntil 资源已存入势力仓库\nwait 10\nfind /100000\n" +
+            "click " + D + "_D_StateMission/Tab_01/Banner/Button\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nwait 30\nfind /100000\nclick " + D + "_D_StateMission/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnRankList\nuntil " + D + "_D_Top_Country_Rank/UserInfo3/Count\nwait 5\nfind 当前\nclick " + D + "_D_Top_Country_Rank/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnOffice\nuntil " + D + "_D_Top_Country_Official/Tab_01/TextStep\nwait 5\nshow\nclick " + D + "_D_Top_Country_Official/__BtnClose\n" +
+            "click " + D + "_D_Country/UserInf/Button\nuntil " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nclick " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nwait 30\nfind 军衔\nclick " + D + "_Dialog_MilitaryRank/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnPlanets\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/TextName\nwait 10\nfind 所属\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nclick " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nwait 10\nshow\nclick " + D + "_D_Top_BeNpcPlanetLord/_btnBelord\nwait 20\nfind 领主\nclick " + D + "_D_StatePlanets/__BtnClose\nclick " + D + "_D_Country/__BtnClose\n" +
+            "click Loading/QuickButtonSwitch/_QuickButtons/List/SlxfButton\nuntil " + D + "_D_ForcePioneer/Main/Text_time\n" +
+            "click " + D + "_D_ForcePioneer/Main/ScrollRect2/Viewport/Content/Item/GetBtn\nwait 30\nshow\n" +
+            "@state\n", _ =>
+            {
+                lock (Run.Server.World.Lock)
+                {
+                    var p = Run.Server.World.ByAccount("fac_a");
+                    Player = J.Parse(p.Info.ToJson()); Store = J.Parse(p["state_store"].ToJson()); Faction = J.Parse(Jobs_Faction.Faction(p).ToJson());
+                    Daily = J.Parse(p["daily_action"].ToJson()); Slxf = J.Parse(p["slxf_week"].ToJson());
+                }
+            });
+    }
+
+    public void Dispose() => Run.Dispose();
+}
+
+public class FactionHubPlayerTests : IClassFixture<FactionHubFixture>
+{
+    readonly FactionHubFixture _f;
+    public FactionHubPlayerTests(FactionHubFixture f) => _f = f;
+    void Has(string text) => Assert.Contains(text, _f.Output);
+
+    [Fact]
+    public void G33_the_hub_shows_the_faction_and_the_commander_changes_the_notice_but_not_to_nothing()
+    {
+        Has(PlayerRun.InCity);
+        Has("_D_Country/UserInf/Text_Rank \"我的排名：<Color=#FFFFFFFF>3</Color>\"");   // faction 1 (Lv.1, 0 exp) behind 2 (Lv.2) and 3 (100 exp)
+        Has("_D_Country/Notice/Leader \"[总司令]<Color=#00FFCCFF>Vega</Color>\"");
+        Has("[alert] AlertRoot/AlertOK(Clone): 公告不能为空");
+        Has("公告已成功修改");
+        Has("_D_Country/Notice/TextDesc [Input \"周五集结进攻\"]");
+        Assert.Equal("周五集结进攻", (string)_f.Faction["state_desc"]);
+    }
+
+    [Fact]
+    public void G34_each_construction_takes_its_row_cost_and_gives_exp_and_honour()
+    {
+        Has("MessageRoot/HintWithBg(Clone)[5]/Text \"帝国经验+100\"");
+        Has("_D_Top_CountryBuild/Main_01/Btn/Text/Left \"8\"");
+        Has("_D_Top_CountryBuild/Main_01/Icon/Exp \"340\"");   // 100 + 120 + 120
+        Has("A01/Ms/Prize \"<Color=#FFCC00FF>帝国经验x150</Color> <Color=#00CCFFFF>个人功勋x15</Color>\"");   // the 4th build's row
+        Assert.Equal(3, J.I(_f.Daily, "state_build"));
+    }
+
+    [Fact]
+    public void G35_a_finished_mission_fills_the_warehouse_which_is_drawn_out()
+    {
+        Has("Banner/SliderMetal/Text  \"5000/100000\"");
+        Has("Banner/SliderMetal/Text  \"0/100000\"");
+        Assert.Equal(0, J.I(_f.Store["store_info"], "store_metal"));
+    }
+
+    [Fact]
+    public void G36_the_weekly_build_count_ranks_the_player_first()
+    {
+        Has("_D_Top_Country_Rank/UserInfo3/Count  \"当前次数: 3次\"");
+        Has("_D_Top_Country_Rank/UserInfo3/Rank  \"当前排名: 1\"");
+        Has("_D_Top_Country_Rank/UserInfo1/Count  \"当前次数: 0次\"");
+    }
+
+    [Fact]
+    public void G37_the_election_lists_the_faction_by_honour()
+    {
+        Has("Content/Item(Clone)/Name \"Vega\"");
+        Has("Content/Item(Clone)[1]/Name \"fac_a\"");
+        Has("Content/Item(Clone)[1]/Count \"2534\"");   // 2500 + 10 + 12 + 12 from the constructions (the 3rd uses the 2nd row)
+    }
+
+    [Fact]
+    public void G38_promotion_pays_the_honour_of_the_next_rank()
+    {
+        Has("恭喜指挥官提升到当前军衔：少尉");
+        Assert.Equal(1, J.I(_f.Player, "uoffice_lv"));
+        Assert.Equal(1534, J.I(_f.Player, "uface"));
+    }
+
+    [Fact]
+    public void G39_the_faction_planet_list_offers_the_lordship_at_its_cost()
+    {
+        Has("_D_StatePlanets/Content/List_01(Clone)/TextName \"Lv.1 天狼星 [140,140]\"");
+        Has("_D_Top_BeNpcPlanetLord/_txtPlanetName2 \"天狼星 领主候选人\"");
+        Has("[alert] AlertRoot/AlertYesNo(Clone): 确定花费 金属x10000 晶体x10000,担任天狼星的领主么？");
+    }
+
+    [Fact]
+    public void G40_a_pioneer_mission_done_this_week_pays_its_reward()
+    {
+        Has("ScrollRect2/Viewport/Content/Item/Title \"本周完成3次势力建设(<Color=#00ff00ff>3</Color>/3)\"");
+        Has("ScrollRect2/Viewport/Content/Item[1]/Title \"本周击败5次海盗(<Color=#00ff00ff>0</Color>/5)\"");
+        Has("_D_ForcePioneer/Main/GetBtn/Text \"未达成\"");   // the main mission needs 10
+        Assert.Equal(1, J.I(J.Find(_f.Slxf, "tid", 2), "get_reward"));
+    }
+}
+
+// One run through the star meeting: throne hall seat mission with the faction's kills, defense center guard and repair, mine bureau seats (G41-G43).
+public class StarMeetingFixture : IDisposable
+{
+    public readonly PlayerRun Run;
+    public readonly string Output;
+    public JsonData Shield, Bureau, Meeting;
+
+    public StarMeetingFixture()
+    {
+        const string D = FactionRun.D, T = "Dialogs/_D_ThroneHall/Main/Inf/Content/list (1)/Text/Mission/Btn_get";
+        Run = FactionRun.Start("fac_b", p => p["ships"].Add(J.Obj("ship_id", 102001, "uid", p.Uid, "ship_lv", 1, "status", 0, "in_attack", 0, "team_id", 0, "type", 2,
+            "qua", 2, "star_lv", 1, "cannon", 80, "shield", 40, "hp", 400, "hp_max", 400)));
+        Output = Run.Run(FactionRun.Login("fac_b") +
+            "click City/Scene/Buildings/26/Root/Model\nuntil " + D + "_D_StarMeeting/Tab2/Button_03\n" +
+            "click " + D + "_D_StarMeeting/Tab2/Button_03\nuntil 请开启舰位任务\nclick \"" + T + "\"\nuntil 本势力击杀\nwait 5\n" +
+            "@kill\n" +
+            "until 让我们进行下一步试炼\nclick \"" + T + "\"\nuntil 激活舰位\nwait 5\nfind 指挥官等级\nclick \"" + T + "\"\nwait 30\nfind 已激活\nclick " + D + "_D_ThroneHall/__BtnClose\n" +
+            "click " + D + "_D_StarMeeting/Tab2/Button_02\nuntil 王座统帅2级解锁\nclick " + D + "_D_DefenseCenter/Main/Viewport/Content/List_1/Free\n" +
+            "until 总兵力\nfind 总兵力\n" +
+            "click " + D + "_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 成功上阵\nwait 10\nshow\n" +
+            "@hurt\n" +
+            "click " + D + "_D_DefenseCenter/__BtnClose\nclick " + D + "_D_StarMeeting/Tab2/Button_02\nuntil 正在补兵\nclick " + D + "_D_DefenseCenter/Main/Viewport/Content/List_1/Busy/Btn_addsoldier\nwait 5\n" +
+            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 400/400\nclick " + D + "_D_DefenseCenter/__BtnClose\n" +
+            "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 10\nshow\n" +
+            "@state\n", cmd =>
+            {
+                lock (Run.Server.World.Lock)
+                {
+                    var p = Run.Server.World.ByAccount("fac_b");
+                    if (cmd == "kill") { var mate = Run.Server.World.Players.First(o => J.S(o.Info, "uname") == "Orion"); for (int i = 0; i < 3; i++) Jobs_Faction.MonsterKilled(mate); }
+                    if (cmd == "hurt") J.Find(p["shield_ships"], "index_pos", 1)["soldier"] = 100;   // a base attack took 300 of 400
+                    if (cmd == "state") { Shield = J.Parse(p["shield_ships"].ToJson()); Bureau = J.Parse(p["bureau"].ToJson()); Meeting = J.Parse(p["meeting"].ToJson()); }
+                }
+            });
+    }
+
+    public void Dispose() => Run.Dispose();
+}
+
+public class StarMeetingPlayerTests : IClassFixture<StarMeetingFixture>
+{
+    readonly StarMeetingFixture _f;
+    public StarMeetingPlayerTests(StarMeetingFixture f) => _f = f;
+    void Has(string text) => Assert.Contains(text, _f.Output);
+
+    [Fact]
+    public void G41_the_faction_kills_then_the_commander_level_activate_a_throne_seat()
+    {
+        Has("[player] until 让我们进行下一步试炼: after");   // the 2067 push after three kills by a faction mate
+        Has("Text/Mission/Text_mission  \"指挥官等级20级可激活\"");
+        Has("list (1)/Text/Notice/Text_note  \"已激活\"");
+        Assert.Equal(2, J.I(_f.Meeting, "tid"));
+        Assert.Equal(0, J.I(_f.Meeting, "step"));
+    }
+
+    [Fact]
+    public void G42_a_free_ship_guards_the_base_and_its_repair_costs_the_missing_percent()
+    {
+        Has("MessageRoot/HintWithBg(Clone)/Text \"成功上阵!\"");
+        Has("List_1/Busy/Text_name \"导弹舰 +1\"");
+        Has("List_2/Lock/Text_lockdesc \"王座统帅2级解锁\"");
+        Has("[alert] AlertRoot/AlertYesNo(Clone): 是否花费75氪晶修复神盾局守卫？");   // ceil(300 * 100 / 400)
+        var seat = J.Find(_f.Shield, "index_pos", 1);
+        Assert.Equal(102001, J.I(seat, "ship_id"));
+        Assert.Equal(400, J.I(seat, "soldier"));
+    }
+
+    [Fact]
+    public void G43_the_mine_bureau_opens_the_seat_the_throne_mission_activated()
+    {
+        Has("_D_MineManager/Main/Viewport/Content/Item[1]/Free [Button]");
+        Has("Item[3]/Lock/Text_lockdesc \"星矿局舰位4 解锁\"");
+        Has("_D_Top_ChangeMineFleet/Main/Bg/Text_Title \"更换部署战舰\"");
+        Assert.Equal(new[] { 1, 3 }, J.Items(_f.Bureau).Select(b => J.I(b, "index_pos")).ToArray());
     }
 }

@@ -295,7 +295,13 @@ public class EventsRunFixture : IDisposable
                 lock (RunB.Server.World.Lock)
                 {
                     p = P(RunB, "events_b");
-                    if (at == "tickets") { p.AddItem(30008, 3); RunB.Server.World.Rules["act2029_settle"] = 0; }   // the week's power rank is settled
+                    if (at == "tickets")
+                    {
+                        p.AddItem(30008, 3);
+                        RunB.Server.World.Rules["act2029_settle"] = 0;   // the week's power rank is settled
+                        var board = RunB.Server.World.Rules["lottery"];   // no ticket among the prizes: a draw leaves exactly one ticket fewer
+                        for (int i = 0; i < board.Count; i++) if (J.I(board[i][0]) == 30008) board[i] = J.Arr(1, 1000);
+                    }
                     else if (at == "paid")
                     {
                         Orders = J.F(p.D, "orders")?.ToJson();   // what the local platform's buy left behind

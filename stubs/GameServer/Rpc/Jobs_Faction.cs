@@ -20,7 +20,7 @@ namespace GameServer
                 if (text.Length == 0) return RpcTable.Err(2, "公告不能为空");
                 if (J.I(p.Info, "uchief") != 1) return RpcTable.Err(3, "只有势力指挥官可以修改公告");
                 Faction(p)["state_desc"] = text.Length > 200 ? text.Substring(0, 200) : text;
-                foreach (var o in Members(p).Where(o => o.Session != null)) o.Push(2064, "");
+                foreach (var o in Members(p).Where(o => o.Session != null)) o.Push(2064, "0");   // PUSH_STATE_BROADCAST: action code 0 (not the daily report): the hub refetches the state
                 return RpcTable.Ok("ok");
             });
             // ---- G34 construction
