@@ -234,13 +234,14 @@ public class CityRunFixture : IDisposable
             "click City/Scene/Buildings/33/Root/Model\nuntil " + D + "_D_Warehouse\nfind Lv.1 能源仓库\nclick " + D + "_D_Warehouse/__BtnClose\nwait 10\n" +
             "click City/Scene/Ground/Ground_res_fr/Child0\nwait 5s\n" +
             "click City/Scene/Buildings/10/Root/Model\nuntil " + D + "_D_CommandCenter/Btn_Tab2\nclick " + D + "_D_CommandCenter/Btn_Tab2\nwait 10\n" +
-            "click " + D + "_D_CommandCenter/Tab_2/Tax/BtnCollect\nwait 30\nfind 可征收次数\nfind 21,000\n" +
+            "click " + D + "_D_CommandCenter/Tab_2/Tax/BtnCollect\nuntil 21,000\nuntil \"可征收次数: 2/12\"\nfind 可征收次数\nfind 21,000\n" +
             "click " + D + "_D_CommandCenter/Tab_2/Banner/ButtonStart\nuntil " + D + "_D_BuffBot\nfind 征收机器人\nclick " + D + "_D_BuffBot/Main_01/02/Button_01\nwait 30\n" +
             "@state\n", _ =>
             {
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("city_a");
+                    PlayerRun.Until(Run.Server.World, () => J.L(J.Find(p["talents"], "talent", 1), "end_ts") > J.Now);   // the robot's reply may still be on its way
                     Lands = p["lands"]; Talents = p["talents"]; Tax = p["tax"];
                 }
             });
@@ -316,11 +317,11 @@ public class BuildRunFixture : IDisposable
         const string D = "Dialogs/", CC = "Dialogs/_D_CommandCenter/", Bar = "City/UI/BuildingUI/BuildingUI_10/ProgressBar/Icon/SpeedUp/SpeedUpBtn";
         string upgradeHq = "click City/Scene/Buildings/10/Root/Model\nuntil " + CC + "BuildingTab(Clone)/BuildingInfo/Btn_Upgrade\n" +
             "click " + CC + "BuildingTab(Clone)/BuildingInfo/Btn_Upgrade\nuntil 建造中\nfind 建造中\nclick " + CC + "__BtnClose\nwait 10\n";
-        string upgradeMine = "click City/Scene/Buildings/101/Root/Model\nuntil " + D + "_D_Top_Building\nclick " + D + "_D_Top_Building/BuildingInfo/Btn_Upgrade\nwait 30\n";
+        string upgradeMine = "click City/Scene/Buildings/101/Root/Model\nuntil " + D + "_D_Top_Building\nclick " + D + "_D_Top_Building/BuildingInfo/Btn_Upgrade\nuntil " + D + "_D_BuyProp/_itemList0/Button\n";
         Output = Run.Run(string.Format(PlayerRun.NewAccount, "city_b") +
             upgradeHq +
-            upgradeMine + "find 商用建造队列\nclick " + D + "_D_BuyProp/_itemList0/Button\nwait 30\nfind 商用建造队\n" +
-            "click " + D + "_D_BuyProp/__BtnClose\nwait 5\nclick " + D + "_D_Top_Building/BuildingInfo/Btn_Upgrade\nwait 30\nfind 开始升级\n" +
+            upgradeMine + "find 商用建造队列\nclick " + D + "_D_BuyProp/_itemList0/Button\nuntil 增加1天\nfind 商用建造队\n" +
+            "click " + D + "_D_BuyProp/__BtnClose\nwait 5\nclick " + D + "_D_Top_Building/BuildingInfo/Btn_Upgrade\nuntil 开始升级\n" +
             "click " + D + "_D_Top_Building/__BtnClose\nwait 10\n" +
             "until " + Bar + "\nclick " + Bar + "\nuntil 免费加速\nfind 免费加速\nwait 90\n" +   // the hint is gone (2 s)
             upgradeHq +
@@ -332,6 +333,7 @@ public class BuildRunFixture : IDisposable
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("city_b");
+                    PlayerRun.Until(Run.Server.World, () => Jobs.BuildingLv(p, 10) == 3);
                     HqLevel = Jobs.BuildingLv(p, 10); Gold = J.I(p.Info, "ugold"); Items13001 = p.ItemCount(13001);
                     Team2 = J.Find(p["building_teams"], "team_id", 2);
                 }

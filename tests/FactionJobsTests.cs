@@ -231,27 +231,28 @@ public class FactionHubFixture : IDisposable
         const string D = FactionRun.D, M = FactionRun.M;
         Run = FactionRun.Start("fac_a", p => p.Info["uchief"] = 1);
         Output = Run.Run(FactionRun.Login("fac_a") +
-            "click " + M + "Button_State\nuntil " + D + "_D_Country/Notice/TextDesc\nwait 10\nshow\n" +
+            "click " + M + "Button_State\nuntil " + D + "_D_Country/Notice/TextDesc\nuntil 我的排名：\nuntil [总司令]\nshow\n" +
             "click " + D + "_D_Country/Notice/Button\nuntil " + D + "_D_ChangeNotice/Button/Btn_send\n" +
             "type " + D + "_D_ChangeNotice/InputField \nclick " + D + "_D_ChangeNotice/Button/Btn_send\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
-            "type " + D + "_D_ChangeNotice/InputField 周五集结进攻\nclick " + D + "_D_ChangeNotice/Button/Btn_send\nwait 30\nfind 周五集结\n" +
+            "type " + D + "_D_ChangeNotice/InputField 周五集结进攻\nclick " + D + "_D_ChangeNotice/Button/Btn_send\nuntil 公告已成功修改\nfind 周五集结\n" +
             "click " + D + "_D_Country/Button/BtnBuild\nuntil " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\n" +
-            "click " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+100\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+120\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 个人功勋x15\n" +
+            "click " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+100\nfind 帝国经验+100\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+120\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 个人功勋x15\n" +
             "show\nclick " + D + "_D_Top_CountryBuild/__BtnClose\n" +
             "click " + D + "_D_Country/Button/BtnStateMission\nuntil 完成5次势力建设\n" +
-            "wait 45\nclick " + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\nwait 2s\nuntil 资源已存入势力仓库\nwait 10\nfind /100000\n" +
-            "click " + D + "_D_StateMission/Tab_01/Banner/Button\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nwait 30\nfind /100000\nclick " + D + "_D_StateMission/__BtnClose\n" +
-            "click " + D + "_D_Country/Button/BtnRankList\nuntil " + D + "_D_Top_Country_Rank/UserInfo3/Count\nwait 5\nfind 当前\nclick " + D + "_D_Top_Country_Rank/__BtnClose\n" +
-            "click " + D + "_D_Country/Button/BtnOffice\nuntil " + D + "_D_Top_Country_Official/Tab_01/TextStep\nwait 5\nshow\nclick " + D + "_D_Top_Country_Official/__BtnClose\n" +
-            "click " + D + "_D_Country/UserInf/Button\nuntil " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nclick " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nwait 30\nfind 军衔\nclick " + D + "_Dialog_MilitaryRank/__BtnClose\n" +
-            "click " + D + "_D_Country/Button/BtnPlanets\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/TextName\nwait 10\nfind 所属\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nclick " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nwait 10\nshow\nclick " + D + "_D_Top_BeNpcPlanetLord/_btnBelord\nwait 20\nfind 领主\nclick " + D + "_D_StatePlanets/__BtnClose\nclick " + D + "_D_Country/__BtnClose\n" +
-            "click Loading/QuickButtonSwitch/_QuickButtons/List/SlxfButton\nuntil " + D + "_D_ForcePioneer/Main/Text_time\n" +
+            "wait 45\nclick " + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\nwait 2s\nuntil 资源已存入势力仓库\nuntil 5000/100000\nfind /100000\n" +
+            "click " + D + "_D_StateMission/Tab_01/Banner/Button\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil =0/100000\nfind /100000\nclick " + D + "_D_StateMission/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnRankList\nuntil " + D + "_D_Top_Country_Rank/UserInfo3/Count\nuntil \"当前次数: 3次\"\nfind 当前\nclick " + D + "_D_Top_Country_Rank/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnOffice\nuntil " + D + "_D_Top_Country_Official/Tab_01/TextStep\nuntil \"" + D + "_D_Top_Country_Official/Tab_01/Scroll View/Viewport/Content/Item(Clone)[2]/Count\"\nshow\nclick " + D + "_D_Top_Country_Official/__BtnClose\n" +
+            "click " + D + "_D_Country/UserInf/Button\nuntil " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nclick " + D + "_Dialog_MilitaryRank/ScaleRoot/Button\nuntil 恭喜指挥官提升\nfind 军衔\nclick " + D + "_Dialog_MilitaryRank/__BtnClose\n" +
+            "click " + D + "_D_Country/Button/BtnPlanets\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/TextName\nwait 10\nfind 所属\nuntil " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nclick " + D + "_D_StatePlanets/Content/List_01(Clone)/Btn_BeLord\nuntil 领主候选人\nshow\nclick " + D + "_D_Top_BeNpcPlanetLord/_btnBelord\nuntil AlertRoot/AlertYesNo(Clone)\nfind 领主\nclick " + D + "_D_StatePlanets/__BtnClose\nclick " + D + "_D_Country/__BtnClose\n" +
+            "click Loading/QuickButtonSwitch/_QuickButtons/List/SlxfButton\nuntil " + D + "_D_ForcePioneer/Main/ScrollRect2/Viewport/Content/Item/GetBtn\n" +
             "click " + D + "_D_ForcePioneer/Main/ScrollRect2/Viewport/Content/Item/GetBtn\nwait 30\nshow\n" +
             "@state\n", _ =>
             {
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("fac_a");
+                    PlayerRun.Until(Run.Server.World, () => J.I(J.Find(p["slxf_week"], "tid", 2), "get_reward") == 1);   // the reward's reply may be on its way
                     Player = J.Parse(p.Info.ToJson()); Store = J.Parse(p["state_store"].ToJson()); Faction = J.Parse(Jobs_Faction.Faction(p).ToJson());
                     Daily = J.Parse(p["daily_action"].ToJson()); Slxf = J.Parse(p["slxf_week"].ToJson());
                 }
@@ -282,7 +283,7 @@ public class FactionHubPlayerTests : IClassFixture<FactionHubFixture>
     [Fact]
     public void G34_each_construction_takes_its_row_cost_and_gives_exp_and_honour()
     {
-        Has("MessageRoot/HintWithBg(Clone)[5]/Text \"帝国经验+100\"");
+        Assert.Matches(@"MessageRoot/HintWithBg\(Clone\)(\[\d+\])?/Text  ""帝国经验\+100""", _f.Output);
         Has("_D_Top_CountryBuild/Main_01/Btn/Text/Left \"8\"");
         Has("_D_Top_CountryBuild/Main_01/Icon/Exp \"340\"");   // 100 + 120 + 120
         Has("A01/Ms/Prize \"<Color=#FFCC00FF>帝国经验x150</Color> <Color=#00CCFFFF>个人功勋x15</Color>\"");   // the 4th build's row
@@ -355,14 +356,14 @@ public class StarMeetingFixture : IDisposable
             "click City/Scene/Buildings/26/Root/Model\nuntil " + D + "_D_StarMeeting/Tab2/Button_03\n" +
             "click " + D + "_D_StarMeeting/Tab2/Button_03\nuntil 请开启舰位任务\nclick \"" + T + "\"\nuntil 本势力击杀\nwait 5\n" +
             "@kill\n" +
-            "until 让我们进行下一步试炼\nclick \"" + T + "\"\nuntil 激活舰位\nwait 5\nfind 指挥官等级\nclick \"" + T + "\"\nwait 30\nfind 已激活\nclick " + D + "_D_ThroneHall/__BtnClose\n" +
+            "until 让我们进行下一步试炼\nclick \"" + T + "\"\nuntil 激活舰位\nwait 5\nfind 指挥官等级\nclick \"" + T + "\"\nuntil =已激活\nfind 已激活\nclick " + D + "_D_ThroneHall/__BtnClose\n" +
             "click " + D + "_D_StarMeeting/Tab2/Button_02\nuntil 王座统帅2级解锁\nclick " + D + "_D_DefenseCenter/Main/Viewport/Content/List_1/Free\n" +
             "until 总兵力\nfind 总兵力\n" +
             "click " + D + "_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 成功上阵\nwait 10\nshow\n" +
             "@hurt\n" +
             "click " + D + "_D_DefenseCenter/__BtnClose\nclick " + D + "_D_StarMeeting/Tab2/Button_02\nuntil 正在补兵\nclick " + D + "_D_DefenseCenter/Main/Viewport/Content/List_1/Busy/Btn_addsoldier\nwait 5\n" +
             "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 400/400\nclick " + D + "_D_DefenseCenter/__BtnClose\n" +
-            "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 10\nshow\n" +
+            "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nuntil 更换部署战舰\nshow\n" +
             "@state\n", cmd =>
             {
                 lock (Run.Server.World.Lock)

@@ -247,7 +247,7 @@ public class EventsRunFixture : IDisposable
     {
         A = RunA.Run(string.Format(PlayerRun.NewAccount, "events_a") +
             "@knocked\n" +   // an enemy took the base: compensation waits and push 2045 tells the client
-            "until 基地重建\nshow\nclick " + D + "_D_BaseRebuild/content/Button\nwait 60\nfind 2,000\n" +
+            "until 基地重建\nshow\nclick " + D + "_D_BaseRebuild/content/Button\nuntil MessageRoot/HintReward(Clone)\nfind 2,000\n" +
             // G61 the ship factory's mall, daily tab
             "click City/Scene/Buildings/7/Root/Model\nuntil " + D + "_D_Mall/Btn_Menu3\nclick " + D + "_D_Mall/Btn_Menu3\nuntil \"今日剩余次数: 1\"\n" +
             "click " + D + "_D_Mall/MallDetail/_Mall_003/BtnGet\nuntil \"今日剩余次数: 0\"\nshow\nclick " + D + "_D_Mall/__BtnClose\nwait 10\n" +
@@ -286,7 +286,7 @@ public class EventsRunFixture : IDisposable
             "click " + D + "_D_Activity/__BtnClose\nwait 10\n" +
             // G59 rankings: galaxy tab, a commander; G65 the ranking's help, paged back
             "click " + More + "Button_Rank\nuntil " + D + "_D_Rank/Tab_01/ScrollView_1/Viewport/Content/Item/Busy\nclick " + D + "_D_Rank/Btn_Tab2\nuntil " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nshow\n" +
-            "click " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nuntil " + D + "_D_CheckPlayerInfo/GameObject/Text/_txtName\nshow\nclick " + D + "_D_CheckPlayerInfo/__BtnClose\nwait 10\n" +
+            "click " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nuntil " + D + "_D_CheckPlayerInfo/GameObject/Text/_txtName\nuntil 战力:\nshow\nclick " + D + "_D_CheckPlayerInfo/__BtnClose\nwait 10\n" +
             "click " + D + "_D_Rank/__BtnHelp\nuntil " + D + "_D_Top_HelpDesc/introduce/Title\nshow\nclick " + D + "_D_Top_HelpDesc/introduce/ButtonLeft\nwait 5\nshow\n" +
             "@paid\nuntil 星空商人礼包\nshow\nclick " + D + "_D_OnGiftBag/Main_01/Button\nwait 30\n" +
             "@state\n", at =>
@@ -319,9 +319,18 @@ public class EventsRunFixture : IDisposable
             "click Dialogs/_D_NoviceBoot/Btn_Next\nuntil 祝你旗开得胜\nclick Dialogs/_D_NoviceBoot/Btn_Next\nwait 30\nshow\n" +
             "click World/WorldWithoutCamera/pfb_WorldMainMenu/_btnWorldMap\nuntil 天狼星\nclick " + Map + "_btn_ShowPlayer\nwait 100\nshow\n" +
             "click " + Map + "_btn_UniverseUnlock\nwait 10\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick " + Map + "_btn_Help\nuntil " + D + "_D_Top_HelpDesc/introduce/Title\nshow\n" +
+            // map step 50 (push 2035) opens the universe: its sector picker, sector 7 picked and entered with a second tap
+            "@step\nclick " + D + "_D_Top_HelpDesc/__BtnClose\nclick " + Map + "_btn_Close\nuntil World/WorldWithoutCamera/pfb_WorldMainMenu/_btnWorldMap\nwait 30\n" +
+            "click World/WorldWithoutCamera/pfb_WorldMainMenu/_btnWorldMap\nuntil " + Map + "_btn_Universe\nclick " + Map + "_btn_Universe\nuntil " + D + "_D_Galaxy/_galaxyRoot/Area7\nshow\n" +
+            "click " + D + "_D_Galaxy/_galaxyRoot/Area7\nfind 7星区\nclick " + D + "_D_Galaxy/_galaxyRoot/Area7\nwait 30\nshow\n" +
             "@state\n", at =>
             {
-                lock (RunC.Server.World.Lock) if (at == "lv") P(RunC, "events_c").Info["ulevel"] = 6;   // icon 32 (the battle guide) opens at level 6
+                lock (RunC.Server.World.Lock)
+                {
+                    if (at == "lv") P(RunC, "events_c").Info["ulevel"] = 6;   // icon 32 (the battle guide) opens at level 6
+                    if (at == "step") Kit.Sec(P(RunC, "events_c"), "map", () => J.Obj())["step"] = 50;
+                }
+                if (at == "step") RunC.Server.Push(P(RunC, "events_c").Uid, 2035, "50");
             });
     }
 
@@ -416,6 +425,14 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
         Assert.Contains("Galaxy/Star_map/_btn_UnShowPlayer [Button]", _f.C);   // other players shown
         Assert.Contains("[alert] AlertRoot/AlertOK(Clone): 攻占6星区后开启宇宙!", _f.C);
         Assert.Contains("_D_Top_HelpDesc/introduce/Title \"星图\"", _f.C);
+        // step 50: the universe's sector picker opens on the own sector; a tap picks sector 7, a second tap enters it
+        Assert.Contains("Dialogs/_D_Galaxy/_txtGalaxy \"6星区\"", _f.C);
+        Assert.Contains("Dialogs/_D_Galaxy/_galaxyRoot/Area24 [Button]", _f.C);
+        Assert.Contains("Dialogs/_D_Galaxy/_tagTxtLeft  \"7星区\"", _f.C);
+        var last = _f.C.Substring(_f.C.LastIndexOf("[screen] frame", StringComparison.Ordinal));
+        Assert.Contains("Galaxy/Star_map/Text_Galaxy \"7星区\"", last);
+        Assert.DoesNotContain("Dialogs/_D_Galaxy", last);
+        Assert.DoesNotContain("click failed", _f.C);
     }
 
     [Fact]

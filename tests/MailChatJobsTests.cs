@@ -233,7 +233,11 @@ public class MailChatRunFixture : IDisposable
                 lock (w.Lock)
                 {
                     if (at == "friend says hello") Kit.Chat(friend, 0, "你好，指挥官", null);
-                    else if (at == "friend says again") Kit.Chat(friend, 0, "还在吗？", null);
+                    else if (at == "friend says again")
+                    {
+                        PlayerRun.Until(w, () => Kit.Blocks(me, friend.Uid));   // the block has reached the server
+                        Kit.Chat(friend, 0, "还在吗？", null);
+                    }
                     else
                     {
                         Me = J.Parse(me.Info.ToJson()); FriendMails = J.Parse(friend["mails"].ToJson()); Blocks = J.Parse(me["blocks"].ToJson());

@@ -136,6 +136,17 @@ public sealed class PlayerRun : IDisposable
         }
     }
 
+    /// <summary>In a script's '@' action, holding the world's lock: lets the server work until done() holds (at most 30 s).</summary>
+    public static void Until(World w, Func<bool> done)
+    {
+        for (var end = DateTime.UtcNow.AddSeconds(30); !done() && DateTime.UtcNow < end; )
+        {
+            Monitor.Exit(w.Lock);
+            Thread.Sleep(20);
+            Monitor.Enter(w.Lock);
+        }
+    }
+
     public void Dispose()
     {
         Server.Dispose();

@@ -259,7 +259,11 @@ public class ProductionRunFixture : IDisposable
                 {
                     var p = Run.Server.World.ByAccount("produce_a");
                     if (at == "soldiers") { Soldiers = J.Parse(p["soldiers"].ToJson()); Extra = J.Parse(p["produce_extra"].ToJson()); }
-                    else { Teams = J.Parse(p["produce_teams"].ToJson()); Techs = J.Parse(p["techs"].ToJson()); Items = J.Parse(p["items"].ToJson()); Res = J.Parse(p.Res.ToJson()); }
+                    else
+                    {
+                        PlayerRun.Until(Run.Server.World, () => !J.Items(p["produce_teams"]["28"]).Any());   // the harvest's reply may be on its way
+                        Teams = J.Parse(p["produce_teams"].ToJson()); Techs = J.Parse(p["techs"].ToJson()); Items = J.Parse(p["items"].ToJson()); Res = J.Parse(p.Res.ToJson());
+                    }
                 }
             });
     }

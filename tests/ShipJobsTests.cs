@@ -315,7 +315,7 @@ public class ShipRunFixture : IDisposable
             "click " + Air + "Button/01\nuntil Dialogs/_D_ShipUpgrade/Main/Main/Exp01/Button\nclick Dialogs/_D_ShipUpgrade/Main/Main/Exp01/Button\n" +
             "until 战舰升级成功\nwait 10\nfind Lv.2\nfind 3000\nclick Dialogs/_D_ShipUpgrade/__BtnClose\nwait 30\n" +
             "click " + Air + "Equip/Equip01/03\nuntil \"Dialogs/_D_Top_Airship_Equip/ScaleRoot/Main_02/Scroll View/Viewport/Content/Item/Button\"\n" +
-            "click Dialogs/_D_Top_Airship_Equip/ScaleRoot/Main_02/Scroll View/Viewport/Content/Item/Button\nwait 30\nfind 秒伤\n" +
+            "click Dialogs/_D_Top_Airship_Equip/ScaleRoot/Main_02/Scroll View/Viewport/Content/Item/Button\nuntil \"秒伤 +10\"\nfind 秒伤\n" +
             "click " + Air + "Equip/Equip01/03\nuntil Dialogs/_D_Top_Airship_Equip/ScaleRoot/Main_01/Button\nfind 中级火炮\n" +
             "click Dialogs/_D_Top_Airship_Equip/ScaleRoot/Main_01/Button\nwait 60\nclick Dialogs/_D_Top_Airship_Equip/__BtnClose\nwait 30\n" +
             "click " + Air + "Button/03\nuntil \"Dialogs/_D_Top_TechClone/Main/Scroll View/Viewport/Content/Item/Button\"\nfind 火控克隆\n" +
@@ -341,14 +341,14 @@ public class ShipRunFixture : IDisposable
             "find 波导不足\nclick Dialogs/_D_JumpConfirm/Inf_04/Button\nuntil \"Dialogs/_D_RadarShop/Tab_02/Scroll View/Viewport/Content/Item/Button\"\nfind 波导x10\n" +
             "click \"Dialogs/_D_RadarShop/Tab_02/Scroll View/Viewport/Content/Item/Button\"\nuntil " + YesNo + "BtnYes\nclick " + YesNo + "BtnYes\nwait 30\n" +
             "click Dialogs/_D_RadarShop/Btn_Tap/Btn_Tab1\nwait 30\nclick Dialogs/_D_RadarShop/Tab_01/Banner_02/Button\nuntil " + YesNo + "BtnYes\nfind 氪晶刷新\n" +
-            "click " + YesNo + "BtnYes\nwait 30\nfind 剩余刷新次数\nfind /100\nclick Dialogs/_D_RadarShop/__BtnClose\nclick Dialogs/_D_Radar/__BtnClose\nwait 30\n" +
+            "click " + YesNo + "BtnYes\nuntil 剩余刷新次数：4\nuntil 20/100\nfind 剩余刷新次数\nfind /100\nclick Dialogs/_D_RadarShop/__BtnClose\nclick Dialogs/_D_Radar/__BtnClose\nwait 30\n" +
             // G14
             "click " + Menu + "Button_Bag\nuntil Dialogs/_D_Bag/Btn_Tap/Btn_02\nclick Dialogs/_D_Bag/Btn_Tap/Btn_02\nuntil " + Bag + "Btn_use\nfind /20\n" +
             "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nfind 零件解锁\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
             "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Bag/__BtnClose\nwait 30\n" +
             // G12: refill (20 soldiers in the barracks), refill again with none left, auto refill on, swap 导弹舰 in (keep the equipment)
-            "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nwait 30\nfind /24\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nwait 5\nfind /24\n" +
+            "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nuntil 50/240\nfind /24\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nuntil 70/240\nfind /24\n" +
             "click " + Fl + "Btn_addsoldier\nuntil Dialogs/_D_JumpConfirm/Inf_01/Text\nfind 士兵不足\nclick Dialogs/_D_JumpConfirm/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Fleet/AutoRepair/Btn_enable\nuntil Dialogs/_D_Fleet/AutoRepair/Btn_disenable\n" +
             "click " + Fl + "Btn_exchange\nuntil \"Dialogs/_D_Top_ChangeFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\"\nfind 导弹舰\n" +
@@ -359,6 +359,7 @@ public class ShipRunFixture : IDisposable
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("ships_a");
+                    PlayerRun.Until(Run.Server.World, () => J.I(J.Find(p["ships"], "ship_id", 102001), "team_id") == 1);   // the exchange's reply may be on its way
                     Guards = J.Parse(p["shipyard_monsts"].ToJson()); Ships = J.Parse(p["ships"].ToJson()); Equips = J.Parse(p["ship_equips"].ToJson());
                     Radars = J.Parse(p["radars"].ToJson()); Items = J.Parse(p["items"].ToJson()); Info = J.Parse(p.Info.ToJson()); RadarShop = J.Parse(p["radar_shop"].ToJson());
                 }

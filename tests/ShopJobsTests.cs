@@ -272,6 +272,19 @@ public class ShopJobsTests
         foreach (var id in new[] { 20071, 20091, 20092, 20093, 20094, 20095, 20096 })
             Assert.Equal(J.I(_world.Rules["payments"][id.ToString()], "intimacy"), (int)Kit.N(Kit.Row("cfg_payment", "id", id), "intimacy"));
     }
+
+    [Fact]
+    public void Stamina_buys_start_again_at_the_price_of_the_first_on_a_new_day()
+    {
+        _p.Info["ugold"] = 100000;
+        for (int i = 0; i < 6; i++) Call("buyUserTili");
+        Assert.Equal(2, Code(Call("buyUserTili")));                  // the day's 6 are used
+        _p["daily_action"]["day_ts"] = Kit.DayStart(J.Now, _world) - 86400L;   // the buys were made yesterday
+        Assert.Equal(0, J.I(Call("getPlayerInfo")[1], "u_tili_buy_count"));
+        var r = Call("buyUserTili");
+        Assert.Equal(50, J.I(r[1], "gold"));
+        Assert.Equal(1, J.I(r[1], "u_tili_buy_count"));
+    }
 }
 
 // Issue 8 through the player: each job from the city, as a player reaches it (the server in-process, the player a child process).
@@ -416,10 +429,10 @@ public class ShopJobsPlayerTests
     {
         using var run = new PlayerRun();
         var output = run.Run(NewAccount("lv24") + Bag +
-            "click " + BagSlot + "List_01/Type1/item0/Prop\nuntil Dialogs/_D_BagUseItem/Main/Button/Btn_use\n" +
+            "click " + BagSlot + "List_01/Type1/item0/Prop\nuntil Dialogs/_D_BagUseItem/Main/Button/Btn_use\nfind 指挥官经验卡\n" +
             "type " + UseInput + " 3\nclick Dialogs/_D_BagUseItem/Main/Button/Btn_use\nuntil Dialogs/_D_NewFeature/bg/Main/Button\nshow\n" +
             "click Dialogs/_D_NewFeature/bg/Main/Button\nwait 30\nshow");
-        Assert.Contains("Dialogs/_D_BagUseItem/Main/Text_name \"指挥官经验卡\"", output);
+        Assert.Contains("Dialogs/_D_BagUseItem/Main/Text_name  \"指挥官经验卡\"", output);   // the use dialog closes on the reply
         Assert.Contains("Dialogs/_D_CommanderLvUp/content/TextLv \"指挥官Lv.6\"", output);
         Assert.Contains("Content/Item/TextName \"二号兵营\"", output);
         Assert.Contains("Content/Item[1]/TextDesc \"解锁条件：指挥官 Lv.6\\n 研究中心 Lv.2\"", output);
@@ -429,5 +442,45 @@ public class ShopJobsPlayerTests
         var p = Player(run, "lv24");
         Assert.Equal(6, J.I(p.Info, "ulevel"));
         Assert.Equal(500, J.I(p.Info, "uexp"));
+    }
+
+    [Fact] // G22: a base war short of stamina offers the stamina buy: too few crystals open the recharge panel; after the daily crystals the buy and the attack go
+    public void G22_StaminaShortBaseWarBuysStamina()
+    {
+        using var run = new PlayerRun();
+        lock (run.Server.World.Lock)
+        {
+            var me = run.Server.World.Login("tili22", "pw", out _);   // made before it logs in: a level 30 commander out of stamina, 40 crystals
+            me.IsNew = false;
+            foreach (var (k, v) in new[] { ("ulevel", 30), ("u_tili", 0), ("ugold", 40) }) me.Info[k] = v;
+        }
+        const string Star = "Dialogs/_D_Top_Star/", War = "Dialogs/_D_FleetAction_war/", Jump = "Dialogs/_D_JumpConfirm/";
+        const string Attack = "click " + Star + "_PlnDlg_Enemy/_btnAtk\nuntil " + War + "_btnAction\nfind 消耗行动力 x20\nclick " + War + "_battleTypeMod/_typeItem2/_button\nclick " + War + "_btnAction\n" +
+            "until " + Jump + "Inf_02/Text\nfind 今日还可购买\nclick \"" + Jump + "Inf_02/Buttons/Scroll View/Viewport/Content/ButtonBuy\"\n";
+        var output = run.Run(string.Format(WorldSetup.Login, "tili22") + WorldScript.Enter + WorldScript.Tap(162, 158, "Rigel") + Attack +
+            "until " + Jump + "Inf_04/Text\nfind 氪晶不足\nclick " + Jump + "__BtnClose\nclick " + War + "__BtnClose\nwait 5\n" +
+            // the day's sign-in reward in the ship factory's mall: +20 crystals
+            "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonBase\n" + PlayerRun.CityReached + "wait 30\n" +
+            "click City/Scene/Buildings/7/Root/Model\nuntil Dialogs/_D_Mall/Btn_Menu3\nclick Dialogs/_D_Mall/Btn_Menu3\nuntil \"今日剩余次数: 1\"\n" +
+            "click Dialogs/_D_Mall/MallDetail/_Mall_003/BtnGet\nuntil \"今日剩余次数: 0\"\nclick Dialogs/_D_Mall/__BtnClose\nwait 10\n" +
+            WorldScript.Enter + WorldScript.Tap(162, 158, "Rigel") + Attack + "until 行动力+100\nfind 行动力+100\nwait 30\nclick " + War + "_btnAction\n@sent\n" +
+            "click " + WorldScript.W + "FleetAction\nuntil " + WorldScript.Fleet0 + "Text_Battle\nwait 60\nshow\n",
+            _ => { lock (run.Server.World.Lock) WorldRunB.Until(run.Server.World, () => J.Items(J.F(Player(run, "tili22").D, "fleets")).Any()); });
+        Assert.Contains(Jump + "Inf_02/Text  \"指挥官，今日还可购买10/10次行动力\n是否<Color=#ffcc00ff>花费50氪晶</Color>", output);
+        Assert.Contains(Jump + "Inf_04/Text  \"指挥官，您的氪晶不足!\n是否前往充值\"", output);       // 40 < 50: nothing bought
+        Assert.Contains("MessageRoot/HintWithBg(Clone)/Text  \"购买成功，行动力+100\"", output);
+        Assert.Contains(War + "_battleTypeMod/_typeItem2/_txtCost  \"消耗行动力 x20\"", output);
+        var last = output.Substring(output.LastIndexOf("[screen] frame", StringComparison.Ordinal));
+        Assert.DoesNotContain(War, last);                                                  // the attack went: the dialog closed, the march is listed
+        Assert.Contains(WorldScript.Fleet0 + "Text_Battle \"<color=#FF0000>星球战</color>\"", last);
+        var p = Player(run, "tili22");
+        lock (run.Server.World.Lock)
+        {
+            Assert.Equal(40 + 20 - 50, J.I(p.Info, "ugold"));
+            Assert.Equal(100 - 20, J.I(p.Info, "u_tili"));                               // bought 100, the expedition took 20
+            Assert.Equal(1, J.I(p.Info, "u_tili_buy_count"));
+            Assert.Equal(100, J.I(p.Info, "u_tili_buy_need_gold"));
+            Assert.Contains(J.Items(J.F(p.D, "fleets")), f => J.I(f, "b_type") == 98);   // the base war on Rigel
+        }
     }
 }

@@ -13,8 +13,8 @@ static class WorldScript
     public const string Fleet0 = W + "FleetManager/Content_Fleet/_fleetItem0(Clone)/", Yes = "AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes";
     public const string Enter = "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonWorld\nuntil " + W + "_inputX\nwait 60\n";
     public static string Jump(int x, int y) => $"type {W}_inputX {x}\ntype {W}_inputY {y}\nclick {W}_btnJump\nwait 60\n";
-    // a finger on the middle of the screen: the view's centre is the cell jumped to
-    public static string Tap(int x, int y) => Jump(x, y) + "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
+    // a finger on the middle of the screen: the view's centre is the cell jumped to (once the map shows the unit named there)
+    public static string Tap(int x, int y, string unit = null) => Jump(x, y) + (unit == null ? "" : "until " + unit + "\n") + "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
 }
 
 public sealed class WorldRunA : IDisposable
@@ -38,12 +38,12 @@ public sealed class WorldRunA : IDisposable
             WorldScript.Jump(250, 250) +
             // G45: the pages by planet
             WorldScript.Tap(150, 155) + $"find 我的官职\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(144, 155) + $"find Orion\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(162, 158) + $"find Rigel\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(140, 140) + $"until 天体防御值 600\nfind 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(165, 165) + $"find 织女星\nfind 联邦\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(144, 155, "Orion") + $"find Orion\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(162, 158, "Rigel") + $"find Rigel\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"until 天体防御值 600\nfind 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(165, 165, "织女星") + $"find 织女星\nfind 联邦\nclick {Star}__BtnClose\n" +
             // G51 + G46 + G56: the pirate button finds the Lv 1 pirate; attack it; the drop
-            WorldScript.Tap(145, 160) + $"click {Star}_PlnDlg_pirate/_btnAtk\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(145, 160, "海盗") + $"click {Star}_PlnDlg_pirate/_btnAtk\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick {Star}__BtnClose\n" +
             $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
             "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
@@ -162,13 +162,13 @@ public sealed class WorldRunB : IDisposable
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, Y = WorldScript.Yes;
         Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
-            WorldScript.Tap(149, 156) + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
+            WorldScript.Tap(149, 156, "金属矿田") + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
             "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 600\nfind 金属\n@farm1\n" +
-            WorldScript.Tap(150, 154) + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
+            WorldScript.Tap(150, 154, "时空裂隙") + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
             "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil 建造加速10分钟 600\n@farm2\n" +
             // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
             "@slow\n" +
-            WorldScript.Tap(162, 158) + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 600\n" +
+            WorldScript.Tap(162, 158, "Rigel") + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 600\n" +
             "@spied\nfocus\nwait 30\nfind 对<Color\nclick Dialogs/_D_Top_Email/__BtnClose\nclick Dialogs/_D_Top_Star/__BtnClose\nwait 5\nfind 进攻我的基地\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
             WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
@@ -196,19 +196,11 @@ public sealed class WorldRunB : IDisposable
             });
     }
 
-    /// <summary>Waits (at most 5 s) until the started farm's production time has passed on the server.</summary>
+    /// <summary>Waits (at most 30 s) until the started farm's production time has passed on the server.</summary>
     static void Ripe(World w, PlayerState p) => Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
 
-    /// <summary>Lets the server work (the world lock released) until done() or 5 s.</summary>
-    public static void Until(World w, Func<bool> done)
-    {
-        for (int i = 0; i < 50 && !done(); i++)
-        {
-            System.Threading.Monitor.Exit(w.Lock);
-            System.Threading.Thread.Sleep(100);
-            System.Threading.Monitor.Enter(w.Lock);
-        }
-    }
+    /// <summary>Lets the server work (the world lock released) until done() or 30 s.</summary>
+    public static void Until(World w, Func<bool> done) => PlayerRun.Until(w, done);
 
     public void Dispose() { Run.Dispose(); }
 }
@@ -276,19 +268,19 @@ public sealed class WorldRunC : IDisposable
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, F = WorldScript.Fleet0, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
         Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
-            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
             $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
-            WorldScript.Tap(140, 140) + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 600\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
-            WorldScript.Tap(140, 140) + $"until {Star}_PlnDlg_Npc_friend/_btnRepair 600\nfind 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 600\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"until {Star}_PlnDlg_Npc_friend/_btnRepair 600\nfind 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
             // G52: a cell with no foothold of the faction beside it is refused; one beside the faction's cell is attacked
-            WorldScript.Tap(252, 251) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(241, 240) + $"click {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
+            WorldScript.Tap(252, 251) + $"until {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nclick {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(241, 240) + $"until {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nclick {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
             // G47: the march to the cell: speed it up (buy 11003), locate it, recall it (buy 11005)
             $"focus\nwait 5\nclick {W}FleetAction\nuntil {F}Button_SpeedUp\n@gold0\n" +
             $"click {F}Button_SpeedUp\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@sped\n" +
             $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nfocus\nwait 5\nshow\nclick {F}Button_Location\nwait 60\nfind _inputX\nshow\n" +
             // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
-            WorldScript.Tap(165, 165) + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle\nwait 20\n@war\nshow\n" +
+            WorldScript.Tap(165, 165, "织女星") + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle\nwait 20\n@war\nshow\n" +
             $"click {D}_D_JoinBattle/__BtnClose\nfocus\nclick {W}PlanetWar\nwait 20\nshow\n",
             at =>
             {

@@ -716,3 +716,6 @@ INSERT INTO cfg_radar_shop ("id", "place", "sell_item", "cost_item", "shop_level
 INSERT INTO cfg_radar_shop ("id", "place", "sell_item", "cost_item", "shop_level_limit") VALUES (3, 1, '50001|10', '10|20', 1);
 INSERT INTO cfg_radar_shop ("id", "place", "sell_item", "cost_item", "shop_level_limit") VALUES (4, 3, '50002|10', '10|30', 1);
 INSERT INTO cfg_radar_shop ("id", "place", "sell_item", "cost_item", "shop_level_limit") VALUES (5, 4, '300|3', '50001|60', 2);
+-- G22 a base war needs commander level 30 (its stamina buys a day); item 10034 pays a base war instead of 5 stamina each
+INSERT INTO cfg_lv_role ("role_lv", "role_exp", "desc", "remind", "reward", "tili_buy") VALUES (30, 90000, '', 0, '', 10);
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (10034, '战令', '发起基地战时代替行动力，每枚抵5点行动力', '', 1, 1, 0, 2, 109, 1, '10034', '10034', '10034');

@@ -65,12 +65,13 @@ public static class DialogManager
         }
         GameObject go = UnityEngine.Object.Instantiate(prefab, Root, false);
         go.name = name;
-        go.SetActive(false);
+        // made active, as the prefab is saved: Awake and OnCreate see the dialog's objects (e.g. buttons collected from its children); hidden until shown
         T dialog = go.AddBehaviour<T>();
         dialog.Name = name;
         dialog.EventClose += OnDialogClosed;
         _dialogs[typeof(T)] = dialog;
         dialog.DoCreate();
+        go.SetActive(false);
         return dialog;
     }
 

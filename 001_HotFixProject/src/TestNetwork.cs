@@ -71,10 +71,9 @@ public class TestNetwork
         sendBuf.WriteStringUShort(bytes);
         // Lets one receive error pass while the login frame is in flight.
         socket.IgnoreRecvErrorOnce();
-        socket.Send(sendBuf);
-
-        // Set after sending, so the handler must be in place before the reply gets processed.
+        // Set before sending: the reply is handled on the receiving thread and may come back at once.
         MessageHandler.OnLogin = OnLogin;
+        socket.Send(sendBuf);
     }
 
     static void OnLogin(JDSocket socket, NetMessage message)

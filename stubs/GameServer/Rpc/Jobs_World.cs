@@ -483,7 +483,15 @@ namespace GameServer
                 if (J.I(p.Info, "ulevel") < 30) return RpcTable.Err(3, "指挥官不足30级，无法发起基地战");
                 if (J.I(owner.Info, "ustate") == J.I(p.Info, "ustate")) return RpcTable.Err(3, "不能攻打本势力的指挥官");
                 if (J.L(owner.Info, "protect_ts") > J.Now) return RpcTable.Err(3, "目标处于保护状态");
-                return Send(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 1, false, defUid: owner.Uid);
+                // stamina by the mode (blitz 5, raid 10, expedition 20) less the chief's cfg_chief_rights id 1; item 10034 pays 5 a piece when enough are held
+                int type = Math.Clamp(J.I(J.Arg(a, 2)), 1, 3), cost = Math.Max(0, new[] { 5, 10, 20 }[type - 1] - (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 1), "job" + J.I(p.Info, "uchief"), 0));
+                int chips = (cost + 4) / 5;
+                bool byChips = cost > 0 && p.ItemCount(10034) >= chips;
+                if (!byChips && J.I(p.Info, "u_tili") < cost) return RpcTable.Err(100, "行动力不足");
+                var sent = Send(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 1, false, defUid: owner.Uid);
+                if ((int)sent[0] != 1) return sent;
+                if (byChips) p.AddItem(10034, -chips); else p.Info["u_tili"] = J.I(p.Info, "u_tili") - cost;
+                return sent;
             });
             t.Add("addToGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 4));
             t.Add("addToDefGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 2));

@@ -76,6 +76,8 @@ namespace GameServer
             info["u_tili"] = tili;
             info["tili_ts"] = last;
             info["u_tili_left_ts"] = (int)(tili >= 100 ? 0 : regen - (now - last));
+            if (J.I(Kit.Daily(p), "tili_buy") == 0 && J.I(info, "u_tili_buy_count") > 0)   // a new day: the buys and their price start again
+            { info["u_tili_buy_count"] = 0; info["u_tili_buy_need_gold"] = 50; }
         }
 
         static JsonData BuyTili(PlayerState p, JsonData a)

@@ -22,7 +22,8 @@ namespace UnityEngine
         }
 
         /// <summary>Paths a placeholder prefab holds from the start (by asset name), set by the host: where the code reaches a
-        /// named object by name alone but then works on its parent (e.g. a badge around a text), the object sits in that parent.</summary>
+        /// named object by name alone but then works on its parent (e.g. a badge around a text), the object sits in that parent.
+        /// "path:Type" (an engine type's name) also puts that component there, for objects the code only collects by component.</summary>
         public static readonly Dictionary<string, string[]> PrefabPaths = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>A placeholder prefab: an inactive template outside any scene; Find/GetComponent inside it create what is asked.</summary>
@@ -31,7 +32,13 @@ namespace UnityEngine
             key = key ?? path;
             if (s_Prefabs.TryGetValue(key, out var go) && go) return go;
             go = GameObject.CreatePlaceholderTemplate(AssetName(path));
-            if (PrefabPaths.TryGetValue(go.name, out var paths)) foreach (var p in paths) go.transform.Find(p);
+            if (PrefabPaths.TryGetValue(go.name, out var paths))
+                foreach (var p in paths)
+                {
+                    int c = p.IndexOf(':');
+                    var t = go.transform.Find(c < 0 ? p : p.Substring(0, c));
+                    if (c >= 0) t.gameObject.GetComponent(Array.Find(typeof(Placeholders).Assembly.GetTypes(), x => x.Name == p.Substring(c + 1) && typeof(Component).IsAssignableFrom(x)));
+                }
             s_Prefabs[key] = go;
             return go;
         }
