@@ -239,7 +239,7 @@ public class FactionHubFixture : IDisposable
             "click " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+100\nfind 帝国经验+100\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 帝国经验+120\nclick " + D + "_D_Top_CountryBuild/Main_01/Btn/BtnBuild\nuntil 个人功勋x15\n" +
             "show\nclick " + D + "_D_Top_CountryBuild/__BtnClose\n" +
             "click " + D + "_D_Country/Button/BtnStateMission\nuntil 完成5次势力建设\n" +
-            "wait 45\nclick " + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\nwait 2s\nuntil 资源已存入势力仓库\nuntil 5000/100000\nfind /100000\n" +
+            "wait 45\nuntil \"" + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\"\nclick " + D + "_D_StateMission/Tab_01/Scroll View/Viewport/Content/Item/Busy/ButtonGet\nwait 2s\nuntil 资源已存入势力仓库\nuntil 5000/100000\nfind /100000\n" +
             "click " + D + "_D_StateMission/Tab_01/Banner/Button\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil =0/100000\nfind /100000\nclick " + D + "_D_StateMission/__BtnClose\n" +
             "click " + D + "_D_Country/Button/BtnRankList\nuntil " + D + "_D_Top_Country_Rank/UserInfo3/Count\nuntil \"当前次数: 3次\"\nfind 当前\nclick " + D + "_D_Top_Country_Rank/__BtnClose\n" +
             "click " + D + "_D_Country/Button/BtnOffice\nuntil " + D + "_D_Top_Country_Official/Tab_01/TextStep\nuntil \"" + D + "_D_Top_Country_Official/Tab_01/Scroll View/Viewport/Content/Item(Clone)[2]/Count\"\nshow\nclick " + D + "_D_Top_Country_Official/__BtnClose\n" +

@@ -437,7 +437,7 @@ public class ShopJobsPlayerTests
         Assert.Contains("Content/Item/TextName \"二号兵营\"", output);
         Assert.Contains("Content/Item[1]/TextDesc \"解锁条件：指挥官 Lv.6\\n 研究中心 Lv.2\"", output);
         Assert.Contains("Dialogs/_D_NewFeature/bg/Main/IconInf/TextName \"二号兵营\"", output);
-        var last = output.Substring(output.LastIndexOf("[screen]", StringComparison.Ordinal));
+        var last = output.Substring(output.LastIndexOf("[screen] frame", StringComparison.Ordinal));
         Assert.DoesNotContain("Dialogs/_D_NewFeature", last);                             // Go closed the dialogs for the camera
         var p = Player(run, "lv24");
         Assert.Equal(6, J.I(p.Info, "ulevel"));
