@@ -14,6 +14,8 @@ static class WorldScript
     public const string Enter = "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonWorld\nuntil " + W + "_inputX\nwait 60\n";
     public static string Jump(int x, int y) => $"type {W}_inputX {x}\ntype {W}_inputY {y}\nclick {W}_btnJump\nwait 60\n";
     // a finger on the middle of the screen: the view's centre is the cell jumped to (once the map shows the unit named there)
+    // a tap on a cell with no unit to wait for: '@map x y' (see WorldRunB) waits until the server has answered the jump's map request
+    public static string TapSynced(int x, int y) => $"@mark\ntype {W}_inputX {x}\ntype {W}_inputY {y}\nclick {W}_btnJump\n@map {Globe.Pid(x, y)}\nwait 60\ntouch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
     public static string Tap(int x, int y, string unit = null) => Jump(x, y) + (unit == null ? "" : "until " + unit + "\n") + "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
 }
 
@@ -159,6 +161,10 @@ public sealed class WorldRunB : IDisposable
         var w = Run.Server.World;
         var me = WorldSetup.Veteran(w, "world_b");
         lock (w.Lock) { w.Rules["world_time_pct"] = 2; w.Rules["farm_time"] = 60; }
+        var maps = new List<string>();   // the cells of each map request the server has answered (the view moves on the reply)
+        var getMap = Run.Server.Rpc.Get("getLocalMapByPos");
+        Run.Server.Rpc.Add("getLocalMapByPos", (p, a) => { var r = getMap(p, a); maps.Add(J.S(J.Arg(a, 0))); return r; });
+        int marked = 0;
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, Y = WorldScript.Yes;
         Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
@@ -171,20 +177,22 @@ public sealed class WorldRunB : IDisposable
             WorldScript.Tap(162, 158, "Rigel") + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 600\n" +
             "@spied\nfocus\nwait 30\nfind 对<Color\nclick Dialogs/_D_Top_Email/__BtnClose\nclick Dialogs/_D_Top_Star/__BtnClose\nwait 5\nfind 进攻我的基地\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
-            WorldScript.Tap(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
+            WorldScript.TapSynced(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
-            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
+            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
             // G54: summon (an officer), then answer Vega's summons
-            WorldScript.Tap(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
+            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
             WorldScript.Jump(156, 152) + "show\n",
             at =>
             {
                 lock (w.Lock)
                 {
+                    if (at == "mark") marked = maps.Count;
+                    if (at.StartsWith("map ")) Until(w, () => maps.Skip(marked).Any(m => m.Split(',').Contains(at.Substring(4))));
                     if (at == "ripe") Ripe(w, me);
                     if (at == "start") Castle0 = J.I(me.Info, "castle_id");
                     if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
-                    if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 50; }
+                    if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 1000; }   // the strike-back takes minutes: it is still coming when the base moves, even on a slow machine
                     if (at == "spied") { Until(w, () => J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).Any()); SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
                     if (at == "moved") Until(w, () => J.I(me.Info, "castle_id") != Castle0);
                     if (at == "moved") Castle1 = J.I(me.Info, "castle_id");
