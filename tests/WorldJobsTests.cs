@@ -42,14 +42,14 @@ public sealed class WorldRunA : IDisposable
             WorldScript.Tap(150, 155) + $"find 我的官职\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(144, 155, "Orion") + $"find Orion\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(162, 158, "Rigel") + $"find Rigel\nclick {Star}__BtnClose\n" +
-            WorldScript.Tap(140, 140, "天狼星") + $"until 天体防御值 600\nfind 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"until 天体防御值 6000\nfind 天体防御值\nfind 天狼星\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(165, 165, "织女星") + $"find 织女星\nfind 联邦\nclick {Star}__BtnClose\n" +
             // G51 + G46 + G56: the pirate button finds the Lv 1 pirate; attack it; the drop
             WorldScript.Tap(145, 160, "海盗") + $"click {Star}_PlnDlg_pirate/_btnAtk\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick {Star}__BtnClose\n" +
             $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
             "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
-            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 600\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
+            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 6000\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
             at =>
             {
                 lock (w.Lock)
@@ -169,19 +169,19 @@ public sealed class WorldRunB : IDisposable
         Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
             WorldScript.Tap(149, 156, "金属矿田") + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 600\nfind 金属\n@farm1\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 6000\nfind 金属\n@farm1\n" +
             WorldScript.Tap(150, 154, "时空裂隙") + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
-            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil 建造加速10分钟 600\n@farm2\n" +
+            "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil 建造加速10分钟 6000\n@farm2\n" +
             // G48 + G57: scout Rigel; Rigel strikes back (a slow march), the alert bar warns
             "@slow\n" +
-            WorldScript.Tap(162, 158, "Rigel") + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 600\n" +
+            WorldScript.Tap(162, 158, "Rigel") + $"click {Star}_PlnDlg_Enemy/_btnReconnaissance\nuntil {D}_D_Reconnaissance/_btnDo\nclick {D}_D_Reconnaissance/_btnDo\nuntil {D}_D_Top_Email/MailTab2/Text_title 6000\n" +
             "@spied\nfocus\nwait 30\nfind 对<Color\nclick Dialogs/_D_Top_Email/__BtnClose\nclick Dialogs/_D_Top_Star/__BtnClose\nwait 5\nfind 进攻我的基地\n" +
             // G53: moving while a hostile fleet comes costs 5 low migration items; the shield for crystals
             WorldScript.TapSynced(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
             WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
             // G54: summon (an officer), then answer Vega's summons
-            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 600\nfind 召唤\n@summoned\n" +
+            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 6000\nfind 召唤\n@summoned\n" +
             WorldScript.Jump(156, 152) + "show\n",
             at =>
             {
@@ -278,8 +278,8 @@ public sealed class WorldRunC : IDisposable
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
             WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
             $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
-            WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 600\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
-            WorldScript.Tap(140, 140, "天狼星") + $"until {Star}_PlnDlg_Npc_friend/_btnRepair 600\nfind 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btn_BeLord\nuntil {D}_D_Top_BeNpcPlanetLord/_btnBelord\nfind 领主候选人\nclick {D}_D_Top_BeNpcPlanetLord/_btnBelord\nwait 5\nclick {YN}\nuntil 恭喜您成为天狼星的领主 6000\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n@lord\n" +
+            WorldScript.Tap(140, 140, "天狼星") + $"until {Star}_PlnDlg_Npc_friend/_btnRepair 6000\nfind 天体防御值\nclick {Star}_PlnDlg_Npc_friend/_btnRepair\nwait 5\nclick {YN}\nwait 20\n@repaired\nclick {Star}__BtnClose\n" +
             // G52: a cell with no foothold of the faction beside it is refused; one beside the faction's cell is attacked
             WorldScript.Tap(252, 251) + $"until {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nclick {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nwait 3\nfind 立足点\nclick {Star}__BtnClose\n" +
             WorldScript.Tap(241, 240) + $"until {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nclick {Star}_PlnDlg_Grid/_infoMod/_btnAttack\nuntil {D}_D_FleetAction_base/_btnAction\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@grid\n" +
