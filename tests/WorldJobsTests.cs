@@ -205,7 +205,11 @@ public sealed class WorldRunB : IDisposable
     }
 
     /// <summary>Waits (at most 30 s) until the started farm's production time has passed on the server.</summary>
-    static void Ripe(World w, PlayerState p) => Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
+    static void Ripe(World w, PlayerState p)
+    {
+        Until(w, () => J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1));    // the start has reached the server
+        Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
+    }
 
     /// <summary>Lets the server work (the world lock released) until done() or 30 s.</summary>
     public static void Until(World w, Func<bool> done) => PlayerRun.Until(w, done);
