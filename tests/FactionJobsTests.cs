@@ -345,13 +345,13 @@ public class StarMeetingFixture : IDisposable
 {
     public readonly PlayerRun Run;
     public readonly string Output;
-    public JsonData Shield, Bureau, Meeting;
+    public JsonData Shield, Bureau, Meeting, Mined;
 
     public StarMeetingFixture()
     {
         const string D = FactionRun.D, T = "Dialogs/_D_ThroneHall/Main/Inf/Content/list (1)/Text/Mission/Btn_get";
-        Run = FactionRun.Start("fac_b", p => p["ships"].Add(J.Obj("ship_id", 102001, "uid", p.Uid, "ship_lv", 1, "status", 0, "in_attack", 0, "team_id", 0, "type", 2,
-            "qua", 2, "star_lv", 1, "cannon", 80, "shield", 40, "hp", 400, "hp_max", 400)));
+        Run = FactionRun.Start("fac_b", p => { var s = J.Find(p["ships"], "ship_id", 101001); s["status"] = 0; s["in_attack"] = 0; s["team_id"] = 0; p["ships"].Add(J.Obj("ship_id", 102001, "uid", p.Uid, "ship_lv", 1, "status", 0, "in_attack", 0, "team_id", 0, "type", 2,
+            "qua", 2, "star_lv", 1, "cannon", 80, "shield", 40, "hp", 400, "hp_max", 400)); });   // the starting ship idle too: one for the guard, one for the mine
         Output = Run.Run(FactionRun.Login("fac_b") +
             "click City/Scene/Buildings/26/Root/Model\nuntil " + D + "_D_StarMeeting/Tab2/Button_03\n" +
             "click " + D + "_D_StarMeeting/Tab2/Button_03\nuntil 请开启舰位任务\nclick \"" + T + "\"\nuntil 本势力击杀\nwait 5\n" +
@@ -363,13 +363,16 @@ public class StarMeetingFixture : IDisposable
             "@hurt\n" +
             "click " + D + "_D_DefenseCenter/__BtnClose\nclick " + D + "_D_StarMeeting/Tab2/Button_02\nuntil 正在补兵\nclick " + D + "_D_DefenseCenter/Main/Viewport/Content/List_1/Busy/Btn_addsoldier\nwait 5\n" +
             "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 400/400\nclick " + D + "_D_DefenseCenter/__BtnClose\n" +
-            "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nuntil 更换部署战舰\nshow\n" +
+            "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nuntil 更换部署战舰\nuntil " + D + "_D_Top_ChangeMineFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nshow\n" +
+            "click " + D + "_D_Top_ChangeMineFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nuntil 成功部署\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Text_name\nshow\n" +
+            "@mine\nwait 2s\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Btn_exchange\nuntil 该战舰正在采矿中\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nwait 2s\nshow\n" +
             "@state\n", cmd =>
             {
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("fac_b");
                     if (cmd == "kill") { var mate = Run.Server.World.Players.First(o => J.S(o.Info, "uname") == "Orion"); for (int i = 0; i < 3; i++) Jobs_Faction.MonsterKilled(mate); }
+                    if (cmd == "mine") Mined = new RpcTable(Run.Server.World).Get("doAtkCastleRes")(p, J.Arr(J.I(Globe.Of(p).AddPlanet(Globe.Pid(151, 152), 301, 1, 0), "planet_id"), 101001));   // the seat's ship sent to a metal mine
                     if (cmd == "hurt") J.Find(p["shield_ships"], "index_pos", 1)["soldier"] = 100;   // a base attack took 300 of 400
                     if (cmd == "state") { Shield = J.Parse(p["shield_ships"].ToJson()); Bureau = J.Parse(p["bureau"].ToJson()); Meeting = J.Parse(p["meeting"].ToJson()); }
                 }
@@ -414,5 +417,15 @@ public class StarMeetingPlayerTests : IClassFixture<StarMeetingFixture>
         Has("Item[3]/Lock/Text_lockdesc \"星矿局舰位4 解锁\"");
         Has("_D_Top_ChangeMineFleet/Main/Bg/Text_Title \"更换部署战舰\"");
         Assert.Equal(new[] { 1, 3 }, J.Items(_f.Bureau).Select(b => J.I(b, "index_pos")).ToArray());
+    }
+
+    [Fact]
+    public void G43_an_idle_ship_picked_for_a_mine_seat_shows_in_the_bureau()
+    {
+        Has("成功部署!");
+        Has("_D_MineManager/Main/Viewport/Content/Item/Busy/Text_name \"<Color=#CCCCCCFF>[炮艇] 歼击舰 +1</Color>\"");
+        Assert.Equal(101001, J.I(J.Find(_f.Bureau, "index_pos", 1), "ship_id"));
+        Assert.Equal(1, (int)_f.Mined[0]);   // sent to occupy a metal mine, the seat's ship can't be changed
+        Has("[alert] AlertRoot/AlertOK(Clone): 该战舰正在采矿中，无法下阵");
     }
 }
