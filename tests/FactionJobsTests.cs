@@ -340,7 +340,7 @@ public class FactionHubPlayerTests : IClassFixture<FactionHubFixture>
     }
 }
 
-// One run through the star meeting: throne hall seat mission with the faction's kills, defense center guard and repair, mine bureau seats (G41-G43).
+// One run through the star meeting: throne hall seat mission with the faction's kills, defense center guard and repair, mine bureau seats and a mine occupied from the world map (G41-G43).
 public class StarMeetingFixture : IDisposable
 {
     public readonly PlayerRun Run;
@@ -365,14 +365,17 @@ public class StarMeetingFixture : IDisposable
             "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 400/400\nclick " + D + "_D_DefenseCenter/__BtnClose\n" +
             "click " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nwait 5\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Free\nuntil 更换部署战舰\nuntil " + D + "_D_Top_ChangeMineFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nshow\n" +
             "click " + D + "_D_Top_ChangeMineFleet/Main/Main/Busy/Main_02/Viewport/Content/Item/Busy/Btn_01\nuntil 成功部署\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Text_name\nshow\n" +
-            "@mine\nwait 2s\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Btn_exchange\nuntil 该战舰正在采矿中\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nwait 2s\nshow\n" +
+            "click " + D + "_D_MineManager/__BtnClose\nclick " + D + "_D_StarMeeting/__BtnClose\nclick Loading/pfb_MainMenuBottom/CanvasHigher/ButtonWorld\nuntil " + WorldScript.W + "_inputX\nwait 60\n" +
+            WorldScript.Tap(147, 146, "金属矿") + "until 储量：\nclick " + D + "_D_Top_AtkMine/MainRoot/_mod_Detail/ButtonList/_btnHarvest\nuntil " + WorldScript.W + "_inputX\nwait 10\n@mine\n" +
+            WorldScript.Tap(160, 142, "晶体矿") + "until 储量：\nclick " + D + "_D_Top_AtkMine/MainRoot/_mod_Detail/ButtonList/_btnHarvest\nuntil 未选择出征战舰\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nclick " + D + "_D_Top_AtkMine/__BtnClose\n" +
+            "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonBase\n" + PlayerRun.CityReached + "wait 30\nclick City/Scene/Buildings/26/Root/Model\nuntil " + D + "_D_StarMeeting/Tab2/Button_01\nclick " + D + "_D_StarMeeting/Tab2/Button_01\nuntil " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Btn_exchange\nshow\nclick " + D + "_D_MineManager/Main/Viewport/Content/Item/Busy/Btn_exchange\nuntil 该战舰正在采矿中\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\nwait 2s\nshow\n" +
             "@state\n", cmd =>
             {
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("fac_b");
                     if (cmd == "kill") { var mate = Run.Server.World.Players.First(o => J.S(o.Info, "uname") == "Orion"); for (int i = 0; i < 3; i++) Jobs_Faction.MonsterKilled(mate); }
-                    if (cmd == "mine") Mined = new RpcTable(Run.Server.World).Get("doAtkCastleRes")(p, J.Arr(J.I(Globe.Of(p).AddPlanet(Globe.Pid(151, 152), 301, 1, 0), "planet_id"), 101001));   // the seat's ship sent to a metal mine
+                    if (cmd == "mine") { PlayerRun.Until(Run.Server.World, () => J.Items(Globe.Fleets(p)).Any()); Mined = WorldSetup.Snap(Globe.Fleets(p)); }   // the seat's ship on its way to the metal mine
                     if (cmd == "hurt") J.Find(p["shield_ships"], "index_pos", 1)["soldier"] = 100;   // a base attack took 300 of 400
                     if (cmd == "state") { Shield = J.Parse(p["shield_ships"].ToJson()); Bureau = J.Parse(p["bureau"].ToJson()); Meeting = J.Parse(p["meeting"].ToJson()); }
                 }
@@ -420,12 +423,15 @@ public class StarMeetingPlayerTests : IClassFixture<StarMeetingFixture>
     }
 
     [Fact]
-    public void G43_an_idle_ship_picked_for_a_mine_seat_shows_in_the_bureau()
+    public void G43_an_idle_ship_picked_for_a_mine_seat_occupies_a_mine_tapped_on_the_map()
     {
         Has("成功部署!");
         Has("_D_MineManager/Main/Viewport/Content/Item/Busy/Text_name \"<Color=#CCCCCCFF>[炮艇] 歼击舰 +1</Color>\"");
         Assert.Equal(101001, J.I(J.Find(_f.Bureau, "index_pos", 1), "ship_id"));
-        Assert.Equal(1, (int)_f.Mined[0]);   // sent to occupy a metal mine, the seat's ship can't be changed
+        var march = J.Items(_f.Mined).Single();                            // the metal mine tapped on the map: the seat's ship goes to occupy it
+        Assert.Equal(Globe.Pid(147, 146), J.I(march, "aim_pos"));
+        Assert.Equal("101001", J.S(march, "ship_ids"));
+        Has("[alert] AlertRoot/AlertOK(Clone): 未选择出征战舰");             // the next mine: no idle ship left in the bureau
         Has("[alert] AlertRoot/AlertOK(Clone): 该战舰正在采矿中，无法下阵");
     }
 }

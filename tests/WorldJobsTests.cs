@@ -24,15 +24,16 @@ public sealed class WorldRunA : IDisposable
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
     public JsonData Daily;
+    public int Castle;
 
     public WorldRunA()
     {
         var w = Run.Server.World;
         lock (w.Lock) w.Rules["world_time_pct"] = 2;   // marches of seconds
-        string W = WorldScript.W, Star = WorldScript.Star, F = WorldScript.Fleet0;
+        string W = WorldScript.W, Star = WorldScript.Star, F = WorldScript.Fleet0, Vega = "World/WorldWithoutCamera/UnitAnchor/PFB_world_player_EMPIRE01[*]/UIroot/Button_CallAllies(Clone)";
         Output = Run.Run(string.Format(PlayerRun.NewAccount, "world_a") + WorldScript.Enter +
-            "show\n" +
-            // G44: empty coordinates, a jump, a drag, home, another sector
+            $"show\nuntil {W}MiniMap/Root/Image_me(Clone)\nuntil {W}MiniMap/Root/npc_1165165_2\n" +
+            // G44: the minimap of the sector; empty coordinates, a jump, a drag, home, another sector
             $"type {W}_inputX \nclick {W}_btnJump\nwait 3\nfind 请输入X\n" +
             WorldScript.Jump(160, 160) + $"find 6星区\n" +
             $"drag World/WorldWithoutCamera/_TouchPanel 640 360 440 360\nwait 30\nshow\n" +
@@ -49,13 +50,18 @@ public sealed class WorldRunA : IDisposable
             $"click {W}Button_Right/PirateButton\nwait 90\nfind 坐标:\n" +
             "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n" +
             $"click {Star}_PlnDlg_pirate/_btnAtk\nuntil {D()}_D_FleetAction_base/_btnAction\nfind 讨伐海盗\nclick {D()}_D_FleetAction_base/_btnAction\n" +
-            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 6000\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n",
+            $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 6000\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n" +
+            // G54: Vega (the same faction) summons; his base shows the call on the map, answering moves the base beside his
+            "@vega\n" + WorldScript.Jump(156, 152) + $"until {Vega}\nclick {Vega}\nuntil {D()}_D_CallAllies/_btnHeedCall\nuntil =响应召唤\nfind 响应召唤\nclick {D()}_D_CallAllies/_btnHeedCall\nwait 3\n" +
+            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n",
             at =>
             {
                 lock (w.Lock)
                 {
                     var p = w.ByAccount("world_a");
                     if (at == "recalled") Daily = J.Parse(Kit.Daily(p).ToJson());
+                    if (at == "vega") { Home(w, p); Run.Server.Rpc.Get("singsSummons")(w.ByAccount("npc:vega"), J.Arr()); }
+                    if (at == "answered") { PlayerRun.Until(w, () => J.I(p.Info, "castle_id") != Globe.Pid(150, 155)); Castle = J.I(p.Info, "castle_id"); }
                 }
             });
         static string D() => WorldScript.D;
@@ -89,6 +95,7 @@ public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
         Has("_txtArea \"6星区\"");
         Has("HintWithBg(Clone)/Text  \"请输入X、Y坐标\"");
         Has("跳转至玩家基地");
+        Has("[player] until " + WorldScript.W + "MiniMap/Root/npc_1165165_2: after");   // the minimap marks the sector's planets
         Has("[alert] AlertRoot/AlertOK(Clone): 现阶段无法观察到其他星区");
         Has("pfb_WorldMainMenu/_inputX [Input \"162\"]");                 // dragged 200 px left from [160,160]
     }
@@ -111,6 +118,14 @@ public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
         Has("Text_PirateCount  \"本日击杀海盗 1/10\"");
         Has("MailTab1/Prize/ScrollView/Viewport/Content/Item/Text_name  \"行军加速\"");
         Assert.Equal(1, J.I(_f.Daily, "daily_pirate_count"));
+    }
+
+    [Fact]
+    public void G54_a_summons_on_the_map_is_answered_and_the_base_moves_beside_the_summoner()
+    {
+        Has("_D_CallAllies/_txtTitle  \"响应召唤\"");
+        Has("基地已迁移至");
+        Assert.InRange(Globe.Dist(_f.Castle, Globe.Pid(156, 152)), 1, 3);
     }
 }
 
@@ -180,9 +195,8 @@ public sealed class WorldRunB : IDisposable
             WorldScript.TapSynced(148, 152) + "click World/WorldWithoutCamera/UnitAnchor/PFB_world_res_SHUIJING/UIroot/EmptyArea(Clone)/Button\n" +
             $"until {D}_D_BuyProp/_itemList0/Button\nfind 迁移基地\nfind 5枚\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 90\n@moved\n" +
             WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnShield\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 激活护盾\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {Y}\nwait 20\n@shield\n" +
-            // G54: summon (an officer), then answer Vega's summons
-            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 6000\nfind 召唤\n@summoned\n" +
-            WorldScript.Jump(156, 152) + "show\n",
+            // G54: summon (an officer)
+            WorldScript.TapSynced(148, 152) + $"click {Star}_PlnDlg_me/_btnCallAllies\nuntil 最大召唤人数\nclick {D}_D_CallAllies/_btnCallAllies\nuntil 召唤已发出 6000\nfind 召唤\n@summoned\n",
             at =>
             {
                 lock (w.Lock)
@@ -263,7 +277,7 @@ public sealed class WorldRunC : IDisposable
 {
     public readonly PlayerRun Run = new PlayerRun();
     public readonly string Output;
-    public JsonData Friend, War, Grids, Fleets;
+    public JsonData Friend, War, Grids, Fleets, Joined;
     public long Gold0, Gold1, Gold2;
 
     public WorldRunC()
@@ -277,6 +291,9 @@ public sealed class WorldRunC : IDisposable
             var pl = g.Planets[Globe.Pid(140, 140)];   // the faction's planet: its production is ready, its defences half down
             pl["prod_ts"] = J.Now - 1; pl["hp"] = J.L(pl, "hp_max") / 2; pl["cqr_ts"] = J.Now - 600;
         }
+        bool yardHome = false;   // the client has reloaded its shipyard with no fleet out (push 2051 when a fleet is home)
+        var getYard = Run.Server.Rpc.Get("getShipYardInfo");
+        Run.Server.Rpc.Add("getShipYardInfo", (p, a) => { yardHome |= !J.Items(J.F(me.D, "fleets")).Any(); return getYard(p, a); });
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, F = WorldScript.Fleet0, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
         Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
@@ -292,8 +309,9 @@ public sealed class WorldRunC : IDisposable
             $"click {F}Button_SpeedUp\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@sped\n" +
             $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nfocus\nwait 5\nshow\nclick {F}Button_Location\nwait 60\nfind _inputX\nshow\n" +
             // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
-            WorldScript.Tap(165, 165, "织女星") + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle\nwait 20\n@war\nshow\n" +
-            $"click {D}_D_JoinBattle/__BtnClose\nfocus\nclick {W}PlanetWar\nwait 20\nshow\n",
+            WorldScript.Tap(165, 165, "织女星") + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle/Content/warItem/_btnEngage\n@war\nwait 10\nshow\n" +
+            $"click {D}_D_JoinBattle/Content/warItem/_btnEngage\nuntil {D}_D_FleetAction_base/_btnAction\nfind 参与进攻\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@joined\n" +
+            $"focus\nclick {W}PlanetWar\nwait 20\nshow\n",
             at =>
             {
                 lock (w.Lock)
@@ -304,12 +322,14 @@ public sealed class WorldRunC : IDisposable
                     if (at == "repaired") WorldRunB.Until(w, () => J.L(pl, "hp") == J.L(pl, "hp_max"));
                     if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
                     if (at == "grid") WorldRunB.Until(w, () => J.Items(J.F(me.D, "fleets")).Any());
-                    if (at == "grid") Grids = WorldSetup.Snap(J.F(me.D, "fleets"));
+                    if (at == "grid") { Grids = WorldSetup.Snap(J.F(me.D, "fleets")); yardHome = false; }
                     if (at == "gold0") Gold0 = J.L(me.Info, "ugold");
                     if (at == "sped") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold0); Gold1 = J.L(me.Info, "ugold"); }
                     if (at == "recalled") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
                     if (at == "war") WorldRunB.Until(w, () => g.Wars.Count > 0);
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
+                    if (at == "war" && War != null) { g.Wars[0]["ts_end"] = J.Now + 600; WorldRunA.Home(w, me); WorldRunB.Until(w, () => yardHome); }   // the war waits for the fleet back from the cell and the client's shipyard reloaded
+                    if (at == "joined") { WorldRunB.Until(w, () => J.Items(J.F(me.D, "fleets")).Any()); Joined = WorldSetup.Snap(J.F(me.D, "fleets")); }
                 }
             });
     }
@@ -348,8 +368,12 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
     }
 
     [Fact]
-    public void G50_the_war_list_shows_the_campaign()
+    public void G50_the_campaign_is_joined_from_its_dialog_and_shows_in_the_war_list()
     {
+        Has("_text_BattletypeReachtime  \"<color=#00FFFFFF>参与进攻</color>");
+        var march = J.Items(_f.Joined).Single();
+        Assert.Equal(J.I(_f.War, "gtid"), J.I(march, "gtid"));
+        Assert.Equal(4, J.I(march, "b_type"));                              // on the attacking side
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
     }

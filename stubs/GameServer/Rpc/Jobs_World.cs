@@ -190,6 +190,7 @@ namespace GameServer
             J.Remove(Fleets(p), f);
             var text = J.I(f, "id") + "," + J.I(f, "b_type");
             p.Push(2016, text);
+            p.Push(2051, "");   // the ships are back: the client reloads its shipyard
             W.ByUid(J.I(f, "uid_def"))?.Push(2016, text);
             var c = J.F(f, "carry");
             if (c != null) { Kit.Grant(p, J.S(c)); }
