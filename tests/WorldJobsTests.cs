@@ -295,6 +295,7 @@ public sealed class WorldRunC : IDisposable
         var getYard = Run.Server.Rpc.Get("getShipYardInfo");
         Run.Server.Rpc.Add("getShipYardInfo", (p, a) => { yardHome |= !J.Items(J.F(me.D, "fleets")).Any(); return getYard(p, a); });
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, F = WorldScript.Fleet0, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
+        string Mark = "World/WorldWithoutCamera/UnitAnchor/PFB_world_npc_YING01[*]/UIroot/Button_UnderAttack(Clone)";
         Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
             WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
@@ -308,8 +309,10 @@ public sealed class WorldRunC : IDisposable
             $"focus\nwait 5\nclick {W}FleetAction\nuntil {F}Button_SpeedUp\n@gold0\n" +
             $"click {F}Button_SpeedUp\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 航行加速\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@sped\n" +
             $"click {F}Button_Callback\nuntil {D}_D_BuyProp/_itemList0/Button\nfind 召回舰队\nclick {D}_D_BuyProp/_itemList0/Button\nwait 5\nclick {WorldScript.Yes}\nwait 20\n@recalled\nfocus\nwait 5\nshow\nclick {F}Button_Location\nwait 60\nfind _inputX\nshow\n" +
-            // G49 + G50: declare a campaign on the Federation's planet and open it; the war list
-            WorldScript.Tap(165, 165, "织女星") + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick {YN}\nuntil {D}_D_JoinBattle/Content/warItem/_btnEngage\n@war\nwait 10\nshow\n" +
+            // G49: declare a campaign on the Federation's planet
+            WorldScript.Tap(165, 165, "织女星") + $"click {Star}_PlnDlg_Npc_enemy/_btnAttack\nwait 5\nfind 战役准备时间\nclick {YN}\nuntil 您已在该天体发起了战役\nclick AlertRoot/AlertYesNo(Clone)/Main/Button/BtnNo\n" +
+            // G50: the planet's war marker on the map opens the war; join it
+            $"until {Mark}\nclick {Mark}\nuntil {D}_D_JoinBattle/Content/warItem/_btnEngage\n@war\nwait 10\nshow\n" +
             $"click {D}_D_JoinBattle/Content/warItem/_btnEngage\nuntil {D}_D_FleetAction_base/_btnAction\nfind 参与进攻\nclick {D}_D_FleetAction_base/_btnAction\nwait 20\n@joined\n" +
             $"focus\nclick {W}PlanetWar\nwait 20\nshow\n",
             at =>
@@ -368,7 +371,7 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
     }
 
     [Fact]
-    public void G50_the_campaign_is_joined_from_its_dialog_and_shows_in_the_war_list()
+    public void G50_the_war_marker_on_the_map_opens_the_campaign_which_is_joined_and_listed()
     {
         Has("_text_BattletypeReachtime  \"<color=#00FFFFFF>参与进攻</color>");
         var march = J.Items(_f.Joined).Single();

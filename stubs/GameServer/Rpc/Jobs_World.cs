@@ -348,6 +348,7 @@ namespace GameServer
             def.AddRange(members.Where(m => J.I(m.f, "b_type") == 2).SelectMany(m => FleetShips(m.p, m.f)));
             var fight = Fight.Run(J.I(war, "uid"), atk, 0, def);
             if (fight.Win) Conquer(pl, J.I(war, "atk_state"));
+            else PushPos(pid);
             foreach (var (p, f) in members)
             {
                 bool atkSide = J.I(f, "b_type") == 4;
@@ -473,6 +474,7 @@ namespace GameServer
                 var war = J.Obj("gtid", g.NextId++, "planet_id", pid, "uid", p.Uid, "tname", J.S(p.Info, "uname"), "atk_state", J.I(p.Info, "ustate"),
                     "def_state", J.I(pl, "state"), "ts_start", J.Now, "ts_end", J.Now + g.Scaled(prep), "g_type", 0);
                 g.Wars.Add(war);
+                g.PushPos(pid);   // the planet's cell now names the attacking faction (the war marker)
                 foreach (var o in p.World.Players.Where(o => o.Session != null)) o.Push(2026, "");
                 return RpcTable.Ok("战役已发起");
             });
