@@ -6,20 +6,10 @@ using LitJson;
 using Xunit;
 
 // Issue 5: the jobs of the city G01-G07. Rules and error paths, through the server's handlers, the p16.sql rows and the client's rules.
-public class CityJobsTests
+public class CityJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
+    public CityJobsTests() : base("city-rules") { }
 
-    public CityJobsTests()
-    {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("city-rules", "pw", out _);
-    }
-
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
     long Res(string key) => J.L(_p.Res, key);
     int Gold => J.I(_p.Info, "ugold");
     JsonData Team(int id) => J.Find(_p["building_teams"], "team_id", id);
@@ -125,6 +115,10 @@ public class CityJobsTests
         Assert.Equal(20, DataItem.GetGoldConsumeBuyTime(1200, ProduceType.Building));
         Assert.Equal(21, DataItem.GetGoldConsumeBuyTime(1201, ProduceType.Soldier));
         Assert.Equal(42, DataItem.GetGoldConsumeBuyTime(1201, ProduceType.Tech));
+        Assert.Equal(1, DataItem.GetGoldConsumeBuyTime(60, ProduceType.Soldier));
+        Assert.Equal(2, DataItem.GetGoldConsumeBuyTime(61, ProduceType.Soldier));
+        Assert.Equal(2, DataItem.GetGoldConsumeBuyTime(60, ProduceType.Tech));
+        Assert.Equal(10, DataItem.GetGoldConsumeBuyTime(300, ProduceType.Mat));
         Assert.Equal(Jobs.SpeedGold(1201, 1), DataItem.GetGoldConsumeBuyTime(1201, ProduceType.Building));
         _p.Info["ugold"] = 0;
         Call("doBuildingLvUp", 10, 10);
@@ -215,10 +209,8 @@ public class CityJobsTests
 }
 
 // One player run from a new account through the HUD, building taps, a land block, the command centre and a warehouse (G01-G03, G06, G07).
-public class CityRunFixture : IDisposable
+public class CityRunFixture : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Lands, Talents, Tax;
 
     public CityRunFixture()
@@ -246,15 +238,11 @@ public class CityRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class CityJobsPlayerTests : IClassFixture<CityRunFixture>
+public class CityJobsPlayerTests : RunTests<CityRunFixture>
 {
-    readonly CityRunFixture _f;
-    public CityJobsPlayerTests(CityRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public CityJobsPlayerTests(CityRunFixture f) : base(f) { }
 
     [Fact]
     public void G01_the_HUD_lays_out_its_rows_and_refuses_the_faction_below_level_40()
@@ -305,10 +293,8 @@ public class CityJobsPlayerTests : IClassFixture<CityRunFixture>
 }
 
 // One player run: upgrades, the busy queue and the commercial builder, then the free, item and crystal speed-ups (G04, G05).
-public class BuildRunFixture : IDisposable
+public class BuildRunFixture : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public int HqLevel, Gold, Items13001;
     public JsonData Team2;
 
@@ -339,15 +325,11 @@ public class BuildRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class BuildJobsPlayerTests : IClassFixture<BuildRunFixture>
+public class BuildJobsPlayerTests : RunTests<BuildRunFixture>
 {
-    readonly BuildRunFixture _f;
-    public BuildJobsPlayerTests(BuildRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public BuildJobsPlayerTests(BuildRunFixture f) : base(f) { }
 
     [Fact]
     public void G04_a_busy_queue_offers_the_commercial_builder_which_then_takes_the_second_upgrade()

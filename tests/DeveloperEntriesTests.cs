@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Microsoft.Data.Sqlite;
@@ -67,26 +65,13 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
 
     static List<string> AlertTexts() => Object.FindObjectsOfType<_AlertOk>().Where(a => a).Select(a => a.AlertText.text).ToList();
 
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     static string RepoFile(string rel, [System.Runtime.CompilerServices.CallerFilePath] string src = "") =>
         Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(src)), rel);
 
     // A stand-in game server on free loopback ports; TestNetwork finds it through its settings.
     static void WithServer(Action body)
     {
-        GameServer.GameServerHost server = null;
-        for (int i = 0; server == null; i++)   // another process may take the free port first
-            try { server = GameServer.GameServerHost.Start(FreePort(), 0, GameServer.GameServerHost.DefaultDataPath); }
-            catch (HttpListenerException) when (i < 5) { }
-        using var _ = server;
+        using var server = PlayerRun.StartServer(out _);
         Environment.SetEnvironmentVariable("P16_TEST_SERVER_HOST", "127.0.0.1");
         Environment.SetEnvironmentVariable("P16_TEST_SERVER_PORT", server.Socket.Port.ToString());
         try { body(); }
@@ -242,6 +227,6 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
         Assert.True(hint.Text.transform.localPosition.y > y0);
         Frames(60);
         Assert.False(hint);
-        Assert.DoesNotContain("hello", AlertTexts()); // not the fallback alert
+        Assert.DoesNotContain("hello", AlertTexts());
     }
 }

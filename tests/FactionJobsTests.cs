@@ -5,22 +5,13 @@ using LitJson;
 using Xunit;
 
 // Issue 11: the faction jobs G33-G43. Rules and error paths, through the server's handlers and the p16.sql rows.
-public class FactionJobsTests
+public class FactionJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
-
-    public FactionJobsTests()
+    public FactionJobsTests() : base("faction-rules")
     {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("faction-rules", "pw", out _);
         Jobs_Faction.Members(_p);   // the world (factions, commanders) comes up before the first call
     }
 
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
-    static string Text(JsonData reply) => (string)reply[1];
     long Res(string key) => J.L(_p.Res, key);
 
     [Fact]
@@ -212,25 +203,17 @@ public static class FactionRun
         }
         return run;
     }
-
-    public static string Login(string account) =>
-        "until pfb_LocalAccount(Clone)/AccountField\n" +
-        "type pfb_LocalAccount(Clone)/AccountField " + account + "\ntype pfb_LocalAccount(Clone)/PasswordField pw\nclick pfb_LocalAccount(Clone)/_btnLogin\n" +
-        "until Login/UI/BtnServer/TextServerName\nuntil Local\nclick Login/UI/BtnStart\n" + PlayerRun.CityReached;
 }
 
 // One run through the faction hub: notice, construction, missions and warehouse, rankings, officials, promotion, planets, pioneer missions (G33-G40).
-public class FactionHubFixture : IDisposable
+public class FactionHubFixture : RunFixture
 {
-    public readonly PlayerRun Run;
-    public readonly string Output;
     public JsonData Player, Store, Faction, Daily, Slxf;
 
-    public FactionHubFixture()
+    public FactionHubFixture() : base(FactionRun.Start("fac_a", p => p.Info["uchief"] = 1))
     {
         const string D = FactionRun.D, M = FactionRun.M;
-        Run = FactionRun.Start("fac_a", p => p.Info["uchief"] = 1);
-        Output = Run.Run(FactionRun.Login("fac_a") +
+        Output = Run.Run(string.Format(PlayerRun.SignIn, "fac_a") +
             "click " + M + "Button_State\nuntil " + D + "_D_Country/Notice/TextDesc\nuntil 我的排名：\nuntil [总司令]\nshow\n" +
             "click " + D + "_D_Country/Notice/Button\nuntil " + D + "_D_ChangeNotice/Button/Btn_send\n" +
             "type " + D + "_D_ChangeNotice/InputField \nclick " + D + "_D_ChangeNotice/Button/Btn_send\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
@@ -258,15 +241,11 @@ public class FactionHubFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class FactionHubPlayerTests : IClassFixture<FactionHubFixture>
+public class FactionHubPlayerTests : RunTests<FactionHubFixture>
 {
-    readonly FactionHubFixture _f;
-    public FactionHubPlayerTests(FactionHubFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public FactionHubPlayerTests(FactionHubFixture f) : base(f) { }
 
     [Fact]
     public void G33_the_hub_shows_the_faction_and_the_commander_changes_the_notice_but_not_to_nothing()
@@ -341,18 +320,15 @@ public class FactionHubPlayerTests : IClassFixture<FactionHubFixture>
 }
 
 // One run through the star meeting: throne hall seat mission with the faction's kills, defense center guard and repair, mine bureau seats and a mine occupied from the world map (G41-G43).
-public class StarMeetingFixture : IDisposable
+public class StarMeetingFixture : RunFixture
 {
-    public readonly PlayerRun Run;
-    public readonly string Output;
     public JsonData Shield, Bureau, Meeting, Mined;
 
-    public StarMeetingFixture()
+    public StarMeetingFixture() : base(FactionRun.Start("fac_b", p => { var s = J.Find(p["ships"], "ship_id", 101001); s["status"] = 0; s["in_attack"] = 0; s["team_id"] = 0; p["ships"].Add(J.Obj("ship_id", 102001, "uid", p.Uid, "ship_lv", 1, "status", 0, "in_attack", 0, "team_id", 0, "type", 2,
+            "qua", 2, "star_lv", 1, "cannon", 80, "shield", 40, "hp", 400, "hp_max", 400)); }))   // the starting ship idle too: one for the guard, one for the mine
     {
         const string D = FactionRun.D, T = "Dialogs/_D_ThroneHall/Main/Inf/Content/list (1)/Text/Mission/Btn_get";
-        Run = FactionRun.Start("fac_b", p => { var s = J.Find(p["ships"], "ship_id", 101001); s["status"] = 0; s["in_attack"] = 0; s["team_id"] = 0; p["ships"].Add(J.Obj("ship_id", 102001, "uid", p.Uid, "ship_lv", 1, "status", 0, "in_attack", 0, "team_id", 0, "type", 2,
-            "qua", 2, "star_lv", 1, "cannon", 80, "shield", 40, "hp", 400, "hp_max", 400)); });   // the starting ship idle too: one for the guard, one for the mine
-        Output = Run.Run(FactionRun.Login("fac_b") +
+        Output = Run.Run(string.Format(PlayerRun.SignIn, "fac_b") +
             "click City/Scene/Buildings/26/Root/Model\nuntil " + D + "_D_StarMeeting/Tab2/Button_03\n" +
             "click " + D + "_D_StarMeeting/Tab2/Button_03\nuntil 请开启舰位任务\nclick \"" + T + "\"\nuntil 本势力击杀\nwait 5\n" +
             "@kill\n" +
@@ -381,15 +357,11 @@ public class StarMeetingFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class StarMeetingPlayerTests : IClassFixture<StarMeetingFixture>
+public class StarMeetingPlayerTests : RunTests<StarMeetingFixture>
 {
-    readonly StarMeetingFixture _f;
-    public StarMeetingPlayerTests(StarMeetingFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public StarMeetingPlayerTests(StarMeetingFixture f) : base(f) { }
 
     [Fact]
     public void G41_the_faction_kills_then_the_commander_level_activate_a_throne_seat()

@@ -7,22 +7,13 @@ using Xunit;
 
 // Issue 13: the jobs G58-G66 (galaxy map, rankings, events, sign-in, rebuild compensation, settings, gift codes, help, novice guide).
 // Rules and error paths, through the server's handlers, the p16.sql rows and the game's own rule code.
-public class GalaxyEventsJobsTests
+public class GalaxyEventsJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
-
-    public GalaxyEventsJobsTests()
+    public GalaxyEventsJobsTests() : base("events-rules")
     {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("events-rules", "pw", out _);
         Jobs_Faction.Members(_p);   // the world (factions, commanders) comes up before the first call
     }
 
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
-    static string Text(JsonData reply) => (string)reply[1];
     JsonData Act(int aid) => J.Items(Call("getActivityList")[1]).First(a => J.I(a, "aid") == aid);
     static JsonData Inner(JsonData act, string key) => J.Parse((string)act["avalue"][key]);
 
@@ -279,7 +270,7 @@ public class EventsRunFixture : IDisposable
             "click Loading/QuickButtonSwitch/_QuickButtons/List/ActivityButton\nuntil " + Act + "Tabs/Viewport/Content/Item[3]\nshow\n" +
             "click " + Act + "Tabs/Viewport/Content/Item[1]\nuntil 本周为势力建设1次\nshow\n" +
             "click " + Act + "Tabs/Viewport/Content/Item[2]\nuntil 3档\n" +
-            "click \"" + Act + "Pages/_Activity_2029_UI(Clone)/MainView/_Activity_Rank_Inf(Clone)/Scroll View/Viewport/Content/Item(Clone)[2]/BtnGet\"\nuntil MessageRoot/HintReward(Clone)\nshow\n" +
+            "click \"" + Act + "Pages/_Activity_2029_UI(Clone)/MainView/_Activity_Rank_Inf(Clone)/Scroll View/Viewport/Content/Item(Clone)[2]/BtnGet\"\nuntil MessageRoot/HintReward(Clone)\nuntil =氪晶\nshow\n" +
             "click " + Act + "Tabs/Viewport/Content/Item[3]\nuntil \"抽奖剩余次数: 3\"\nclick " + Page33 + "Button\"\nwait 30\n" +
             "click " + Page33 + "MainLottery/lottery\"\nuntil 恭喜 6000\nwait 2s\nclick " + Page33 + "MainLottery/confirm_btn\"\nuntil \"抽奖剩余次数: 2\"\nshow\n" +
             "click " + Page33 + "MainLottery/UpGift\"\nwait 30\nclick " + Page33 + "MainView/Scroll View/Viewport/Content/Item/price\"\nwait 30\n" +

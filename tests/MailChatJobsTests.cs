@@ -5,25 +5,18 @@ using LitJson;
 using Xunit;
 
 // Issue 9: the jobs of mail, chat and sharing G25-G29. Rules and error paths, through the server's handlers and the p16.sql rows.
-public class MailChatJobsTests
+public class MailChatJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p, _other, _enemy;
+    readonly PlayerState _other, _enemy;
 
-    public MailChatJobsTests()
+    public MailChatJobsTests() : base("mail-rules")
     {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("mail-rules", "pw", out _);
         _other = _world.Login("mail-friend", "pw", out _);
         _enemy = _world.Login("mail-enemy", "pw", out _);
         _enemy.Info["ustate"] = 2;
         _p.Info["ulevel"] = 30;
     }
 
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
-    static string Text(JsonData reply) => (string)reply[1];
     JsonData Mail(PlayerState p, int mid) => J.Find(p["mails"], "mid", mid);
 
     // ---- G25 mail
@@ -172,21 +165,10 @@ public class MailChatJobsTests
 
 // One player run of a level-40 commander (an account made before the player signs in) with a friend of the same faction:
 // chat, the friend's profile, a private mail, blocking, then the mailbox with a share of a battle report (G25-G29).
-public class MailChatRunFixture : IDisposable
+public class MailChatRunFixture : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Me, FriendMails, Blocks, Mails, Daily;
     public int Gold, Broadcasts, Crystal;
-
-    public const string SignIn =
-        "until pfb_LocalAccount(Clone)/AccountField\n" +
-        "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
-        "type pfb_LocalAccount(Clone)/PasswordField pw\n" +
-        "click pfb_LocalAccount(Clone)/_btnLogin\n" +
-        "until Login/UI/BtnServer/TextServerName\n" +
-        "until Local\n" +
-        "click Login/UI/BtnStart\n" + PlayerRun.CityReached;
 
     public MailChatRunFixture()
     {
@@ -201,7 +183,7 @@ public class MailChatRunFixture : IDisposable
         }
         const string M = "Loading/pfb_MainMenuBottom/Canvas/Menu/", T = "Dialogs/_D_Talk/", C = "Dialogs/_D_CheckPlayerInfo/GameObject/",
             S = "Dialogs/_D_Tips_SendMail/", E = "Dialogs/_D_Email/", Y = "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n";
-        Output = Run.Run(string.Format(SignIn, "mailchat") +
+        Output = Run.Run(string.Format(PlayerRun.SignIn, "mailchat") +
             // G27: faction chat (an empty message first), the friend's answer, a paid world broadcast
             "click " + M + "Bars/Chat\nuntil " + T + "Input/InputField\n" +
             "click " + T + "Input/SendToLocal/Btn_send\nwait 5\n" +
@@ -247,15 +229,11 @@ public class MailChatRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class MailChatJobsPlayerTests : IClassFixture<MailChatRunFixture>
+public class MailChatJobsPlayerTests : RunTests<MailChatRunFixture>
 {
-    readonly MailChatRunFixture _f;
-    public MailChatJobsPlayerTests(MailChatRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public MailChatJobsPlayerTests(MailChatRunFixture f) : base(f) { }
 
     [Fact]
     public void G25_the_mailbox_claims_an_attachment_and_deletes_the_read_reports_but_not_the_locked_one()

@@ -5,21 +5,10 @@ using LitJson;
 using Xunit;
 
 // Issue 10: the jobs of missions, rebel stages and battles G30-G32. Rules and error paths, through the server's handlers and the p16.sql rows.
-public class MissionBattleJobsTests
+public class MissionBattleJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
+    public MissionBattleJobsTests() : base("stage-rules") { }
 
-    public MissionBattleJobsTests()
-    {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("stage-rules", "pw", out _);
-    }
-
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
-    static string Text(JsonData reply) => (string)reply[1];
     int Tili => J.I(_p.Info, "u_tili");
     JsonData Star(int mid) => J.Find(_p["rebel_stars"], "mid", mid);
     JsonData Missions() => Call("getMissionInfo")[1];
@@ -158,10 +147,8 @@ public class MissionBattleJobsTests
 
 // One player run from a new account: beat rebel stage 1 (its battle plays), search its blueprint without enough parts, sweep it,
 // search again; claim the mission the win finished and follow the main mission; replay the battle report in the mailbox (G30-G32).
-public class MissionBattleRunFixture : IDisposable
+public class MissionBattleRunFixture : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Stars, Got;
     public int Parts, Blueprints, Tili;
 
@@ -196,15 +183,11 @@ public class MissionBattleRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class MissionBattleJobsPlayerTests : IClassFixture<MissionBattleRunFixture>
+public class MissionBattleJobsPlayerTests : RunTests<MissionBattleRunFixture>
 {
-    readonly MissionBattleRunFixture _f;
-    public MissionBattleJobsPlayerTests(MissionBattleRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public MissionBattleJobsPlayerTests(MissionBattleRunFixture f) : base(f) { }
 
     [Fact]
     public void G30_the_rebel_mission_finished_by_the_win_is_claimed_and_leaves_the_list()

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using GameServer;
+using Xunit;
 
 /// <summary>
 /// The stand-in game server in-process (free 127.0.0.1 ports) and the player (stubs/Player) as a child process
@@ -18,14 +19,17 @@ using GameServer;
 /// </summary>
 public sealed class PlayerRun : IDisposable
 {
-    public const string NewAccount =
+    const string LogIn =
         "until pfb_LocalAccount(Clone)/AccountField\n" +
         "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
         "type pfb_LocalAccount(Clone)/PasswordField pw\n" +
         "click pfb_LocalAccount(Clone)/_btnLogin\n" +
         "until Login/UI/BtnServer/TextServerName\n" +
         "until Local\n" +
-        "click Login/UI/BtnStart\n" +
+        "click Login/UI/BtnStart\n";
+    /// <summary>An account the server already has (made by the test before the run): no opening, straight into the city.</summary>
+    public const string SignIn = LogIn + CityReached;
+    public const string NewAccount = LogIn +
         "until Director/_btnSkip\n" +
         "click Director/_btnSkip\n" +
         "until pfb_NewAccount(Clone)/Panel/BtnConfirm\n" +
@@ -38,15 +42,17 @@ public sealed class PlayerRun : IDisposable
     public readonly string Data = Path.Combine(Path.GetTempPath(), "playerrun-" + Guid.NewGuid().ToString("N").Substring(0, 8));
     public readonly int HttpPort;
 
-    public PlayerRun()
+    public PlayerRun() => Server = StartServer(out HttpPort);
+
+    /// <summary>A stand-in game server on free loopback ports (another process may take the free port first: then another one).</summary>
+    public static GameServerHost StartServer(out int httpPort)
     {
         for (int i = 0; ; i++)
         {
             try
             {
-                HttpPort = FreePort();
-                Server = GameServerHost.Start(HttpPort, 0, GameServerHost.DefaultDataPath);
-                break;
+                httpPort = FreePort();
+                return GameServerHost.Start(httpPort, 0, GameServerHost.DefaultDataPath);
             }
             catch (HttpListenerException) when (i < 5) { }
         }
@@ -152,6 +158,24 @@ public sealed class PlayerRun : IDisposable
         Server.Dispose();
         try { Directory.Delete(Data, true); } catch (Exception) { }
     }
+}
+
+/// <summary>One player run for the tests of a class (their fixture): its output and what it saved of the server's state.</summary>
+public abstract class RunFixture : IDisposable
+{
+    public readonly PlayerRun Run;
+    public string Output { get; protected set; }
+
+    protected RunFixture(PlayerRun run = null) => Run = run ?? new PlayerRun();
+
+    public void Dispose() => Run.Dispose();
+}
+
+public abstract class RunTests<F> : IClassFixture<F> where F : RunFixture
+{
+    protected readonly F _f;
+    protected RunTests(F f) => _f = f;
+    protected void Has(string text) => Assert.Contains(text, _f.Output);
 }
 
 /// <summary>Tests that use the engine's paths without setting a data folder share one, removed when the test run ends.</summary>

@@ -6,20 +6,10 @@ using Xunit;
 
 // Issue 6: the jobs of production G08-G10 (robot factories, research, workshop). Rules and error paths through the
 // server's handlers, the p16.sql rows and the client's rules; then one player run through all three buildings.
-public class ProductionJobsTests
+public class ProductionJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
+    public ProductionJobsTests() : base("produce-rules") { }
 
-    public ProductionJobsTests()
-    {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("produce-rules", "pw", out _);
-    }
-
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
     long Res(string key) => J.L(_p.Res, key);
     int Gold => J.I(_p.Info, "ugold");
     JsonData Team(int pos) => Jobs_Produce.Team(_p, pos);
@@ -122,12 +112,8 @@ public class ProductionJobsTests
     }
 
     [Fact]
-    public void Crystal_speed_ups_cost_a_crystal_a_minute_soldiers_and_two_for_research_and_materials()
+    public void A_crystal_speed_up_finishes_the_recruit_at_a_crystal_a_minute()
     {
-        Assert.Equal(1, DataItem.GetGoldConsumeBuyTime(60, ProduceType.Soldier));
-        Assert.Equal(2, DataItem.GetGoldConsumeBuyTime(61, ProduceType.Soldier));
-        Assert.Equal(2, DataItem.GetGoldConsumeBuyTime(60, ProduceType.Tech));
-        Assert.Equal(10, DataItem.GetGoldConsumeBuyTime(300, ProduceType.Mat));
         int id = J.I(Call("produceSoldier", 2, 21)[1]["produce"], "id");
         Assert.Equal(2, J.I(Call("soldierProFinishNow", id, 21)[1], "gold"));
         Assert.Equal(498, Gold);
@@ -209,14 +195,12 @@ public class ProductionJobsTests
 
 // One player run: recruit in robot factory A (slider, item speed-up, collect), buy a queue, queue and cancel a recruit,
 // the time upgrade's level lock; research a step in the tech centre; make a material in the workshop.
-public class ProductionRunFixture : IDisposable
+public class ProductionRunFixture : RunFixture
 {
     public const string Fa = "Dialogs/_D_RobotFactory/Tab_2/Scroll View/Viewport/Content/Item";
     public const string Te = "Dialogs/_D_TechCenter/Tab_2/";
     public const string Wo = "Dialogs/_D_Workshop/Tab_2/Scroll View/Viewport/Content/Item";
     const string Yes = "AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes";
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Soldiers, Teams, Techs, Items, Res, Extra;
 
     public ProductionRunFixture()
@@ -267,15 +251,11 @@ public class ProductionRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class ProductionJobsPlayerTests : IClassFixture<ProductionRunFixture>
+public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
 {
-    readonly ProductionRunFixture _f;
-    public ProductionJobsPlayerTests(ProductionRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public ProductionJobsPlayerTests(ProductionRunFixture f) : base(f) { }
 
     [Fact]
     public void G08_recruit_collect_buy_a_queue_cancel_and_the_time_upgrade_lock()

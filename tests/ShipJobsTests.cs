@@ -7,20 +7,10 @@ using Xunit;
 
 // Issue 7: the jobs of ships and fleets G11-G16 (shipyard guards, fleets, warships, the unlock reveal, radars, the radar shop).
 // Rules and error paths through the server's handlers, the p16.sql rows and the client's rules; then one player run.
-public class ShipJobsTests
+public class ShipJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
+    public ShipJobsTests() : base("ship-rules") { }
 
-    public ShipJobsTests()
-    {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("ship-rules", "pw", out _);
-    }
-
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
     int Gold => J.I(_p.Info, "ugold");
     long Metal => J.L(_p.Res, "num_metal");
     JsonData Ship(int id) => Ships.Ship(_p, id);
@@ -286,7 +276,7 @@ public class ShipJobsTests
 // One player run: shipyard guard search and upgrade, idle ships and rebuild count (G11); the flagship's level, equipment
 // and tech-clone (G13); radar equip, reform and dismantle (G15); unlock 导弹舰 from parts and its reveal (G14); refill
 // soldiers, auto refill and the swap into the fleet (G12); buy in the radar shop (G16).
-public class ShipRunFixture : IDisposable
+public class ShipRunFixture : RunFixture
 {
     const string Yes = "AlertRoot[1]/AlertYesNoWithPrompt(Clone)/Main/Button/BtnYes", YesNo = "AlertRoot/AlertYesNo(Clone)/Main/Button/";
     const string Def = "Dialogs/_D_Shipyard/Tab_Def/Scroll View/Viewport/Content/Item";
@@ -295,8 +285,6 @@ public class ShipRunFixture : IDisposable
     const string Bag = "Dialogs/_D_Bag/Tap_T1/Scroll_root/Viewport/ContentsAll/Content_2/List_01/Type2/";
     const string Menu = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/";
     const string Shop = "Dialogs/_D_RadarShop/Tab_01/Scroll View/Viewport/Content/";
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Guards, Ships, Equips, Radars, Items, Info, RadarShop;
 
     public ShipRunFixture()
@@ -365,15 +353,11 @@ public class ShipRunFixture : IDisposable
                 }
             });
     }
-
-    public void Dispose() => Run.Dispose();
 }
 
-public class ShipJobsPlayerTests : IClassFixture<ShipRunFixture>
+public class ShipJobsPlayerTests : RunTests<ShipRunFixture>
 {
-    readonly ShipRunFixture _f;
-    public ShipJobsPlayerTests(ShipRunFixture f) => _f = f;
-    void Has(string text) => Assert.Contains(text, _f.Output);
+    public ShipJobsPlayerTests(ShipRunFixture f) : base(f) { }
     JsonData Ship(int id) => J.Find(_f.Ships, "ship_id", id);
     int Item(int id) => J.I(J.Find(_f.Items, "itemid", id), "count");
 

@@ -5,21 +5,10 @@ using LitJson;
 using Xunit;
 
 // Issue 8: the shop, bag and profile jobs G17-G24. Rules and error paths, through the server's handlers and the p16.sql rows.
-public class ShopJobsTests
+public class ShopJobsTests : ServerRules
 {
-    readonly World _world = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
+    public ShopJobsTests() : base("shop-rules") { }
 
-    public ShopJobsTests()
-    {
-        _rpc = new RpcTable(_world);
-        _p = _world.Login("shop-rules", "pw", out _);
-    }
-
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData reply) => (int)reply[0];
-    static string Text(JsonData reply) => (string)reply[1];
     int Gold => J.I(_p.Info, "ugold");
     JsonData ShopInfo => Call("getVipShopInfo")[1]["shop_info"];
     JsonData Sale(int id) => J.Find(Call("getVipShopInfo")[1]["sell_info"], "id", id);
@@ -199,7 +188,7 @@ public class ShopJobsTests
 
     // ---- G22 stamina
     [Fact]
-    public void Stamina_buys_double_in_price_and_stop_at_the_level_limit()
+    public void Stamina_buys_double_in_price_stop_at_the_level_limit_and_start_again_the_next_day()
     {
         _p.Info["ugold"] = 100000;
         var r = Call("buyUserTili");
@@ -207,9 +196,17 @@ public class ShopJobsTests
         Assert.Equal(200, J.I(r[1], "u_tili"));
         Assert.Equal(100, J.I(r[1], "u_tili_buy_need_gold"));
         for (int i = 0; i < 5; i++) Call("buyUserTili");   // cfg_lv_role lv 5: tili_buy 6
-        Assert.Equal("今日购买行动力次数已用尽！", Text(Call("buyUserTili")));
+        var seventh = Call("buyUserTili");
+        Assert.Equal(2, Code(seventh));                              // the day's 6 are used
+        Assert.Equal("今日购买行动力次数已用尽！", Text(seventh));
         Assert.Equal(100000 - (50 + 100 + 200 + 400 + 800 + 1600), Gold);
         Assert.Equal(6, J.I(_p["daily_action"], "tili_buy"));
+        // a new day: the buys start again at the price of the first
+        _p["daily_action"]["day_ts"] = Kit.DayStart(J.Now, _world) - 86400L;   // the buys were made yesterday
+        Assert.Equal(0, J.I(Call("getPlayerInfo")[1], "u_tili_buy_count"));
+        var again = Call("buyUserTili");
+        Assert.Equal(50, J.I(again[1], "gold"));
+        Assert.Equal(1, J.I(again[1], "u_tili_buy_count"));
     }
 
     [Fact]
@@ -271,19 +268,6 @@ public class ShopJobsTests
         }
         foreach (var id in new[] { 20071, 20091, 20092, 20093, 20094, 20095, 20096 })
             Assert.Equal(J.I(_world.Rules["payments"][id.ToString()], "intimacy"), (int)Kit.N(Kit.Row("cfg_payment", "id", id), "intimacy"));
-    }
-
-    [Fact]
-    public void Stamina_buys_start_again_at_the_price_of_the_first_on_a_new_day()
-    {
-        _p.Info["ugold"] = 100000;
-        for (int i = 0; i < 6; i++) Call("buyUserTili");
-        Assert.Equal(2, Code(Call("buyUserTili")));                  // the day's 6 are used
-        _p["daily_action"]["day_ts"] = Kit.DayStart(J.Now, _world) - 86400L;   // the buys were made yesterday
-        Assert.Equal(0, J.I(Call("getPlayerInfo")[1], "u_tili_buy_count"));
-        var r = Call("buyUserTili");
-        Assert.Equal(50, J.I(r[1], "gold"));
-        Assert.Equal(1, J.I(r[1], "u_tili_buy_count"));
     }
 }
 
@@ -457,7 +441,7 @@ public class ShopJobsPlayerTests
         const string Star = "Dialogs/_D_Top_Star/", War = "Dialogs/_D_FleetAction_war/", Jump = "Dialogs/_D_JumpConfirm/";
         const string Attack = "click " + Star + "_PlnDlg_Enemy/_btnAtk\nuntil " + War + "_btnAction\nfind 消耗行动力 x20\nclick " + War + "_battleTypeMod/_typeItem2/_button\nclick " + War + "_btnAction\n" +
             "until " + Jump + "Inf_02/Text\nfind 今日还可购买\nclick \"" + Jump + "Inf_02/Buttons/Scroll View/Viewport/Content/ButtonBuy\"\n";
-        var output = run.Run(string.Format(WorldSetup.Login, "tili22") + WorldScript.Enter + WorldScript.Tap(162, 158, "Rigel") + Attack +
+        var output = run.Run(string.Format(PlayerRun.SignIn, "tili22") + WorldScript.Enter + WorldScript.Tap(162, 158, "Rigel") + Attack +
             "until " + Jump + "Inf_04/Text\nfind 氪晶不足\nclick " + Jump + "__BtnClose\nclick " + War + "__BtnClose\nwait 5\n" +
             // the day's sign-in reward in the ship factory's mall: +20 crystals
             "click Loading/pfb_MainMenuBottom/CanvasHigher/ButtonBase\n" + PlayerRun.CityReached + "wait 30\n" +
@@ -465,7 +449,7 @@ public class ShopJobsPlayerTests
             "click Dialogs/_D_Mall/MallDetail/_Mall_003/BtnGet\nuntil \"今日剩余次数: 0\"\nclick Dialogs/_D_Mall/__BtnClose\nwait 10\n" +
             WorldScript.Enter + WorldScript.Tap(162, 158, "Rigel") + Attack + "until 行动力+100\nfind 行动力+100\nwait 30\nclick " + War + "_btnAction\n@sent\n" +
             "click " + WorldScript.W + "FleetAction\nuntil " + WorldScript.Fleet0 + "Text_Battle\nwait 60\nshow\n",
-            _ => { lock (run.Server.World.Lock) WorldRunB.Until(run.Server.World, () => J.Items(J.F(Player(run, "tili22").D, "fleets")).Any()); });
+            _ => { lock (run.Server.World.Lock) PlayerRun.Until(run.Server.World, () => J.Items(J.F(Player(run, "tili22").D, "fleets")).Any()); });
         Assert.Contains(Jump + "Inf_02/Text  \"指挥官，今日还可购买10/10次行动力\n是否<Color=#ffcc00ff>花费50氪晶</Color>", output);
         Assert.Contains(Jump + "Inf_04/Text  \"指挥官，您的氪晶不足!\n是否前往充值\"", output);       // 40 < 50: nothing bought
         Assert.Contains("MessageRoot/HintWithBg(Clone)/Text  \"购买成功，行动力+100\"", output);

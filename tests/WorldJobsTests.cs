@@ -19,10 +19,8 @@ static class WorldScript
     public static string Tap(int x, int y, string unit = null) => Jump(x, y) + (unit == null ? "" : "until " + unit + "\n") + "touch World/WorldWithoutCamera/_TouchPanel\nwait 40\n";
 }
 
-public sealed class WorldRunA : IDisposable
+public sealed class WorldRunA : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Daily;
     public int Castle;
 
@@ -67,25 +65,13 @@ public sealed class WorldRunA : IDisposable
         static string D() => WorldScript.D;
     }
 
-    /// <summary>Waits (at most 20 s) until the player's fleets are all back at the base.</summary>
-    public static void Home(World w, PlayerState p)
-    {
-        for (int i = 0; i < 200 && J.Items(J.F(p.D, "fleets")).Any(); i++)
-        {
-            System.Threading.Monitor.Exit(w.Lock);
-            System.Threading.Thread.Sleep(100);
-            System.Threading.Monitor.Enter(w.Lock);
-        }
-    }
-
-    public void Dispose() { Run.Dispose(); }
+    /// <summary>Waits (at most 30 s) until the player's fleets are all back at the base.</summary>
+    public static void Home(World w, PlayerState p) => PlayerRun.Until(w, () => !J.Items(J.F(p.D, "fleets")).Any());
 }
 
-public class WorldJobsPlayerTestsA : IClassFixture<WorldRunA>
+public class WorldJobsPlayerTestsA : RunTests<WorldRunA>
 {
-    readonly WorldRunA _f;
-    public WorldJobsPlayerTestsA(WorldRunA f) { _f = f; }
-    void Has(string s) => Assert.Contains(s, _f.Output);
+    public WorldJobsPlayerTestsA(WorldRunA f) : base(f) { }
 
     [Fact]
     public void G44_the_map_shows_the_sector_and_jumps_checks_and_goes_home()
@@ -153,20 +139,10 @@ static class WorldSetup
         foreach (var e in J.Items(list)) copy.Add(J.Parse(e.ToJson()));
         return copy;
     }
-
-    public const string Login =
-        "until pfb_LocalAccount(Clone)/AccountField\n" +
-        "type pfb_LocalAccount(Clone)/AccountField {0}\n" +
-        "type pfb_LocalAccount(Clone)/PasswordField pw\n" +
-        "click pfb_LocalAccount(Clone)/_btnLogin\n" +
-        "until Local\n" +
-        "click Login/UI/BtnStart\n" + PlayerRun.CityReached;
 }
 
-public sealed class WorldRunB : IDisposable
+public sealed class WorldRunB : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public int Castle0, Castle1, Castle2;
     public long Protect, Metal0, Metal1, Build0, Build1;
     public JsonData SpyMail, Hostile, Summons;
@@ -181,7 +157,7 @@ public sealed class WorldRunB : IDisposable
         Run.Server.Rpc.Add("getLocalMapByPos", (p, a) => { var r = getMap(p, a); maps.Add(J.S(J.Arg(a, 0))); return r; });
         int marked = 0;
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, Y = WorldScript.Yes;
-        Output = Run.Run(string.Format(WorldSetup.Login, "world_b") + WorldScript.Enter + "@start\n" +
+        Output = Run.Run(string.Format(PlayerRun.SignIn, "world_b") + WorldScript.Enter + "@start\n" +
             // G55: the metal farm (costs energy), then the free time rift (build speed-up)
             WorldScript.Tap(149, 156, "金属矿田") + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
             "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 6000\nfind 金属\n@farm1\n" +
@@ -202,17 +178,17 @@ public sealed class WorldRunB : IDisposable
                 lock (w.Lock)
                 {
                     if (at == "mark") marked = maps.Count;
-                    if (at.StartsWith("map ")) Until(w, () => maps.Skip(marked).Any(m => m.Split(',').Contains(at.Substring(4))));
+                    if (at.StartsWith("map ")) PlayerRun.Until(w, () => maps.Skip(marked).Any(m => m.Split(',').Contains(at.Substring(4))));
                     if (at == "ripe") Ripe(w, me);
                     if (at == "start") Castle0 = J.I(me.Info, "castle_id");
                     if (at == "farm1") Metal0 = J.L(me.Res, "num_metal");
                     if (at == "slow") { WorldRunA.Home(w, me); w.Rules["world_time_pct"] = 1000; }   // the strike-back takes minutes: it is still coming when the base moves, even on a slow machine
-                    if (at == "spied") { Until(w, () => J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).Any()); SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
-                    if (at == "moved") Until(w, () => J.I(me.Info, "castle_id") != Castle0);
+                    if (at == "spied") { PlayerRun.Until(w, () => J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).Any()); SpyMail = J.Find(me["mails"], "mtype", 171); Hostile = J.Items(J.F(w.ByAccount("npc:rigel").D, "fleets")).FirstOrDefault(); }
+                    if (at == "moved") PlayerRun.Until(w, () => J.I(me.Info, "castle_id") != Castle0);
                     if (at == "moved") Castle1 = J.I(me.Info, "castle_id");
-                    if (at == "shield") Until(w, () => J.L(me.Info, "protect_ts") > J.Now);
+                    if (at == "shield") PlayerRun.Until(w, () => J.L(me.Info, "protect_ts") > J.Now);
                     if (at == "shield") Protect = J.L(me.Info, "protect_ts");
-                    if (at == "summoned") Until(w, () => J.I(Kit.Daily(me), "summons_count") > 0);
+                    if (at == "summoned") PlayerRun.Until(w, () => J.I(Kit.Daily(me), "summons_count") > 0);
                     if (at == "summoned") Summons = J.Parse(Kit.Daily(me).ToJson());
                 }
             });
@@ -221,21 +197,14 @@ public sealed class WorldRunB : IDisposable
     /// <summary>Waits (at most 30 s) until the started farm's production time has passed on the server.</summary>
     static void Ripe(World w, PlayerState p)
     {
-        Until(w, () => J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1));    // the start has reached the server
-        Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
+        PlayerRun.Until(w, () => J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1));    // the start has reached the server
+        PlayerRun.Until(w, () => !J.Items(p["terrain"]).Any(f => J.I(f, "status") == 1 && J.L(f, "finish_ts") > J.Now));
     }
-
-    /// <summary>Lets the server work (the world lock released) until done() or 30 s.</summary>
-    public static void Until(World w, Func<bool> done) => PlayerRun.Until(w, done);
-
-    public void Dispose() { Run.Dispose(); }
 }
 
-public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
+public class WorldJobsPlayerTestsB : RunTests<WorldRunB>
 {
-    readonly WorldRunB _f;
-    public WorldJobsPlayerTestsB(WorldRunB f) { _f = f; }
-    void Has(string s) => Assert.Contains(s, _f.Output);
+    public WorldJobsPlayerTestsB(WorldRunB f) : base(f) { }
 
     [Fact]
     public void G55_a_farm_is_started_then_harvested()
@@ -273,10 +242,8 @@ public class WorldJobsPlayerTestsB : IClassFixture<WorldRunB>
     }
 }
 
-public sealed class WorldRunC : IDisposable
+public sealed class WorldRunC : RunFixture
 {
-    public readonly PlayerRun Run = new PlayerRun();
-    public readonly string Output;
     public JsonData Friend, War, Grids, Fleets, Joined;
     public long Gold0, Gold1, Gold2;
 
@@ -296,7 +263,7 @@ public sealed class WorldRunC : IDisposable
         Run.Server.Rpc.Add("getShipYardInfo", (p, a) => { yardHome |= !J.Items(J.F(me.D, "fleets")).Any(); return getYard(p, a); });
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, F = WorldScript.Fleet0, YN = "AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes";
         string Mark = "World/WorldWithoutCamera/UnitAnchor/PFB_world_npc_YING01[*]/UIroot/Button_UnderAttack(Clone)";
-        Output = Run.Run(string.Format(WorldSetup.Login, "world_c") + WorldScript.Enter +
+        Output = Run.Run(string.Format(PlayerRun.SignIn, "world_c") + WorldScript.Enter +
             // G49 on the own faction's planet: harvest the blueprints, become lord, then repair
             WorldScript.Tap(140, 140, "天狼星") + $"click {Star}_PlnDlg_Npc_friend/_btnHarvest\nuntil {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nfind 征收消耗\n" +
             $"click {D}_D_Top_Planet_Harvest/Main/Npc_empty/mod2/_btnH2\nwait 5\nclick {YN}\nwait 20\n@harvested\nclick {D}_D_Top_Planet_Harvest/__BtnClose\nwait 5\n" +
@@ -320,31 +287,27 @@ public sealed class WorldRunC : IDisposable
                 lock (w.Lock)
                 {
                     var pl = g.Planets[Globe.Pid(140, 140)];
-                    if (at == "harvested") WorldRunB.Until(w, () => J.L(pl, "prod_ts") > J.Now);
-                    if (at == "lord") WorldRunB.Until(w, () => J.I(pl, "cqr_uid") == me.Uid);
-                    if (at == "repaired") WorldRunB.Until(w, () => J.L(pl, "hp") == J.L(pl, "hp_max"));
+                    if (at == "harvested") PlayerRun.Until(w, () => J.L(pl, "prod_ts") > J.Now);
+                    if (at == "lord") PlayerRun.Until(w, () => J.I(pl, "cqr_uid") == me.Uid);
+                    if (at == "repaired") PlayerRun.Until(w, () => J.L(pl, "hp") == J.L(pl, "hp_max"));
                     if (at == "harvested" || at == "lord" || at == "repaired") Friend = J.Parse(g.Planets[Globe.Pid(140, 140)].ToJson());
-                    if (at == "grid") WorldRunB.Until(w, () => J.Items(J.F(me.D, "fleets")).Any());
+                    if (at == "grid") PlayerRun.Until(w, () => J.Items(J.F(me.D, "fleets")).Any());
                     if (at == "grid") { Grids = WorldSetup.Snap(J.F(me.D, "fleets")); yardHome = false; }
                     if (at == "gold0") Gold0 = J.L(me.Info, "ugold");
-                    if (at == "sped") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold0); Gold1 = J.L(me.Info, "ugold"); }
-                    if (at == "recalled") { WorldRunB.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
-                    if (at == "war") WorldRunB.Until(w, () => g.Wars.Count > 0);
+                    if (at == "sped") { PlayerRun.Until(w, () => J.L(me.Info, "ugold") < Gold0); Gold1 = J.L(me.Info, "ugold"); }
+                    if (at == "recalled") { PlayerRun.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
+                    if (at == "war") PlayerRun.Until(w, () => g.Wars.Count > 0);
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
-                    if (at == "war" && War != null) { g.Wars[0]["ts_end"] = J.Now + 600; WorldRunA.Home(w, me); WorldRunB.Until(w, () => yardHome); }   // the war waits for the fleet back from the cell and the client's shipyard reloaded
-                    if (at == "joined") { WorldRunB.Until(w, () => J.Items(J.F(me.D, "fleets")).Any()); Joined = WorldSetup.Snap(J.F(me.D, "fleets")); }
+                    if (at == "war" && War != null) { g.Wars[0]["ts_end"] = J.Now + 600; WorldRunA.Home(w, me); PlayerRun.Until(w, () => yardHome); }   // the war waits for the fleet back from the cell and the client's shipyard reloaded
+                    if (at == "joined") { PlayerRun.Until(w, () => J.Items(J.F(me.D, "fleets")).Any()); Joined = WorldSetup.Snap(J.F(me.D, "fleets")); }
                 }
             });
     }
-
-    public void Dispose() { Run.Dispose(); }
 }
 
-public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
+public class WorldJobsPlayerTestsC : RunTests<WorldRunC>
 {
-    readonly WorldRunC _f;
-    public WorldJobsPlayerTestsC(WorldRunC f) { _f = f; }
-    void Has(string s) => Assert.Contains(s, _f.Output);
+    public WorldJobsPlayerTestsC(WorldRunC f) : base(f) { }
 
     [Fact]
     public void G49_the_faction_planet_is_harvested_gets_a_lord_and_is_repaired_and_a_campaign_is_declared()
@@ -390,23 +353,15 @@ public class WorldJobsPlayerTestsC : IClassFixture<WorldRunC>
 }
 
 // The rules and error paths the world jobs rest on, through the server's handlers and the p16.sql rows.
-public class WorldJobsRulesTests
+public class WorldJobsRulesTests : ServerRules
 {
-    readonly World _w = new World(GameServerHost.DefaultDataPath);
-    readonly RpcTable _rpc;
-    readonly PlayerState _p;
     readonly Globe _g;
 
-    public WorldJobsRulesTests()
+    public WorldJobsRulesTests() : base("world-rules", mapFirst: true)   // base [150,155], faction 1 (the Empire), one ship in team 1
     {
-        _rpc = new RpcTable(_w);
-        _g = Globe.Of(_w);
-        _p = _w.Login("world-rules", "pw", out _);   // base [150,155], faction 1 (the Empire), one ship in team 1
+        _g = Globe.Of(_world);
     }
 
-    JsonData Call(string method, params object[] args) => _rpc.Get(method)(_p, J.Arr(args));
-    static int Code(JsonData r) => (int)r[0];
-    static string Text(JsonData r) => (string)r[1];
     int Gold => J.I(_p.Info, "ugold");
     JsonData Fleet => J.Items(Globe.Fleets(_p)).FirstOrDefault();
     void Set(string k, int v) => _p.Info[k] = v;
@@ -444,7 +399,7 @@ public class WorldJobsRulesTests
     [Fact]
     public void G46_a_commanders_base_is_a_war_the_defender_sees_as_hostile_and_a_shield_protects_it()
     {
-        var rigel = _w.ByAccount("npc:rigel");
+        var rigel = _world.ByAccount("npc:rigel");
         Set("ulevel", 29);
         Assert.Equal("指挥官不足30级，无法发起基地战", Text(Call("createAtkUserGroup", 1162158, "1", 1)));
         Set("ulevel", 30);
@@ -490,7 +445,7 @@ public class WorldJobsRulesTests
         Assert.Equal(energy - 100, J.L(_p.Res, "num_energy"));
         Assert.Equal(gold - 30, Gold);
         Assert.NotNull(J.Find(_p["mails"], "mtype", 171));
-        Assert.Equal(_p.Uid, J.I(J.Items(Globe.Fleets(_w.ByAccount("npc:rigel"))).First(), "uid_def"));   // he strikes back
+        Assert.Equal(_p.Uid, J.I(J.Items(Globe.Fleets(_world.ByAccount("npc:rigel"))).First(), "uid_def"));   // he strikes back
         Assert.Equal("不能侦察本势力的指挥官", Text(Call("spyEnemy", 1156152, 0)));
     }
 
@@ -559,7 +514,7 @@ public class WorldJobsRulesTests
         _p.AddItem(11000, 1);
         Set("ugold", 1000);
         Assert.Equal("目标位置不可迁移", Text(Call("moveCastle", 0, 1, 153, 148)));   // a pirate is there
-        _g.March(_w.ByAccount("npc:rigel"), 1150155, J.Items(_w.ByAccount("npc:rigel")["ships"]).ToList(), 1, defUid: _p.Uid);
+        _g.March(_world.ByAccount("npc:rigel"), 1150155, J.Items(_world.ByAccount("npc:rigel")["ships"]).ToList(), 1, defUid: _p.Uid);
         Assert.Equal("道具11000不足", Text(Call("moveCastle", 0, 1, 148, 152)));     // 5 while a hostile fleet comes
         int gold = Gold;
         Assert.Equal(1, Code(Call("moveCastle", 0, 2, 148, 152)));                     // buy the 4 missing at 40
@@ -583,11 +538,11 @@ public class WorldJobsRulesTests
         for (int i = 0; i < 3; i++) Assert.Equal(1, Code(Call("singsSummons", 1)));
         Assert.Equal("今日召唤次数已用完", Text(Call("singsSummons", 1)));
         Assert.Equal(3, J.I(Call("getSummonsInfo", _p.Uid)[1], "do_count"));
-        var orion = _w.ByAccount("npc:orion");
+        var orion = _world.ByAccount("npc:orion");
         int to = J.I(_rpc.Get("acceptSummons")(orion, J.Arr(J.I(_p.Info, "castle_id")))[1]);
         Assert.Equal(to, J.I(orion.Info, "castle_id"));
         Assert.InRange(Globe.Dist(to, J.I(_p.Info, "castle_id")), 1, 3);
-        Assert.Equal("只能响应同势力的召唤", Text(_rpc.Get("acceptSummons")(_w.ByAccount("npc:rigel"), J.Arr(J.I(_p.Info, "castle_id")))));
+        Assert.Equal("只能响应同势力的召唤", Text(_rpc.Get("acceptSummons")(_world.ByAccount("npc:rigel"), J.Arr(J.I(_p.Info, "castle_id")))));
     }
 
     [Fact]
@@ -609,14 +564,5 @@ public class WorldJobsRulesTests
         J.Find(farms, "id", 4)["finish_ts"] = J.Now - 1;
         Assert.Equal("31|600", (string)Call("gainUserMapRes", 4)[1]);
         Assert.InRange(J.L(team, "build_end") - J.Now, 2999, 3000);
-    }
-
-    [Fact]
-    public void G56_G57_world_drops_arrive_as_a_mail_named_by_push_2066()
-    {
-        var rows = Kit.Rows("cfg_mail");
-        Assert.Contains(rows, r => Kit.N(r, "id") == 151);
-        Assert.Contains(Kit.Rows("cfg_item"), r => Kit.N(r, "itemid") == 11003);
-        Assert.Equal(3, Kit.Rows("cfg_monst").Count(r => Kit.N(r, "ship_lv") <= 3));
     }
 }

@@ -103,10 +103,6 @@ public class ActInfo_2029 : ActivityInfo
 	{
 		Rpc.Send<P_Act2029DataList>("getAct2029RankInfo", null, data =>
 		{
-			if (data.my_rank == null)
-				data.my_rank = new P_Act2029Item();
-			if (data.rank_list == null)
-				data.rank_list = new List<P_Act2029Item>();
 			// get_reward lists the tiers already claimed ("1,2").
 			if (!string.IsNullOrEmpty(data.my_rank.get_reward))
 			{

@@ -55,18 +55,6 @@ public class ActivityManager : IModule
     /// </summary>
     public void Refresh(Action callback)
     {
-        bool called = false;
-        Action done = () =>
-        {
-            if (!called)
-            {
-                called = true;
-                if (callback != null)
-                {
-                    callback();
-                }
-            }
-        };
         Rpc.Send("getActivityList", null, reply =>
         {
             try
@@ -79,7 +67,10 @@ public class ActivityManager : IModule
             }
             finally
             {
-                done();
+                if (callback != null)
+                {
+                    callback();
+                }
             }
         }, false, false);
     }

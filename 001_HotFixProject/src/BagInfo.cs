@@ -43,8 +43,7 @@ public class BagInfo : UniqueModule
         // Metal, crystal and energy are counted from the resources (research and equipment costs ask the bag for them too).
         if (DataItem.IsRes(itemId))
         {
-            P_ResInfo res = Uinfo.Instance.Res.Info;
-            long n = itemId == 1 ? res.num_metal : itemId == 2 ? res.num_crystal : res.num_energy;
+            long n = Uinfo.Instance.Res.GetResNum(DataItem.GetResType(itemId));
             return (int)System.Math.Min(n, int.MaxValue);
         }
         P_ItemInBag item = GetItem(itemId);

@@ -11,21 +11,15 @@ public class CommandCenterTab2 : TabViewBase
     private Text _textCount;
     private Text _textNext;
     private Button _btnCollect;
-    private Text _robotName;
-    private Text _robotIncrease;
-    private Text _robotLeftTime;
-    private Button _btnRobot;
-    private P_TalentInfo _talent;
+    private CommandCenterRobotBanner _banner;
 
     public override void Awake()
     {
         _textCount = transform.FindText("Tax/TextCount", true);
         _textNext = transform.FindText("Tax/TextTime", true);
         _btnCollect = transform.FindButton("Tax/BtnCollect", true);
-        _robotName = transform.FindText("Banner/TextName", true);
-        _robotIncrease = transform.FindText("Banner/TextIncrease", true);
-        _robotLeftTime = transform.FindText("Banner/TextTime", true);
-        _btnRobot = transform.FindButton("Banner/ButtonStart", true);
+        _banner = new CommandCenterRobotBanner(transform, () => Uinfo.Instance.Talent.GetResInfo(), "征收机器人", "启用后可增加资源产量",
+            data => string.Format(Lang.Get("资源产量提高{0}%"), data.buff / 100));
     }
 
     public override void OnCreate()
@@ -43,13 +37,7 @@ public class CommandCenterTab2 : TabViewBase
                 RefreshTax();
             });
         });
-        _btnRobot.onClick.SetListener(() =>
-        {
-            if (_talent != null)
-            {
-                DialogManager.Show<_D_BuffBot>().OnShow(_talent);
-            }
-        });
+        _banner.OnCreate();
         EventCenter.Instance.UpdateTaxInfo.AddListener(() =>
         {
             if (gameObject && gameObject.activeInHierarchy) RefreshTax();
@@ -63,7 +51,8 @@ public class CommandCenterTab2 : TabViewBase
     public override void OnShow()
     {
         RefreshTax();
-        Uinfo.Instance.Talent.RefreshInfo(RefreshRobot);
+        // The buff dialog calls OnShow after a hire to redraw the robot banner.
+        Uinfo.Instance.Talent.RefreshInfo(_banner.Refresh);
     }
 
     private void RefreshTax()
@@ -85,29 +74,6 @@ public class CommandCenterTab2 : TabViewBase
         {
             _textNext.text = Lang.Get("下次征收") + " " + GLobal.TimeFormat((float)System.Math.Max(0, tax.last_ts + 3600 - now), false, true);
         }
-        if (_talent != null && _talent.end_ts > 0)
-        {
-            long left = _talent.end_ts - now;
-            _robotLeftTime.text = left > 0 ? Lang.Get("剩余时间") + " " + GLobal.TimeFormat((float)left, false, true) : "";
-        }
-    }
-
-    /// <summary>
-    /// Resource robot banner (the buff dialog calls this after a hire).
-    /// </summary>
-    private void RefreshRobot()
-    {
-        _talent = Uinfo.Instance.Talent.GetResInfo();
-        if (_talent == null || _talent.end_ts - TimeManager.ServerTimestamp <= 0)
-        {
-            _robotName.text = Lang.Get("征收机器人");
-            _robotIncrease.text = Lang.Get("启用后可增加资源产量");
-            _robotLeftTime.text = "";
-            return;
-        }
-        cfg_talent data = Cfg.Talent.GetData(_talent.id);
-        _robotName.text = Lang.Get("Lv.") + data.level + " " + Lang.Get("征收机器人");
-        _robotIncrease.text = string.Format(Lang.Get("资源产量提高{0}%"), data.buff / 100);
-        RefreshTime(TimeManager.ServerTimestamp);
+        _banner.RefreshTime(now);
     }
 }

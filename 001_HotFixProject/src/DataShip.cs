@@ -274,14 +274,9 @@ public class DataShip
         if (!_equipSlots.TryGetValue(shipId, out slots))
         {
             slots = new List<int[]>();
-            string set = GetPlayerShipData(shipId).equip_slot_type;
-            if (!string.IsNullOrEmpty(set))
+            foreach (var slot in GlobalUtils.ParseItem(GetPlayerShipData(shipId).equip_slot_type))
             {
-                foreach (var entry in set.Split(','))
-                {
-                    string[] pt = entry.Split('|');
-                    slots.Add(new[] { int.Parse(pt[0]), pt.Length > 1 ? int.Parse(pt[1]) : 0 });
-                }
+                slots.Add(new[] { slot.id, slot.count });
             }
             _equipSlots[shipId] = slots;
         }

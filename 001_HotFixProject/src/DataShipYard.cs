@@ -70,8 +70,7 @@ public class DataShipYard
     /// </summary>
     public P_Item GetRepairCost()
     {
-        string cost = Current().repair_cost;
-        P_Item[] items = string.IsNullOrEmpty(cost) ? new P_Item[0] : GlobalUtils.ParseItem(cost);
+        P_Item[] items = GlobalUtils.ParseItem(Current().repair_cost);
         return items.Length > 0 ? items[0] : new P_Item();
     }
 

@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public static class ItemHelper
 {
-    public const int TiliId = 13;
-
     public static IItemBase CreateItem(int id, int count)
     {
         if (GLobal.IsShip(id))
@@ -18,11 +16,11 @@ public static class ItemHelper
         {
             return new ItemGold(count);
         }
-        if (id == TiliId)
+        if (id == ItemId.ActionPower)
         {
             return new ItemTili(count);
         }
-        if (id == ItemShipSection.ItemId)
+        if (id == ItemId.ShipSection)
         {
             return new ItemShipSection(count);
         }

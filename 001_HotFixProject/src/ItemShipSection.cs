@@ -5,7 +5,6 @@ using System;
 /// </summary>
 public class ItemShipSection : IItemBase, IItemCheckable
 {
-    public const int ItemId = 34;
     private readonly int _count;
 
     public ItemShipSection(int count)
@@ -15,7 +14,7 @@ public class ItemShipSection : IItemBase, IItemCheckable
 
     public void AddSelf()
     {
-        Uinfo.Instance.Bag.AddItem(ItemId, _count);
+        Uinfo.Instance.Bag.AddItem(ItemId.ShipSection, _count);
         EventCenter.Instance.RefreshShipSection.Broadcast();
     }
 
@@ -24,21 +23,21 @@ public class ItemShipSection : IItemBase, IItemCheckable
     /// </summary>
     public void AddSelfWithoutBroadCast()
     {
-        Uinfo.Instance.Bag.AddItem(ItemId, _count, false);
+        Uinfo.Instance.Bag.AddItem(ItemId.ShipSection, _count, false);
         EventCenter.Instance.RefreshShipSection.Broadcast();
     }
 
     public void ReduceSelf()
     {
-        Uinfo.Instance.Bag.AddItem(ItemId, -_count);
+        Uinfo.Instance.Bag.AddItem(ItemId.ShipSection, -_count);
         EventCenter.Instance.RefreshShipSection.Broadcast();
     }
 
     public bool CheckWithFalseHandle(Action callback = null)
     {
-        if (Uinfo.Instance.Bag.GetItemCount(ItemId) >= _count)
+        if (Uinfo.Instance.Bag.GetItemCount(ItemId.ShipSection) >= _count)
             return true;
-        MessageManager.Show(Lang.Get("{0}不足"), Cfg.Item.GetItemName(ItemId));
+        MessageManager.Show(Lang.Get("{0}不足"), Cfg.Item.GetItemName(ItemId.ShipSection));
         if (callback != null)
             callback();
         return false;

@@ -18,7 +18,7 @@ public class JDTimeLine
     public void Add(JDTimeLineArg arg)
     {
         _args.Add(arg);
-        // 按时间排序(稳定), 保证先到先执行
+        // 按时间排序, 保证先到先执行 (List.Sort 不稳定: 同一时间的回调顺序不定)
         _args.Sort((a, b) => a.Time == b.Time ? 0 : (a.Time < b.Time ? -1 : 1));
     }
 

@@ -25,29 +25,12 @@ public static class MissionUtils
 
     public static void DoCustomFlow(string flow, Action onFinish = null)
     {
-        var steps = new Queue<int[]>();
-        if (!string.IsNullOrEmpty(flow))
-        {
-            foreach (string entry in flow.Split(','))
-            {
-                string[] parts = entry.Trim().Split('|');
-                int type, param = 0;
-                if (parts.Length == 0 || !int.TryParse(parts[0], out type))
-                {
-                    continue;
-                }
-                if (parts.Length > 1)
-                {
-                    int.TryParse(parts[1], out param);
-                }
-                steps.Enqueue(new[] { type, param });
-            }
-        }
+        var steps = new Queue<P_Item>(GlobalUtils.ParseItem(flow));
         _marks.Clear();
         RunNext(steps, onFinish);
     }
 
-    private static void RunNext(Queue<int[]> steps, Action onFinish)
+    private static void RunNext(Queue<P_Item> steps, Action onFinish)
     {
         if (steps.Count == 0)
         {
@@ -57,12 +40,13 @@ public static class MissionUtils
             }
             return;
         }
-        int[] step = steps.Dequeue();
+        // a step is "type|param": ParseItem reads them as id|count
+        P_Item step = steps.Dequeue();
         Action next = () => RunNext(steps, onFinish);
-        switch (step[0])
+        switch (step.id)
         {
             case GuideFlowType.Conversation:
-                DialogManager.Show<_D_NoviceBoot>().OnShow(step[1], next);
+                DialogManager.Show<_D_NoviceBoot>().OnShow(step.count, next);
                 break;
             case GuideFlowType.DoCloseAllDialog:
                 DialogManager.CloseAllDialog();
@@ -70,9 +54,9 @@ public static class MissionUtils
                 break;
             case GuideFlowType.EnterScene:
             case GuideFlowType.EnterScene2:
-                if (Enum.IsDefined(typeof(SceneType), step[1]))
+                if (Enum.IsDefined(typeof(SceneType), step.count))
                 {
-                    string scene = ((SceneType)step[1]).ToString();
+                    string scene = ((SceneType)step.count).ToString();
                     if (_GameSceneManager.Instance != null && _GameSceneManager.Instance.GetScene(scene) != null)
                     {
                         _GameSceneManager.Instance.SwitchScene(scene);
@@ -82,7 +66,7 @@ public static class MissionUtils
                 break;
             case GuideFlowType.SetShipAtk:
             case GuideFlowType.SetAnyShipAtk:
-                _marks.Add(new M_ShipSetAtk(step[1]));
+                _marks.Add(new M_ShipSetAtk(step.count));
                 next();
                 break;
             default:

@@ -12,16 +12,7 @@ public class OfficeInfo : UniqueModule
     {
         if (itemId == 18)
             return Uinfo.Instance.Player.Info.uface;
-        if (DataItem.IsRes(itemId))
-        {
-            P_ResInfo res = Uinfo.Instance.Res.Info;
-            switch (DataItem.GetResType(itemId))
-            {
-                case ResType.Metal: return res.num_metal;
-                case ResType.Crystal: return res.num_crystal;
-                default: return res.num_energy;
-            }
-        }
+        // the bag counts metal, crystal and energy from the resources
         return Uinfo.Instance.Bag.GetItemCount(itemId);
     }
 

@@ -11,8 +11,6 @@ using UnityEngine.UI;
 public abstract class QuickGetPropTabBase
 {
     protected readonly Transform transform;
-    protected int ItemId;
-    protected int Count;
     private Action _callback;
 
     protected QuickGetPropTabBase(Transform trans)
@@ -22,8 +20,6 @@ public abstract class QuickGetPropTabBase
 
     public virtual void OnCreate(int itemId, int count, Action callback)
     {
-        ItemId = itemId;
-        Count = count;
         _callback = callback;
         var way = Cfg.ItemWay;
         SetRow(1, way.GetItemWay1(itemId), way.GetItemWay1Icon(itemId), way.GetItemWay1Limit(itemId));

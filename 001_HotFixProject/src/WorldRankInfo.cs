@@ -62,23 +62,21 @@ public class WorldRankInfo : UniqueModule
     /// </summary>
     public void GetUniverseRank(Action<bool> callback)
     {
-        Rpc.SendWithTouchBlocking<P_UniverseRankList>("getUniverseRank", Json.ToJsonString(UniverseRankList.rank_list.Count, PageSize), data =>
-        {
-            data = Fix(data);
-            bool got = data.rank_list.Count > 0;
-            UniverseRankList.Add(data);
-            if (callback != null)
-                callback(got);
-        });
+        GetNextPage("getUniverseRank", () => UniverseRankList, callback);
     }
 
     public void GetGalaxyRank(Action<bool> callback)
     {
-        Rpc.SendWithTouchBlocking<P_UniverseRankList>("getGalaxyRank", Json.ToJsonString(GalaxyRankList.rank_list.Count, PageSize), data =>
+        GetNextPage("getGalaxyRank", () => GalaxyRankList, callback);
+    }
+
+    private static void GetNextPage(string rpc, Func<P_UniverseRankList> list, Action<bool> callback)
+    {
+        Rpc.SendWithTouchBlocking<P_UniverseRankList>(rpc, Json.ToJsonString(list().rank_list.Count, PageSize), data =>
         {
             data = Fix(data);
             bool got = data.rank_list.Count > 0;
-            GalaxyRankList.Add(data);
+            list().Add(data);
             if (callback != null)
                 callback(got);
         });

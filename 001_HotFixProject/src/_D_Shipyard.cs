@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Data;
 
 /// <summary>
 /// Shipyard building window with idle, defence and rebuild tabs.

@@ -100,7 +100,7 @@ public class _D_SpaceSales : Dialog
         {
             Uinfo.Instance.AddAndReduceItem(result.get_items ?? "", result.cost_items ?? "");
             MessageManager.ShowRewards(result.get_items ?? "");
-            Uinfo.Instance.ShipShop.Refresh(() => EventCenter.Instance.ShipShopUpdate.Broadcast());
+            Uinfo.Instance.ShipShop.Refresh(null);
         });
     }
 

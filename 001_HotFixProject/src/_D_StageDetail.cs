@@ -17,7 +17,6 @@ public class _D_StageDetail : Dialog
 
     private cfg_rebel_dungeon _info;
     private P_Rebel_state _state;
-    private int _incomingMid;
 
     protected override void InitRef()
     {
@@ -49,7 +48,6 @@ public class _D_StageDetail : Dialog
     {
         _info = info;
         _state = state;
-        _incomingMid = incomingMid;
 
         _textName.text = info.mname;
         int star = state != null ? state.star : 0;

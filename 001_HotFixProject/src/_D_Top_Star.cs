@@ -54,15 +54,10 @@ public class _D_Top_Star : Dialog
 
     public void OnShow(P_WorldUnitInfo planetInfo)
     {
-        Show(planetInfo, false);
+        OnShow(planetInfo, false);
     }
 
     public void OnShow(P_WorldUnitInfo planetInfo, bool showDetail)
-    {
-        Show(planetInfo, showDetail);
-    }
-
-    private void Show(P_WorldUnitInfo planetInfo, bool showDetail)
     {
         _planetInfo = planetInfo;
         if (_current != null)

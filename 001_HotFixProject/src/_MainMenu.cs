@@ -2,6 +2,7 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using static Cfg;
 using System.Linq;
 
 public class _MainMenu : JDBehaviour,IUnique
@@ -402,7 +403,7 @@ public class _MainMenu : JDBehaviour,IUnique
 			// Only missions of type 0 advance CurrentMissionSeq and can unlock icons.
 			if(Cfg.Mission.GetMissionType(mid) == 0)
 			{  
-                Cfg.IconOpen.CurrentMissionSeq = Cfg.Mission.GetMissionShowSeq(mid);
+                Cfg.IconOpen.CurrentMissionSeq = Mission.GetMissionShowSeq(mid);
 
                 var unlockList = Cfg.IconOpen.CheckUnlockIconByMid(); 
 				for(int i=0;i<unlockList.Count;i++){        
@@ -421,7 +422,7 @@ public class _MainMenu : JDBehaviour,IUnique
 
     }
     void InitCheckButtonOpen() {
-        Cfg.IconOpen.CheckAllUnlockIcons();
+        IconOpen.CheckAllUnlockIcons();
 
         GameObject gob;
         foreach (cfg_icon_open icon in Cfg.IconOpen.Data.Values)
@@ -433,9 +434,9 @@ public class _MainMenu : JDBehaviour,IUnique
                 gob = FindBtnById(icon.id);
                 if (gob != null)
                 { 
-                    gob.GetBehaviour<ObjectOnOff>().SetActive(Cfg.IconOpen.IsUnlock(icon.id), 0);
+                    gob.GetBehaviour<ObjectOnOff>().SetActive(IconOpen.IsUnlock(icon.id), 0);
                 }
-                CheckUIOpen(icon.id, Cfg.IconOpen.IsUnlock(icon.id));
+                CheckUIOpen(icon.id, IconOpen.IsUnlock(icon.id));
             }
         }
         SetButtonPosition();

@@ -40,10 +40,6 @@ public static class BaseRpc
     /// </summary>
     public static int Send(JDSocket socket, string param, Request req)
     {
-        if (MessageHandler.OnGame == null)
-        {
-            Init();
-        }
         int index;
         lock (_requests)
         {

@@ -110,12 +110,5 @@ namespace JDLib
             Position += n;
             return r;
         }
-
-        public byte[] ToArray()
-        {
-            byte[] r = new byte[_length];
-            System.Buffer.BlockCopy(_buffer, 0, r, 0, _length);
-            return r;
-        }
     }
 }

@@ -1,27 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// The launcher's floating text hint (_HintOld from prefab "HintOld"); when that can't be built,
-/// the text is shown in an OK alert instead.
+/// The launcher's floating text hint (_HintOld from prefab "HintOld").
 /// </summary>
 public static class MessageManagerOld
 {
     public static void Show(string msg)
     {
-        GameObject go = null;
-        try
-        {
-            go = ValriMex.LoadInstance<GameObject>("HintOld");
-            _HintOld hint = go.GetComponent<_HintOld>();
-            hint.Text.text = msg;
-            hint.SetOnShowCallback(delegate { });
-            hint.SetDestroyCallback(h => Object.Destroy(h.gameObject));
-            hint.Show();
-        }
-        catch (System.Exception)
-        {
-            if (go != null) Object.Destroy(go);
-            Alert.Ok(msg);
-        }
+        _HintOld hint = ValriMex.LoadInstance<GameObject>("HintOld").GetComponent<_HintOld>();
+        hint.Text.text = msg;
+        hint.SetOnShowCallback(delegate { });
+        hint.SetDestroyCallback(h => Object.Destroy(h.gameObject));
+        hint.Show();
     }
 }

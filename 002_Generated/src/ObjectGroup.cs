@@ -151,7 +151,7 @@ public class ObjectGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// 先按路径找，再按名字深度优先找子孙节点（不会在占位资源上新建节点）
+    /// 按名字找子孙节点：先找直接子节点，再深度优先往下找（不会在占位资源上新建节点）
     /// </summary>
     static Transform FindChild(Transform root, string name)
     {

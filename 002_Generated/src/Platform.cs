@@ -115,5 +115,5 @@ public class P_ServiceParams {
 public class P_SDKConfig {
 	public string DefaultLang;
 	public int LangMode;
-	public static class EnumLangMode { public const int SingleLanguage = 0; public const int MultiLanguage = 1; }
+	public static class EnumLangMode { public const int SingleLanguage = 1; public const int MultiLanguage = 0; }
 }

@@ -311,7 +311,7 @@ public class PlatformLocal : IPlatform
     {
         return new P_SDKConfig {
             DefaultLang = "zh",
-            LangMode = P_SDKConfig.EnumLangMode.MultiLanguage
+            LangMode = 0
         };
     }
 

@@ -18,12 +18,6 @@ public static class TimeParse
     /// </summary>
     public static string Seconds2Countdown(long seconds, bool showHour)
     {
-        if (seconds < 0) seconds = 0;
-        long h = seconds / 3600, m = seconds % 3600 / 60, s = seconds % 60;
-        if (!showHour && h == 0)
-        {
-            return string.Format("{0:00}:{1:00}", m, s);
-        }
-        return string.Format("{0:00}:{1:00}:{2:00}", h, m, s);
+        return GLobal.TimeFormat(seconds, !showHour);
     }
 }

@@ -24,15 +24,7 @@ public class _Hint : MonoBehaviour
 
     void Awake()
     {
-        Root = transform.childCount > 0 ? transform.GetChild(0) : (transform.Find("Bg") ?? transform);
-        if (Text == null)
-        {
-            Text = Root.GetComponentInChildren<Text>();
-            if (Text == null)
-            {
-                Text = Root.Find("Text").GetComponent<Text>();
-            }
-        }
+        Root = transform.GetChild(0);
         _initRootPosition = Root.localPosition;
         Reset();
     }
@@ -48,13 +40,9 @@ public class _Hint : MonoBehaviour
 
     private IEnumerator DoShow(float delay)
     {
-        // 根节点是自己时不能隐藏（会停掉协程）
         if (delay > 0)
         {
-            if (Root != transform)
-            {
-                Root.gameObject.SetActive(false);
-            }
+            Root.gameObject.SetActive(false);
             yield return new WaitForSeconds(delay);
         }
         Root.gameObject.SetActive(true);

@@ -10,9 +10,6 @@ public class _SpaceBattleGuide : MonoBehaviour
 {
     private Action _onShow;
     private Action _onHide;
-    private int _state;
-    private string _playerName;
-    private int _page;
 
     private Button _btnClose;
     private Text _textName;
@@ -29,19 +26,11 @@ public class _SpaceBattleGuide : MonoBehaviour
     {
         _onShow = onShow;
         _onHide = onHide;
-        _state = state;
-        _playerName = playerName;
         _textName.text = playerName;
-    }
-
-    public int Page
-    {
-        get { return _page; }
     }
 
     public void OnShow(int page)
     {
-        _page = page;
         gameObject.SetActive(true);
         for (int i = 1; i <= 2; i++)
         {

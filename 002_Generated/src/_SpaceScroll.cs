@@ -44,7 +44,7 @@ public class _SpaceScroll : MonoBehaviour
             Bg.gameObject.SetActive(false);
         }
 
-        if (Bgs.Length < 2) return;
+        if (Bgs.Length == 0) return;
         if (x)
         {
             Bg = Bgs[1];

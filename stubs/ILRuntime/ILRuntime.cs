@@ -15,7 +15,6 @@ namespace ILRuntime.Runtime.Enviorment
 
     public interface CrossBindingAdaptorType
     {
-        ILRuntime.Runtime.Intepreter.ILTypeInstance ILInstance { get; }
     }
 }
 

@@ -1,7 +1,6 @@
 // Stand-in for the game's server: the socket game server (login 10, heartbeat 1, RPC 11, chat 21) on 127.0.0.1.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -150,24 +149,15 @@ namespace GameServer
             try { m = J.Parse(json); } catch (Exception) { return; }
             if (m.IsArray) m = J.Obj("msg", J.S(J.Arg(m, 0)), "channel", J.I(J.Arg(m, 1)), "ustate", J.I(J.Arg(m, 2)));
             int channel = J.I(m, "channel", 1);
-            JsonData chat;
-            List<PlayerState> to;
             lock (_world.Lock)
             {
                 var info = p.Info;
                 // the chat screen's rules: faction chat from Lv 30, a world broadcast from Lv 40 and it spends item 14001 (else its price in crystals)
                 if (J.I(info, "ulevel") < (channel == 100 ? 40 : 30) || J.S(m, "msg").Trim() == "") return;
                 if (channel == 100 && !Kit.PayBroadcast(p)) { p.Push(OP_ERROR_PUSH, J.Arr(100, "星际广播不足，发送失败").ToJson()); return; }
-                int ustate = J.I(m, "ustate", J.I(info, "ustate"));
-                chat = J.Obj("uid", p.Uid, "uname", J.S(info, "uname"), "ustate", ustate, "ulevel", J.I(info, "ulevel"),
-                    "uphoto", J.I(info, "uphoto"), "msg", J.S(m, "msg"), "mtype", 0, "ts", J.Now, "msgid", _world.NextMsgId++,
-                    "lang", "", "trans_msg", "", "vip", J.I(info, "vip"), "channel", channel == 100 ? 1 : 2, "head_frame", J.I(info, "photo_frame"),
-                    "uoffice_lv", J.I(info, "uoffice_lv"), "world_pos", J.I(info, "castle_id"), "type", 0);
-                // the sent channel is a distance: 100 = world broadcast, else the sender's faction (ustate); P_Chat.channel is Talk.TalkChannel (1 world, 2 faction)
-                to = _world.Players.Where(o => o.Session != null && (channel == 100 || J.I(o.Info, "ustate") == ustate) && !Kit.Blocks(o, p.Uid)).ToList();
+                // the sent channel is a distance: 100 = world broadcast, else the sender's faction (ustate)
+                Kit.Chat(p, 0, J.S(m, "msg"), null, channel, J.I(m, "ustate", J.I(info, "ustate")));
             }
-            var text = chat.ToJson();
-            foreach (var o in to) o.Session.Send(0, OP_CHAT_MSG, text);
         }
 
         public static void Log(string text) => Console.Error.WriteLine("[GameServer] " + text);

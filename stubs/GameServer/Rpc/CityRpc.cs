@@ -37,7 +37,7 @@ namespace GameServer
             {
                 if (J.I(p.Info, "ulevel") < Jobs.Rule(p, "second_team_level", 15)) return RpcTable.Err(3, "指挥官等级不足");
                 int itemId = J.I(J.Arg(a, 0)) is int i && Jobs.Row(p, "team_item_days", i) != null ? i : 15001;
-                int gold = ItemPrice(p, itemId);
+                int gold = Kit.ItemPrice(itemId);
                 var err = Jobs.PayGold(p, gold);
                 if (err != null) return err;
                 ExtendTeam(p, itemId, 1);
@@ -264,7 +264,6 @@ namespace GameServer
         }
 
         // ---- commercial builder (team 2): items 15001/15002 add team_item_days days; price cfg_item_price
-        public static int ItemPrice(PlayerState p, int itemId) => J.I(J.F(p.World.Rules, "item_price"), itemId.ToString(), 0);
 
         static long ExtendTeam(PlayerState p, int itemId, int n)
         {
@@ -291,7 +290,7 @@ namespace GameServer
             }
             else
             {
-                int gold = ItemPrice(p, itemId) * n;
+                int gold = Kit.ItemPrice(itemId) * n;
                 var err = Jobs.PayGold(p, gold);
                 if (err != null) return err;
                 cost = RpcTable.ItemStr((Jobs.Gold, gold));

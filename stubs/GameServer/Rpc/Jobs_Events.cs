@@ -64,10 +64,7 @@ namespace GameServer
                 var row = Kit.Row("cfg_act_xksr_shop", "id", gift);
                 if (row == null) return RpcTable.Err(2, "礼包不存在");
                 if (J.Items(J.F(p.D, "orders")).Count(o => (bool)o["paid"] && J.I(o, "act_gift") == gift) >= Kit.N(row, "count")) return RpcTable.Err(3, "礼包已售罄");
-                var orders = Jobs.Sec(p, "orders", () => J.Arr());
-                string oid = p.Uid + "-" + Jobs.NextId(p, "order");
-                orders.Add(J.Obj("order_id", oid, "product_id", (int)Kit.N(row, "itemid"), "platform", J.S(J.Arg(a, 0)), "cents", J.I(J.Arg(a, 1)), "paid", false, "ts", J.Now, "act_gift", gift));
-                return RpcTable.Ok(oid);
+                return Jobs_Shop.Order(p, J.S(J.Arg(a, 0)), (int)Kit.N(row, "itemid"), J.I(J.Arg(a, 1)), gift);
             });
             t.Add("getAct2019Reward", (p, a) =>
             {
@@ -107,7 +104,7 @@ namespace GameServer
                 if (J.I(sign, "left_times") <= 0) return RpcTable.Err(2, "今日已签到");
                 sign["left_times"] = J.I(sign, "left_times") - 1;
                 var items = J.Items(J.F(p.World.Rules, "sign_reward")).Select(i => (J.I(i, "itemid"), J.L(i, "count"))).ToList();
-                return RpcTable.Ok(Kit.Item3(Kit.Grant(p, Kit.Str(items))));
+                return RpcTable.Ok(Kit.Item3(Kit.Grant(p, Jobs.Str(items))));
             });
             // ---- G62 rebuild compensation (filled when the base loses a fight, see Globe.AttackBase)
             t.Add("getBaseBattleRobBackInfo", (p, a) => RpcTable.Ok(p["base_rebuild"]));
@@ -176,7 +173,7 @@ namespace GameServer
                 else if (aid == 2029)
                 {
                     av["rank_lv"] = string.Join(",", Tiers.Select(x => x.upTo));
-                    av["reward_ts"] = (start + Kit.Rint(p, "act2029_settle", 86400)).ToString();   // rules "act2029_settle": seconds after the week start
+                    av["reward_ts"] = (start + Jobs.Rule(p, "act2029_settle", 86400)).ToString();   // rules "act2029_settle": seconds after the week start
                     foreach (var tr in Tiers) rewards.Add(J.Obj("reward", tr.reward));
                 }
                 else if (aid == 2033)

@@ -35,7 +35,7 @@ namespace GameServer
                 var cost = new[] { (1, Kit.N(row, "metal", 1000L * times)), (2, Kit.N(row, "crystal", 1000L * times)), (3, Kit.N(row, "energy", 0)) };
                 var lack = Kit.Lack(p, cost);
                 if (lack != null) return lack;
-                string paid = Kit.Str(cost);
+                string paid = Jobs.Str(cost);
                 Kit.Pay(p, cost);
                 int face = (int)Kit.N(row, "face", 10);
                 AddExp(f, (int)Kit.N(row, "exp", 100));
@@ -56,7 +56,7 @@ namespace GameServer
                 if (J.I(m, "finished") == 0) return RpcTable.Err(3, "任务尚未完成");
                 if (J.I(m, "get_reward") == 1) return RpcTable.Err(3, "奖励已领取");
                 var row = Kit.Row("cfg_state_mission", "tid", J.I(m, "tid"));
-                var res = Kit.Parse(row == null ? "1|5000,2|5000" : Kit.T(row, "reward_res"));
+                var res = Jobs.Parse(row == null ? "1|5000,2|5000" : Kit.T(row, "reward_res"));
                 var store = Store(p);
                 var lvRow = Kit.Row("cfg_lv_state", "lv", J.I(Faction(p), "state_lv", 1));
                 long capM = Kit.N(lvRow, "store_metal", 100000), capC = Kit.N(lvRow, "store_crystal", 100000);
@@ -69,7 +69,7 @@ namespace GameServer
                 string other = row == null ? "" : Kit.T(row, "reward_other");
                 Kit.Grant(p, other);
                 m["get_reward"] = 1;
-                return RpcTable.Ok(J.Obj("get_items", Kit.Item3(Kit.Str(res.Concat(Kit.Parse(other))))));
+                return RpcTable.Ok(J.Obj("get_items", Kit.Item3(Jobs.Str(res.Concat(Jobs.Parse(other))))));
             });
             t.Add("getStateStoreInfo", (p, a) =>
             {
@@ -83,7 +83,7 @@ namespace GameServer
                 if (m + c <= 0) return RpcTable.Err(3, "势力仓库是空的");
                 s["store_metal"] = 0L; s["store_crystal"] = 0L;
                 p.AddRes(m, c, 0);
-                Kit.PushRes(p);
+                Jobs.PushRes(p);
                 return RpcTable.Ok(J.Obj("add_metal", m, "add_crystal", c));
             });
             // ---- G36 rankings and weekly steps (type 1 base attacks, 2 wars, 3 construction; id = type*100 + 1 + step)
@@ -141,7 +141,7 @@ namespace GameServer
                 var next = Kit.Row("cfg_lv_office", "office_lv", lv + 1);
                 if (next == null) return RpcTable.Err(3, "已达到最高军衔");
                 var cost = new List<(int, long)> { (18, Kit.N(next, "need_face")) };
-                cost.AddRange(Kit.Parse(Kit.T(next, "need_item")));
+                cost.AddRange(Jobs.Parse(Kit.T(next, "need_item")));
                 var lack = Kit.Lack(p, cost);
                 if (lack != null) return lack;
                 Kit.Pay(p, cost);

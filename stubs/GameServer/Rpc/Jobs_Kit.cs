@@ -89,7 +89,7 @@ namespace GameServer
             return list;
         }
 
-        // ---- items: "id|count,id|count" through the Jobs helpers, plus 11 exp, 13 stamina, 18 honour
+        // ---- items: "id|count,id|count" (Jobs.Parse / Jobs.Str) through the Jobs helpers, plus 11 exp, 13 stamina, 18 honour
         public static long Count(PlayerState p, int id)
         {
             switch (id)
@@ -118,14 +118,11 @@ namespace GameServer
             return row != null ? (int)N(row, "type") : J.I(m, "mclass", 1);
         }
 
-        public static List<(int id, long n)> Parse(string items) => Jobs.Parse(items);
-        public static string Str(IEnumerable<(int id, long n)> items) => Jobs.Str(items);
-
         /// <summary>Grants every item of the string; returns it as given.</summary>
         public static string Grant(PlayerState p, string items)
         {
-            foreach (var (id, n) in Parse(items)) Add(p, id, n);
-            if (Parse(items).Any(i => i.id <= 3)) PushRes(p);
+            foreach (var (id, n) in Jobs.Parse(items)) Add(p, id, n);
+            if (Jobs.Parse(items).Any(i => i.id <= 3)) Jobs.PushRes(p);
             return items;
         }
 
@@ -141,19 +138,16 @@ namespace GameServer
         {
             var list = cost.Where(c => c.n > 0).ToList();
             foreach (var (id, n) in list) Add(p, id, -n);
-            if (list.Any(i => i.id <= 3)) PushRes(p);
-            return Str(list.Select(c => (c.id, -c.n)));
+            if (list.Any(i => i.id <= 3)) Jobs.PushRes(p);
+            return Jobs.Str(list.Select(c => (c.id, -c.n)));
         }
 
         public static JsonData Item3(string items)
         {
             var a = J.Arr();
-            foreach (var (id, n) in Parse(items)) a.Add(J.Obj("itemid", id, "count", n));
+            foreach (var (id, n) in Jobs.Parse(items)) a.Add(J.Obj("itemid", id, "count", n));
             return a;
         }
-
-        /// <summary>2019 after the reply (the callers also adjust their numbers locally; the push then sets the server's).</summary>
-        public static void PushRes(PlayerState p) => Jobs.PushRes(p);
 
         // ---- the player's sections this side adds at run time
         public static JsonData Sec(PlayerState p, string key, Func<JsonData> init) => Jobs.Sec(p, key, init);
@@ -176,14 +170,13 @@ namespace GameServer
             return d;
         }
 
-        public static int Rint(PlayerState p, string key, int def) => Jobs.Rule(p, key, def);
-
-        // ---- chat posts made by the server (shares, summons, backup calls) go out as opcode 1021
-        public static void Chat(PlayerState from, int mtype, string msg, JsonData data, int channel = 1)
+        // ---- chat posts (players' own, and the server's shares, summons, backup calls) go out as opcode 1021
+        /// <summary>channel 100 = world broadcast, else the faction ustate (the sender's unless given); P_Chat.channel is Talk.TalkChannel (1 world, 2 faction).</summary>
+        public static void Chat(PlayerState from, int mtype, string msg, JsonData data, int channel = 1, int? toState = null)
         {
             var w = from.World;
             var info = from.Info;
-            int ustate = J.I(info, "ustate");
+            int ustate = toState ?? J.I(info, "ustate");
             var chat = J.Obj("uid", from.Uid, "uname", J.S(info, "uname"), "ustate", ustate, "ulevel", J.I(info, "ulevel"),
                 "uphoto", J.I(info, "uphoto"), "msg", msg, "mtype", mtype, "ts", J.Now, "msgid", w.NextMsgId++, "lang", "", "trans_msg", "",
                 "vip", J.I(info, "vip"), "channel", channel == 100 ? 1 : 2, "head_frame", J.I(info, "photo_frame"), "uoffice_lv", J.I(info, "uoffice_lv"),
@@ -196,11 +189,25 @@ namespace GameServer
         /// <summary>True when o has put uid on its chat blacklist.</summary>
         public static bool Blocks(PlayerState o, int uid) => J.Find(o["blocks"], "buid", uid) != null;
 
+        /// <summary>An item's crystal price (cfg_item_price), def when it has no row.</summary>
+        public static int ItemPrice(int itemId, int def = 0) => (int)N(Row("cfg_item_price", "itemid", itemId), "gold", def);
+
+        /// <summary>Buys count of an item at its cfg_item_price (item 13 = 100 stamina); reply [1, gold spent].</summary>
+        public static JsonData Buy(PlayerState p, int item, int count)
+        {
+            if (Row("cfg_item_price", "itemid", item) == null) return RpcTable.Err(2, $"道具{item}不可购买");
+            int gold = ItemPrice(item) * count;
+            if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
+            p.AddGold(-gold);
+            if (item == 13) Add(p, 13, 100); else Add(p, item, count);
+            return RpcTable.Ok(gold);
+        }
+
         /// <summary>A world broadcast spends one item 14001, or without one its cfg_item_price in crystals; false when neither can be paid.</summary>
         public static bool PayBroadcast(PlayerState p)
         {
             if (p.ItemCount(14001) > 0) { p.AddItem(14001, -1); return true; }
-            int gold = (int)N(Row("cfg_item_price", "itemid", 14001), "gold", 20);
+            int gold = ItemPrice(14001, 20);
             if (J.I(p.Info, "ugold") < gold) return false;
             p.AddGold(-gold);
             return true;

@@ -49,17 +49,7 @@ namespace GameServer
                 return RpcTable.Ok(10 - J.I(d, "backup_calls"));
             });
             // ---- G27 chat helpers
-            t.Add("buyItem", (p, a) =>
-            {
-                int item = J.I(J.Arg(a, 0)), count = Math.Max(1, J.I(J.Arg(a, 1), 1));
-                var row = Kit.Row("cfg_item_price", "itemid", item);
-                if (row == null) return RpcTable.Err(2, $"道具{item}不可购买");
-                int gold = (int)Kit.N(row, "gold") * count;
-                if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
-                p.AddGold(-gold);
-                if (item == 13) Kit.Add(p, 13, 100); else Kit.Add(p, item, count);
-                return RpcTable.Ok(gold);
-            });
+            t.Add("buyItem", (p, a) => Kit.Buy(p, J.I(J.Arg(a, 0)), Math.Max(1, J.I(J.Arg(a, 1), 1))));
             // ---- G28 profiles
             t.Add("getTargetPlayerInfo", (p, a) =>
             {

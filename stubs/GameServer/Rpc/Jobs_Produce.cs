@@ -224,7 +224,7 @@ namespace GameServer
             }
             else
             {
-                gold = CityRpc.ItemPrice(p, itemId);
+                gold = Kit.ItemPrice(itemId);
                 var err = Jobs.PayGold(p, gold);
                 if (err != null) return err;
             }

@@ -258,7 +258,7 @@ namespace GameServer
             if (J.I(s, "ship_lv") >= J.I(p.Info, "ulevel")) return RpcTable.Err(3, "战舰等级不能超过指挥官等级");
             int gold = 0;
             if (type == 1) { var err = Jobs.Pay(p, new List<(int, long)> { (item, n) }); if (err != null) return RpcTable.Err(100, "道具不足"); }
-            else { gold = CityRpc.ItemPrice(p, item) * n; var err = Jobs.PayGold(p, gold); if (err != null) return err; }
+            else { gold = Kit.ItemPrice(item) * n; var err = Jobs.PayGold(p, gold); if (err != null) return err; }
             s["ship_exp"] = J.I(s, "ship_exp") + exp * n;
             var curve = J.F(p.World.Rules, "ship_lv_exp");   // cfg_lv_ship: cumulative exp of level index+1
             while (J.I(s, "ship_lv") < J.I(p.Info, "ulevel") && J.I(s, "ship_lv") < curve.Count && J.I(s, "ship_exp") >= J.I(curve[J.I(s, "ship_lv")]))

@@ -23,7 +23,7 @@ namespace GameServer
             // quick refill: buy one resource item at cfg_item_price and use it at once
             t.Add("buyResItemAndUse", (p, a) =>
             {
-                int id = J.I(J.Arg(a, 0)), n = Math.Max(1, J.I(J.Arg(a, 1), 1)), price = CityRpc.ItemPrice(p, id) * n;
+                int id = J.I(J.Arg(a, 0)), n = Math.Max(1, J.I(J.Arg(a, 1), 1)), price = Kit.ItemPrice(id) * n;
                 var row = Jobs.Row(p, "item_use", id);
                 if (row == null || price <= 0) return RpcTable.Err(3, "该道具不能购买使用");
                 var err = Jobs.PayGold(p, price);
@@ -190,12 +190,14 @@ namespace GameServer
             return RpcTable.Ok(J.Obj("get_items", Jobs.Str(got), "cost_items", Jobs.Str(cost), "get_ships", J.Arr(), "get_equips", J.Arr()));
         }
 
-        // ---- real-money orders: created here, left unpaid; only GameServerHost.MarkPaid (tests) completes one
-        static JsonData Order(PlayerState p, string platform, int productId, int cents)
+        // ---- real-money orders: created here, left unpaid; only GameServerHost.MarkPaid (tests) completes one. actGift: the activity 2033 gift it buys
+        public static JsonData Order(PlayerState p, string platform, int productId, int cents, int actGift = 0)
         {
             var orders = Jobs.Sec(p, "orders", () => J.Arr());
             string oid = p.Uid + "-" + Jobs.NextId(p, "order");
-            orders.Add(J.Obj("order_id", oid, "product_id", productId, "platform", platform, "cents", cents, "paid", false, "ts", J.Now));
+            var order = J.Obj("order_id", oid, "product_id", productId, "platform", platform, "cents", cents, "paid", false, "ts", J.Now);
+            if (actGift != 0) order["act_gift"] = actGift;
+            orders.Add(order);
             return RpcTable.Ok(oid);
         }
 

@@ -14,7 +14,6 @@ namespace GameServer
         {
             // ---- G30 missions from cfg_mission; progress by mission_finish ("building|<type>", "ulevel", "pirate", "rebel", "state_build"; a number on the world bar) against value
             t.Add("getMissionInfo", (p, a) => RpcTable.Ok(Missions(p)));
-            t.Add("getUserMission", (p, a) => RpcTable.Ok(Missions(p)));
             t.Add("getMissionReward", (p, a) =>
             {
                 int tid = J.I(J.Arg(a, 0));
@@ -24,7 +23,7 @@ namespace GameServer
                 if (J.Items(got).Any(g => J.I(g) == tid)) return RpcTable.Err(3, "奖励已领取");
                 if (Done(p, row) < Need(row)) return RpcTable.Err(3, "任务尚未完成");
                 got.Add(tid);
-                string reward = Kit.Str(Kit.Parse(Kit.T(row, "reward")));
+                string reward = Jobs.Str(Jobs.Parse(Kit.T(row, "reward")));
                 Kit.Grant(p, reward);
                 return RpcTable.Ok(J.Obj("get_items", Kit.Item3(reward)));
             });
@@ -42,7 +41,7 @@ namespace GameServer
                 var rebel = p["rebel"];
                 if (mid < 1 || mid > J.I(rebel, "next_rebel", 1) || (Kit.Rows("cfg_rebel_dungeon").Count > 0 && Kit.Row("cfg_rebel_dungeon", "mid", mid) == null))
                     return RpcTable.Err(2, "未发现叛军");
-                int cost = Kit.Rint(p, "rebel_tili", 6);
+                int cost = Jobs.Rule(p, "rebel_tili", 6);
                 if (J.I(p.Info, "u_tili") < cost) return RpcTable.Err(100, "行动力不足");
                 var ships = J.Items(p["ships"]).Where(s => J.I(s, "team_id") > 0 && J.I(s, "status") == 1 && J.I(s, "hp") > 0).ToList();
                 if (ships.Count == 0) return RpcTable.Err(3, "请先编队并补充士兵");
@@ -72,11 +71,11 @@ namespace GameServer
                 var st = Star(p, mid);
                 bool card = J.L(J.F(p.D, "month_card"), "card_end_ts") > J.Now;
                 if (J.I(st, "star") < 3 && !card) return RpcTable.Err(3, "三星通关或拥有月卡后才能扫荡");
-                int cost = Kit.Rint(p, "rebel_tili", 6) * count;
+                int cost = Jobs.Rule(p, "rebel_tili", 6) * count;
                 if (J.I(p.Info, "u_tili") < cost) return RpcTable.Err(100, "行动力不足");
                 Kit.Add(p, 13, -cost);
-                var prize = Kit.Parse(Prize(mid)).Select(i => (i.id, i.n * count)).ToList();
-                string got = Kit.Grant(p, Kit.Str(prize));
+                var prize = Jobs.Parse(Prize(mid)).Select(i => (i.id, i.n * count)).ToList();
+                string got = Kit.Grant(p, Jobs.Str(prize));
                 st["win_count"] = J.I(st, "win_count") + count;
                 var d = Kit.Daily(p);
                 d["rebel_wins"] = J.I(d, "rebel_wins") + count;
@@ -84,16 +83,7 @@ namespace GameServer
             });
             t.Add("getRebelShip", (p, a) => Search(p, J.I(J.Arg(a, 0)), true));
             t.Add("getRebelEquip", (p, a) => Search(p, J.I(J.Arg(a, 0)), false));
-            t.Add("buyComponent", (p, a) =>
-            {
-                int count = J.I(J.Arg(a, 0));
-                if (count <= 0) return RpcTable.Err(2, "数量错误");
-                int gold = (int)Kit.N(Kit.Row("cfg_item_price", "itemid", 34), "gold", 10) * count;
-                if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
-                p.AddGold(-gold);
-                p.AddItem(34, count);
-                return RpcTable.Ok(gold);
-            });
+            t.Add("buyComponent", (p, a) => J.I(J.Arg(a, 0)) <= 0 ? RpcTable.Err(2, "数量错误") : Kit.Buy(p, 34, J.I(J.Arg(a, 0))));
         }
 
         static readonly Dictionary<int, string> _sent = new Dictionary<int, string>();   // uid -> mission progress the client last read
@@ -161,7 +151,7 @@ namespace GameServer
             return st;
         }
 
-        static string Prize(int mid) => Kit.Str(new[] { (1, 500L * mid), (2, 500L * mid), (34, 1L) });
+        static string Prize(int mid) => Jobs.Str(new[] { (1, 500L * mid), (2, 500L * mid), (34, 1L) });
 
         /// <summary>
         /// Searching a cleared stage's ship_reward ("id|x|x|price,..."): one ship = free, one item (a blueprint) = its price; two = the first search is free and finds one

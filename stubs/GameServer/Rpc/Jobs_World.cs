@@ -221,7 +221,7 @@ namespace GameServer
             string loot = "";
             if (fight.Win && type == 201)
             {
-                loot = Kit.Str(new[] { (1, 2000L * lv), (2, 2000L * lv), (3, 1000L * lv) });
+                loot = Jobs.Str(new[] { (1, 2000L * lv), (2, 2000L * lv), (3, 1000L * lv) });
                 var d = Kit.Daily(p);
                 d["daily_pirate_count"] = J.I(d, "daily_pirate_count") + 1;
                 var wk = Jobs_Faction.Week(p);
@@ -258,9 +258,9 @@ namespace GameServer
                 lost = Kit.Pay(owner, rob);
                 var wk = Jobs_Faction.Week(p);
                 wk["city"] = J.I(wk, "city") + 1;
-                loot = Kit.Str(rob);
+                loot = Jobs.Str(rob);
                 var rb = owner["base_rebuild"];
-                rb["reward"] = Kit.Str(rob.Select(r => (r.Item1, r.Item2 / 2)));
+                rb["reward"] = Jobs.Str(rob.Select(r => (r.Item1, r.Item2 / 2)));
                 rb["type"] = 1;
                 owner.Push(2045, "");
             }
@@ -307,7 +307,7 @@ namespace GameServer
             int res = J.I(pl, "land_type") - 300;   // 301 metal, 302 crystal, 303 energy, 304 crystals
             pl["res_count"] = J.L(pl, "res_count") - got;
             pl["cqr_uid"] = 0;
-            f["carry"] = Kit.Str(new[] { (res == 4 ? 10 : res, res == 4 ? got / 100 : got) });
+            f["carry"] = Jobs.Str(new[] { (res == 4 ? 10 : res, res == 4 ? got / 100 : got) });
             Jobs_Mail.Mail(p, 160, 2, $"&{got}&&{got}", "", null);
             if (J.L(pl, "res_count") <= 0) { Planets.Remove(pid); AddPlanet(FreeNear(pid), J.I(pl, "land_type"), J.I(pl, "land_lv"), 0); }
             PushPos(pid);
@@ -363,7 +363,7 @@ namespace GameServer
         /// <summary>A world drop after a pirate kill: stored as a mail, announced by push 2066.</summary>
         void ItemDrop(PlayerState p, int lv)
         {
-            string items = Kit.Str(new[] { (11003, 1L), (2, 500L * lv) });
+            string items = Jobs.Str(new[] { (11003, 1L), (2, 500L * lv) });
             var m = Jobs_Mail.Mail(p, 151, 1, "", items, null);
             p.Push(2066, J.Obj("mid", J.I(m, "mid"), "items", items).ToJson());
         }
@@ -431,7 +431,7 @@ namespace GameServer
                 var g = Globe.Of(p);
                 if (!g.Planets.TryGetValue(J.I(J.Arg(a, 0)), out var pl) || J.I(pl, "land_type") != 201) return RpcTable.Err(2, "海盗已逃离");
                 int lv = J.I(pl, "land_lv");
-                return RpcTable.Ok(Kit.Str(new[] { (1, 2000L * lv), (2, 2000L * lv), (3, 1000L * lv) }));
+                return RpcTable.Ok(Jobs.Str(new[] { (1, 2000L * lv), (2, 2000L * lv), (3, 1000L * lv) }));
             });
             t.Add("getBlankDetail", (p, a) =>
             {
@@ -557,16 +557,16 @@ namespace GameServer
                 if (pl == null) return RpcTable.Err(2, "该天体不属于本势力");
                 if (J.I(p.Info, "ulevel") < 45) return RpcTable.Err(3, "指挥官先磨砺至45级,再来征收装备图纸吧");
                 if (J.L(pl, "prod_ts") > J.Now) return RpcTable.Err(3, "生产尚未完成");
-                var need = Kit.Parse(NeedItem(pl));
+                var need = Jobs.Parse(NeedItem(pl));
                 int lv = J.I(pl, "land_lv"), paper = lv <= 2 ? 10051 : lv <= 5 ? 10052 : lv <= 9 ? 10053 : 10054;
                 bool dbl = p.ItemCount(paper) > 0;
                 var cost = need.Select(n => (n.id, dbl ? n.n * 2 : n.n)).ToList();
                 if (dbl) cost.Add((paper, 1));
                 var lack = Kit.Lack(p, cost);
                 if (lack != null) return lack;
-                string costStr = Kit.Str(cost);
+                string costStr = Jobs.Str(cost);
                 Kit.Pay(p, cost);
-                string drop = Kit.Grant(p, Kit.Str(new[] { (Blueprint(lv), dbl ? 2L : 1L) }));
+                string drop = Kit.Grant(p, Jobs.Str(new[] { (Blueprint(lv), dbl ? 2L : 1L) }));
                 pl["prod_ts"] = J.Now + Globe.Of(p).Scaled(3600);
                 return RpcTable.Ok(J.Obj("drop", drop, "cost", costStr));
             });
@@ -580,7 +580,7 @@ namespace GameServer
                 int free = (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 3), "job" + J.I(p.Info, "uchief"), 1);
                 if (J.I(d, "day_rebulid_castle_free") >= free)
                 {
-                    var cost = Kit.Parse(RebuildItem(pl));
+                    var cost = Jobs.Parse(RebuildItem(pl));
                     var lack = Kit.Lack(p, cost);
                     if (lack != null) return lack;
                     Kit.Pay(p, cost);
@@ -596,7 +596,7 @@ namespace GameServer
                 var pl = Own(p, J.I(J.Arg(a, 0)));
                 if (pl == null) return RpcTable.Err(2, "该天体不属于本势力");
                 if (J.L(pl, "hp") >= J.L(pl, "hp_max")) return RpcTable.Err(3, "该天体不需要修复");
-                var cost = Kit.Parse(RepairItem(pl));
+                var cost = Jobs.Parse(RepairItem(pl));
                 var lack = Kit.Lack(p, cost);
                 if (lack != null) return lack;
                 Kit.Pay(p, cost);
@@ -707,7 +707,7 @@ namespace GameServer
                 if (farm == null) return NotFound;
                 if (J.I(farm, "status") != 0) return RpcTable.Err(3, "正在生产中");
                 var row = Kit.Row("cfg_user_map_res", "resid", J.I(farm, "resid"));
-                var cost = Kit.Parse(Kit.T(row, "cost")).Select(c => (c.id, Math.Abs(c.n))).ToList();
+                var cost = Jobs.Parse(Kit.T(row, "cost")).Select(c => (c.id, Math.Abs(c.n))).ToList();
                 var lack = Kit.Lack(p, cost);
                 if (lack != null) return lack;
                 Kit.Pay(p, cost);
@@ -724,7 +724,7 @@ namespace GameServer
                 var row = Kit.Row("cfg_user_map_res", "resid", J.I(farm, "resid"));
                 string output = Kit.T(row, "output");
                 if (output == "") output = "1|1000";
-                var (id, n) = Kit.Parse(output)[0];
+                var (id, n) = Jobs.Parse(output)[0];
                 if (id < 30 || id > 32) Kit.Add(p, id, n); else TimeReward(p, id, n);
                 farm["status"] = 0;
                 farm["start_ts"] = farm["finish_ts"] = 0L;
@@ -859,7 +859,7 @@ namespace GameServer
                 p.AddItem(item, -1);
                 return null;
             }
-            long gold = Kit.N(Kit.Row("cfg_item_price", "itemid", item), "gold", 10);
+            long gold = Kit.ItemPrice(item, 10);
             if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
             p.AddGold(-(int)gold);
             return null;
@@ -871,8 +871,8 @@ namespace GameServer
         static JsonData Own(PlayerState p, int pid) =>
             Globe.Of(p).Planets.TryGetValue(pid, out var pl) && J.I(pl, "land_type") > 1000 && J.I(pl, "state") == J.I(p.Info, "ustate") ? pl : null;
         static string NeedItem(JsonData pl) => "18|" + 100 * J.I(pl, "land_lv");
-        static string RebuildItem(JsonData pl) => Kit.Str(new[] { (1, 10000L * J.I(pl, "land_lv")), (2, 10000L * J.I(pl, "land_lv")) });
-        static string RepairItem(JsonData pl) => Kit.Str(new[] { (1, (J.L(pl, "hp_max") - J.L(pl, "hp")) / 2) });
+        static string RebuildItem(JsonData pl) => Jobs.Str(new[] { (1, 10000L * J.I(pl, "land_lv")), (2, 10000L * J.I(pl, "land_lv")) });
+        static string RepairItem(JsonData pl) => Jobs.Str(new[] { (1, (J.L(pl, "hp_max") - J.L(pl, "hp")) / 2) });
 
         /// <summary>P_NpcPlanetParams of an NPC planet.</summary>
         public static JsonData CastleInfo(PlayerState p, int pid)
@@ -882,7 +882,7 @@ namespace GameServer
             var lord = g.W.ByUid(J.I(pl, "cqr_uid"));
             bool mine = J.I(pl, "state") == J.I(p.Info, "ustate");
             var free = (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 3), "job" + J.I(p.Info, "uchief"), 1);
-            return RpcTable.Ok(J.Obj("rebuild", J.L(pl, "hp") < J.L(pl, "hp_max") ? 1 : 0, "drop", Kit.Str(new[] { (Blueprint(J.I(pl, "land_lv")), 1L) }),
+            return RpcTable.Ok(J.Obj("rebuild", J.L(pl, "hp") < J.L(pl, "hp_max") ? 1 : 0, "drop", Jobs.Str(new[] { (Blueprint(J.I(pl, "land_lv")), 1L) }),
                 "ready_ts", J.L(pl, "prod_ts"), "goldbuild", 0, "planet_id", pid, "uname", lord == null ? "" : J.S(lord.Info, "uname"),
                 "allleft", J.L(pl, "hp_max"), "rebuildItem", J.I(Kit.Daily(p), "day_rebulid_castle_free") < free ? "" : RebuildItem(pl), "cqr_ts", J.I(pl, "cqr_ts"),
                 "repairItem", RepairItem(pl), "nowleft", J.L(pl, "hp"), "ustate", J.I(pl, "state"), "isAtker", g.Wars.Any(w => J.I(w, "planet_id") == pid && J.I(w, "atk_state") == J.I(p.Info, "ustate")) ? 1 : 0,
@@ -944,7 +944,7 @@ namespace GameServer
             long have = p.ItemCount(item);
             if (sel == 2 && have < need)
             {
-                gold = (int)(Kit.N(Kit.Row("cfg_item_price", "itemid", item), "gold", 10) * (need - have));
+                gold = (int)(Kit.ItemPrice(item, 10) * (need - have));
                 if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
                 p.AddGold(-gold);
                 p.AddItem(item, -(int)have);
@@ -974,18 +974,9 @@ namespace GameServer
         {
             int hours = item == 11008 ? 24 : item == 11007 ? 8 : 0;
             if (hours == 0) return RpcTable.Err(2, "不是保护道具");
-            int price = 0;
-            if (gold)
-            {
-                price = (int)Kit.N(Kit.Row("cfg_item_price", "itemid", item), "gold", 10);
-                if (J.I(p.Info, "ugold") < price) return RpcTable.Err(100, "氪晶不足");
-                p.AddGold(-price);
-            }
-            else
-            {
-                if (p.ItemCount(item) < 1) return RpcTable.Err(100, $"道具{item}不足");
-                p.AddItem(item, -1);
-            }
+            int price = gold ? Kit.ItemPrice(item, 10) : 0;
+            var pay = PayItem(p, item, gold);
+            if (pay != null) return pay;
             long ts = Math.Max(J.L(p.Info, "protect_ts"), J.Now) + hours * 3600L;
             p.Info["protect_ts"] = ts;
             Globe.Of(p).PushPos(J.I(p.Info, "castle_id"));
@@ -995,7 +986,6 @@ namespace GameServer
         static JsonData SummonsInfo(PlayerState p)
         {
             var d = Kit.Daily(p);
-            int chief = J.I(p.Info, "uchief");
             return J.Obj("max_players", 5, "do_count", J.I(d, "summons_count"), "max_times", 3,
                 "do_free_count", J.I(d, "summons_free"), "cost_items", "11000|" + 5);
         }
@@ -1011,7 +1001,7 @@ namespace GameServer
             if (have < need)
             {
                 if (J.Arg(a, 0) == null) return RpcTable.Err(100, "低级迁移基地数量不足");
-                gold = (int)Kit.N(Kit.Row("cfg_item_price", "itemid", 11000), "gold", 10) * (need - have);
+                gold = Kit.ItemPrice(11000, 10) * (need - have);
                 if (J.I(p.Info, "ugold") < gold) return RpcTable.Err(100, "氪晶不足");
                 p.AddGold(-gold);
                 p.AddItem(11000, -have);

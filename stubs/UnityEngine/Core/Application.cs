@@ -7,17 +7,7 @@ using System.Text.Json;
 namespace UnityEngine
 {
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
-    }
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian,
-        Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish,
-        Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
-    }
+    public enum NetworkReachability { ReachableViaLocalAreaNetwork = 2 }
 
     public static class Application
     {
@@ -42,14 +32,9 @@ namespace UnityEngine
             set { s_Root = Path.GetFullPath(value); }
         }
         static string Sub(string n) { var p = Path.Combine(DataFolder, n); Directory.CreateDirectory(p); return p; }
-        public static string dataPath => Sub("Data");
         public static string persistentDataPath => Sub("persistent");
         public static string streamingAssetsPath => Sub("StreamingAssets");
 
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
-        public static string version { get; set; } = "1.0.0";
-        public static string productName { get; set; } = "Game";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
 
@@ -68,15 +53,11 @@ namespace UnityEngine
     public sealed class Debug
     {
         public static void Log(object message) => Emit(message, LogType.Log);
-        public static void Log(object message, Object context) => Emit(message, LogType.Log);
         public static void LogWarning(object message) => Emit(message, LogType.Warning);
-        public static void LogWarning(object message, Object context) => Emit(message, LogType.Warning);
         public static void LogError(object message) => Emit(message, LogType.Error);
-        public static void LogError(object message, Object context) => Emit(message, LogType.Error);
         public static void LogException(Exception exception) => Application.Emit(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
         public static void LogException(Exception exception, Object context) => LogException(exception);
         public static void Assert(bool condition) { if (!condition) Emit("Assertion failed", LogType.Assert); }
-        public static void Assert(bool condition, object message) { if (!condition) Emit(message, LogType.Assert); }
         static void Emit(object message, LogType type) => Application.Emit(message?.ToString() ?? "Null", type >= LogType.Log ? "" : Environment.StackTrace, type);
     }
 
@@ -101,13 +82,11 @@ namespace UnityEngine
         public static void SetString(string key, string value) => Set(key, value ?? "");
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out var i) ? i : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Data.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
         public static bool HasKey(string key) => Data.ContainsKey(key);
         public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
-        public static void DeleteAll() { Data.Clear(); Save(); }
         public static void Save()
         {
             try { File.WriteAllText(FilePath, JsonSerializer.Serialize(Data, new JsonSerializerOptions { WriteIndented = true })); }

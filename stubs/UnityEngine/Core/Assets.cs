@@ -152,14 +152,7 @@ namespace UnityEngine
 
     public sealed class Resources
     {
-        public static Object Load(string path) => Placeholders.Get(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Placeholders.Get(path, typeof(T)) as T;
-        public static Object Load(string path, Type systemTypeInstance) => Placeholders.Get(path, systemTypeInstance);
-        public static ResourceRequest LoadAsync(string path) => new ResourceRequest(Load(path));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(Load<T>(path));
-        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest(Load(path, type));
-        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-        public static Object[] LoadAll(string path) => new Object[0];
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
     }
 
@@ -170,7 +163,6 @@ namespace UnityEngine
         AssetBundle() { }
 
         public static AssetBundle LoadFromFile(string path) => LoadFromFile(path, 0, 0);
-        public static AssetBundle LoadFromFile(string path, uint crc) => LoadFromFile(path, crc, 0);
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
         {
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
@@ -183,25 +175,16 @@ namespace UnityEngine
             return b;
         }
 
-        public bool Contains(string name) => true;
 
         Object Asset(string n, Type t) => Placeholders.Get(n, t, (m_Path ?? "") + "::" + n);
 
         public Object LoadAsset(string name) => Asset(name, typeof(Object));
         public T LoadAsset<T>(string name) where T : Object => Asset(name, typeof(T)) as T;
         public Object LoadAsset(string name, Type type) => Asset(name, type);
-        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
         public AssetBundleRequest LoadAssetAsync<T>(string name) => new AssetBundleRequest(Asset(name, typeof(T)));
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(Asset(name, type));
-        public Object[] LoadAssetWithSubAssets(string name) => new[] { LoadAsset(name) };
         public T[] LoadAssetWithSubAssets<T>(string name) where T : Object { var a = LoadAsset<T>(name); return a != null ? new[] { a } : new T[0]; }
-        public Object[] LoadAssetWithSubAssets(string name, Type type) => new[] { LoadAsset(name, type) };
-        public AssetBundleRequest LoadAssetWithSubAssetsAsync(string name) => new AssetBundleRequest(LoadAsset(name), LoadAssetWithSubAssets(name));
         public AssetBundleRequest LoadAssetWithSubAssetsAsync<T>(string name) { var a = Asset(name, typeof(T)); return new AssetBundleRequest(a, a != null ? new[] { a } : new Object[0]); }
-        public Object[] LoadAllAssets() => new Object[0];
         public T[] LoadAllAssets<T>() where T : Object => new T[0];
-        public Object[] LoadAllAssets(Type type) => new Object[0];
-        public AssetBundleRequest LoadAllAssetsAsync() => new AssetBundleRequest(null, new Object[0]);
         public AssetBundleRequest LoadAllAssetsAsync<T>() => new AssetBundleRequest(null, new Object[0]);
         public void Unload(bool unloadAllLoadedObjects) { s_Loaded.Remove(this); m_Destroyed = true; }
     }
@@ -213,11 +196,6 @@ namespace UnityEngine
         internal AssetBundleRequest(Object a, Object[] all = null) { asset = a; allAssets = all ?? (a != null ? new[] { a } : new Object[0]); SetDone(); }
     }
 
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        public AssetBundle assetBundle { get; }
-        internal AssetBundleCreateRequest(AssetBundle b) { assetBundle = b; SetDone(); }
-    }
 
     public sealed class AssetBundleManifest : Object
     {

@@ -38,7 +38,6 @@ namespace UnityEngine
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
         float m_Until;
-        public WaitForSecondsRealtime(float time) { m_Until = Time.unscaledTime + time; }
         public override bool keepWaiting => Time.unscaledTime < m_Until;
     }
 
@@ -56,14 +55,12 @@ namespace UnityEngine
     public sealed class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting => !m_Predicate();
     }
 
     public sealed class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting => m_Predicate();
     }
 
@@ -82,13 +79,7 @@ namespace UnityEngine
 
         public bool isDone => m_Done || m_Check != null && m_Check();
         public float progress { get => isDone ? 1f : m_ProgressFn != null ? m_ProgressFn() : m_Progress; protected set => m_Progress = value; }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { m_Completed += value; if (m_Notified) value(this); }
-            remove { m_Completed -= value; }
-        }
         public void SetDone() { m_Done = true; Notify(); }
 
         // returns true once the operation has finished and its listeners were told
@@ -105,7 +96,5 @@ namespace UnityEngine
     public class ResourceRequest : AsyncOperation
     {
         internal Object m_Asset;
-        public Object asset => m_Asset;
-        internal ResourceRequest(Object a) { m_Asset = a; SetDone(); }
     }
 }

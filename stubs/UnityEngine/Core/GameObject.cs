@@ -47,16 +47,10 @@ namespace UnityEngine
         public Transform transform => m_Transform;
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
-        public bool CompareTag(string t) => tag == t;
-        public SceneManagement.Scene scene => new SceneManagement.Scene(m_Transform.root.gameObject.m_Scene);
 
         internal bool IsPlaceholder
         {
             get { for (var t = m_Transform; t != null; t = t.m_Parent) if (t.gameObject.m_Placeholder) return true; return false; }
-        }
-        internal bool IsInScene
-        {
-            get { var r = m_Transform.root.gameObject; return !r.m_IsAsset && !r.m_Destroyed; }
         }
 
         public bool activeSelf => m_ActiveSelf;
@@ -73,7 +67,6 @@ namespace UnityEngine
                 return false;
             }
         }
-        [Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
 
         public void SetActive(bool value)
         {
@@ -242,7 +235,6 @@ namespace UnityEngine
             return t != null ? AddForPlaceholder(t) : null;
         }
 
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             foreach (var g in Subtree())
@@ -270,7 +262,6 @@ namespace UnityEngine
 
         public Component[] GetComponents(Type type) => m_Components.Where(c => IsAlive(c) && type.IsInstanceOfType(c)).ToArray();
         public T[] GetComponents<T>() => m_Components.Where(c => IsAlive(c) && c is T).Cast<T>().ToArray();
-        public void GetComponents(Type type, List<Component> results) { results.Clear(); results.AddRange(GetComponents(type)); }
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 
         internal IEnumerable<T> InChildren<T>(bool includeInactive)
@@ -289,19 +280,15 @@ namespace UnityEngine
                 foreach (var c in tr.gameObject.m_Components.ToArray()) if (IsAlive(c) && c is T t) yield return t;
             }
         }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren<Component>(includeInactive).Where(type.IsInstanceOfType).ToArray();
         public T[] GetComponentsInChildren<T>() => InChildren<T>(false).ToArray();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren<T>(includeInactive).ToArray();
         public void GetComponentsInChildren<T>(List<T> results) { results.Clear(); results.AddRange(InChildren<T>(false)); }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(InChildren<T>(includeInactive)); }
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false) => InParent<Component>(includeInactive).Where(type.IsInstanceOfType).ToArray();
         public T[] GetComponentsInParent<T>() => InParent<T>(false).ToArray();
         public T[] GetComponentsInParent<T>(bool includeInactive) => InParent<T>(includeInactive).ToArray();
         public void GetComponentsInParent<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(InParent<T>(includeInactive)); }
 
         // ---- messages ----
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
@@ -309,10 +296,6 @@ namespace UnityEngine
             foreach (var c in m_Components.ToArray())
                 if (c is MonoBehaviour mb && IsAlive(mb)) any |= Messages.Call(mb, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var g in Subtree()) if (g.activeInHierarchy) g.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
         }
 
         // ---- find ----

@@ -73,12 +73,6 @@ namespace UnityEngine
             PollOperations();
         }
 
-        /// <summary>Runs frames until stop() is true or Application.Quit was called.</summary>
-        public static void Run(Func<bool> stop)
-        {
-            while (!QuitRequested && (stop == null || !stop())) Tick();
-        }
-
         /// <summary>Sends a message (e.g. OnApplicationFocus/OnApplicationPause/OnApplicationQuit) to every active behaviour.</summary>
         public static void SendMessageToAll(string methodName, object value = null)
         {

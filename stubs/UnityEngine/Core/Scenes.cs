@@ -12,13 +12,10 @@ namespace UnityEngine.SceneManagement
         internal int m_Handle;
         internal Scene(int handle) { m_Handle = handle; }
         internal SceneManager.Data D => SceneManager.Get(m_Handle);
-        public int handle => m_Handle;
         public string name => D?.Name;
-        public string path => D == null ? null : "Assets/Scenes/" + D.Name + ".unity";
         public bool isLoaded => D != null && D.Loaded;
         public bool IsValid() => D != null;
         public GameObject[] GetRootGameObjects() { int h = m_Handle; return GameObject.s_Roots.Where(g => g && g.m_Scene == h && !g.m_IsAsset).ToArray(); }
-        public void GetRootGameObjects(List<GameObject> roots) { roots.Clear(); roots.AddRange(GetRootGameObjects()); }
         public static bool operator ==(Scene a, Scene b) => a.m_Handle == b.m_Handle;
         public static bool operator !=(Scene a, Scene b) => a.m_Handle != b.m_Handle;
         public bool Equals(Scene o) => m_Handle == o.m_Handle;
@@ -76,9 +73,6 @@ namespace UnityEngine.SceneManagement
         }
         public static Scene GetSceneAt(int index) => new Scene(s_Scenes[index].Handle);
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             bool loaded = false;
@@ -124,7 +118,6 @@ namespace UnityEngine.SceneManagement
             try { sceneLoaded?.Invoke(new Scene(d.Handle), mode); } catch (Exception e) { Debug.LogException(e); }
         }
 
-        public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             var d = Get(scene.m_Handle);

@@ -19,14 +19,8 @@ namespace UnityEngine
                     Debug.LogWarning($"AndroidJavaObject: no Java runtime, {className}.{methodName} does nothing");
         }
 
-        public void Call(string methodName, params object[] args) => NoJvm(methodName);
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { NoJvm(methodName); return default; }
         public void CallStatic(string methodName, params object[] args) => NoJvm(methodName);
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { NoJvm(methodName); return default; }
-        public FieldType Get<FieldType>(string fieldName) { NoJvm(fieldName); return default; }
-        public FieldType GetStatic<FieldType>(string fieldName) { NoJvm(fieldName); return default; }
-        public void Set<FieldType>(string fieldName, FieldType val) => NoJvm(fieldName);
-        public void SetStatic<FieldType>(string fieldName, FieldType val) => NoJvm(fieldName);
         public void Dispose() { }
     }
 

@@ -7,8 +7,6 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-        public static ScriptableObject CreateInstance(System.Type type) => (ScriptableObject)System.Activator.CreateInstance(type, true);
     }
 
     public class Texture : Object
@@ -21,27 +19,18 @@ namespace UnityEngine
     public sealed class Texture2D : Texture
     {
         public Texture2D() { }
-        public Texture2D(int width, int height) { m_Width = width; m_Height = height; }
     }
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; internal set; }
-        public Rect rect { get; internal set; }
-        public Vector2 pivot { get; internal set; }
-        public float pixelsPerUnit { get; internal set; } = 100f;
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
-            => new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
     }
 
     public class TextAsset : Object
     {
         byte[] _bytes = new byte[0];
         public TextAsset() { }
-        public TextAsset(string text) { this.text = text; }
         public string text { get => Encoding.UTF8.GetString(_bytes); set => _bytes = Encoding.UTF8.GetBytes(value ?? ""); }
-        public byte[] bytes { get => _bytes; set => _bytes = value ?? new byte[0]; }
         public override string ToString() => text;
     }
 
@@ -55,19 +44,6 @@ namespace UnityEngine
 
     public sealed class Shader : Object
     {
-        static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
-
-        // Shaders are not compiled here: Find hands out one named placeholder per shader name.
-        public static Shader Find(string name)
-        {
-            if (string.IsNullOrEmpty(name)) return null;
-            lock (s_Shaders)
-            {
-                if (!s_Shaders.TryGetValue(name, out var sh) || sh == null)
-                    s_Shaders[name] = sh = new Shader { name = name };
-                return sh;
-            }
-        }
     }
 
     public class Material : Object
@@ -77,7 +53,6 @@ namespace UnityEngine
         public int renderQueue { get; set; } = -1;
 
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
         public Material(Material source)
         {
             if (source == null) return;
@@ -91,18 +66,11 @@ namespace UnityEngine
         T Get<T>(string key, T def) => _props.TryGetValue(key, out var v) && v is T t ? t : def;
 
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
         public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
         public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
 
         public void SetColor(string name, Color value) => _props[name] = value;
         public Color GetColor(string name) => Get(name, new Color(1f, 1f, 1f, 1f));
-        public void SetFloat(string name, float value) => _props[name] = value;
-        public float GetFloat(string name) => Get(name, 0f);
-        public void SetInt(string name, int value) => _props[name] = (float)value;
-        public int GetInt(string name) => (int)Get(name, 0f);
-        public void SetTexture(string name, Texture value) => _props[name] = value;
-        public Texture GetTexture(string name) => Get<Texture>(name, null);
         public void SetTextureOffset(string name, Vector2 value) => _props[name + "_ST.offset"] = value;
         public Vector2 GetTextureOffset(string name) => Get(name + "_ST.offset", new Vector2(0f, 0f));
         public void SetTextureScale(string name, Vector2 value) => _props[name + "_ST.scale"] = value;

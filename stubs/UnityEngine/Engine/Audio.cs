@@ -12,7 +12,6 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public int priority { get; set; } = 128;
 
         float Elapsed => ((_paused ? _pausedAt : Time.unscaledTime) - _startTime) * System.Math.Abs(pitch);
 
@@ -20,31 +19,16 @@ namespace UnityEngine
         // forever when looping.
         public bool isPlaying => _playing && !_paused && clip != null && (loop || Elapsed < clip.length);
 
-        public float time
-        {
-            get
-            {
-                if (!_playing || clip == null) return 0f;
-                float e = Elapsed;
-                return loop && clip.length > 0f ? e % clip.length : Mathf.Min(e, clip.length);
-            }
-            set { _startTime = (_paused ? _pausedAt : Time.unscaledTime) - value / System.Math.Max(System.Math.Abs(pitch), 1e-4f); }
-        }
 
         public void Play() { _playing = true; _paused = false; _startTime = Time.unscaledTime; }
-        public void Play(ulong delay) => Play();
         public void Stop() { _playing = false; _paused = false; }
         public void Pause() { if (_playing && !_paused) { _paused = true; _pausedAt = Time.unscaledTime; } }
 
         // One-shots overlap the source's own clip and leave its state alone; the last one is kept for inspection.
         public AudioClip lastOneShot { get; private set; }
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
-        public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null && !mute) lastOneShot = clip; }
     }
 
     public sealed class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3 }
 
     public sealed class Camera : Behaviour
     {
@@ -30,7 +30,6 @@ namespace UnityEngine
             get { var r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
             set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height);
         }
-        public int pixelHeight => (int)pixelRect.height;
 
         // The enabled cameras in active objects, in hierarchy order.
         public static Camera[] allCameras => FindObjectsOfType<Camera>();

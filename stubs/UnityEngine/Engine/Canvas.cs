@@ -1,7 +1,7 @@
 // Stand-in for Unity's Canvas, CanvasGroup and CanvasRenderer: they keep their settings; a canvas's pixel rectangle follows its camera or the Screen.
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1 }
 
     public sealed class Canvas : Behaviour
     {
@@ -47,15 +47,9 @@ namespace UnityEngine
     public sealed class CanvasGroup : Component, ICanvasRaycastFilter
     {
         public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
     }
 
     public sealed class CanvasRenderer : Component
     {
-        Color _color = new Color(1f, 1f, 1f, 1f);
-        float _alpha = 1f;
-        public void SetColor(Color color) => _color = color;
-        public Color GetColor() => _color;
-        public void SetAlpha(float alpha) => _alpha = alpha;
     }
 }

@@ -13,11 +13,6 @@ namespace UnityEngine
         public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = Math.Max(1, width); Screen.height = Math.Max(1, height); fullScreen = fullscreen;
-        }
-        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) => SetResolution(width, height, fullscreen);
     }
 
     public sealed class SleepTimeout
@@ -132,19 +127,7 @@ namespace UnityEngine
             }
         }
 
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                float zc = Range(-1f, 1f), a = value * 2f * (float)Math.PI, r = (float)Math.Sqrt(1f - zc * zc);
-                return new Vector3(r * (float)Math.Cos(a), r * (float)Math.Sin(a), zc);
-            }
-        }
 
-        public static Vector3 insideUnitSphere
-        {
-            get { var p = onUnitSphere; float r = (float)Math.Pow(value, 1.0 / 3.0); return new Vector3(p.x * r, p.y * r, p.z * r); }
-        }
     }
 
     public class GUIUtility

@@ -35,7 +35,6 @@ namespace UnityEngine.Networking
 
     public sealed class UploadHandlerRaw : UploadHandler
     {
-        public UploadHandlerRaw(byte[] data) { m_Data = data; }
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
@@ -60,22 +59,12 @@ namespace UnityEngine.Networking
         UnityWebRequestAsyncOperation _op;
 
         public UnityWebRequest() { method = kHttpVerbGET; }
-        public UnityWebRequest(string url) : this() { this.url = url; }
-        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
         public UnityWebRequest(string url, string method, DownloadHandler downloadHandler, UploadHandler uploadHandler)
         {
             this.url = url; this.method = method; this.downloadHandler = downloadHandler; this.uploadHandler = uploadHandler;
         }
 
         public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null);
-
-        // Form-urlencoded body, as Unity sends a string post.
-        public static UnityWebRequest Post(string uri, string postData)
-        {
-            var req = new UnityWebRequest(uri, kHttpVerbPOST, new DownloadHandlerBuffer(),
-                new UploadHandlerRaw(Encoding.UTF8.GetBytes(postData ?? "")) { contentType = "application/x-www-form-urlencoded" });
-            return req;
-        }
 
         public string url { get; set; }
         public string method { get; set; }
@@ -91,7 +80,6 @@ namespace UnityEngine.Networking
         public string error => _error;
         public bool isNetworkError => _error != null;
         public bool isError => isNetworkError;
-        public bool isHttpError => !isNetworkError && responseCode >= 400;
         public ulong downloadedBytes => (ulong)Interlocked.Read(ref _downloaded);
         public float downloadProgress
         {

@@ -8,8 +8,6 @@ namespace UnityEngine
         Material[] _shared = new Material[0];
         bool _instanced;
 
-        public bool enabled { get; set; } = true;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public int sortingOrder { get; set; }
 
         // The renderer's box: its transform's position and scale (a unit mesh).
@@ -65,19 +63,11 @@ namespace UnityEngine
 
     public sealed class LineRenderer : Renderer
     {
-        readonly List<Vector3> _points = new List<Vector3>();
 
-        public int positionCount
-        {
-            get => _points.Count;
-            set { while (_points.Count > value) _points.RemoveAt(_points.Count - 1); while (_points.Count < value) _points.Add(new Vector3(0f, 0f, 0f)); }
-        }
-        public void SetPosition(int index, Vector3 position) => _points[index] = position;
     }
 
     public sealed class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
         // The trail keeps no points here; Clear marks when it was last wiped.
         public int clearedAtFrame { get; private set; } = -1;
         public void Clear() => clearedAtFrame = Time.frameCount;
@@ -94,10 +84,7 @@ namespace UnityEngine
         public bool loop { get; set; }
 
         float Elapsed => _paused ? _pausedAt - _startTime : Time.time - _startTime;
-        public float time => _playing ? (loop ? Elapsed % duration : Mathf.Min(Elapsed, duration)) : 0f;
         public bool isPlaying => _playing && !_paused && (loop || Elapsed < duration);
-        public bool isPaused => _playing && _paused;
-        public bool IsAlive() => isPlaying || isPaused;
 
         IEnumerable<ParticleSystem> Targets(bool withChildren)
         {
@@ -118,7 +105,5 @@ namespace UnityEngine
         public void Stop() => Stop(true);
         public void Stop(bool withChildren) { foreach (var p in Targets(withChildren)) { p._playing = false; p._paused = false; } }
 
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) { foreach (var p in Targets(withChildren)) if (p.isPlaying) { p._paused = true; p._pausedAt = Time.time; } }
     }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
         long _received, _total = -1;
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -37,16 +36,6 @@ namespace UnityEngine
         public override bool keepWaiting => !_done;
         public string error => _done ? _error : null;
         public byte[] bytes => _done ? _bytes ?? new byte[0] : new byte[0];
-        public string text => _done && _bytes != null ? Encoding.UTF8.GetString(_bytes) : "";
-        public float progress
-        {
-            get
-            {
-                if (_done) return 1f;
-                long t = Interlocked.Read(ref _total);
-                return t > 0 ? Math.Min(1f, (float)Interlocked.Read(ref _received) / t) : 0f;
-            }
-        }
 
 
         void ReadFile(string url)

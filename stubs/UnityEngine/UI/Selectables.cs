@@ -85,15 +85,9 @@ namespace UnityEngine.UI
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
         public ToggleEvent onValueChanged = new ToggleEvent();
-        public Graphic graphic;
         ToggleGroup m_Group;
         bool m_IsOn;
 
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set { m_Group = value; SetToggleGroup(m_Group, true); }
-        }
 
         public bool isOn { get { return m_IsOn; } set { Set(value, true); } }
 
@@ -211,22 +205,7 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ScrollEvent : UnityEvent<float> { }
 
-        float m_Value;
-        float m_Size = 0.2f;
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        public float size { get { return m_Size; } set { m_Size = Mathf.Clamp01(value); } }
 
-        public float value
-        {
-            get { return m_Value; }
-            set
-            {
-                float v = Mathf.Clamp01(value);
-                if (m_Value == v) return;
-                m_Value = v;
-                onValueChanged.Invoke(v);
-            }
-        }
 
         public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnDrag(PointerEventData eventData) { }
@@ -238,7 +217,7 @@ namespace UnityEngine.UI
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public enum ContentType { Standard = 0, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Password = 7, Pin = 8 }
 
         string m_Text = String.Empty;
         bool m_AllowInput;
@@ -250,7 +229,6 @@ namespace UnityEngine.UI
         public int characterLimit { get; set; }
         public ContentType contentType { get; set; } = ContentType.Standard;
         public bool readOnly { get; set; }
-        public Graphic placeholder { get; set; }
 
         // As in Unity, text set by code goes through the same character checks as typing.
         public string text
@@ -327,19 +305,6 @@ namespace UnityEngine.UI
             SendOnValueChangedAndUpdateLabel();
         }
 
-        // The host's keyboard: types the characters into the field as a player would; with replaceAll
-        // they go over the whole text (selected on focus, as in Unity).
-        public void TypeText(string input, bool replaceAll = false)
-        {
-            if (!m_AllowInput) ActivateInputField();
-            if (replaceAll && m_Text.Length > 0)
-            {
-                m_Text = String.Empty;
-                if (string.IsNullOrEmpty(input)) SendOnValueChangedAndUpdateLabel();
-                else UpdateLabel();
-            }
-            foreach (var c in input ?? "") Append(c);
-        }
 
         public void ActivateInputField()
         {
@@ -375,8 +340,6 @@ namespace UnityEngine.UI
         {
             public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
             public string text { get; set; }
             public Sprite image { get; set; }
         }
