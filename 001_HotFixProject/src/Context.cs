@@ -7,17 +7,11 @@ using System.Collections.Generic;
 public class Context<TEntity> where TEntity : Entity
 {
     private readonly List<TEntity> _entities = new List<TEntity>();
-    private readonly Dictionary<Entity, Action<Entity, int>> _handlers = new Dictionary<Entity, Action<Entity, int>>();
 
     /// <summary>
     /// (entity, component index); index -1 when the entity was added or removed.
     /// </summary>
     public event Action<TEntity, int> OnEntityChanged;
-
-    public int count
-    {
-        get { return _entities.Count; }
-    }
 
     public void AddEntity(TEntity entity)
     {
@@ -26,9 +20,7 @@ public class Context<TEntity> where TEntity : Entity
             return;
         }
         _entities.Add(entity);
-        Action<Entity, int> handler = (e, index) => Raise((TEntity)e, index);
-        _handlers[entity] = handler;
-        entity.OnComponentChanged += handler;
+        entity.OnComponentChanged += OnComponentChanged;
         Raise(entity, -1);
     }
 
@@ -38,12 +30,7 @@ public class Context<TEntity> where TEntity : Entity
         {
             return;
         }
-        Action<Entity, int> handler;
-        if (_handlers.TryGetValue(entity, out handler))
-        {
-            entity.OnComponentChanged -= handler;
-            _handlers.Remove(entity);
-        }
+        entity.OnComponentChanged -= OnComponentChanged;
         Raise(entity, -1);
     }
 
@@ -53,6 +40,11 @@ public class Context<TEntity> where TEntity : Entity
     public Collector<TEntity> CreateCollector(params int[] indices)
     {
         return new Collector<TEntity>(this, indices);
+    }
+
+    private void OnComponentChanged(Entity entity, int index)
+    {
+        Raise((TEntity)entity, index);
     }
 
     private void Raise(TEntity entity, int index)

@@ -11,14 +11,4 @@ public class DataActivity2003
     {
         Data = data;
     }
-
-    /// <summary>
-    /// Null for an unknown tid.
-    /// </summary>
-    public cfg_act_2003 GetData(int tid)
-    {
-        cfg_act_2003 data;
-        Data.TryGetValue(tid, out data);
-        return data;
-    }
 }

@@ -28,16 +28,15 @@ public class DataThroneCmd
     public int GetNeedLv(int lv, int type, int param)
     {
         cfg_throne_commander row;
-        if (!_data.TryGetValue(lv, out row) || string.IsNullOrEmpty(row.need_lv))
+        if (!_data.TryGetValue(lv, out row))
         {
             return 0;
         }
-        foreach (var entry in row.need_lv.Split(','))
+        foreach (var need in GlobalUtils.ParseItem4(row.need_lv))
         {
-            string[] p = entry.Split('|');
-            if (p.Length >= 3 && int.Parse(p[0]) == type && int.Parse(p[1]) == param)
+            if (need.id == type && need.count == param)
             {
-                return int.Parse(p[2]);
+                return need.rate;
             }
         }
         return 0;

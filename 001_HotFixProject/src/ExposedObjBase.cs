@@ -21,15 +21,6 @@ public abstract class ExposedObjBase : IExposedObj
         Target = target;
     }
 
-    /// <summary>Clicks the exposed button as a player would.</summary>
-    public void Click()
-    {
-        if (Btn != null && Btn.interactable)
-        {
-            Btn.onClick.Invoke();
-        }
-    }
-
     public virtual bool Check()
     {
         return Target != null && Target.gameObject.activeInHierarchy && (Btn == null || Btn.interactable);

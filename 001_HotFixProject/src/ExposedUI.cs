@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Keeps the UI objects that guide steps may point at: the latest exposed object of each S_* type.
+/// Keeps the latest exposed object of each S_* type, for guide steps to point at (no guide in this
+/// build reads them yet).
 /// </summary>
 public static class ExposedUI
 {
@@ -20,23 +21,5 @@ public static class ExposedUI
             old.RemoveEffect();
         }
         _exposed[obj.GetType()] = obj;
-    }
-
-    /// <summary>
-    /// The exposed object of type T, or null when none is exposed or it no longer passes Check.
-    /// </summary>
-    public static T Get<T>() where T : class, IExposedObj
-    {
-        IExposedObj obj;
-        if (_exposed.TryGetValue(typeof(T), out obj) && obj.Check())
-        {
-            return obj as T;
-        }
-        return null;
-    }
-
-    public static void Clear()
-    {
-        _exposed.Clear();
     }
 }

@@ -11,7 +11,6 @@ public class Game
     public static Game Instance { get; private set; }
 
     private _GameSceneManager _sceneManager;
-    private GameLogin _login;
     private bool _logoutBuffered;
 
     public Game()
@@ -64,8 +63,7 @@ public class Game
     {
         CurrentGameState = GameState.Lobby;
         _sceneManager = new _GameSceneManager();
-        _login = new GameLogin();
-        _login.Start();
+        new GameLogin().Start();
     }
 
     /// <summary>
@@ -74,7 +72,6 @@ public class Game
     public void OnLogined()
     {
         CurrentGameState = GameState.Loading_SystemUI;
-        _login = null;
         _sceneManager.StartLoading();
     }
 

@@ -22,11 +22,8 @@ public class GameLogin
     private bool _entering;
     private _AlertLoading _loading;
 
-    public static GameLogin Current { get; private set; }
-
     public void Start()
     {
-        Current = this;
         SDKCallback.OnLoginCallback = OnSdkLogin;
         SDKCallback.OnSdkAccountChange = () => Game.Instance.Logout();
         _Scheduler.Instance.StartCoroutine(LoadLoginScene());
@@ -230,7 +227,6 @@ public class GameLogin
             platform.GetDeviceIdfa(), platform.GetPackageName()
         };
         MessageHandler.OnLogin = OnLoginReply;
-        BaseRpc.Init();
         socket.SendFrame(-1, OPCODE_LOGIN, JsonMapper.ToJson(args));
     }
 
@@ -259,7 +255,7 @@ public class GameLogin
             }
             if (!json.IsArray || json.Count < 2 || (int)json[0] != 1)
             {
-                string text = json.IsArray && json.Count > 1 && json[1] != null ? (json[1].IsString ? (string)json[1] : json[1].ToJson()) : message.JsonString;
+                string text = json.IsArray && json.Count > 1 && json[1] != null ? BaseRpc.GetData(message.JsonString) : message.JsonString;
                 Alert.Ok(Lang.TranslateJsonString(text));
                 return;
             }
@@ -274,7 +270,6 @@ public class GameLogin
 
     private void OnLogined()
     {
-        Current = null;
         if (_root != null)
         {
             Transform ui = _root.Find("UI");

@@ -15,16 +15,6 @@ public abstract partial class JDBehaviour
         return gameObject.GetComponentInChildren<T>();
     }
 
-    public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-    {
-        return gameObject.GetComponentsInChildren<T>(includeInactive);
-    }
-
-    public T GetComponentInParent<T>()
-    {
-        return gameObject.GetComponentInParent<T>();
-    }
-
     /// <summary>
     /// Destroys a component (a GameObject goes through JDBehaviourManager).
     /// </summary>

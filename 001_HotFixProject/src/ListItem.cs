@@ -9,18 +9,11 @@ using Object = UnityEngine.Object;
 /// </summary>
 public class ListItem : IComparable
 {
-    private GameObject _gameObject;
-
-    public GameObject gameObject
-    {
-        get { return _gameObject; }
-        set { _gameObject = value; }
-    }
+    public GameObject gameObject { get; set; }
 
     public Transform transform
     {
-        get { return _gameObject != null ? _gameObject.transform : null; }
-        set { _gameObject = value != null ? value.gameObject : null; }
+        get { return gameObject != null ? gameObject.transform : null; }
     }
 
     /// <summary>
@@ -64,21 +57,6 @@ public class ListItem : IComparable
     public T GetComponent<T>()
     {
         return gameObject.GetComponent<T>();
-    }
-
-    public T GetComponentInChildren<T>()
-    {
-        return gameObject.GetComponentInChildren<T>();
-    }
-
-    public void StartCoroutine(System.Collections.IEnumerator routine)
-    {
-        JDCoroutine.Instance.StartCoroutine(gameObject, routine);
-    }
-
-    public void StopAllCoroutines()
-    {
-        JDCoroutine.Instance.StopCoroutines(gameObject);
     }
 
     public static implicit operator bool(ListItem item)

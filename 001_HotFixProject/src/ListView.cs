@@ -170,18 +170,6 @@ public class ListView
         _listItems.Clear();
     }
 
-    /// <summary>
-    /// Orders the rows by ListItem.CompareTo and puts their GameObjects in that order.
-    /// </summary>
-    public void Sort()
-    {
-        _listItems.Sort((a, b) => a.CompareTo(b));
-        foreach (ListItem item in _listItems)
-        {
-            item.transform.SetAsLastSibling();
-        }
-    }
-
     private static void DestroyItem(ListItem item)
     {
         GameObject go = item.gameObject;

@@ -26,7 +26,7 @@ public class P_StateRankReward
     {
         if (_reward == null)
         {
-            P_Item[] items = string.IsNullOrEmpty(reward) ? new P_Item[0] : GlobalUtils.ParseItem(reward);
+            P_Item[] items = GlobalUtils.ParseItem(reward);
             _reward = items.Length > 0 ? items[0] : new P_Item();
         }
         return _reward;

@@ -68,7 +68,7 @@ public static class Rpc
         JsonData payload = reply.IsArray && reply.Count > 1 ? reply[1] : null;
         if (code != (int)RESULT_CODE.OK)
         {
-            string error = payload == null ? json : (payload.IsString ? (string)payload : payload.ToJson());
+            string error = payload == null ? json : BaseRpc.GetData(json);
             socket.RunInMainThread(() => BaseRpc.DefaultErrorHandle(error));
             return;
         }

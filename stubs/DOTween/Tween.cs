@@ -240,9 +240,9 @@ namespace DG.Tweening.Core
 namespace DG.Tweening.Plugins.Options
 {
     public struct NoOptions { }
-    public struct FloatOptions { public bool snapping; }
-    public struct VectorOptions { public bool snapping; }
-    public struct ColorOptions { public bool alphaOnly; }
-    public struct QuaternionOptions { public RotateMode rotateMode; }
-    public struct StringOptions { public bool richTextEnabled; public ScrambleMode scrambleMode; }
+    public struct FloatOptions { }
+    public struct VectorOptions { }
+    public struct ColorOptions { }
+    public struct QuaternionOptions { }
+    public struct StringOptions { }
 }

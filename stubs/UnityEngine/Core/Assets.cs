@@ -175,10 +175,8 @@ namespace UnityEngine
             return b;
         }
 
-
         Object Asset(string n, Type t) => Placeholders.Get(n, t, (m_Path ?? "") + "::" + n);
 
-        public Object LoadAsset(string name) => Asset(name, typeof(Object));
         public T LoadAsset<T>(string name) where T : Object => Asset(name, typeof(T)) as T;
         public Object LoadAsset(string name, Type type) => Asset(name, type);
         public AssetBundleRequest LoadAssetAsync<T>(string name) => new AssetBundleRequest(Asset(name, typeof(T)));
@@ -195,7 +193,6 @@ namespace UnityEngine
         public Object[] allAssets { get; }
         internal AssetBundleRequest(Object a, Object[] all = null) { asset = a; allAssets = all ?? (a != null ? new[] { a } : new Object[0]); SetDone(); }
     }
-
 
     public sealed class AssetBundleManifest : Object
     {

@@ -53,7 +53,6 @@ namespace UnityEngine
         internal bool m_Awoken, m_On, m_Started;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-
         internal void Refresh(bool goActive)
         {
             if (m_Destroyed) return;
@@ -91,7 +90,6 @@ namespace UnityEngine
             PlayerLoop.Unregister(this);
         }
 
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
@@ -107,17 +105,6 @@ namespace UnityEngine
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
         public void StopAllCoroutines() { foreach (var c in m_Coroutines.ToArray()) c.Stop(); }
-
-        IEnumerator InvokeRoutine(string methodName, float time, float rate)
-        {
-            if (time > 0) yield return new WaitForSeconds(time);
-            while (true)
-            {
-                Messages.Call(this, methodName);
-                if (rate <= 0) yield break;
-                yield return new WaitForSeconds(rate);
-            }
-        }
     }
 
     // Finds and calls Unity message methods by name (any visibility, declared anywhere in the class chain).

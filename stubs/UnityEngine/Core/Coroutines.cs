@@ -12,7 +12,6 @@ namespace UnityEngine
         internal readonly MonoBehaviour m_Owner;
         internal readonly IEnumerator m_Root;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
-        internal string m_MethodName;
         internal bool m_Done;
         internal object m_Wait;          // what the routine waits for
         internal int m_ReadyFrame;       // earliest frame to resume
@@ -35,12 +34,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_Until;
-        public override bool keepWaiting => Time.unscaledTime < m_Until;
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
 
@@ -52,49 +45,20 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public override bool keepWaiting => m_Predicate();
-    }
-
     // An operation that finishes later. Subclasses (web requests, bundle/scene loads) either call SetDone()
-    // or pass a check function; the frame loop polls pending operations and raises `completed` once.
+    // or pass a check function; a coroutine that yields it waits until it is done.
     public class AsyncOperation : YieldInstruction
     {
-        bool m_Done, m_Notified;
-        float m_Progress;
+        bool m_Done;
         readonly Func<bool> m_Check;
         readonly Func<float> m_ProgressFn;
-        Action<AsyncOperation> m_Completed;
 
-        public AsyncOperation() { PlayerLoop.TrackOperation(this); }
-        public AsyncOperation(Func<bool> isDone, Func<float> progress = null) : this() { m_Check = isDone; m_ProgressFn = progress; }
+        public AsyncOperation() { }
+        public AsyncOperation(Func<bool> isDone, Func<float> progress = null) { m_Check = isDone; m_ProgressFn = progress; }
 
         public bool isDone => m_Done || m_Check != null && m_Check();
-        public float progress { get => isDone ? 1f : m_ProgressFn != null ? m_ProgressFn() : m_Progress; protected set => m_Progress = value; }
+        public float progress => isDone ? 1f : m_ProgressFn != null ? m_ProgressFn() : 0f;
         public bool allowSceneActivation { get; set; } = true;
-        public void SetDone() { m_Done = true; Notify(); }
-
-        // returns true once the operation has finished and its listeners were told
-        internal bool Notify()
-        {
-            if (m_Notified) return true;
-            if (!isDone) return false;
-            m_Notified = true;
-            try { m_Completed?.Invoke(this); } catch (Exception e) { Debug.LogException(e); }
-            return true;
-        }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object m_Asset;
+        public void SetDone() { m_Done = true; }
     }
 }

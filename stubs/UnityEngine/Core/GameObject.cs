@@ -260,7 +260,6 @@ namespace UnityEngine
         }
         public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
 
-        public Component[] GetComponents(Type type) => m_Components.Where(c => IsAlive(c) && type.IsInstanceOfType(c)).ToArray();
         public T[] GetComponents<T>() => m_Components.Where(c => IsAlive(c) && c is T).Cast<T>().ToArray();
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 

@@ -24,7 +24,6 @@ namespace UnityEngine
         public const float FrameSeconds = 1f / 30f;
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        static readonly List<AsyncOperation> s_Operations = new List<AsyncOperation>();
         static readonly List<(Object obj, float at)> s_Destroys = new List<(Object, float)>();
         static readonly List<Action> s_NextFrame = new List<Action>();
         static bool s_QuitSent;
@@ -36,14 +35,11 @@ namespace UnityEngine
         public static event Action Updating;
         /// <summary>Raised every frame after LateUpdate.</summary>
         public static event Action LateUpdating;
-        /// <summary>Something happened this frame (a message, coroutine step or operation); the host may sleep when false.</summary>
-        public static bool Busy { get; private set; }
 
         internal static void RequestQuit() { if (!QuitRequested) { QuitRequested = true; QuitRequestedEvent?.Invoke(); } }
         internal static void Register(MonoBehaviour b) { s_Behaviours.Add(b); }
         internal static void Unregister(MonoBehaviour b) { s_Dirty = true; }
         static bool s_Dirty;
-        internal static void TrackOperation(AsyncOperation op) { lock (s_Operations) s_Operations.Add(op); }
         internal static void QueueDestroy(Object o, float delay) { s_Destroys.Add((o, Time.s_Time + Math.Max(0, delay))); }
         /// <summary>Runs an action at the start of the next frame.</summary>
         public static void NextFrame(Action a) { lock (s_NextFrame) s_NextFrame.Add(a); }
@@ -53,10 +49,8 @@ namespace UnityEngine
         {
             if (Time.s_Frame > 0) { Time.s_Time += Time.deltaTime; Time.s_Unscaled += FrameSeconds; }
             Time.s_Frame++;
-            Busy = false;
             Action[] next; lock (s_NextFrame) { next = s_NextFrame.ToArray(); s_NextFrame.Clear(); }
             foreach (var a in next) Safe(a);
-            PollOperations();
             if (s_Dirty) { s_Behaviours.RemoveAll(b => b.m_Destroyed); s_Dirty = false; }
             var list = s_Behaviours.ToArray();
             foreach (var b in list)
@@ -70,7 +64,6 @@ namespace UnityEngine
             Raise(LateUpdating);
             RunCoroutines(true);
             ProcessDestroys();
-            PollOperations();
         }
 
         /// <summary>Sends a message (e.g. OnApplicationFocus/OnApplicationPause/OnApplicationQuit) to every active behaviour.</summary>
@@ -91,20 +84,12 @@ namespace UnityEngine
         static void Raise(Action a) { if (a != null) Safe(a); }
         static void Safe(Action a) { try { a(); } catch (Exception e) { Debug.LogException(e); } }
 
-        static void PollOperations()
-        {
-            AsyncOperation[] ops; lock (s_Operations) ops = s_Operations.ToArray();
-            foreach (var op in ops)
-                if (op.Notify()) { lock (s_Operations) s_Operations.Remove(op); Busy = true; }
-        }
-
         static void ProcessDestroys()
         {
             if (s_Destroys.Count == 0) return;
             var due = s_Destroys.FindAll(d => d.at <= Time.s_Time);
             s_Destroys.RemoveAll(d => d.at <= Time.s_Time);
             foreach (var d in due) Object.DestroyNow(d.obj);
-            if (due.Count > 0) Busy = true;
         }
 
         internal static void StartCoroutine(Coroutine co)
@@ -121,7 +106,6 @@ namespace UnityEngine
                 if (!co.m_Owner || !co.m_Owner.m_GameObject.activeInHierarchy) { co.Stop(); continue; }
                 if ((co.m_Wait is WaitForEndOfFrame) != endOfFrame) continue;
                 if (!Ready(co)) continue;
-                Busy = true;
                 Step(co);
             }
             s_Coroutines.RemoveAll(c => c.m_Done);

@@ -10,7 +10,6 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
 
         float Elapsed => ((_paused ? _pausedAt : Time.unscaledTime) - _startTime) * System.Math.Abs(pitch);
@@ -19,13 +18,9 @@ namespace UnityEngine
         // forever when looping.
         public bool isPlaying => _playing && !_paused && clip != null && (loop || Elapsed < clip.length);
 
-
         public void Play() { _playing = true; _paused = false; _startTime = Time.unscaledTime; }
         public void Stop() { _playing = false; _paused = false; }
         public void Pause() { if (_playing && !_paused) { _paused = true; _pausedAt = Time.unscaledTime; } }
-
-        // One-shots overlap the source's own clip and leave its state alone; the last one is kept for inspection.
-        public AudioClip lastOneShot { get; private set; }
     }
 
     public sealed class AudioListener : Behaviour

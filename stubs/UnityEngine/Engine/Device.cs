@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
-        public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
     }
@@ -20,7 +19,6 @@ namespace UnityEngine
         public const int NeverSleep = -1;
         public const int SystemSetting = -2;
     }
-
 
     // There is no pointer device: the host ("Player") drives the pointer with SetMousePosition /
     // SetMouseButton; a press or release counts as "Down"/"Up" during the frame it was made in.
@@ -126,7 +124,6 @@ namespace UnityEngine
                 return new Vector2(r * (float)Math.Cos(a), r * (float)Math.Sin(a));
             }
         }
-
 
     }
 

@@ -26,17 +26,6 @@ namespace UnityEngine
             return JsonSerializer.Serialize(doc.RootElement, new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
         }
 
-
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (objectToOverwrite == null) throw new ArgumentNullException(nameof(objectToOverwrite));
-            if (string.IsNullOrEmpty(json)) return;
-            using var doc = JsonDocument.Parse(json);
-            if (doc.RootElement.ValueKind != JsonValueKind.Object) throw new ArgumentException("JSON must represent an object type.");
-            ReadInto(doc.RootElement, objectToOverwrite);
-        }
-
         static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
         static IEnumerable<FieldInfo> Fields(Type t)
@@ -133,49 +122,6 @@ namespace UnityEngine
                 }
             }
             sb.Append('"');
-        }
-
-        static void ReadInto(JsonElement e, object target)
-        {
-            var t = target.GetType();
-            foreach (var f in Fields(t))
-            {
-                if (!Serializable(f.FieldType) || !e.TryGetProperty(f.Name, out var pv)) continue;
-                f.SetValue(target, ReadValue(pv, f.FieldType, f.GetValue(target)));
-            }
-        }
-
-        static object ReadValue(JsonElement e, Type t, object existing)
-        {
-            try
-            {
-                if (t == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : e.ValueKind == JsonValueKind.Null ? existing : e.GetRawText();
-                if (t == typeof(bool)) return e.ValueKind == JsonValueKind.True || (e.ValueKind == JsonValueKind.Number && e.GetDouble() != 0);
-                if (t.IsEnum) return Enum.ToObject(t, e.ValueKind == JsonValueKind.Number ? e.GetInt64() : 0L);
-                if (t == typeof(char)) { var s = e.ValueKind == JsonValueKind.String ? e.GetString() : ""; return s.Length > 0 ? s[0] : '\0'; }
-                if (t.IsPrimitive)
-                {
-                    if (e.ValueKind != JsonValueKind.Number) return existing;
-                    return Convert.ChangeType(t == typeof(float) || t == typeof(double) ? e.GetDouble() : (object)e.GetDecimal(), t, CultureInfo.InvariantCulture);
-                }
-                if (t.IsArray || IsList(t))
-                {
-                    if (e.ValueKind != JsonValueKind.Array) return existing;
-                    var et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
-                    var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(et));
-                    foreach (var item in e.EnumerateArray()) list.Add(ReadValue(item, et, et.IsValueType ? Activator.CreateInstance(et) : null));
-                    if (!t.IsArray) return list;
-                    var arr = Array.CreateInstance(et, list.Count);
-                    list.CopyTo(arr, 0);
-                    return arr;
-                }
-                if (e.ValueKind != JsonValueKind.Object) return existing;
-                var obj = existing ?? Activator.CreateInstance(t, true);
-                ReadInto(e, obj);
-                return obj;
-            }
-            catch (FormatException) { return existing; }
-            catch (OverflowException) { return existing; }
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityWebRequest (real HTTP through HttpClient on a background task) and its download/upload handlers.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -27,14 +26,7 @@ namespace UnityEngine.Networking
 
     public class UploadHandler : IDisposable
     {
-        internal byte[] m_Data;
-        public byte[] data => m_Data;
-        public string contentType { get; set; }
         public virtual void Dispose() { }
-    }
-
-    public sealed class UploadHandlerRaw : UploadHandler
-    {
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
@@ -45,12 +37,10 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequest : IDisposable
     {
-        public const string kHttpVerbGET = "GET", kHttpVerbPOST = "POST", kHttpVerbPUT = "PUT", kHttpVerbHEAD = "HEAD", kHttpVerbDELETE = "DELETE";
+        public const string kHttpVerbGET = "GET";
 
         internal static readonly HttpClient s_Client = new HttpClient(new SocketsHttpHandler { AllowAutoRedirect = true }) { Timeout = Timeout.InfiniteTimeSpan };
 
-        readonly Dictionary<string, string> _headers = new Dictionary<string, string>();
-        Dictionary<string, string> _responseHeaders;
         CancellationTokenSource _cts;
         long _downloaded, _total = -1;
         volatile bool _done;
@@ -76,7 +66,7 @@ namespace UnityEngine.Networking
 
         public bool isDone => _done;
         public long responseCode => Interlocked.Read(ref _code);
-        // Transport failures only; an HTTP status >= 400 is reported by isHttpError.
+        // Transport failures only; an HTTP status >= 400 shows in responseCode.
         public string error => _error;
         public bool isNetworkError => _error != null;
         public bool isError => isNetworkError;
@@ -90,8 +80,6 @@ namespace UnityEngine.Networking
                 return t > 0 ? Math.Min(1f, (float)Interlocked.Read(ref _downloaded) / t) : (_op == null ? -1f : 0f);
             }
         }
-
-        public string GetRequestHeader(string name) => _headers.TryGetValue(name, out var v) ? v : null;
 
         public AsyncOperation Send() => SendWebRequest();
 
@@ -124,20 +112,7 @@ namespace UnityEngine.Networking
                     return;
                 }
                 using var msg = new HttpRequestMessage(new HttpMethod(method ?? kHttpVerbGET), url);
-                if (uploadHandler?.data != null)
-                {
-                    msg.Content = new ByteArrayContent(uploadHandler.data);
-                    var ct0 = GetRequestHeader("Content-Type") ?? uploadHandler.contentType ?? "application/octet-stream";
-                    msg.Content.Headers.TryAddWithoutValidation("Content-Type", ct0);
-                }
-                foreach (var kv in _headers)
-                    if (!msg.Headers.TryAddWithoutValidation(kv.Key, kv.Value) && msg.Content != null && !kv.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase))
-                        msg.Content.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
                 using var resp = await s_Client.SendAsync(msg, HttpCompletionOption.ResponseHeadersRead, ct).ConfigureAwait(false);
-                var headers = new Dictionary<string, string>();
-                foreach (var h in resp.Headers) headers[h.Key] = string.Join(", ", h.Value);
-                foreach (var h in resp.Content.Headers) headers[h.Key] = string.Join(", ", h.Value);
-                _responseHeaders = headers;
                 Interlocked.Exchange(ref _total, resp.Content.Headers.ContentLength ?? -1);
                 downloadHandler?.SetData(await ReadBody(resp, n => Interlocked.Add(ref _downloaded, n), ct).ConfigureAwait(false));
                 Interlocked.Exchange(ref _code, (long)resp.StatusCode);

@@ -75,16 +75,15 @@ namespace UnityEngine
 
     public sealed class ParticleSystem : Component
     {
-        bool _playing, _paused;
-        float _startTime, _pausedAt;
+        bool _playing;
+        float _startTime;
 
         // The game's effect prefabs are placeholders: a system counts as a one-shot lasting
         // `duration` seconds of game time unless `loop` is set.
         public float duration { get; set; } = 5f;
         public bool loop { get; set; }
 
-        float Elapsed => _paused ? _pausedAt - _startTime : Time.time - _startTime;
-        public bool isPlaying => _playing && !_paused && (loop || Elapsed < duration);
+        public bool isPlaying => _playing && (loop || Time.time - _startTime < duration);
 
         IEnumerable<ParticleSystem> Targets(bool withChildren)
         {
@@ -97,13 +96,12 @@ namespace UnityEngine
         {
             foreach (var p in Targets(withChildren))
             {
-                if (p._playing && p._paused) { p._startTime += Time.time - p._pausedAt; p._paused = false; }
-                else if (!p.isPlaying) { p._playing = true; p._paused = false; p._startTime = Time.time; }
+                if (!p.isPlaying) { p._playing = true; p._startTime = Time.time; }
             }
         }
 
         public void Stop() => Stop(true);
-        public void Stop(bool withChildren) { foreach (var p in Targets(withChildren)) { p._playing = false; p._paused = false; } }
+        public void Stop(bool withChildren) { foreach (var p in Targets(withChildren)) { p._playing = false; } }
 
     }
 }

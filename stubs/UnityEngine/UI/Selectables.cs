@@ -88,7 +88,6 @@ namespace UnityEngine.UI
         ToggleGroup m_Group;
         bool m_IsOn;
 
-
         public bool isOn { get { return m_IsOn; } set { Set(value, true); } }
 
         protected override void OnEnable() { base.OnEnable(); SetToggleGroup(m_Group, false); }
@@ -203,10 +202,6 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable, IBeginDragHandler, IDragHandler, IInitializePotentialDragHandler, ICanvasElement
     {
-        [Serializable] public class ScrollEvent : UnityEvent<float> { }
-
-
-
         public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnDrag(PointerEventData eventData) { }
         public virtual void OnInitializePotentialDrag(PointerEventData eventData) { eventData.Use(); }
@@ -221,14 +216,12 @@ namespace UnityEngine.UI
 
         string m_Text = String.Empty;
         bool m_AllowInput;
-        Text m_TextComponent;
 
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         public OnValidateInput onValidateInput { get; set; }
         public int characterLimit { get; set; }
         public ContentType contentType { get; set; } = ContentType.Standard;
-        public bool readOnly { get; set; }
 
         // As in Unity, text set by code goes through the same character checks as typing.
         public string text
@@ -250,7 +243,7 @@ namespace UnityEngine.UI
                 }
                 if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
                 m_Text = value;
-                SendOnValueChangedAndUpdateLabel();
+                onValueChanged.Invoke(m_Text);
             }
         }
 
@@ -279,32 +272,6 @@ namespace UnityEngine.UI
                     return ch;
             }
         }
-
-        void SendOnValueChangedAndUpdateLabel()
-        {
-            UpdateLabel();
-            onValueChanged.Invoke(m_Text);
-        }
-
-        void UpdateLabel()
-        {
-            if (m_TextComponent != null)
-                m_TextComponent.text = contentType == ContentType.Password || contentType == ContentType.Pin ? new string('*', m_Text.Length) : m_Text;
-        }
-
-        // One typed character: checked by onValidateInput (or the content type), dropped when it
-        // becomes '\0' or the field is full.
-        protected virtual void Append(char input)
-        {
-            if (readOnly) return;
-            if (onValidateInput != null) input = onValidateInput(m_Text, m_Text.Length, input);
-            else if (NeedsValidation()) input = Validate(m_Text, m_Text.Length, input);
-            if (input == 0) return;
-            if (characterLimit > 0 && m_Text.Length >= characterLimit) return;
-            m_Text += input;
-            SendOnValueChangedAndUpdateLabel();
-        }
-
 
         public void ActivateInputField()
         {
