@@ -278,7 +278,7 @@ public class EventsRunFixture : IDisposable
             // G59 rankings: galaxy tab, a commander; G65 the ranking's help, paged back
             "click " + More + "Button_Rank\nuntil " + D + "_D_Rank/Tab_01/ScrollView_1/Viewport/Content/Item/Busy\nclick " + D + "_D_Rank/Btn_Tab2\nuntil " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nshow\n" +
             "click " + D + "_D_Rank/Tab_02/ScrollView_2/Viewport/Content/Item/Busy\nuntil " + D + "_D_CheckPlayerInfo/GameObject/Text/_txtName\nuntil 战力:\nshow\nclick " + D + "_D_CheckPlayerInfo/__BtnClose\nwait 10\n" +
-            "click " + D + "_D_Rank/__BtnHelp\nuntil " + D + "_D_Top_HelpDesc/introduce/Title\nshow\nclick " + D + "_D_Top_HelpDesc/introduce/ButtonLeft\nwait 5\nshow\n" +
+            "click " + D + "_D_Rank/__BtnHelp\nuntil " + D + "_D_Top_HelpDesc/introduce/Title\nshow\nclick " + D + "_D_Top_HelpDesc/introduce/ButtonLeft\nwait 5\nshow\n" + string.Concat(System.Linq.Enumerable.Repeat("click " + D + "_D_Top_HelpDesc/introduce/ButtonLeft\nwait 5\n", 4)) + "show\n" +
             "@paid\nuntil 星空商人礼包\nshow\nclick " + D + "_D_OnGiftBag/Main_01/Button\nwait 30\n" +
             "@state\n", at =>
             {
@@ -402,10 +402,11 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
     public void G65_help_shows_the_dialog_topic_and_pages_back()
     {
         Assert.Contains("_D_Top_HelpDesc/introduce/Title \"世界排行\"", _f.B);
-        Assert.Contains("_D_Top_HelpDesc/introduce/ButtonLeft [Button] \"官职\"", _f.B);   // the topic before; the last topic has no next
-        Assert.Contains("_D_Top_HelpDesc/introduce/Title \"官职\"", _f.B);
+        Assert.Contains("_D_Top_HelpDesc/introduce/ButtonLeft [Button] \"邮件\"", _f.B);   // the topic before
+        Assert.Contains("_D_Top_HelpDesc/introduce/Title \"邮件\"", _f.B);
+        Assert.Contains("_D_Top_HelpDesc/introduce/Title \"官职\"", _f.B);                  // four more back
         Assert.Contains("view/Text \"\\n\\n帝国的官员可获得额外加成。\"", _f.B);       // the office topic names the player's faction
-        Assert.Contains("_D_Top_HelpDesc/introduce/ButtonRight [Button] \"世界排行\"", _f.B);
+        Assert.Contains("_D_Top_HelpDesc/introduce/ButtonRight [Button] \"荣誉排行\"", _f.B);
     }
 
     [Fact]

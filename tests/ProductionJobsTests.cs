@@ -165,6 +165,9 @@ public class ProductionJobsTests : ServerRules
         Assert.Equal(1, _p.ItemCount(2001));
         Assert.Equal(19000L, Res("num_crystal"));
         Assert.Equal(2, Code(Call("produceMaterial", 2001, 3, 28)));   // one workshop queue
+        Assert.Equal(1, Code(Call("promoteBarrByGold", 28)));
+        Assert.Equal(CityRpc.Busy, J.I(Call("produceMaterial", 2001, 3, 28)[1]["produce"], "used"));   // a bought queue runs at once: only recruits wait
+        _p.AddItem(2001, 1);
         int id = J.I(r[1]["produce"], "id");
         Finish(J.Find(Team(28), "id", id));
         Assert.Equal("1002|1", J.S(Call("gainMaterials", id, 28)[1], "get_items"));

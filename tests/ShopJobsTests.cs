@@ -223,8 +223,8 @@ public class ShopJobsTests : ServerRules
     {
         var other = _world.Login("someone-else", "pw", out _);
         other.Info["uname"] = "Taken";
-        Assert.Equal("name already used", Text(Call("changeUserName", "Taken", 1, 2)));
-        Assert.Equal("invalid name", Text(Call("changeUserName", " ", 1, 2)));
+        Assert.Equal("该名字已被使用", Text(Call("changeUserName", "Taken", 1, 2)));
+        Assert.Equal("名字不合法", Text(Call("changeUserName", " ", 1, 2)));
         var r = Call("changeUserName", "Nova", 1, 3);
         Assert.Equal("14005|-1", (string)r[1]["cost_items"]);
         Assert.Equal(3, J.I(_p.Info, "uphoto"));

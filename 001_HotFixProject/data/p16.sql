@@ -408,8 +408,8 @@ CREATE TABLE cfg_user_map_res ("resid" INTEGER, "name" TEXT, "desc" TEXT, "name_
 CREATE TABLE cfg_world_mission_detail ("tid" INTEGER, "name" TEXT, "desc" TEXT);
 
 CREATE TABLE cfg_help ("id" INTEGER, "title" TEXT, "desc" TEXT);
-INSERT INTO cfg_help ("id", "title", "desc") VALUES (1, '基地', '升级建筑可以提高资源产量。');
-INSERT INTO cfg_help ("id", "title", "desc") VALUES (2, '舰队', '建造飞船组成舰队出征。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (1, '指挥官', '提升指挥官等级可以解锁更多建筑与功能。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (2, '建造队列', '建造队列决定可以同时升级的建筑数量。');
 
 -- start path: the seed player's first ship, its trait, and the map farms the world hands out
 INSERT INTO cfg_battle_ship ("ship_id", "name", "type", "display", "star_lv", "qua", "battle_weight", "ship_trait", "itemid", "first_atk_ts", "atk_interval", "desc", "turn_to_item_num", "honour_coin", "itemno", "equip_slot_type", "stat_mod", "step_item_num_set", "begin_stat_lv", "hit", "miss", "score") VALUES (101001, '歼星舰', 1, '101001', 1, 1, 1, 1, 4101, 1.0, 1.0, '初始舰船', 10, 0, 10, '1|1,2|6,3|8', '1000|1000|1000|1000|1000|1000|1000', '10|20|30|40', 1, 0, 0, 100);
@@ -599,6 +599,20 @@ INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (30008, 50);
 -- G65 help pages (id = HelpType)
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (3, '指挥中心', '指挥中心等级决定其他建筑的等级上限。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (4, '科研中心', '研究科技可以提升建造、生产与战斗能力。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (5, '材料工坊', '消耗图纸与资源，生产更高品质的材料。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (6, '军港', '查看闲置战舰，招募并升级军港守卫。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (7, '仓库', '仓库保护的资源不会被掠夺。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (9, '机器人工厂', '机器人工厂可以征召士兵。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (10, '叛军', '击败叛军关卡可获得资源与战舰零件。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (16, '舰队', '编组战舰组成舰队，为战舰补充士兵。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (17, '战舰', '升级战舰、更换装备可以提升战力。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (19, '势力建设', '为{0}捐献资源可提升势力等级。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (21, '荣誉排行', '按势力中的贡献排名，每周发放奖励。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (23, '任务', '完成任务可以获得奖励。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (24, '背包', '背包中的道具可以直接使用。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (25, '邮件', '邮件中有战报、侦察报告与系统奖励。');
+INSERT INTO cfg_help ("id", "title", "desc") VALUES (29, '星际议会', '星际议会管理王座大厅、防御中心与星矿局。');
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (12, '星球', '占领星球可获得持续的资源产出。');
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (14, '星图', '星图展示本星系的星球分布，点击宇宙可切换星系。');
 INSERT INTO cfg_help ("id", "title", "desc") VALUES (20, '官职', '{0}的官员可获得额外加成。');

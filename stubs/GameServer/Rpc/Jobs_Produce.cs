@@ -38,7 +38,7 @@ namespace GameServer
             t.Add("preProduceMaterial", (p, a) => ProduceMat(p, J.I(J.Arg(a, 0)), J.I(J.Arg(a, 1)), J.I(J.Arg(a, 3), Workshop)));
         }
 
-        // ---- queue state: p.produce_teams[pos] = entries in order; one runs (Busy), the rest Wait, done ones Finish. End times in "end_ts".
+        // ---- queue state: p.produce_teams[pos] = entries in order; running ones Busy, recruits behind a running one Wait, done ones Finish. End times in "end_ts".
         public static JsonData Team(PlayerState p, int pos)
         {
             var teams = p["produce_teams"];
@@ -86,12 +86,12 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>Adds an entry (Busy when nothing runs, else Wait); null when every queue holds an entry.</summary>
+        /// <summary>Adds an entry (Busy; a recruit waits (Wait) while another runs: the client shows only recruits waiting); null when every queue holds an entry.</summary>
         static JsonData Enqueue(PlayerState p, int pos, int pid, int count, int time, string output, int otherFree)
         {
             var team = Team(p, pos);
             if (team.Count >= TotalQueues(p, pos)) return null;
-            bool running = J.Items(team).Any(i => J.I(i, "used") == Busy || J.I(i, "used") == Wait);
+            bool running = pid == Jobs.Soldier && J.Items(team).Any(i => J.I(i, "used") == Busy || J.I(i, "used") == Wait);
             var it = J.Obj("id", Jobs.NextId(p, "produce"), "building_pos", pos, "pid", pid, "count", count, "used", running ? Wait : Busy,
                 "left_time", time, "total_time", time, "other_free", otherFree, "talent_id", 0, "out_put_rewards", output, "pre_json_data", "",
                 "end_ts", J.Now + time);

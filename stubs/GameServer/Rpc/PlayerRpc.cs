@@ -87,7 +87,7 @@ namespace GameServer
             int need = J.I(info, "u_tili_buy_need_gold", 50);
             var role = Kit.Row("cfg_lv_role", "role_lv", J.I(info, "ulevel"));   // tili_buy: buys a day at this level
             if (role != null && J.I(info, "u_tili_buy_count") >= Kit.N(role, "tili_buy")) return RpcTable.Err(2, "今日购买行动力次数已用尽！");
-            if (J.I(info, "ugold") < need) return RpcTable.Err(100, "not enough crystals");
+            if (J.I(info, "ugold") < need) return RpcTable.Err(100, "氪晶不足");
             p.AddGold(-need);
             info["u_tili"] = J.I(info, "u_tili") + 100;
             info["u_tili_buy_count"] = J.I(info, "u_tili_buy_count") + 1;
@@ -102,18 +102,18 @@ namespace GameServer
         {
             string name = J.S(J.Arg(a, 0)).Trim();
             int type = J.I(J.Arg(a, 1)), photo = J.I(J.Arg(a, 2), J.I(p.Info, "uphoto"));
-            if (name.Length == 0 || name.Length > 16) return RpcTable.Err(2, "invalid name");
-            if (p.World.Players.Any(o => o != p && J.S(o.Info, "uname") == name)) return RpcTable.Err(3, "name already used");
+            if (name.Length == 0 || name.Length > 16) return RpcTable.Err(2, "名字不合法");
+            if (p.World.Players.Any(o => o != p && J.S(o.Info, "uname") == name)) return RpcTable.Err(3, "该名字已被使用");
             string cost = "";
             if (type == 1)
             {
-                if (p.ItemCount(14005) <= 0) return RpcTable.Err(100, "no identity chip");
+                if (p.ItemCount(14005) <= 0) return RpcTable.Err(100, "身份芯片不足");
                 p.AddItem(14005, -1);
                 cost = RpcTable.ItemStr((14005, -1));
             }
             else if (type == 2)
             {
-                if (J.I(p.Info, "ugold") < 500) return RpcTable.Err(100, "not enough crystals");
+                if (J.I(p.Info, "ugold") < 500) return RpcTable.Err(100, "氪晶不足");
                 p.AddGold(-500);
                 cost = RpcTable.ItemStr((Jobs.Gold, -500));   // the client adds cost_items as they come
             }
@@ -128,7 +128,7 @@ namespace GameServer
             string id = J.S(J.Arg(a, 0)), session = J.S(J.Arg(a, 1));
             if (id.Length == 0) return RpcTable.Err(-5, "empty account");
             var other = p.World.ByAccount(id);
-            if (other != null && other != p) return RpcTable.Err(2, "account already has a player");
+            if (other != null && other != p) return RpcTable.Err(2, "该账号已有角色");
             p.World.Rename(p, id);
             p.Password = session;
             p.Channel = J.S(J.Arg(a, 2));

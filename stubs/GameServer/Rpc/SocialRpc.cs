@@ -39,8 +39,8 @@ namespace GameServer
             t.Add("getMailReward", (p, a) =>
             {
                 var m = J.Find(p["mails"], "mid", J.I(J.Arg(a, 0)));
-                if (m == null) return RpcTable.Err(2, "no such mail");
-                if (J.I(m, "isget") == 1 || J.S(m, "reward").Length == 0) return RpcTable.Err(3, "no reward to take");
+                if (m == null) return RpcTable.Err(2, "邮件不存在");
+                if (J.I(m, "isget") == 1 || J.S(m, "reward").Length == 0) return RpcTable.Err(3, "没有可领取的奖励");
                 m["isget"] = 1;
                 m["isread"] = 1;
                 Kit.Grant(p, J.S(m, "reward"));
@@ -90,7 +90,7 @@ namespace GameServer
         static JsonData MailDo(PlayerState p, JsonData a, Action<JsonData> act)
         {
             var m = J.Find(p["mails"], "mid", J.I(J.Arg(a, 0)));
-            if (m == null) return RpcTable.Err(2, "no such mail");
+            if (m == null) return RpcTable.Err(2, "邮件不存在");
             act(m);
             return RpcTable.Ack();
         }
