@@ -210,11 +210,11 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
     public void LoadingProfilerShowsThePhaseTimeInMilliseconds()
     {
         JDDebug.TimeStart(10); // as Uinfo.Init does
-        Frames(3);
+        System.Threading.Thread.Sleep(100);
         _LoadingProfiler.SetTimeUinfo(JDDebug.TimeEnd(10));
         var m = System.Text.RegularExpressions.Regex.Match(_LoadingProfiler.Instance.TimeUinfo.text, @"^UinfoInitTime: ([\d.]+)ms$");
         Assert.True(m.Success, _LoadingProfiler.Instance.TimeUinfo.text);
-        Assert.InRange(double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 99, 101); // 3 frames of 1/30 s
+        Assert.InRange(double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 99, 5000); // the wall clock: 0.1 s and more
     }
 
     [Fact]

@@ -127,7 +127,8 @@ public class LauncherJobsTests
         using var run = new PlayerRun();
         int beats = 0;
         var output = run.Run(NewAccount("beat8") + "wait 16s\nfind 服务器时间\n@beats\n@stop\nwait 30\nshow",
-            a => { if (a == "beats") beats = Player(run, "beat8").Session.Heartbeats; else run.Server.Socket.Dispose(); });
+            a => { if (a == "beats") beats = Player(run, "beat8").Session.Heartbeats; else run.Server.Socket.Dispose(); },
+            "--max-fps", "30");   // game time at the pace of the wall clock, which the heartbeat follows
         Assert.True(beats >= 3, "heartbeats: " + beats);
         Assert.Contains("Loading/ServerTime/Text_ServerTime  \"服务器时间", output);
         Assert.Contains("[alert]", output.Substring(output.LastIndexOf("[player] until Main:")));

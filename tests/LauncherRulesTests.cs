@@ -69,11 +69,11 @@ public class LauncherRulesTests : IDisposable
         s.Write(b.Buffer, 0, b.Length);
     }
 
-    static (JDSocket socket, TcpClient server) Connect()
+    static (JDSocket socket, TcpClient server) Connect(HeartBeat heartBeat = null)
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        var socket = new JDSocket("socket_test", new HeartBeat());
+        var socket = new JDSocket("socket_test", heartBeat ?? new HeartBeat());
         bool connected = false;
         string failed = null;
         socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, () => connected = true, e => failed = e);
@@ -138,19 +138,26 @@ public class LauncherRulesTests : IDisposable
     [Fact]
     public void HeartBeatIsSentAndAMissingReplyDropsTheConnection()
     {
-        var (socket, server) = Connect();
+        var (socket, server) = Connect(new HeartBeat { Interval = 0.5f, Timeout = 0.5f });   // seconds of the wall clock
         var ns = server.GetStream();
         try
         {
             socket.IgnoreRecvErrorOnce(); // no alert for the expected failure
-            for (int i = 0; i < 6 * 30; i++)
+            for (int i = 0; i < 100; i++)   // 3 s of game time in a moment of the wall clock: no beat yet
+            {
+                PlayerLoop.Tick();
+                socket.Update();
+            }
+            Thread.Sleep(50);
+            Assert.Equal(0, server.Available);
+            for (var end = DateTime.UtcNow.AddSeconds(0.6); DateTime.UtcNow < end; )
             {
                 PlayerLoop.Tick();
                 socket.Update();
             }
             var hb = ReadFrame(ns);
             Assert.Equal((0, 1, "[]"), (hb.seq, hb.op, hb.json));
-            for (int i = 0; i < 30 * 30 && socket.IsConnected(); i++)
+            for (var end = DateTime.UtcNow.AddSeconds(10); DateTime.UtcNow < end && socket.IsConnected(); )
             {
                 PlayerLoop.Tick();
                 socket.Update();

@@ -12,7 +12,9 @@ namespace UnityEngine
         public static float time => s_Time;
         public static float unscaledTime => s_Unscaled;
         public static float deltaTime => PlayerLoop.FrameSeconds * timeScale;
-        public static float realtimeSinceStartup => s_Unscaled;
+        // the wall clock since start, as in Unity (game time runs by frames)
+        public static float realtimeSinceStartup => (float)s_Startup.Elapsed.TotalSeconds;
+        static readonly System.Diagnostics.Stopwatch s_Startup = System.Diagnostics.Stopwatch.StartNew();
         public static int frameCount => s_Frame;
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
