@@ -2,7 +2,7 @@
 # Builds the solution, starts the stand-in game server on free 127.0.0.1 ports and runs the player against it.
 # Standard input goes to the player (its commands: show, click, type, toggle, slide, wait, find, quit);
 # extra arguments go to the player too (e.g. --data DIR), except --hot-update, which tells the server to offer its hot update.
-# The server stops when the player ends.
+# The server stops when the player ends. P16_SERVER_DATA=file.json seeds the server from that file in place of stubs/GameServer/player.json.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 ART="${P16_ARTIFACTS:-$ROOT/artifacts}"
@@ -19,7 +19,7 @@ cleanup() { [ -n "$SERVER_PID" ] && kill "$SERVER_PID" 2>/dev/null; wait "$SERVE
 trap cleanup EXIT
 for try in 1 2 3 4 5; do
   HTTP_PORT="$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')"
-  dotnet "$BIN/GameServer/debug/GameServer.dll" --http-port "$HTTP_PORT" --socket-port 0 ${SERVER_ARGS[@]+"${SERVER_ARGS[@]}"} </dev/null >"$LOG" 2>&1 &
+  dotnet "$BIN/GameServer/debug/GameServer.dll" --http-port "$HTTP_PORT" --socket-port 0 ${P16_SERVER_DATA:+--data "$P16_SERVER_DATA"} ${SERVER_ARGS[@]+"${SERVER_ARGS[@]}"} </dev/null >"$LOG" 2>&1 &
   SERVER_PID=$!
   for _ in $(seq 100); do
     grep -q '^GameServer ready' "$LOG" && break
