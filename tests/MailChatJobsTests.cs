@@ -210,6 +210,9 @@ public class MailChatRunFixture : RunFixture
             "click " + E + "List_Normal/Viewport/Content/Item[1]/Btn_lock\nwait 5\nclick " + E + "ButtonReadAll\nwait 5\n" +
             "click " + E + "ButtonDeleteAll\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "until 成功删除邮件\nshow\n" +
             "click " + E + "ButtonDeleteAll\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "until 没有需要删除的邮件\n" +
+            // G29: the shared battle report, tapped in chat, opens its mail view
+            "click " + E + "__BtnClose\nwait 5\nclick " + M + "Bars/Chat\nuntil " + T + "Input/InputField\nwait 30\n" +
+            "click " + T + "Main/Viewport/Content/ListItemModelMe[2]/Chat/State/Text_msg\nuntil Dialogs/_D_Top_Email/MailTab3/FightInf 300\n" +
             "@state\n", at =>
             {
                 lock (w.Lock)
@@ -283,5 +286,11 @@ public class MailChatJobsPlayerTests : RunTests<MailChatRunFixture>
         Has("分享成功");
         Assert.Equal(1, J.I(_f.Daily, "share_battle_log_count"));
         Assert.Equal(500 - 20, _f.Gold);   // only the broadcast was paid
+    }
+
+    [Fact]
+    public void G29_the_shared_battle_report_tapped_in_chat_opens_its_mail_view()
+    {
+        Has("[player] until Dialogs/_D_Top_Email/MailTab3/FightInf: after");
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for UnityEngine.GameObject: components, active state, scene roots, Find, placeholders.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine
 {
@@ -221,9 +223,54 @@ namespace UnityEngine
         }
         Component AddForPlaceholder(Type type)
         {
-            if (!IsPlaceholder || !typeof(Component).IsAssignableFrom(type) && !type.IsInterface) return null;
+            if (!IsPlaceholder || !typeof(Component).IsAssignableFrom(type) && !type.IsInterface || CallerAdds(type)) return null;
             var ct = ConcreteType(type);
             return ct == null ? null : AddComponent(ct);
+        }
+
+        static readonly Dictionary<MethodBase, HashSet<Type>> s_Adds = new Dictionary<MethodBase, HashSet<Type>>();
+        static readonly Dictionary<short, OpCode> s_OpCodes = typeof(OpCodes).GetFields().Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+        // Code that checks for a missing component and adds its own (the game method asking calls AddComponent<T>() or
+        // AddComponent(typeof(T)) for that very type) finds none, as with a prefab without it.
+        static bool CallerAdds(Type type)
+        {
+            foreach (var f in new StackTrace().GetFrames())
+            {
+                var m = f.GetMethod();
+                if (m == null || m.DeclaringType?.Assembly == typeof(GameObject).Assembly) continue;
+                lock (s_Adds) { if (!s_Adds.TryGetValue(m, out var set)) s_Adds[m] = set = AddedTypes(m); return set.Contains(type); }
+            }
+            return false;
+        }
+        static HashSet<Type> AddedTypes(MethodBase m)
+        {
+            var set = new HashSet<Type>();
+            var il = m.GetMethodBody()?.GetILAsByteArray();
+            Type[] ta = m.DeclaringType?.GetGenericArguments(), ma = m.IsGenericMethod ? m.GetGenericArguments() : null;
+            Type token = null;
+            for (int i = 0; il != null && i < il.Length; )
+            {
+                var op = s_OpCodes[il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i]];
+                i += op.Size;
+                int arg = i + 4 <= il.Length ? BitConverter.ToInt32(il, i) : 0;
+                try
+                {
+                    if (op.OperandType == OperandType.InlineTok) token = m.Module.ResolveMember(arg, ta, ma) as Type;
+                    else if (op.OperandType == OperandType.InlineMethod && m.Module.ResolveMethod(arg, ta, ma) is MethodInfo c && c.Name == nameof(AddComponent) && c.DeclaringType == typeof(GameObject))
+                        set.Add(c.IsGenericMethod ? c.GetGenericArguments()[0] : token);
+                }
+                catch (ArgumentException) { }
+                i += op.OperandType switch
+                {
+                    OperandType.InlineNone => 0,
+                    OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                    OperandType.InlineVar => 2,
+                    OperandType.InlineI8 or OperandType.InlineR => 8,
+                    OperandType.InlineSwitch => 4 + 4 * arg,
+                    _ => 4,
+                };
+            }
+            return set;
         }
 
         public Component GetComponent(Type type) => GetComponentNoCreate(type) ?? AddForPlaceholder(type);
