@@ -178,6 +178,17 @@ public class ProductionJobsTests : ServerRules
     }
 
     [Fact]
+    public void A_lacking_cost_is_refused_in_the_games_language()
+    {
+        _p.AddItem(2001, -_p.ItemCount(2001));
+        Assert.Equal("道具不足", Text(Call("produceMaterial", 2001, 3, 28)));   // no blueprint
+        _p.Res["num_crystal"] = 0L;
+        Assert.Equal("资源不足！", Text(Call("produceMaterial", 2001, 3, 28)));
+        _p.Info["ugold"] = 0;
+        Assert.Equal("氪晶不足", Text(Call("promoteBarrByGold", 28)));
+    }
+
+    [Fact]
     public void The_workshop_rows_pick_the_type_of_the_factory_level_and_its_blueprint_quality()
     {
         var m = new DataWorkShop();

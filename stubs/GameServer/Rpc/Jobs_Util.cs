@@ -83,7 +83,7 @@ namespace GameServer
         public static JsonData Pay(PlayerState p, List<(int id, long n)> cost)
         {
             int lack = Lacking(p, cost);
-            if (lack != 0) return RpcTable.Err(100, lack == Gold ? "not enough crystals" : lack <= Energy ? "not enough resources" : "not enough items (" + lack + ")");
+            if (lack != 0) return RpcTable.Err(100, lack == Gold ? "氪晶不足" : lack <= Energy ? "资源不足！" : "道具不足");
             foreach (var (id, n) in cost) Give(p, id, -n);
             return null;
         }
