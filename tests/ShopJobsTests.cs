@@ -66,6 +66,17 @@ public class ShopJobsTests : ServerRules
     }
 
     [Fact]
+    public void The_robot_gifts_open_their_robots_shop_functions()
+    {
+        ShopInfo["shop_level"] = 4;
+        _p.Info["ugold"] = 1500;
+        Assert.Equal(1, Code(Call("buyVipShopItem", 71, 1)));   // 征收机器人礼包: the resource robot (20)
+        Assert.Equal(1, Code(Call("buyVipShopItem", 73, 1)));   // 智能机器人礼包: the research robot (22)
+        Assert.Equal("20,22", J.S(ShopInfo, "shop_func"));
+        Assert.Equal(1, _p.ItemCount(40018));
+    }
+
+    [Fact]
     public void Real_money_gift_stays_unpaid_until_the_payment_completes_it_once()
     {
         Assert.Equal("该礼包需要通过支付购买", Text(Call("buyVipShopItem", 101, 1)));

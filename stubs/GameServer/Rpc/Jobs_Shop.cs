@@ -92,7 +92,7 @@ namespace GameServer
             return RpcTable.Ok(J.Obj("cost_items", RpcTable.ItemStr((id, n)), "get_items", Jobs.Str(got)));
         }
 
-        // ---- VIP mall (cfg_vip_shop rows in rules.vip_shop: type, itemid, count, max_gold, reduce_buy_gold, gold_inc, buy_itemid, gift_contents, intimacy, limit)
+        // ---- VIP mall (cfg_vip_shop rows in rules.vip_shop: type, itemid, count, max_gold, reduce_buy_gold, gold_inc, buy_itemid, gift_contents, intimacy, limit, func: the shop function a gift opens)
         static JsonData VipShop(PlayerState p)
         {
             var s = Jobs.Sec(p, "vip_mall", () => J.Obj());
@@ -179,6 +179,7 @@ namespace GameServer
             }
             var err = Jobs.Pay(p, cost);
             if (err != null) return err;
+            if (J.I(r, "func") > 0) info["shop_func"] = (J.S(info, "shop_func") + "," + J.I(r, "func")).TrimStart(',');
             if (type == 3)
             {
                 int quota = Math.Max(0, J.I(e, "max_buy") - J.I(e, "reduce_buy")), disc = Math.Min(quota, count);
