@@ -153,6 +153,18 @@ public class ProductionJobsTests : ServerRules
         Assert.Equal(1, Code(Call("produceTech", 1002)));    // its successor opens
     }
 
+    [Fact]
+    public void The_scouting_tech_9001_and_its_level_9002_are_researched_at_lab_level_5()
+    {
+        J.Find(_p["buildings"], "building_pos", 6)["building_level"] = 5;
+        Assert.Equal(5, Code(Call("produceTech", 9002)));   // tidneed 9001 not finished
+        int id = J.I(Call("produceTech", 9001)[1]["produce"], "id");
+        Finish(J.Find(Team(6), "id", id));
+        Assert.Equal(1, J.I(Call("gainTech", id)[1], "finished"));
+        Assert.Equal(1, Code(Call("produceTech", 9002)));
+        Assert.Equal(10000 - 2000 - 4000, J.L(_p.Res, "num_energy"));
+    }
+
     // ---- G10 workshop
 
     [Fact]

@@ -706,6 +706,8 @@ INSERT INTO cfg_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "
 INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (151, 1, '星际掉落', '你的舰队在清剿海盗时拾获了以下物品。', '星际掉落', '清剿海盗拾获物品');
 -- G48 scouting: the tech that shows the scout button on an enemy base (Tech.TECH.PLAYER_DETECT)
 INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (9001, 9001, 1, '侦查敌方玩家', '可侦察敌方指挥官的基地', 'tech_9001', 1, 1, 600.0, '3|2000', '', 5);
+-- fleets sent out (ShipYardInfo.MaxAtkShipSlots): 2 with tech 9001, 3 with its level 2
+INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (9002, 9001, 2, '侦查敌方玩家', '出战舰队上限{0}支', 'tech_9001', 3, 1, 1200.0, '3|4000', '9001', 5);
 -- G16 radar shop goods (server rules.radar_shop: the same rows, tab = the sell_info type: 1 radars tab, 2 waveguide tab); radar 3 for shop Lv 2
 INSERT INTO cfg_radar ("id", "name", "desc", "icon", "icon2", "quailty", "slot", "upgrade_max_level", "main_attr_group", "extra_attr_group", "extra_min_num", "extra_max_num", "extra_limit_num") VALUES (3, '稀有雷达', '稀有雷达', 3, '3', 4, 3, 5, '1,2', '11,12,13', '2', '3', '3');
 INSERT INTO cfg_radar_shop ("id", "place", "sell_item", "cost_item", "shop_level_limit") VALUES (1, 2, '300|1', '50001|20', 1);
