@@ -69,6 +69,15 @@ public class LauncherJobsTests
         Assert.NotEqual(key, Player(run, "srv4").Uidkey);
     }
 
+    [Fact] // L4: on the next start the server list puts the server of this device's commander first, with the commander's name and level
+    public void L4_ServerListShowsThisDevicesCommanderFirst()
+    {
+        using var run = new PlayerRun();
+        run.Run(NewAccount("srv4b"));
+        var output = run.Run("until Login/UI/BtnServer/TextServerName\nclick Login/UI/BtnServer\nuntil \"Local 2\"\nfind Lv.");
+        Assert.Contains("Content/Item/Player/Text  \"" + J.S(Player(run, "srv4b").Info, "uname") + " Lv.5\"", output);
+    }
+
     [Fact] // L5: an empty password keeps the account form up; name and password sign in and are kept for next time
     public void L5_LocalSignInNeedsNameAndPassword()
     {
@@ -111,14 +120,18 @@ public class LauncherJobsTests
         Assert.Null(Player(run, "news6"));
     }
 
-    [Fact] // L7: a new account plays the opening, takes the chosen name, loads its data and reaches the city
+    [Fact] // L7: a new account plays the opening, takes the chosen name, loads its data and reaches the city; a referred account is paid the reward it is shown
     public void L7_NewAccountOpeningNameAndCity()
     {
         using var run = new PlayerRun();
+        var recommend = run.Server.Rpc.Get("getRecommendState");
+        run.Server.Rpc.Add("getRecommendState", (p, a) => { p.D["recommend"]["state"] = 1; p.D["recommend"]["rewardKr"] = 375; return recommend(p, a); });
         var output = run.Run(NewAccount("new7").Replace("click pfb_NewAccount(Clone)/Panel/BtnConfirm",
-            "type pfb_NewAccount(Clone)/Panel/InputName Commander7\nclick pfb_NewAccount(Clone)/Panel/BtnConfirm"));
+            "find 推荐奖励\ntype pfb_NewAccount(Clone)/Panel/InputName Commander7\nclick pfb_NewAccount(Clone)/Panel/BtnConfirm"));
         Assert.Contains(PlayerRun.InCity, output);
         Assert.Equal("Commander7", J.S(Player(run, "new7").Info, "uname"));
+        Assert.Contains("Panel/TextReward  \"获得推荐奖励375氪晶\"", output);
+        Assert.Equal(500 + 375, J.I(Player(run, "new7").Info, "ugold"));
     }
 
     [Fact] // L8: in the city the socket keeps beating and the server time shows; a stopped server is reported

@@ -546,6 +546,18 @@ public class WorldJobsRulesTests : ServerRules
     }
 
     [Fact]
+    public void G54_the_summons_info_tells_the_players_and_the_daily_limit_the_server_keeps()
+    {
+        _world.Rules["summons_players"] = 4;
+        _world.Rules["summons_per_day"] = 1;
+        Set("uchief", 1);
+        Assert.Equal("召唤已发出，4名队友可响应召唤", J.S(Call("singsSummons", 1)[1], "desc"));
+        Assert.Equal("今日召唤次数已用完", Text(Call("singsSummons", 1)));
+        var info = Call("getSummonsInfo", _p.Uid)[1];
+        Assert.Equal((4, 1, 1), (J.I(info, "max_players"), J.I(info, "max_times"), J.I(info, "do_count")));
+    }
+
+    [Fact]
     public void G55_a_farm_costs_its_row_then_yields_its_output_and_time_rifts_shorten_the_build()
     {
         var farms = Call("getUserTerrain")[1];

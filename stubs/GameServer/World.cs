@@ -49,6 +49,8 @@ namespace GameServer
         public readonly JsonData Rules;
         readonly Dictionary<string, PlayerState> _byAccount = new Dictionary<string, PlayerState>();
         readonly Dictionary<int, PlayerState> _byUid = new Dictionary<int, PlayerState>();
+        /// <summary>The player who last logged in from each device (the login's device id), shown on that device's server list.</summary>
+        public readonly Dictionary<string, PlayerState> LastOnDevice = new Dictionary<string, PlayerState>();
         int _nextUid;
         public int NextMsgId = 1;
         public int SocketPort, HttpPort;

@@ -131,8 +131,15 @@ namespace GameServer
         JsonData ServerList(Dictionary<string, string> q)
         {
             var r = _world.Rules;
-            var server = J.Obj("address", $"127.0.0.1:{_world.SocketPort}", "index", J.S(r, "server_id", "1"), "name", J.S(r, "server_name", "Local"),
-                "platform", q.TryGetValue("platform", out var p) ? p : "local", "state", J.I(r, "server_state", 0), "uid", 0, "ulevel", 0, "uname", "", "uphoto", 0);
+            JsonData server;
+            lock (_world.Lock)
+            {
+                PlayerState me = null;
+                if (q.TryGetValue("uuid", out var uuid)) _world.LastOnDevice.TryGetValue(uuid, out me);
+                server = J.Obj("address", $"127.0.0.1:{_world.SocketPort}", "index", J.S(r, "server_id", "1"), "name", J.S(r, "server_name", "Local"),
+                    "platform", q.TryGetValue("platform", out var p) ? p : "local", "state", J.I(r, "server_state", 0),
+                    "uid", me?.Uid ?? 0, "ulevel", J.I(me?.Info, "ulevel"), "uname", J.S(me?.Info, "uname"), "uphoto", J.I(me?.Info, "uphoto"));
+            }
             var list = J.Arr(server);
             // more servers (rules "extra_servers": index, name) run on this same socket, so a player can switch between them
             foreach (var x in J.Items(J.F(r, "extra_servers")))

@@ -105,6 +105,7 @@ namespace GameServer
                 p.Session = s;
                 s.Player = p;
                 p.Channel = J.S(J.Arg(a, 3));
+                _world.LastOnDevice[J.S(J.Arg(a, 7))] = p;
                 p.Uidkey = Guid.NewGuid().ToString("N");
                 Log($"login {account} uid={p.Uid}{(p.IsNew ? " (new)" : "")}");
                 // [login_id, uid, uidkey, is_new]: the client reads [1] and [2]; [3] tells a new account

@@ -986,7 +986,7 @@ namespace GameServer
         static JsonData SummonsInfo(PlayerState p)
         {
             var d = Kit.Daily(p);
-            return J.Obj("max_players", 5, "do_count", J.I(d, "summons_count"), "max_times", 3,
+            return J.Obj("max_players", Jobs.Rule(p, "summons_players", 5), "do_count", J.I(d, "summons_count"), "max_times", Jobs.Rule(p, "summons_per_day", 3),
                 "do_free_count", J.I(d, "summons_free"), "cost_items", "11000|" + 5);
         }
 
@@ -995,7 +995,7 @@ namespace GameServer
         {
             if (J.I(p.Info, "uchief") <= 0) return RpcTable.Err(3, "只有官员可以召唤");
             var d = Kit.Daily(p);
-            if (J.I(d, "summons_count") >= 3) return RpcTable.Err(3, "今日召唤次数已用完");
+            if (J.I(d, "summons_count") >= Jobs.Rule(p, "summons_per_day", 3)) return RpcTable.Err(3, "今日召唤次数已用完");
             int free = (int)Kit.N(Kit.Row("cfg_chief_rights", "id", 2), "job" + J.I(p.Info, "uchief"), 0);
             int need = J.I(d, "summons_free") < free ? 0 : 5, have = p.ItemCount(11000), gold = 0;
             if (have < need)
@@ -1010,9 +1010,9 @@ namespace GameServer
             if (need == 0) d["summons_free"] = J.I(d, "summons_free") + 1;
             d["summons_count"] = J.I(d, "summons_count") + 1;
             var sms = Kit.Sec(p, "summons", () => J.Obj());
-            sms["sms_sts"] = J.Now; sms["sms_ets"] = J.Now + 3600; sms["sms_count"] = 5;
+            sms["sms_sts"] = J.Now; sms["sms_ets"] = J.Now + 3600; sms["sms_count"] = Jobs.Rule(p, "summons_players", 5);
             Globe.Of(p).PushPos(J.I(p.Info, "castle_id"));
-            return RpcTable.Ok(J.Obj("desc", "召唤已发出，5名队友可响应召唤", "cost", gold));
+            return RpcTable.Ok(J.Obj("desc", "召唤已发出，" + J.I(sms, "sms_count") + "名队友可响应召唤", "cost", gold));
         }
 
         /// <summary>A farm's time reward (seconds): 30 the running soldier queues, 31 the buildings being built, 32 the running research.</summary>

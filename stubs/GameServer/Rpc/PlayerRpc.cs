@@ -25,10 +25,11 @@ namespace GameServer
             });
             t.Add("changeUserName", ChangeName);
             t.Add("getRandName", (p, a) => RpcTable.Ok(RandName(w)));
-            // new-account opening (RecomendInfo): [1, state, rewardKr, name]
+            // new-account opening (RecomendInfo): [1, state, rewardKr, name]; a referred account (state 1) is paid the reward it is shown, once
             t.Add("getRecommendState", (p, a) =>
             {
                 var r = J.F(p.D, "recommend");
+                if (J.I(r, "state") == 1 && J.I(r, "paid") == 0) { p.AddGold(J.I(r, "rewardKr")); r["paid"] = 1; }
                 return RpcTable.Ok(J.I(r, "state"), J.I(r, "rewardKr"), RandName(w));
             });
             t.Add("bindingAccount", Bind);
