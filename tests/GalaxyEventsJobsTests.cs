@@ -247,7 +247,7 @@ public class EventsRunFixture : IDisposable
             "type " + D + "_D_Cdkey/Input_Field nope\nclick " + D + "_D_Cdkey/Btn_Paste\nshow\nclick " + D + "_D_Cdkey/Btn_Confirm\nuntil 兑换码无效\n" +
             "click AlertRoot/AlertOK(Clone)/Main/BtnOk\ntype " + D + "_D_Cdkey/Input_Field LUCKY\nclick " + D + "_D_Cdkey/Btn_Confirm\nuntil 抽奖券\nfind x3\n" +
             "click " + D + "_D_Cdkey/__BtnClose\nwait 10\n" +
-            // G63 sound off, one push notice off, policy and terms, customer service, logout (refused outside the lobby)
+            // G63 sound off, one push notice off, policy and terms, customer service, logout to the login screen
             "click " + Set + "04\"\nuntil " + D + "_D_Options/Main/Sound/Switch\nclick " + D + "_D_Options/Main/Sound/Switch\nclick " + D + "_D_Options/__BtnClose\nwait 10\n" +
             "click " + Set + "05\"\nuntil \"" + D + "_D_PushSetting/Main/Scroll View/Viewport/Content/Night/Switch\"\n" +
             "click \"" + D + "_D_PushSetting/Main/Scroll View/Viewport/Content/Night/Switch\"\nuntil 已关闭此推送\nshow all\nclick " + D + "_D_PushSetting/__BtnClose\nwait 10\n" +
@@ -360,7 +360,7 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
     }
 
     [Fact]
-    public void G63_settings_switch_sound_and_a_push_open_the_links_and_keep_the_game_on_logout()
+    public void G63_settings_switch_sound_and_a_push_open_the_links_and_log_out_to_the_login_screen()
     {
         Assert.Contains("\"_gs_sound\"", _f.Prefs);
         Assert.Matches("\"_gs_sound\"\\s*:\\s*\"?0", _f.Prefs);
@@ -369,7 +369,7 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
         Assert.Contains("Content/Night/Switch/Off", _f.A);
         Assert.Contains("[OpenURL] http://www.studio.example/company/policy.html", _f.A);
         Assert.Contains("[OpenURL] http://www.studio.example/company/terms.html", _f.A);
-        Assert.Contains("Dialogs/_D_Setting/__BtnClose [Button]", _f.A.Substring(_f.A.LastIndexOf("Content/12")));   // still in the game
+        Assert.Contains("pfb_LocalAccount(Clone)/_btnLogin [Button]", _f.A.Substring(_f.A.LastIndexOf("Content/12")));   // signed out
         Assert.DoesNotContain("[exception]", _f.A);
     }
 

@@ -61,7 +61,7 @@ public class Game
 
     private void StartLogin()
     {
-        CurrentGameState = GameState.Lobby;
+        CurrentGameState = GameState.Login;
         _sceneManager = new _GameSceneManager();
         new GameLogin().Start();
     }
