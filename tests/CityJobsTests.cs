@@ -208,14 +208,14 @@ public class CityJobsTests : ServerRules
     }
 }
 
-// One player run from a new account through the HUD, building taps, a land block, the command centre and a warehouse (G01-G03, G06, G07).
+// One player run from a new account through the HUD, building taps, two land blocks, the command centre and a warehouse (G01-G03, G06, G07).
 public class CityRunFixture : RunFixture
 {
     public JsonData Lands, Talents, Tax;
 
     public CityRunFixture()
     {
-        const string D = "Dialogs/", M = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/";
+        const string D = "Dialogs/", M = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/", L = "Dialogs/_D_Mission/Tab_01/Scroll View/Viewport/Content/Item/Busy/";
         Output = Run.Run(string.Format(PlayerRun.NewAccount, "city_a") +
             "show\n" +
             "click " + M + "Button_State\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
@@ -228,8 +228,18 @@ public class CityRunFixture : RunFixture
             "click City/Scene/Buildings/10/Root/Model\nuntil " + D + "_D_CommandCenter/Btn_Tab2\nclick " + D + "_D_CommandCenter/Btn_Tab2\nwait 10\n" +
             "click " + D + "_D_CommandCenter/Tab_2/Tax/BtnCollect\nuntil 21,000\nuntil \"可征收次数: 2/12\"\nfind 可征收次数\nfind 21,000\n" +
             "click " + D + "_D_CommandCenter/Tab_2/Banner/ButtonStart\nuntil " + D + "_D_BuffBot\nfind 征收机器人\nclick " + D + "_D_BuffBot/Main_01/02/Button_01\nwait 30\n" +
-            "@state\n", _ =>
+            // main mission 30 done and rewarded: the Factory block opens in the same session
+            "@mine\nclick " + D + "_D_CommandCenter/__BtnClose\nwait 10\nclick " + M + "Button_Show2nd\nwait 10\nclick Loading/pfb_MainMenuBottom/MoreButton/Button_Root_2nd/Button_Task\nuntil \"" + L + "ButtonGet\"\n" +
+            "click \"" + L + "ButtonGet\"\nuntil 升级科研中心\nclick " + D + "_D_Mission/__BtnClose\nwait 10\nclick City/Scene/Ground/Ground_factroy_fr/Child0\nwait 5s\n" +
+            "@state\n", at =>
             {
+                var a = Run.Server.World.ByAccount("city_a");
+                if (at == "mine")
+                {
+                    lock (Run.Server.World.Lock) J.Find(a["buildings"], "building_type", 3)["building_level"] = 2;   // energy mine Lv 2
+                    Run.Server.Push(a.Uid, 2032, "");   // the client reads its missions again
+                    return;
+                }
                 lock (Run.Server.World.Lock)
                 {
                     var p = Run.Server.World.ByAccount("city_a");
@@ -265,10 +275,11 @@ public class CityJobsPlayerTests : RunTests<CityRunFixture>
     }
 
     [Fact]
-    public void G03_the_land_block_of_the_current_main_mission_unlocks_on_tap()
+    public void G03_the_land_block_of_the_current_main_mission_unlocks_on_tap_and_the_next_once_it_is_rewarded()
     {
         Has("[player] tap City/Scene/Ground/Ground_res_fr/Child0");
-        Assert.Equal("[30]", _f.Lands?.ToJson());
+        Has("[player] tap City/Scene/Ground/Ground_factroy_fr/Child0");
+        Assert.Equal("[30,320]", _f.Lands?.ToJson());
     }
 
     [Fact]

@@ -56,7 +56,7 @@ public class MissionInfo : UniqueModule
 
     /// <summary>
     /// Collects a finished mission's reward; the mission list is re-read afterwards (the next main
-    /// mission comes with it).
+    /// mission comes with it) and MissionGotReward goes out once it is in.
     /// </summary>
     public void GetReward(int tid, Action<P_MissionReward> callback)
     {
@@ -71,10 +71,9 @@ public class MissionInfo : UniqueModule
                 Uinfo.Instance.AddItem(str, true, false);
                 MessageManager.ShowRewards(str);
             }
-            EventCenter.Instance.MissionGotReward.Broadcast(tid);
             if (callback != null)
                 callback(data);
-            Refresh(null);
+            Refresh(() => EventCenter.Instance.MissionGotReward.Broadcast(tid));
         });
     }
 }
