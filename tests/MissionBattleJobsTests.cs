@@ -161,8 +161,8 @@ public class MissionBattleRunFixture : RunFixture
             "click " + M + "Canvas/Menu/Button_Root_Main/Button_Stages\nuntil \"" + S + "Button\"\n" +
             "click " + S + "Button\nuntil " + D + "Main/BtnAttack\nclick " + D + "Main/BtnAttack\n" +
             "until Battle/BattleUI/pfb_BattleShipUI(Clone)\nshow\nuntil 战斗胜利\nshow\n" +
-            // G31: the blueprint search wants 2 parts (1 owned), then a sweep brings one more
-            "click " + S + "RewardShipRight/Btn\nuntil " + Q + "Btn\nclick " + Q + "Btn\nuntil 船体材料不足\nclick " + Q + "__BtnClose\nwait 30\n" +
+            // G31: the blueprint search wants 2 parts (1 owned): the missing one is bought, then a sweep brings one more
+            "click " + S + "RewardShipRight/Btn\nuntil " + Q + "Btn\nclick " + Q + "Btn\nuntil 机体组件不足\nfind 机体组件不足\nclick Dialogs/_D_JumpConfirm/Inf_04/Button\nuntil 购买成功\nclick " + Q + "__BtnClose\nwait 30\n" +
             "click " + S + "Button\nuntil " + D + "Main/BtnSweep\nclick " + D + "Main/BtnSweep\nuntil 已通关2次\nclick " + D + "__BtnClose\nwait 30\n" +
             "click " + S + "RewardShipRight/Btn\nuntil " + Q + "Btn\nclick " + Q + "Btn\nuntil 精良图纸\nwait 30\nclick Dialogs/_D_Stages/__BtnClose\nwait 10\n" +
             // G30: the beaten stage finished the rebel mission: claim it; then Go on the main mission
@@ -196,14 +196,15 @@ public class MissionBattleJobsPlayerTests : RunTests<MissionBattleRunFixture>
         Has("Item/Busy/Title \"[主线]升级能源矿场(0/1)\"");
         Has("Item[1]/Busy/Title \"[支线]指挥官成长(0/1)\"");   // unfinished first, growth before free missions
         Assert.Equal("[4]", _f.Got.ToJson());
-        Assert.Equal(2, _f.Parts);                               // 1 win + 1 sweep - 2 searched + 2 from the mission
+        Assert.Equal(3, _f.Parts);                               // 1 win + 1 bought + 1 sweep - 2 searched + 2 from the mission
     }
 
     [Fact]
-    public void G31_stage_1_is_won_with_three_stars_swept_and_its_blueprint_found_once_parts_suffice()
+    public void G31_stage_1_is_won_with_three_stars_swept_and_its_blueprint_found_once_the_missing_part_is_bought()
     {
         Has("战斗胜利");
-        Has("船体材料不足");
+        Has("_D_JumpConfirm/Inf_04/Text  \"机体组件不足\n是否花费1氪晶进行购买？\"");
+        Has("购买成功");
         Has("已通关2次");
         var st = J.Find(_f.Stars, "mid", 1);
         Assert.Equal(3, J.I(st, "star"));

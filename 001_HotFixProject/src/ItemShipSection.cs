@@ -37,7 +37,7 @@ public class ItemShipSection : IItemBase, IItemCheckable
     {
         if (Uinfo.Instance.Bag.GetItemCount(ItemId.ShipSection) >= _count)
             return true;
-        MessageManager.Show(Lang.Get("{0}不足"), Cfg.Item.GetItemName(ItemId.ShipSection));
+        DialogManager.Show<_D_JumpConfirm>().DoShipSection(_count - Uinfo.Instance.Bag.GetItemCount(ItemId.ShipSection));
         if (callback != null)
             callback();
         return false;
