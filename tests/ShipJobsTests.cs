@@ -333,7 +333,7 @@ public class ShipRunFixture : RunFixture
             // G14
             "click " + Menu + "Button_Bag\nuntil Dialogs/_D_Bag/Btn_Tap/Btn_02\nclick Dialogs/_D_Bag/Btn_Tap/Btn_02\nuntil " + Bag + "Btn_use\nfind /20\n" +
             "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nfind 零件解锁\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
-            "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
+            "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nshow\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Bag/__BtnClose\nwait 30\n" +
             // G12: refill (20 soldiers in the barracks), refill again with none left, auto refill on, swap 导弹舰 in (keep the equipment)
             "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nuntil 50/240\nfind /24\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nuntil 70/240\nfind /24\n" +
@@ -408,6 +408,8 @@ public class ShipJobsPlayerTests : RunTests<ShipRunFixture>
         Has("确定使用20个零件解锁战舰导弹舰吗?");
         Has("Text_title  \"恭喜获得\"");
         Has("Text_hp  \"士兵载量:\"");
+        foreach (var v in new[] { "Text_damage \"150\"", "Text_shield \"40\"", "Text_antiair \"30\"", "Text_hp \"300\"" })
+            Has("ship_data/Text_value/" + v);   // 导弹舰's own stat_mod, not its type's cfg_fight row
         Assert.NotNull(Ship(102001));
         Assert.Equal(0, Item(1102001));
     }

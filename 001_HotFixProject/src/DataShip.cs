@@ -346,18 +346,16 @@ public class DataShip
         info.hit = cfg.hit;
         info.miss = cfg.miss;
         info.atk_interval = cfg.atk_interval;
-        cfg_fight fight;
-        if (ShipFight.TryGetValue(cfg.type, out fight))
-        {
-            info.cannon = fight.cannon;
-            info.laser = fight.laser;
-            info.missile = fight.missile;
-            info.plane = fight.plane;
-            info.shield = fight.shield;
-            info.anti_aircraft = fight.anti_aircraft;
-            info.hp = fight.hp;
-            info.hp_max = fight.hp;
-        }
+        // stat_mod: cannon|laser|missile|plane|shield|anti_aircraft|hp of the ship itself
+        string[] stat = cfg.stat_mod.Split('|');
+        info.cannon = int.Parse(stat[0]);
+        info.laser = int.Parse(stat[1]);
+        info.missile = int.Parse(stat[2]);
+        info.plane = int.Parse(stat[3]);
+        info.shield = int.Parse(stat[4]);
+        info.anti_aircraft = int.Parse(stat[5]);
+        info.hp = int.Parse(stat[6]);
+        info.hp_max = info.hp;
         info.firePower = info.GetFirePower();
         return info;
     }
