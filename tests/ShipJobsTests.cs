@@ -312,7 +312,7 @@ public class ShipRunFixture : RunFixture
             // G15: the first radar of the bag (精良雷达, the higher quality) onto the ship, reform it once; dismantle: first with nothing placed, then the free 初级雷达
             "click City/Scene/Buildings/11/Root/Model\nuntil \"Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\"\n" +
             "click Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\nuntil Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nfind 护盾提高\n" +
-            "click Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nuntil Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\n" +
+            "click Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nuntil Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\nfind 防空提高\n" +
             "click Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\nuntil Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nfind 消耗天线\n" +
             "click Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nuntil \"精良雷达 +1\"\nfind 精良雷达 +1\nfind 消耗天线\n" +
             "click Dialogs/_D_RadarReform/__BtnClose\nwait 30\n" +
@@ -415,8 +415,9 @@ public class ShipJobsPlayerTests : RunTests<ShipRunFixture>
     }
 
     [Fact]
-    public void G15_a_radar_is_equipped_reformed_and_another_dismantled()
+    public void G15_a_radar_is_equipped_with_a_locked_attribute_naming_the_quality_it_needs_reformed_and_another_dismantled()
     {
+        Has("防空提高2%(<Color=#00CCFFFF>精良</Color>)");   // locked on the quality-1 flagship: the quality it needs
         Has("Text_cost  \"消耗天线 10\"");
         Has("TextName  \"精良雷达 +1\"");
         Has("您需要至少放置一个雷达");

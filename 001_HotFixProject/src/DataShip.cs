@@ -31,6 +31,8 @@ public class DataShip
 
     // 1-炮艇 2-导弹驱逐 3-集群战机 4-隐形轰炸机 5-航母
     static readonly string[] TypeNames = { "", "炮艇", "导弹驱逐", "集群战机", "隐形轰炸机", "航母" };
+    // 1-普通 2-精良 3-稀有 4-史诗 5-传说 (as the parts and drawings of each quality are named)
+    static readonly string[] QuaNames = { "", "普通", "精良", "稀有", "史诗", "传说" };
 
     public void Init(Dictionary<int, cfg_battle_ship> player, List<cfg_lv_ship> lvShip, Dictionary<int, cfg_dungeon_monst> dungeonMonst,
         Dictionary<int, cfg_monst> monst, Dictionary<int, cfg_special_monst> specialMonst, Dictionary<int, cfg_monst_yard> monstYard,
@@ -186,9 +188,12 @@ public class DataShip
         return GetShipTypeNameByType(GetShipType(shipId));
     }
 
+    /// <summary>
+    /// The quality's name in its colour.
+    /// </summary>
     public string GetShipQuaColor(int qua)
     {
-        return _ColorConfig.GetQuaColorText(qua);
+        return string.Format("<Color={0}>{1}</Color>", _ColorConfig.GetQuaColorText(qua), Lang.Get(QuaNames[qua]));
     }
 
     public Sprite GetShipQuaIcon(int qua)
