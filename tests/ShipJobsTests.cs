@@ -312,7 +312,7 @@ public class ShipRunFixture : RunFixture
             // G15: the first radar of the bag (精良雷达, the higher quality) onto the ship, reform it once; dismantle: first with nothing placed, then the free 初级雷达
             "click City/Scene/Buildings/11/Root/Model\nuntil \"Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\"\n" +
             "click Dialogs/_D_Radar/Bag/Scroll View/Viewport/Content/Item/ImageIcon\nuntil Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nfind 护盾提高\n" +
-            "click Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nuntil Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\n" +
+            "click Dialogs/_D_RadarDetail/Main/02/Btns/Btn_equip\nuntil Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\nfind 防空提高\n" +
             "click Dialogs/_D_Radar/Inf/RadarInfo/ButtonReform\nuntil Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nfind 消耗天线\n" +
             "click Dialogs/_D_RadarReform/Inf/WireObj/Btn_reform\nuntil \"精良雷达 +1\"\nfind 精良雷达 +1\nfind 消耗天线\n" +
             "click Dialogs/_D_RadarReform/__BtnClose\nwait 30\n" +
@@ -333,7 +333,7 @@ public class ShipRunFixture : RunFixture
             // G14
             "click " + Menu + "Button_Bag\nuntil Dialogs/_D_Bag/Btn_Tap/Btn_02\nclick Dialogs/_D_Bag/Btn_Tap/Btn_02\nuntil " + Bag + "Btn_use\nfind /20\n" +
             "click " + Bag + "Btn_use\nuntil " + YesNo + "BtnYes\nfind 零件解锁\nclick " + YesNo + "BtnYes\nuntil Dialogs/_D_ShipDisplay/UI/Btn_finish\nfind 恭喜获得\n" +
-            "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
+            "click Dialogs/_D_ShipDisplay/UI/Btn_finish\nuntil Dialogs/_D_ShipDisplay/__BtnClose\nfind 士兵载量\nshow\nclick Dialogs/_D_ShipDisplay/__BtnClose\nwait 30\n" +
             "click Dialogs/_D_Bag/__BtnClose\nwait 30\n" +
             // G12: refill (20 soldiers in the barracks), refill again with none left, auto refill on, swap 导弹舰 in (keep the equipment)
             "click " + Menu + "Button_Fleet\nuntil " + Fl + "Btn_addsoldier\nuntil 50/240\nfind /24\nclick " + Fl + "Btn_addsoldier\nuntil 士兵补充完毕\nuntil 70/240\nfind /24\n" +
@@ -408,13 +408,16 @@ public class ShipJobsPlayerTests : RunTests<ShipRunFixture>
         Has("确定使用20个零件解锁战舰导弹舰吗?");
         Has("Text_title  \"恭喜获得\"");
         Has("Text_hp  \"士兵载量:\"");
+        foreach (var v in new[] { "Text_damage \"150\"", "Text_shield \"40\"", "Text_antiair \"30\"", "Text_hp \"300\"" })
+            Has("ship_data/Text_value/" + v);   // 导弹舰's own stat_mod, not its type's cfg_fight row
         Assert.NotNull(Ship(102001));
         Assert.Equal(0, Item(1102001));
     }
 
     [Fact]
-    public void G15_a_radar_is_equipped_reformed_and_another_dismantled()
+    public void G15_a_radar_is_equipped_with_a_locked_attribute_naming_the_quality_it_needs_reformed_and_another_dismantled()
     {
+        Has("防空提高2%(<Color=#00CCFFFF>精良</Color>)");   // locked on the quality-1 flagship: the quality it needs
         Has("Text_cost  \"消耗天线 10\"");
         Has("TextName  \"精良雷达 +1\"");
         Has("您需要至少放置一个雷达");

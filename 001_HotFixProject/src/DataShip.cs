@@ -31,6 +31,8 @@ public class DataShip
 
     // 1-炮艇 2-导弹驱逐 3-集群战机 4-隐形轰炸机 5-航母
     static readonly string[] TypeNames = { "", "炮艇", "导弹驱逐", "集群战机", "隐形轰炸机", "航母" };
+    // 1-普通 2-精良 3-稀有 4-史诗 5-传说 (as the parts and drawings of each quality are named)
+    static readonly string[] QuaNames = { "", "普通", "精良", "稀有", "史诗", "传说" };
 
     public void Init(Dictionary<int, cfg_battle_ship> player, List<cfg_lv_ship> lvShip, Dictionary<int, cfg_dungeon_monst> dungeonMonst,
         Dictionary<int, cfg_monst> monst, Dictionary<int, cfg_special_monst> specialMonst, Dictionary<int, cfg_monst_yard> monstYard,
@@ -186,9 +188,12 @@ public class DataShip
         return GetShipTypeNameByType(GetShipType(shipId));
     }
 
+    /// <summary>
+    /// The quality's name in its colour.
+    /// </summary>
     public string GetShipQuaColor(int qua)
     {
-        return _ColorConfig.GetQuaColorText(qua);
+        return string.Format("<Color={0}>{1}</Color>", _ColorConfig.GetQuaColorText(qua), Lang.Get(QuaNames[qua]));
     }
 
     public Sprite GetShipQuaIcon(int qua)
@@ -346,18 +351,16 @@ public class DataShip
         info.hit = cfg.hit;
         info.miss = cfg.miss;
         info.atk_interval = cfg.atk_interval;
-        cfg_fight fight;
-        if (ShipFight.TryGetValue(cfg.type, out fight))
-        {
-            info.cannon = fight.cannon;
-            info.laser = fight.laser;
-            info.missile = fight.missile;
-            info.plane = fight.plane;
-            info.shield = fight.shield;
-            info.anti_aircraft = fight.anti_aircraft;
-            info.hp = fight.hp;
-            info.hp_max = fight.hp;
-        }
+        // stat_mod: cannon|laser|missile|plane|shield|anti_aircraft|hp of the ship itself
+        string[] stat = cfg.stat_mod.Split('|');
+        info.cannon = int.Parse(stat[0]);
+        info.laser = int.Parse(stat[1]);
+        info.missile = int.Parse(stat[2]);
+        info.plane = int.Parse(stat[3]);
+        info.shield = int.Parse(stat[4]);
+        info.anti_aircraft = int.Parse(stat[5]);
+        info.hp = int.Parse(stat[6]);
+        info.hp_max = info.hp;
         info.firePower = info.GetFirePower();
         return info;
     }
