@@ -180,15 +180,12 @@ public class ShipJobsTests : ServerRules
     // ---- G15 radars
 
     [Fact]
-    public void A_radar_takes_its_slot_on_a_ship_and_upgrades_with_antennas_to_its_max_level()
+    public void A_radar_replaces_the_ships_radar_and_upgrades_with_antennas_to_its_max_level()
     {
         Assert.Equal(1, Code(Call("putRadarOnShip", 1, 101001)));
-        Assert.Equal(1, Code(Call("putRadarOnShip", 2, 101001)));   // another slot: both stay
-        Assert.Equal(101001, J.I(Radar(1), "ship_id"));
-        Assert.Equal(101001, J.I(Radar(2), "ship_id"));
-        var r3 = GameServer.Ships.NewRadar(_p, 1);
-        Assert.Equal(1, Code(Call("putRadarOnShip", J.I(r3, "id"), 101001)));   // same slot as radar 1: it comes off
+        Assert.Equal(1, Code(Call("putRadarOnShip", 2, 101001)));   // one radar a ship (RadarInfo.PutRadarOnShip): radar 1 comes off
         Assert.Equal(0, J.I(Radar(1), "ship_id"));
+        Assert.Equal(101001, J.I(Radar(2), "ship_id"));
         Assert.Equal(1, Code(Call("upgradeRadar", 1)));   // 10 antennas (cfg_radar_upgrade Lv 1)
         Assert.Equal(1, Code(Call("upgradeRadar", 1)));   // 20
         Assert.Equal(20, _p.ItemCount(50002));

@@ -135,9 +135,8 @@ namespace GameServer
                 var r = Radar(p, J.I(J.Arg(a, 0)));
                 var s = Ship(p, J.I(J.Arg(a, 1)));
                 if (r == null || s == null) return RpcTable.Err(2, "雷达或战舰不存在");
-                int slot = J.I(Jobs.Row(p, "radars", J.I(r, "radar_id")), "slot");
                 foreach (var o in J.Items(p["radars"]))
-                    if (J.I(o, "ship_id") == J.I(s, "ship_id") && J.I(Jobs.Row(p, "radars", J.I(o, "radar_id")), "slot") == slot) o["ship_id"] = 0;
+                    if (J.I(o, "ship_id") == J.I(s, "ship_id")) o["ship_id"] = 0;
                 r["ship_id"] = J.I(s, "ship_id");
                 return RpcTable.Ok(J.Obj("ship_info", s, "radar_info", r));
             });
