@@ -339,7 +339,8 @@ public class WorldJobsPlayerTestsC : RunTests<WorldRunC>
         Has("_text_BattletypeReachtime  \"<color=#00FFFFFF>参与进攻</color>");
         var march = J.Items(_f.Joined).Single();
         Assert.Equal(J.I(_f.War, "gtid"), J.I(march, "gtid"));
-        Assert.Equal(4, J.I(march, "b_type"));                              // on the attacking side
+        Assert.Equal(98, J.I(march, "b_type"));                             // on the attacking side, listed among the fleets
+        Has(WorldScript.Fleet0 + "Text_Battle \"<color=#FF0000>星球战</color>\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
     }

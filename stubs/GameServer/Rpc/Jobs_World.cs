@@ -123,7 +123,7 @@ namespace GameServer
         // ---- fleets: P_FleetAction_common rows kept in each player's "fleets" section
         public static JsonData Fleets(PlayerState p) => Kit.Sec(p, "fleets", () => J.Arr());
 
-        /// <summary>Sends the teams' ships from the base to target; kind is b_type (1 attack, 2 help defend, 3 mine, 4 join war).</summary>
+        /// <summary>Sends the teams' ships from the base to target; kind is b_type (1 attack, 2 help defend, 3 mine, 98 join war).</summary>
         public JsonData March(PlayerState p, int target, List<JsonData> ships, int kind, int gtid = 0, int defUid = 0, int arriveAt = 0)
         {
             int from = J.I(p.Info, "castle_id"), now = (int)J.Now;
@@ -178,7 +178,7 @@ namespace GameServer
                     int kind = J.I(f, "b_type");
                     if (J.I(f, "finished") == 1) { if (now >= J.I(f, "ts_end")) Home(p, f); }
                     else if (kind == 3) { if (now >= J.I(f, "mine_end")) MineDone(p, f); }
-                    else if (kind != 4 && kind != 2 && now >= J.I(f, "ts_arrive")) Arrive(p, f);
+                    else if (J.I(f, "gtid") == 0 && kind != 2 && now >= J.I(f, "ts_arrive")) Arrive(p, f);
                 }
             }
             foreach (var war in Wars.Where(w => now >= J.I(w, "ts_end")).ToList()) WarFight(war);
@@ -343,7 +343,7 @@ namespace GameServer
             var members = new List<(PlayerState p, JsonData f)>();
             foreach (var p in W.Players.ToList())
                 foreach (var f in J.Items(J.F(p.D, "fleets")).Where(f => J.I(f, "gtid") == J.I(war, "gtid")).ToList()) members.Add((p, f));
-            var atk = members.Where(m => J.I(m.f, "b_type") == 4).SelectMany(m => FleetShips(m.p, m.f)).ToList();
+            var atk = members.Where(m => J.I(m.f, "b_type") == 98).SelectMany(m => FleetShips(m.p, m.f)).ToList();
             var def = Fight.Monsters("cfg_special_monst", J.I(pl, "land_lv"), 5);
             def.AddRange(members.Where(m => J.I(m.f, "b_type") == 2).SelectMany(m => FleetShips(m.p, m.f)));
             var fight = Fight.Run(J.I(war, "uid"), atk, 0, def);
@@ -351,7 +351,7 @@ namespace GameServer
             else PushPos(pid);
             foreach (var (p, f) in members)
             {
-                bool atkSide = J.I(f, "b_type") == 4;
+                bool atkSide = J.I(f, "b_type") == 98;
                 Jobs_Mail.BattleMail(p, fight, atkSide ? (fight.Win ? 240 : 250) : (fight.Win ? 270 : 260), p, null, pid, "Lv" + J.I(pl, "land_lv"), "", "");
                 Recall(p, f);
             }
@@ -496,7 +496,7 @@ namespace GameServer
                 if (byChips) p.AddItem(10034, -chips); else p.Info["u_tili"] = J.I(p.Info, "u_tili") - cost;
                 return sent;
             });
-            t.Add("addToGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 4));
+            t.Add("addToGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 98));
             t.Add("addToDefGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 2));
             // ---- G47 marching fleets
             t.Add("getMyShipBattleInfo", (p, a) =>
@@ -826,7 +826,7 @@ namespace GameServer
             var g = Globe.Of(p);
             var war = g.Wars.FirstOrDefault(w => J.I(w, "gtid") == gtid);
             if (war == null) return RpcTable.Err(2, "此处并未开战");
-            int side = kind == 4 ? J.I(war, "atk_state") : J.I(war, "def_state");
+            int side = kind == 98 ? J.I(war, "atk_state") : J.I(war, "def_state");
             if (side != J.I(p.Info, "ustate")) return RpcTable.Err(3, "只能加入本势力的一方");
             var ships = Kit.TeamShips(p, Kit.Ints(teams)).Where(s => J.I(s, "status") <= 1).ToList();
             if (ships.Count == 0) return RpcTable.Err(3, "请选择出征舰队");
@@ -846,8 +846,8 @@ namespace GameServer
             return J.Obj("gtid", J.I(w, "gtid"), "tname", J.S(w, "tname"), "uid", J.I(w, "uid"), "ori_pos", J.I(g.W.ByUid(J.I(w, "uid"))?.Info, "castle_id"),
                 "aim_pos", J.I(w, "planet_id"), "state", J.I(w, "atk_state"), "end_ts", J.I(w, "ts_end"), "create_ts", J.I(w, "ts_start"), "stat", 0, "g_type", 0,
                 "def_state", J.I(w, "def_state"), "add_type", 0, "planet_id", J.I(w, "planet_id"), "land_lv", J.I(pl, "land_lv"), "land_type", J.I(pl, "land_type"),
-                "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(4).Count(), "def_ship_num", side(2).Count() + 5,
-                "atk_soldier", side(4).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+                "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(98).Count(), "def_ship_num", side(2).Count() + 5,
+                "atk_soldier", side(98).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
         }
 
         /// <summary>Buys (crystals at cfg_item_price) or uses one item; null when paid.</summary>
