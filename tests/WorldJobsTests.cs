@@ -224,6 +224,13 @@ public class WorldJobsPlayerTestsB : RunTests<WorldRunB>
     }
 
     [Fact]
+    public void G57_the_warning_counts_down_to_the_hostile_fleets_arrival()
+    {
+        var left = TimeSpan.Parse(System.Text.RegularExpressions.Regex.Match(_f.Output, @"进攻我的基地 (\d+:\d\d:\d\d)").Groups[1].Value).TotalSeconds;
+        Assert.InRange(left, 1, J.I(_f.Hostile, "ts_arrive") - J.I(_f.Hostile, "ts_start"));
+    }
+
+    [Fact]
     public void G53_the_base_moves_to_the_tapped_cell_for_five_items_under_attack_and_the_shield_is_bought()
     {
         Has("_D_BuyProp/_titleText  \"迁移基地\"");

@@ -130,7 +130,7 @@ namespace GameServer
             int arrive = arriveAt > 0 ? arriveAt : now + MarchTime(from, target);
             foreach (var s in ships) s["status"] = 2;
             var f = J.Obj("id", NextId++, "b_type", kind == 1 && defUid > 0 ? 98 : kind, "ori_pos", from, "aim_pos", target, "ts_start", now, "ts_arrive", arrive,   // 98: a war on a commander's base
-                "ts_end", arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,
+                "ts_end", kind == 1 && defUid > 0 ? arrive : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,   // a war on a base ends at arrival: the warning counts down to ts_end
                 "atk_state", J.I(p.Info, "ustate"), "uid_atk", p.Uid, "uid_def", defUid, "gtid", gtid, "atk_uname", J.S(p.Info, "uname"));
             Fleets(p).Add(f);
             PushFleet(p, f);
