@@ -421,6 +421,16 @@ public class WorldJobsRulesTests : ServerRules
     }
 
     [Fact]
+    public void G57_an_attack_on_the_base_is_its_war_which_the_warning_opens()
+    {
+        var rigel = _world.ByAccount("npc:rigel");
+        _g.March(rigel, 1150155, J.Items(rigel["ships"]).ToList(), 1, defUid: _p.Uid);
+        var war = J.Items(Call("getGroupInfoDetailByPos", 1150155)[1]).Single();   // none: "此处并未开战"
+        Assert.Equal(10001, J.I(war, "land_type"));                         // a war on a commander's base
+        Assert.Equal(rigel.Uid, J.I(war, "uid"));
+    }
+
+    [Fact]
     public void G47_speed_ups_cut_what_is_left_and_a_recall_costs_an_item_until_arrival()
     {
         Call("doAtkCastle", 1153148, "1");

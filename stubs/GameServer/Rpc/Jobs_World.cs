@@ -632,6 +632,9 @@ namespace GameServer
                 var g = Globe.Of(p);
                 var list = J.Arr();
                 foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w));
+                foreach (var o in p.World.Players)   // an attack on a commander's base is a war there too (the attack warning opens it)
+                    foreach (var f in J.Items(J.F(o.D, "fleets")).Where(f => J.I(f, "b_type") == 98 && J.I(f, "gtid") == 0 && J.I(f, "finished") == 0 && J.I(f, "aim_pos") == J.I(J.Arg(a, 0))))
+                        list.Add(BaseWarInfo(g, o, f));
                 return RpcTable.Ok(list);
             });
             t.Add("searchEnableGroupBattle", (p, a) =>
@@ -848,6 +851,19 @@ namespace GameServer
                 "def_state", J.I(w, "def_state"), "add_type", 0, "planet_id", J.I(w, "planet_id"), "land_lv", J.I(pl, "land_lv"), "land_type", J.I(pl, "land_type"),
                 "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(98).Count(), "def_ship_num", side(2).Count() + 5,
                 "atk_soldier", side(98).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+        }
+
+        /// <summary>An attack on a commander's base as a war (P_PlanetWarInfo): land type 10001, the fleet's id for gtid, the base's ships defend.</summary>
+        static JsonData BaseWarInfo(Globe g, PlayerState o, JsonData f)
+        {
+            var owner = g.BaseOwner(J.I(f, "aim_pos"));
+            var atk = Globe.FleetShips(o, f);
+            var def = J.Items(owner["ships"]).Where(s => J.I(s, "status") == 1 && J.I(s, "hp") > 0).ToList();
+            return J.Obj("gtid", J.I(f, "id"), "tname", J.S(o.Info, "uname"), "uid", o.Uid, "ori_pos", J.I(f, "ori_pos"), "aim_pos", J.I(f, "aim_pos"),
+                "state", J.I(f, "atk_state"), "end_ts", J.I(f, "ts_end"), "create_ts", J.I(f, "ts_start"), "stat", 0, "g_type", 0, "def_state", J.I(owner.Info, "ustate"),
+                "add_type", 0, "planet_id", J.I(f, "aim_pos"), "land_lv", Globe.BaseLv(owner), "land_type", 10001, "planet_name", J.S(owner.Info, "uname"),
+                "planet_name2", J.S(owner.Info, "uname"), "atk_ship_num", atk.Count, "def_ship_num", def.Count, "atk_soldier", atk.Sum(s => J.L(s, "hp")),
+                "def_soldier", def.Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
         }
 
         /// <summary>Buys (crystals at cfg_item_price) or uses one item; null when paid.</summary>
