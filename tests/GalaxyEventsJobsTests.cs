@@ -268,7 +268,7 @@ public class EventsRunFixture : IDisposable
         B = RunB.Run(string.Format(PlayerRun.NewAccount, "events_b").Replace(Confirm, "@tickets\n" + Confirm) +
             // G60 the event centre: 2019 tasks, 2029 power rank and its reward, 2033 lottery and a real-money gift
             "click Loading/QuickButtonSwitch/_QuickButtons/List/ActivityButton\nuntil " + Act + "Tabs/Viewport/Content/Item[3]\nshow\n" +
-            "click " + Act + "Tabs/Viewport/Content/Item[1]\nuntil 本周为势力建设1次\nshow\n" +
+            "click " + Act + "Tabs/Viewport/Content/Item[1]\nuntil 本周为势力建设1次\nshow\n@built\nuntil =1/1 6000\nfind 1/1\n" +
             "click " + Act + "Tabs/Viewport/Content/Item[2]\nuntil 3档\n" +
             "click \"" + Act + "Pages/_Activity_2029_UI(Clone)/MainView/_Activity_Rank_Inf(Clone)/Scroll View/Viewport/Content/Item(Clone)[2]/BtnGet\"\nuntil MessageRoot/HintReward(Clone)\nuntil =氪晶\nshow\n" +
             "click " + Act + "Tabs/Viewport/Content/Item[3]\nuntil \"抽奖剩余次数: 3\"\nclick " + Page33 + "Button\"\nwait 30\n" +
@@ -292,6 +292,11 @@ public class EventsRunFixture : IDisposable
                         RunB.Server.World.Rules["act2029_settle"] = 0;   // the week's power rank is settled
                         var board = RunB.Server.World.Rules["lottery"];   // no ticket among the prizes: a draw leaves exactly one ticket fewer
                         for (int i = 0; i < board.Count; i++) if (J.I(board[i][0]) == 30008) board[i] = J.Arr(1, 1000);
+                    }
+                    else if (at == "built")   // a faction construction while the task page is open
+                    {
+                        p.Res["num_metal"] = 100000L; p.Res["num_crystal"] = 100000L;
+                        RunB.Server.Rpc.Get("doStateBuild")(p, J.Arr());
                     }
                     else if (at == "paid")
                     {
@@ -388,6 +393,12 @@ public class GalaxyEventsJobsPlayerTests : IClassFixture<EventsRunFixture>
         Assert.Contains("_D_OnGiftBag/Main_01/Text_Title \"星空商人礼包\"", _f.B);   // a paid order (the test's report) pops the gift up
         Assert.Matches("_D_OnGiftBag/Main_01/Scroll View/.*\"x300\"", _f.B);
         Assert.DoesNotContain("[exception]", _f.B);
+    }
+
+    [Fact]
+    public void G60_a_task_shows_its_progress_when_it_is_done_push_2043()
+    {
+        Assert.Contains("TextProgress  \"1/1\"", _f.B);   // the open task page refetched the activity
     }
 
     [Fact]

@@ -44,6 +44,7 @@ namespace GameServer
                 Week(p)["build"] = J.I(Week(p), "build") + 1;
                 Jobs.PushAfter(p, 2060, "");   // faction missions and pioneer missions count constructions
                 Jobs.PushAfter(p, 2062, "");
+                Jobs.PushAfter(p, 2043, "2019");   // and the task activity: the client refetches it
                 return RpcTable.Ok(J.Obj("face", face, "need_items", paid, "state_lv", J.I(f, "state_lv", 1), "state_exp", J.I(f, "state_exp")));
             });
             // ---- G35 missions and warehouse

@@ -226,6 +226,7 @@ namespace GameServer
                 d["daily_pirate_count"] = J.I(d, "daily_pirate_count") + 1;
                 var wk = Jobs_Faction.Week(p);
                 wk["pirate"] = J.I(wk, "pirate") + 1;
+                p.Push(2043, "2019");   // the task activity counts pirates: the client refetches it
                 var wl = Kit.Sec(p, "wild", () => J.Obj("win_lv", 0));
                 wl["win_lv"] = Math.Max(J.I(wl, "win_lv"), lv);
                 Planets.Remove(pid);
