@@ -224,6 +224,13 @@ public class WorldJobsPlayerTestsB : RunTests<WorldRunB>
     }
 
     [Fact]
+    public void G57_the_warning_counts_down_to_the_hostile_fleets_arrival()
+    {
+        var left = TimeSpan.Parse(System.Text.RegularExpressions.Regex.Match(_f.Output, @"进攻我的基地 (\d+:\d\d:\d\d)").Groups[1].Value).TotalSeconds;
+        Assert.InRange(left, 1, J.I(_f.Hostile, "ts_arrive") - J.I(_f.Hostile, "ts_start"));
+    }
+
+    [Fact]
     public void G53_the_base_moves_to_the_tapped_cell_for_five_items_under_attack_and_the_shield_is_bought()
     {
         Has("_D_BuyProp/_titleText  \"迁移基地\"");
@@ -339,7 +346,8 @@ public class WorldJobsPlayerTestsC : RunTests<WorldRunC>
         Has("_text_BattletypeReachtime  \"<color=#00FFFFFF>参与进攻</color>");
         var march = J.Items(_f.Joined).Single();
         Assert.Equal(J.I(_f.War, "gtid"), J.I(march, "gtid"));
-        Assert.Equal(4, J.I(march, "b_type"));                              // on the attacking side
+        Assert.Equal(98, J.I(march, "b_type"));                             // on the attacking side, listed among the fleets
+        Has(WorldScript.Fleet0 + "Text_Battle \"<color=#FF0000>星球战</color>\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
     }
@@ -410,6 +418,16 @@ public class WorldJobsRulesTests : ServerRules
         Assert.Equal(98, J.I(Fleet, "b_type"));                            // a war on a base: the defender's hostile warning shows it
         Assert.Equal(rigel.Uid, J.I(Fleet, "uid_def"));
         Assert.Contains(J.Items(_rpc.Get("getMyShipBattleInfo")(rigel, J.Arr(""))[1]), f => J.I(f, "uid_atk") == _p.Uid);
+    }
+
+    [Fact]
+    public void G57_an_attack_on_the_base_is_its_war_which_the_warning_opens()
+    {
+        var rigel = _world.ByAccount("npc:rigel");
+        _g.March(rigel, 1150155, J.Items(rigel["ships"]).ToList(), 1, defUid: _p.Uid);
+        var war = J.Items(Call("getGroupInfoDetailByPos", 1150155)[1]).Single();   // none: "此处并未开战"
+        Assert.Equal(10001, J.I(war, "land_type"));                         // a war on a commander's base
+        Assert.Equal(rigel.Uid, J.I(war, "uid"));
     }
 
     [Fact]

@@ -123,14 +123,14 @@ namespace GameServer
         // ---- fleets: P_FleetAction_common rows kept in each player's "fleets" section
         public static JsonData Fleets(PlayerState p) => Kit.Sec(p, "fleets", () => J.Arr());
 
-        /// <summary>Sends the teams' ships from the base to target; kind is b_type (1 attack, 2 help defend, 3 mine, 4 join war).</summary>
+        /// <summary>Sends the teams' ships from the base to target; kind is b_type (1 attack, 2 help defend, 3 mine, 98 join war).</summary>
         public JsonData March(PlayerState p, int target, List<JsonData> ships, int kind, int gtid = 0, int defUid = 0, int arriveAt = 0)
         {
             int from = J.I(p.Info, "castle_id"), now = (int)J.Now;
             int arrive = arriveAt > 0 ? arriveAt : now + MarchTime(from, target);
             foreach (var s in ships) s["status"] = 2;
             var f = J.Obj("id", NextId++, "b_type", kind == 1 && defUid > 0 ? 98 : kind, "ori_pos", from, "aim_pos", target, "ts_start", now, "ts_arrive", arrive,   // 98: a war on a commander's base
-                "ts_end", arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,
+                "ts_end", kind == 1 && defUid > 0 ? arrive : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,   // a war on a base ends at arrival: the warning counts down to ts_end
                 "atk_state", J.I(p.Info, "ustate"), "uid_atk", p.Uid, "uid_def", defUid, "gtid", gtid, "atk_uname", J.S(p.Info, "uname"));
             Fleets(p).Add(f);
             PushFleet(p, f);
@@ -178,7 +178,7 @@ namespace GameServer
                     int kind = J.I(f, "b_type");
                     if (J.I(f, "finished") == 1) { if (now >= J.I(f, "ts_end")) Home(p, f); }
                     else if (kind == 3) { if (now >= J.I(f, "mine_end")) MineDone(p, f); }
-                    else if (kind != 4 && kind != 2 && now >= J.I(f, "ts_arrive")) Arrive(p, f);
+                    else if (J.I(f, "gtid") == 0 && kind != 2 && now >= J.I(f, "ts_arrive")) Arrive(p, f);
                 }
             }
             foreach (var war in Wars.Where(w => now >= J.I(w, "ts_end")).ToList()) WarFight(war);
@@ -226,6 +226,7 @@ namespace GameServer
                 d["daily_pirate_count"] = J.I(d, "daily_pirate_count") + 1;
                 var wk = Jobs_Faction.Week(p);
                 wk["pirate"] = J.I(wk, "pirate") + 1;
+                p.Push(2043, "2019");   // the task activity counts pirates: the client refetches it
                 var wl = Kit.Sec(p, "wild", () => J.Obj("win_lv", 0));
                 wl["win_lv"] = Math.Max(J.I(wl, "win_lv"), lv);
                 Planets.Remove(pid);
@@ -343,7 +344,7 @@ namespace GameServer
             var members = new List<(PlayerState p, JsonData f)>();
             foreach (var p in W.Players.ToList())
                 foreach (var f in J.Items(J.F(p.D, "fleets")).Where(f => J.I(f, "gtid") == J.I(war, "gtid")).ToList()) members.Add((p, f));
-            var atk = members.Where(m => J.I(m.f, "b_type") == 4).SelectMany(m => FleetShips(m.p, m.f)).ToList();
+            var atk = members.Where(m => J.I(m.f, "b_type") == 98).SelectMany(m => FleetShips(m.p, m.f)).ToList();
             var def = Fight.Monsters("cfg_special_monst", J.I(pl, "land_lv"), 5);
             def.AddRange(members.Where(m => J.I(m.f, "b_type") == 2).SelectMany(m => FleetShips(m.p, m.f)));
             var fight = Fight.Run(J.I(war, "uid"), atk, 0, def);
@@ -351,7 +352,7 @@ namespace GameServer
             else PushPos(pid);
             foreach (var (p, f) in members)
             {
-                bool atkSide = J.I(f, "b_type") == 4;
+                bool atkSide = J.I(f, "b_type") == 98;
                 Jobs_Mail.BattleMail(p, fight, atkSide ? (fight.Win ? 240 : 250) : (fight.Win ? 270 : 260), p, null, pid, "Lv" + J.I(pl, "land_lv"), "", "");
                 Recall(p, f);
             }
@@ -496,7 +497,7 @@ namespace GameServer
                 if (byChips) p.AddItem(10034, -chips); else p.Info["u_tili"] = J.I(p.Info, "u_tili") - cost;
                 return sent;
             });
-            t.Add("addToGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 4));
+            t.Add("addToGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 98));
             t.Add("addToDefGroup", (p, a) => JoinWar(p, J.I(J.Arg(a, 0)), J.S(J.Arg(a, 1)), 2));
             // ---- G47 marching fleets
             t.Add("getMyShipBattleInfo", (p, a) =>
@@ -632,6 +633,9 @@ namespace GameServer
                 var g = Globe.Of(p);
                 var list = J.Arr();
                 foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w));
+                foreach (var o in p.World.Players)   // an attack on a commander's base is a war there too (the attack warning opens it)
+                    foreach (var f in J.Items(J.F(o.D, "fleets")).Where(f => J.I(f, "b_type") == 98 && J.I(f, "gtid") == 0 && J.I(f, "finished") == 0 && J.I(f, "aim_pos") == J.I(J.Arg(a, 0))))
+                        list.Add(BaseWarInfo(g, o, f));
                 return RpcTable.Ok(list);
             });
             t.Add("searchEnableGroupBattle", (p, a) =>
@@ -826,7 +830,7 @@ namespace GameServer
             var g = Globe.Of(p);
             var war = g.Wars.FirstOrDefault(w => J.I(w, "gtid") == gtid);
             if (war == null) return RpcTable.Err(2, "此处并未开战");
-            int side = kind == 4 ? J.I(war, "atk_state") : J.I(war, "def_state");
+            int side = kind == 98 ? J.I(war, "atk_state") : J.I(war, "def_state");
             if (side != J.I(p.Info, "ustate")) return RpcTable.Err(3, "只能加入本势力的一方");
             var ships = Kit.TeamShips(p, Kit.Ints(teams)).Where(s => J.I(s, "status") <= 1).ToList();
             if (ships.Count == 0) return RpcTable.Err(3, "请选择出征舰队");
@@ -846,8 +850,21 @@ namespace GameServer
             return J.Obj("gtid", J.I(w, "gtid"), "tname", J.S(w, "tname"), "uid", J.I(w, "uid"), "ori_pos", J.I(g.W.ByUid(J.I(w, "uid"))?.Info, "castle_id"),
                 "aim_pos", J.I(w, "planet_id"), "state", J.I(w, "atk_state"), "end_ts", J.I(w, "ts_end"), "create_ts", J.I(w, "ts_start"), "stat", 0, "g_type", 0,
                 "def_state", J.I(w, "def_state"), "add_type", 0, "planet_id", J.I(w, "planet_id"), "land_lv", J.I(pl, "land_lv"), "land_type", J.I(pl, "land_type"),
-                "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(4).Count(), "def_ship_num", side(2).Count() + 5,
-                "atk_soldier", side(4).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+                "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(98).Count(), "def_ship_num", side(2).Count() + 5,
+                "atk_soldier", side(98).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+        }
+
+        /// <summary>An attack on a commander's base as a war (P_PlanetWarInfo): land type 10001, the fleet's id for gtid, the base's ships defend.</summary>
+        static JsonData BaseWarInfo(Globe g, PlayerState o, JsonData f)
+        {
+            var owner = g.BaseOwner(J.I(f, "aim_pos"));
+            var atk = Globe.FleetShips(o, f);
+            var def = J.Items(owner["ships"]).Where(s => J.I(s, "status") == 1 && J.I(s, "hp") > 0).ToList();
+            return J.Obj("gtid", J.I(f, "id"), "tname", J.S(o.Info, "uname"), "uid", o.Uid, "ori_pos", J.I(f, "ori_pos"), "aim_pos", J.I(f, "aim_pos"),
+                "state", J.I(f, "atk_state"), "end_ts", J.I(f, "ts_end"), "create_ts", J.I(f, "ts_start"), "stat", 0, "g_type", 0, "def_state", J.I(owner.Info, "ustate"),
+                "add_type", 0, "planet_id", J.I(f, "aim_pos"), "land_lv", Globe.BaseLv(owner), "land_type", 10001, "planet_name", J.S(owner.Info, "uname"),
+                "planet_name2", J.S(owner.Info, "uname"), "atk_ship_num", atk.Count, "def_ship_num", def.Count, "atk_soldier", atk.Sum(s => J.L(s, "hp")),
+                "def_soldier", def.Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
         }
 
         /// <summary>Buys (crystals at cfg_item_price) or uses one item; null when paid.</summary>
