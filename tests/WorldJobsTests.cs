@@ -428,6 +428,7 @@ public class WorldJobsRulesTests : ServerRules
         var war = J.Items(Call("getGroupInfoDetailByPos", 1150155)[1]).Single();   // none: "此处并未开战"
         Assert.Equal(10001, J.I(war, "land_type"));                         // a war on a commander's base
         Assert.Equal(rigel.Uid, J.I(war, "uid"));
+        Assert.Equal(9, J.I(Call("sendPlayGroupInfoToChat", J.I(war, "gtid"), "help", 1)[1]));   // its call for backup too
     }
 
     [Fact]

@@ -39,13 +39,19 @@ namespace GameServer
                 var g = Globe.Of(p);
                 int gtid = J.I(J.Arg(a, 0)), type = J.I(J.Arg(a, 2));
                 var war = g.Wars.FirstOrDefault(w => J.I(w, "gtid") == gtid);
-                if (war == null) return RpcTable.Err(2, "此处并未开战");
+                int pid = J.I(war, "planet_id");
+                if (war == null)   // an attack on a commander's base is listed as a war by its fleet's id
+                {
+                    var f = p.World.Players.SelectMany(o => J.Items(J.F(o.D, "fleets"))).FirstOrDefault(f => J.I(f, "id") == gtid && J.I(f, "b_type") == 98 && J.I(f, "finished") == 0);
+                    if (f == null) return RpcTable.Err(2, "此处并未开战");
+                    pid = J.I(f, "aim_pos");
+                }
                 string text = J.S(J.Arg(a, 1));
                 if (text.Length > 10) text = text.Substring(0, 10);
                 var d = Kit.Daily(p);
                 if (J.I(d, "backup_calls") >= 10) return RpcTable.Err(3, "今日求援次数已用完");
                 d["backup_calls"] = J.I(d, "backup_calls") + 1;
-                Kit.Chat(p, type == 2 ? 27 : 28, text, J.Obj("type", type == 2 ? 27 : 28, "planet_id", J.I(war, "planet_id"), "mid", gtid, "data", ""));
+                Kit.Chat(p, type == 2 ? 27 : 28, text, J.Obj("type", type == 2 ? 27 : 28, "planet_id", pid, "mid", gtid, "data", ""));
                 return RpcTable.Ok(10 - J.I(d, "backup_calls"));
             });
             // ---- G27 chat helpers
