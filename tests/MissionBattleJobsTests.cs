@@ -103,8 +103,8 @@ public class MissionBattleJobsTests : ServerRules
         Call("atkDungeon", "1");                               // 1 part
         Assert.Equal(100, Code(Call("getRebelEquip", 1)));     // the blueprint costs 2
         Assert.Equal(1, _p.ItemCount(34));
-        Assert.Equal(10, J.I(Call("buyComponent", 1)[1]));     // cfg_item_price 34
-        Assert.Equal(490, J.I(_p.Info, "ugold"));
+        Assert.Equal(1, J.I(Call("buyComponent", 1)[1]));      // cfg_item_price 34: a crystal a part, as _D_JumpConfirm asks
+        Assert.Equal(499, J.I(_p.Info, "ugold"));
         var r = Call("getRebelEquip", 1)[1];
         Assert.Equal(2, J.I(r, "cost_item"));
         Assert.Equal(2002, J.I(r["get_items"][0], "itemid"));

@@ -642,7 +642,7 @@ INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_des
 INSERT INTO cfg_mail ("id", "type", "in_title", "in_desc", "out_title", "out_desc") VALUES (360, 2, '海盗战失败', '你的舰队未能击败海盗{0}。', '海盗战失败', '未能击败海盗{0}');
 INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (14001, '星际广播', '发送一条全服可见的星际广播', '', 1, 1, 0, 2, 14001, 1, '14001', '14001', '14001');
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (14001, 20);
-INSERT INTO cfg_item_price ("itemid", "gold") VALUES (34, 10);
+INSERT INTO cfg_item_price ("itemid", "gold") VALUES (34, 1);
 -- G30 missions: branch (gtype 1 free, 221 grow, 222 daily) and the world mission bar (show_group 1, tids 20010.. by 10); mission_finish names what is counted up to value,
 -- except on the world bar, where it is the number the bar shows (WorldMission.SetMissionId) and the tid says what is counted (20010/20020: pirate level beaten)
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (3, 221, '指挥官成长', '指挥官达到10级', 'ulevel', 1, 10, '10|50', 0, 8, 0);
