@@ -22,6 +22,18 @@ public class LauncherJobsTests
         Assert.Contains("\"NeedUncompressAssets\": \"false\"", Prefs(run));
     }
 
+    [Fact] // L1: a bundled asset zip that can't be read ends in the error alert and a Bugly report, its folder removed
+    public void L1_CorruptAssetZipShowsTheErrorAndReportsIt()
+    {
+        using var run = new PlayerRun();
+        Directory.CreateDirectory(Path.Combine(run.Data, "StreamingAssets"));
+        File.WriteAllBytes(Path.Combine(run.Data, "StreamingAssets", "assetbundles.zip"), new byte[500]);
+        var output = run.Run("until AlertRoot/AlertError(Clone) 300\nwait 10");
+        Assert.Contains("[alert] AlertRoot/AlertError(Clone): ", output);
+        Assert.Contains("[stderr] [Bugly]", output);
+        Assert.False(Directory.Exists(Path.Combine(run.Data, "persistent", "AssetBundles")), output);
+    }
+
     [Fact] // L2: the server offers a hot update of one file; it is downloaded, listed and the version moves on
     public void L2_HotUpdateDownloadsTheServedFileThenStarts()
     {

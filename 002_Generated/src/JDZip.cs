@@ -14,6 +14,27 @@ public static class JDZip
     /// <param name="source">a zip file path or a Stream</param>
     public static IEnumerator UnZipAsync(object source, string destDir, string password, bool overwrite, Action<float> onProgress)
     {
+        // a zip that can't be read throws here, at the call, where the caller's error handling sees it, not inside the coroutine
+        Stream stream = source as Stream ?? File.OpenRead((string)source);
+        try
+        {
+            if (stream.CanSeek && stream.Length != 0)
+            {
+                new ZipArchive(stream, ZipArchiveMode.Read, true).Dispose();
+            }
+        }
+        finally
+        {
+            if (!(source is Stream))
+            {
+                stream.Dispose();
+            }
+        }
+        return UnZipRoutine(source, destDir, password, overwrite, onProgress);
+    }
+
+    private static IEnumerator UnZipRoutine(object source, string destDir, string password, bool overwrite, Action<float> onProgress)
+    {
         if (!string.IsNullOrEmpty(password))
         {
             throw new NotSupportedException("password protected zip");
