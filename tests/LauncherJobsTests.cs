@@ -34,6 +34,18 @@ public class LauncherJobsTests
         Assert.False(Directory.Exists(Path.Combine(run.Data, "persistent", "AssetBundles")), output);
     }
 
+    [Fact] // L1, L3: the login screen shows the logo of the language, the default one first, then English once saved
+    public void L1_LoginScreenShowsTheLogoOfTheLanguage()
+    {
+        using var run = new PlayerRun();
+        var first = run.Run("until Login/LoginBg/Logo_yinhexingzhan(Clone) 600");
+        var prefs = Path.Combine(run.Data, "persistent", "PlayerPrefs.json");
+        File.WriteAllText(prefs, Prefs(run).Replace("\"lang\": \"zh\"", "\"lang\": \"en\""));
+        var second = run.Run("until Login/LoginBg/Logo_en(Clone) 600");
+        Assert.Contains("[player] until Login/LoginBg/Logo_yinhexingzhan(Clone): after", first);
+        Assert.Contains("[player] until Login/LoginBg/Logo_en(Clone): after", second);
+    }
+
     [Fact] // L2: the server offers a hot update of one file; it is downloaded, listed and the version moves on
     public void L2_HotUpdateDownloadsTheServedFileThenStarts()
     {

@@ -62,6 +62,7 @@ public class GameLogin
             var bg = new GameObject("LoginBg");
             bg.transform.SetParent(_root, false);
             bg.AddComponent<_LoginBg>();
+            bg.AddComponent<_LoginLogo>();
         }
         _LoginBg.Instance.SetVisible(true);
         InitUI();
