@@ -157,6 +157,15 @@ public class LauncherJobsTests
         Assert.Contains("[alert]", output.Substring(output.LastIndexOf("[player] until Main:")));
     }
 
+    [Fact] // L8: a dropped connection is reported once, however often the game sends after it
+    public void L8_ADroppedConnectionIsReportedOnce()
+    {
+        using var run = new PlayerRun();
+        var output = run.Run(NewAccount("drop8") + "@stop\nwait 15s", _ => run.Server.Socket.Dispose());
+        var after = output.Substring(output.LastIndexOf("[player] until Main:"));
+        Assert.Equal(1, CountOf(after, "[alert] AlertRoot/AlertOK(Clone)"));
+    }
+
     [Fact] // L9: an exception in the game shows the error alert with version, uid and server
     public void L9_ExceptionShowsTheErrorAlert()
     {

@@ -12,8 +12,8 @@ using LitJson;
 /// int length (= 10 + N) | int seq | int opcode | ushort N | N bytes UTF-8 JSON.
 /// A receive thread parses frames and hands them to MessageHandler; anything that touches Unity
 /// is queued with RunInMainThread and run by Update (called by _JDSocketManager).
-/// A lost connection or failed heartbeat is reported as an error push (2000, [code, text]) unless
-/// IgnoreRecvErrorOnce was called.
+/// A lost connection or failed heartbeat is reported once as an error push (2000, [code, text]) unless
+/// IgnoreRecvErrorOnce was called; a send after that adds no other report.
 /// </summary>
 public class JDSocket
 {
@@ -155,12 +155,13 @@ public class JDSocket
     }
 
     /// <summary>
-    /// Closes the connection and reports code (a NetworkError) as an error push.
+    /// Closes the connection and reports code (a NetworkError) as an error push, if it was up.
     /// </summary>
     public void OnNetError(int code, string text)
     {
+        bool dropped = _connected;
         Close(text);
-        if (Interlocked.Exchange(ref _ignoreRecvError, 0) == 1)
+        if (Interlocked.Exchange(ref _ignoreRecvError, 0) == 1 || !dropped)
         {
             return;
         }
