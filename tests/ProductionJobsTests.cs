@@ -235,10 +235,11 @@ public class ProductionRunFixture : RunFixture
             "click " + Te + "Studying/TopInf/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
             "until " + Te + "Studying/TopInf/Busy/BtnHarvest\nclick " + Te + "Studying/TopInf/Busy/BtnHarvest\nuntil 研究进度:1/5\nfind 研究进度:1/5\n" +
             "click Dialogs/_D_TechCenter/__BtnClose\nwait 30\n" +
-            // G10: a quality-1 blueprint into a green material, finished with crystals and collected
+            // G10: a quality-1 blueprint into a green material; its 300 s waited out on the client while the server still
+            // has it busy; finished with crystals and collected
             "click City/Scene/Buildings/28/Root/Model\nuntil \"" + Wo + "/normal/Button\"\nclick " + Wo + "/normal/Button\n" +
             "until Dialogs/_D_WorkshopSelect/Main/Button\nfind 材料生产消耗\nfind 生产时间\nclick Dialogs/_D_WorkshopSelect/Main/Button\n" +
-            "until \"" + Wo + "/Busy/BtnSpeedup\"\nfind 精良零件\nclick " + Wo + "/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
+            "until \"" + Wo + "/Busy/BtnSpeedup\"\nwait 305s\nfind 精良零件\nclick " + Wo + "/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
             "until \"" + Wo + "/Busy/ButtonHarvest\"\nclick " + Wo + "/Busy/ButtonHarvest\nwait 60\n" +
             "@state\n", at =>
             {
@@ -298,5 +299,12 @@ public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
         Assert.Equal(2, J.I(J.Find(_f.Items, "itemid", 1002), "count"));
         Assert.Empty(J.Items(_f.Teams["28"]));
         Assert.DoesNotContain("[exception]", _f.Output);
+    }
+
+    [Fact] // the client's countdown ends before the server's: the refresh updates the row, which stays busy
+    public void G10_a_job_waited_out_on_the_client_first_stays_busy()
+    {
+        Has("Item/Busy/TextName  \"精良零件\"");
+        Assert.DoesNotContain("The produceItem state should be Wait", _f.Output);
     }
 }

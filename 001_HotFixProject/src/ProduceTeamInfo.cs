@@ -194,7 +194,8 @@ public abstract class ProduceTeamInfo
     }
 
     /// <summary>
-    /// Takes the new entry list and raises start/finish events for entries whose state changed.
+    /// Takes the new entry list and raises start/finish events for entries whose state changed; an entry
+    /// whose countdown the client has ended while the server still has it busy gets a time update.
     /// The first call adopts the list without events.
     /// </summary>
     public void OnRefresh(List<P_ProduceItem> list)
@@ -217,7 +218,9 @@ public abstract class ProduceTeamInfo
         {
             P_ProduceItem n = infos[i];
             P_ProduceItem o = old.Find(p => p.id == n.id);
-            if (n.used == ProduceState.Busy && (o == null || o.used != ProduceState.Busy))
+            if (n.used == ProduceState.Busy && o != null && o.used == ProduceState.Finish)
+                eventCenter.ProduceTimeUpdate.Broadcast(Type, n);
+            else if (n.used == ProduceState.Busy && (o == null || o.used != ProduceState.Busy))
                 eventCenter.ProduceStart.Broadcast(Type, n);
             else if (n.used == ProduceState.Finish && (o == null || o.used != ProduceState.Finish))
                 eventCenter.ProduceFinish.Broadcast(Type, n);
