@@ -22,6 +22,30 @@ public class LauncherJobsTests
         Assert.Contains("\"NeedUncompressAssets\": \"false\"", Prefs(run));
     }
 
+    [Fact] // L1: a bundled asset zip that can't be read ends in the error alert and a Bugly report, its folder removed
+    public void L1_CorruptAssetZipShowsTheErrorAndReportsIt()
+    {
+        using var run = new PlayerRun();
+        Directory.CreateDirectory(Path.Combine(run.Data, "StreamingAssets"));
+        File.WriteAllBytes(Path.Combine(run.Data, "StreamingAssets", "assetbundles.zip"), new byte[500]);
+        var output = run.Run("until AlertRoot/AlertError(Clone) 300\nwait 10");
+        Assert.Contains("[alert] AlertRoot/AlertError(Clone): ", output);
+        Assert.Contains("[stderr] [Bugly]", output);
+        Assert.False(Directory.Exists(Path.Combine(run.Data, "persistent", "AssetBundles")), output);
+    }
+
+    [Fact] // L1, L3: the login screen shows the logo of the language, the default one first, then English once saved
+    public void L1_LoginScreenShowsTheLogoOfTheLanguage()
+    {
+        using var run = new PlayerRun();
+        var first = run.Run("until Login/LoginBg/Logo_yinhexingzhan(Clone) 600");
+        var prefs = Path.Combine(run.Data, "persistent", "PlayerPrefs.json");
+        File.WriteAllText(prefs, Prefs(run).Replace("\"lang\": \"zh\"", "\"lang\": \"en\""));
+        var second = run.Run("until Login/LoginBg/Logo_en(Clone) 600");
+        Assert.Contains("[player] until Login/LoginBg/Logo_yinhexingzhan(Clone): after", first);
+        Assert.Contains("[player] until Login/LoginBg/Logo_en(Clone): after", second);
+    }
+
     [Fact] // L2: the server offers a hot update of one file; it is downloaded, listed and the version moves on
     public void L2_HotUpdateDownloadsTheServedFileThenStarts()
     {
@@ -145,6 +169,15 @@ public class LauncherJobsTests
         Assert.True(beats >= 3, "heartbeats: " + beats);
         Assert.Contains("Loading/ServerTime/Text_ServerTime  \"服务器时间", output);
         Assert.Contains("[alert]", output.Substring(output.LastIndexOf("[player] until Main:")));
+    }
+
+    [Fact] // L8: a dropped connection is reported once, however often the game sends after it
+    public void L8_ADroppedConnectionIsReportedOnce()
+    {
+        using var run = new PlayerRun();
+        var output = run.Run(NewAccount("drop8") + "@stop\nwait 15s", _ => run.Server.Socket.Dispose());
+        var after = output.Substring(output.LastIndexOf("[player] until Main:"));
+        Assert.Equal(1, CountOf(after, "[alert] AlertRoot/AlertOK(Clone)"));
     }
 
     [Fact] // L9: an exception in the game shows the error alert with version, uid and server
