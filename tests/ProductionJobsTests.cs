@@ -258,11 +258,11 @@ public class ProductionRunFixture : RunFixture
             "click " + Te + "Studying/TopInf/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
             "until " + Te + "Studying/TopInf/Busy/BtnHarvest\nclick " + Te + "Studying/TopInf/Busy/BtnHarvest\nuntil 研究进度:1/5\nfind 研究进度:1/5\n" +
             "click Dialogs/_D_TechCenter/__BtnClose\nwait 30\n" +
-            // G10: a quality-1 blueprint into a green material; its 300 s waited out on the client while the server still
-            // has it busy; finished with crystals and collected
+            // G10: a quality-1 blueprint into a green material (a 2 s job, which the server then keeps busy for 300 s more:
+            // the client's countdown ends first); finished with crystals and collected
             "click City/Scene/Buildings/28/Root/Model\nuntil \"" + Wo + "/normal/Button\"\nclick " + Wo + "/normal/Button\n" +
-            "until Dialogs/_D_WorkshopSelect/Main/Button\nfind 材料生产消耗\nfind 生产时间\nclick Dialogs/_D_WorkshopSelect/Main/Button\n" +
-            "until \"" + Wo + "/Busy/BtnSpeedup\"\nwait 305s\nfind 精良零件\nclick " + Wo + "/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
+            "until Dialogs/_D_WorkshopSelect/Main/Button\nfind 材料生产消耗\nfind 生产时间\n@quick\nclick Dialogs/_D_WorkshopSelect/Main/Button\n" +
+            "until \"" + Wo + "/Busy/BtnSpeedup\"\n@late\nwait 60\nuntil \"" + Wo + "/Busy/BtnSpeedup\"\nfind 精良零件\nclick " + Wo + "/Busy/BtnSpeedup\nuntil " + Yes + "\nfind 氪晶进行加速\nclick " + Yes + "\n" +
             "until \"" + Wo + "/Busy/ButtonHarvest\"\nclick " + Wo + "/Busy/ButtonHarvest\nwait 60\n" +
             "@state\n", at =>
             {
@@ -270,6 +270,13 @@ public class ProductionRunFixture : RunFixture
                 {
                     var p = Run.Server.World.ByAccount("produce_a");
                     if (at == "soldiers") { Soldiers = J.Parse(p["soldiers"].ToJson()); Extra = J.Parse(p["produce_extra"].ToJson()); }
+                    else if (at == "quick") Run.Server.World.Rules["work_shop"]["3"]["produce_time"] = 2;
+                    else if (at == "late")
+                    {
+                        foreach (var it in J.Items(p["produce_teams"]["28"])) it["end_ts"] = J.L(it, "end_ts") + 300;
+                        var end = DateTime.UtcNow.AddSeconds(3);   // the client's 2 s run out on its clock
+                        PlayerRun.Until(Run.Server.World, () => DateTime.UtcNow > end);
+                    }
                     else
                     {
                         PlayerRun.Until(Run.Server.World, () => !J.Items(p["produce_teams"]["28"]).Any());   // the harvest's reply may be on its way
