@@ -39,13 +39,9 @@ namespace GameServer
                 var g = Globe.Of(p);
                 int gtid = J.I(J.Arg(a, 0)), type = J.I(J.Arg(a, 2));
                 var war = g.Wars.FirstOrDefault(w => J.I(w, "gtid") == gtid);
-                int pid = J.I(war, "planet_id");
-                if (war == null)   // an attack on a commander's base is listed as a war by its fleet's id
-                {
-                    var f = p.World.Players.SelectMany(o => J.Items(J.F(o.D, "fleets"))).FirstOrDefault(f => J.I(f, "id") == gtid && J.I(f, "b_type") == 98 && J.I(f, "finished") == 0);
-                    if (f == null) return RpcTable.Err(2, "此处并未开战");
-                    pid = J.I(f, "aim_pos");
-                }
+                var attack = g.BaseAttacks().FirstOrDefault(x => J.I(x.f, "id") == gtid).f;
+                if (war == null && attack == null) return RpcTable.Err(2, "此处并未开战");
+                int pid = war != null ? J.I(war, "planet_id") : J.I(attack, "aim_pos");
                 string text = J.S(J.Arg(a, 1));
                 if (text.Length > 10) text = text.Substring(0, 10);
                 var d = Kit.Daily(p);

@@ -75,6 +75,9 @@ namespace GameServer
         }
 
         public PlayerState BaseOwner(int pid) => W.Players.FirstOrDefault(o => J.I(o.Info, "castle_id") == pid);
+        /// <summary>Attacks on commanders' bases still on their way (b_type 98 of no campaign), with their senders: each is a war at its aim_pos, known by the fleet's id.</summary>
+        public IEnumerable<(PlayerState o, JsonData f)> BaseAttacks() => W.Players.SelectMany(o => J.Items(J.F(o.D, "fleets"))
+            .Where(f => J.I(f, "b_type") == 98 && J.I(f, "gtid") == 0 && J.I(f, "finished") == 0).Select(f => (o, f)));
         public bool Occupied(int pid) => Planets.ContainsKey(pid) || BaseOwner(pid) != null || Grids.ContainsKey(pid) && Area(pid) == 12;
 
         /// <summary>A free cell near pid (rings outwards), inside the map.</summary>
@@ -129,8 +132,9 @@ namespace GameServer
             int from = J.I(p.Info, "castle_id"), now = (int)J.Now;
             int arrive = arriveAt > 0 ? arriveAt : now + MarchTime(from, target);
             foreach (var s in ships) s["status"] = 2;
-            var f = J.Obj("id", NextId++, "b_type", kind == 1 && defUid > 0 ? 98 : kind, "ori_pos", from, "aim_pos", target, "ts_start", now, "ts_arrive", arrive,   // 98: a war on a commander's base
-                "ts_end", kind == 1 && defUid > 0 ? arrive : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,   // a war on a base ends at arrival: the warning counts down to ts_end
+            bool baseWar = kind == 1 && defUid > 0;   // 98: a war on a commander's base, which ends at arrival (the warning counts down to ts_end)
+            var f = J.Obj("id", NextId++, "b_type", baseWar ? 98 : kind, "ori_pos", from, "aim_pos", target, "ts_start", now, "ts_arrive", arrive,
+                "ts_end", baseWar ? arrive : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,
                 "atk_state", J.I(p.Info, "ustate"), "uid_atk", p.Uid, "uid_def", defUid, "gtid", gtid, "atk_uname", J.S(p.Info, "uname"));
             Fleets(p).Add(f);
             PushFleet(p, f);
@@ -633,9 +637,7 @@ namespace GameServer
                 var g = Globe.Of(p);
                 var list = J.Arr();
                 foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w));
-                foreach (var o in p.World.Players)   // an attack on a commander's base is a war there too (the attack warning opens it)
-                    foreach (var f in J.Items(J.F(o.D, "fleets")).Where(f => J.I(f, "b_type") == 98 && J.I(f, "gtid") == 0 && J.I(f, "finished") == 0 && J.I(f, "aim_pos") == J.I(J.Arg(a, 0))))
-                        list.Add(BaseWarInfo(g, o, f));
+                foreach (var (o, f) in g.BaseAttacks().Where(x => J.I(x.f, "aim_pos") == J.I(J.Arg(a, 0)))) list.Add(BaseWarInfo(g, o, f));   // the attack warning opens it
                 return RpcTable.Ok(list);
             });
             t.Add("searchEnableGroupBattle", (p, a) =>
