@@ -102,7 +102,7 @@ public class LauncherJobsTests
         Assert.Contains("Content/Item/Player/Text  \"" + J.S(Player(run, "srv4b").Info, "uname") + " Lv.5\"", output);
     }
 
-    [Fact] // L5: an empty password keeps the account form up; name and password sign in and are kept for next time
+    [Fact] // L5: an empty password keeps the account form up; name and password sign in and are kept for next time; a wrong one is refused
     public void L5_LocalSignInNeedsNameAndPassword()
     {
         using var run = new PlayerRun();
@@ -120,6 +120,9 @@ public class LauncherJobsTests
         Assert.Contains("[player] until Director/_btnSkip: after", output);
         Assert.Equal("secret", Player(run, "sign5").Password);
         Assert.Contains("\"loginName\": \"sign5\"", Prefs(run));
+        var wrong = run.Run("until Login/UI/BtnAccount\nclick Login/UI/BtnAccount\nuntil pfb_LocalAccount(Clone)/PasswordField\ntype pfb_LocalAccount(Clone)/PasswordField other\n" +
+            "click pfb_LocalAccount(Clone)/_btnLogin\nuntil Local\nclick Login/UI/BtnStart\nuntil AlertRoot/AlertOK(Clone)");
+        Assert.Contains("[alert] AlertRoot/AlertOK(Clone): 账号sign5密码错误", wrong);
     }
 
     [Fact] // L6: the server's notice shows after the server list; a server in maintenance shows its countdown instead of entering
@@ -178,6 +181,7 @@ public class LauncherJobsTests
         var output = run.Run(NewAccount("drop8") + "@stop\nwait 15s", _ => run.Server.Socket.Dispose());
         var after = output.Substring(output.LastIndexOf("[player] until Main:"));
         Assert.Equal(1, CountOf(after, "[alert] AlertRoot/AlertOK(Clone)"));
+        Assert.Contains("[alert] AlertRoot/AlertOK(Clone): 服务器关闭", after);
     }
 
     [Fact] // L9: an exception in the game shows the error alert with version, uid and server

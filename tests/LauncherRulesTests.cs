@@ -242,6 +242,19 @@ public class LauncherRulesTests : IDisposable
         Assert.Equal("data", File.ReadAllText(dir + "/sub/x"));
     }
 
+    [Fact] // L1: damaged entry data fails at the call, where _AssetsManager's error handling sees it
+    public void UnZipOfDamagedEntryDataThrowsAtTheCall()
+    {
+        var ms = new MemoryStream();
+        using (var zip = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
+        {
+            using (var w = new StreamWriter(zip.CreateEntry("ui/login.bundle").Open())) w.Write(Guid.NewGuid().ToString("N") + new string('x', 4000));
+        }
+        byte[] bytes = ms.ToArray();
+        for (int i = 60; i < 90; i++) bytes[i] ^= 0xff;
+        Assert.ThrowsAny<InvalidDataException>(() => JDZip.UnZipAsync(new MemoryStream(bytes), FileStrategy.WritableAssetBundleDir, string.Empty, true, null));
+    }
+
     [Fact]
     public void VersionReplyMapsIntsOntoTheEnums()
     {

@@ -151,15 +151,16 @@ public sealed class WorldRunB : RunFixture
     {
         var w = Run.Server.World;
         var me = WorldSetup.Veteran(w, "world_b");
-        lock (w.Lock) { w.Rules["world_time_pct"] = 2; w.Rules["farm_time"] = 60; }
+        lock (w.Lock) { w.Rules["world_time_pct"] = 2; w.Rules["farm_time"] = 60; me.Res["num_metal"] = 300; }
         var maps = new List<string>();   // the cells of each map request the server has answered (the view moves on the reply)
         var getMap = Run.Server.Rpc.Get("getLocalMapByPos");
         Run.Server.Rpc.Add("getLocalMapByPos", (p, a) => { var r = getMap(p, a); maps.Add(J.S(J.Arg(a, 0))); return r; });
         int marked = 0;
         string W = WorldScript.W, Star = WorldScript.Star, D = WorldScript.D, Y = WorldScript.Yes;
         Output = Run.Run(string.Format(PlayerRun.SignIn, "world_b") + WorldScript.Enter + "@start\n" +
-            // G55: the metal farm (costs energy), then the free time rift (build speed-up)
-            WorldScript.Tap(149, 156, "金属矿田") + $"find 采集 金属矿田\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
+            // G55: the energy farm (500 metal, 300 held) opens the metal dialog; the metal farm (costs energy), then the free time rift (build speed-up)
+            WorldScript.Tap(149, 155, "能源矿田") + $"click {Star}_PlnDlg_farmRes/_BtnConfirm\nuntil {D}_D_JumpConfirm/__BtnClose\nfind 不足\nclick {D}_D_JumpConfirm/__BtnClose\nclick {Star}__BtnClose\n" +
+            WorldScript.Tap(149, 156, "金属矿田") + $"find 采集 金属矿田\nfind 500\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
             "until World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_wreckage1/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil MessageRoot/HintReward(Clone)/01/Text_Name 6000\nfind 金属\n@farm1\n" +
             WorldScript.Tap(150, 154, "时空裂隙") + $"find 时空裂隙\nclick {Star}_PlnDlg_farmRes/_BtnConfirm\n" +
             "until World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest 3000\n@ripe\nclick World/WorldWithoutCamera/UnitAnchor/PFB_world_buf_sdspdup/UIroot/FarmResLoading(Clone)/_BtnHarvest\nuntil 建造加速10分钟 6000\n@farm2\n" +
@@ -210,6 +211,8 @@ public class WorldJobsPlayerTestsB : RunTests<WorldRunB>
     public void G55_a_farm_is_started_then_harvested()
     {
         Has("_PlnDlg_farmRes/_Title  \"采集 金属矿田\"");
+        Has("_PlnDlg_farmRes/_CountCost  \"      500\"");
+        Has("_D_JumpConfirm/Inf_01/Text  \"指挥官，您的金属不足");
         Has("MessageRoot/HintReward(Clone)/01/Text_Name  \"金属\"");
         Has("[player] until 建造加速10分钟: after");                      // the hint "获得 : 建造加速10分钟"
     }

@@ -110,7 +110,7 @@ public class _PlnDlg_farmRes
             // fewer than two parts or a non-number throws.
             var costs = detailInfo.cost.Split('|');
             costId = int.Parse(costs[0]);
-            costNum = int.Parse(costs[1]);
+            costNum = Mathf.Abs(int.Parse(costs[1]));
             _ItemCost.sprite = Cfg.Item.GetItemIcon2(costId);
             // The leading spaces keep the number clear of the cost icon that overlaps the text.
             _CountCost.text = "      " + costNum;

@@ -29,7 +29,7 @@ public class HeartBeat
         if (_pendingSince >= 0f && now - _pendingSince > Timeout)
         {
             _pendingSince = -1f;
-            socket.OnNetError(NetworkError.ERR_HEART_BEAT_FAILED, "heart beat failed");
+            socket.OnNetError(NetworkError.ERR_HEART_BEAT_FAILED, "心跳失败");
             return;
         }
         if (now - _lastSend >= Interval)

@@ -147,7 +147,7 @@ public class JDSocket
             int n = stream.Read(buf, read, buf.Length - read);
             if (n <= 0)
             {
-                throw new EndOfStreamException("connection closed by server");
+                throw new EndOfStreamException("服务器关闭");
             }
             read += n;
         }

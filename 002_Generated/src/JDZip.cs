@@ -14,13 +14,22 @@ public static class JDZip
     /// <param name="source">a zip file path or a Stream</param>
     public static IEnumerator UnZipAsync(object source, string destDir, string password, bool overwrite, Action<float> onProgress)
     {
-        // a zip that can't be read throws here, at the call, where the caller's error handling sees it, not inside the coroutine
+        // a zip that can't be read, its directory or any entry's data, throws here, at the call, where the caller's error handling sees it, not inside the coroutine
         Stream stream = source as Stream ?? File.OpenRead((string)source);
         try
         {
             if (stream.CanSeek && stream.Length != 0)
             {
-                new ZipArchive(stream, ZipArchiveMode.Read, true).Dispose();
+                using (var zip = new ZipArchive(stream, ZipArchiveMode.Read, true))
+                {
+                    foreach (ZipArchiveEntry entry in zip.Entries)
+                    {
+                        using (Stream data = entry.Open())
+                        {
+                            data.CopyTo(Stream.Null);
+                        }
+                    }
+                }
             }
         }
         finally

@@ -94,11 +94,11 @@ namespace GameServer
             lock (_world.Lock)
             {
                 var p = _world.Login(account, password, out bool wrong);
-                if (wrong) return J.Arr(-5, "wrong password for account " + account);
+                if (wrong) return J.Arr(-5, "账号" + account + "密码错误");
                 var old = p.Session;
                 if (old != null && old != s)
                 {   // account conflict: the older socket is told and closed
-                    old.Send(0, OP_ERROR_PUSH, J.Arr(-7, "account logged in elsewhere").ToJson());
+                    old.Send(0, OP_ERROR_PUSH, J.Arr(-7, "账号已在别处登录").ToJson());
                     old.Player = null;
                     old.Dispose();
                 }
