@@ -248,7 +248,7 @@ public class LauncherRulesTests : IDisposable
         var ms = new MemoryStream();
         using (var zip = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
         {
-            using (var w = new StreamWriter(zip.CreateEntry("ui/login.bundle").Open())) w.Write(Guid.NewGuid().ToString("N") + new string('x', 4000));
+            using (var w = new StreamWriter(zip.CreateEntry("ui/login.bundle").Open())) w.Write(string.Join(",", System.Linq.Enumerable.Range(0, 2000)));
         }
         byte[] bytes = ms.ToArray();
         for (int i = 60; i < 90; i++) bytes[i] ^= 0xff;

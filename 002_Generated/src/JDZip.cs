@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.IO.Compression;
+using System.IO.Hashing;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -24,9 +25,14 @@ public static class JDZip
                 {
                     foreach (ZipArchiveEntry entry in zip.Entries)
                     {
+                        var crc = new Crc32();
                         using (Stream data = entry.Open())
                         {
-                            data.CopyTo(Stream.Null);
+                            crc.Append(data);
+                        }
+                        if (crc.GetCurrentHashAsUInt32() != entry.Crc32)
+                        {
+                            throw new InvalidDataException("资源包已损坏: " + entry.FullName);
                         }
                     }
                 }
