@@ -164,7 +164,7 @@ public class MailChatJobsTests : ServerRules
 }
 
 // One player run of a level-40 commander (an account made before the player signs in) with a friend of the same faction:
-// chat, the friend's profile, a private mail, blocking, then the mailbox with a share of a battle report (G25-G29).
+// chat, the friend's profile, a private mail, blocking, then the mailbox with shares of a battle and a scout report (G25-G29).
 public class MailChatRunFixture : RunFixture
 {
     public JsonData Me, FriendMails, Blocks, Mails, Daily;
@@ -206,13 +206,14 @@ public class MailChatRunFixture : RunFixture
             "click Dialogs/_D_Top_Email/MailTab1/Prize/Btn_get\nuntil 已领取\nshow\nclick Dialogs/_D_Top_Email/__BtnClose\nwait 5\n" +
             "click " + E + "Btn_Tab2\nwait 5\nclick " + E + "List_Normal/Viewport/Content/Item[1]/Btn_open\nuntil Dialogs/_D_Top_Email/MailTab3/FightInf/Btns/Btn_share\n" +
             "click Dialogs/_D_Top_Email/MailTab3/FightInf/Btns/Btn_share\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "until 分享成功\n" +
-            "click Dialogs/_D_Top_Email/__BtnClose\nwait 5\n" +
+            "click Dialogs/_D_Top_Email/__BtnClose\nwait 5\nclick " + E + "List_Normal/Viewport/Content/Item/Btn_open\nuntil Dialogs/_D_Top_Email/MailTab2/BtnDele/Btn_share\n" +
+            "click Dialogs/_D_Top_Email/MailTab2/BtnDele/Btn_share\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "wait 5\nclick Dialogs/_D_Top_Email/__BtnClose\nwait 5\n" +
             "click " + E + "List_Normal/Viewport/Content/Item[1]/Btn_lock\nwait 5\nclick " + E + "ButtonReadAll\nwait 5\n" +
             "click " + E + "ButtonDeleteAll\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "until 成功删除邮件\nshow\n" +
             "click " + E + "ButtonDeleteAll\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" + Y + "until 没有需要删除的邮件\n" +
             // G29: the shared battle report, tapped in chat, opens its mail view
             "click " + E + "__BtnClose\nwait 5\nclick " + M + "Bars/Chat\nuntil " + T + "Input/InputField\nwait 30\n" +
-            "click " + T + "Main/Viewport/Content/ListItemModelMe[2]/Chat/State/Text_msg\nuntil Dialogs/_D_Top_Email/MailTab3/FightInf 300\n" +
+            "click " + T + "Main/Viewport/Content/ListItemModelMe[2]/Chat/State/Text_msg\nuntil Dialogs/_D_Top_Email/MailTab3/FightInf 300\nshow\n" +
             "@state\n", at =>
             {
                 lock (w.Lock)
@@ -292,5 +293,12 @@ public class MailChatJobsPlayerTests : RunTests<MailChatRunFixture>
     public void G29_the_shared_battle_report_tapped_in_chat_opens_its_mail_view()
     {
         Has("[player] until Dialogs/_D_Top_Email/MailTab3/FightInf: after");
+    }
+
+    [Fact]
+    public void G29_the_shared_reports_are_named_in_chat_by_their_mail_titles()
+    {
+        Has("ListItemModelMe[2]/Chat/State/Text_msg \"分享了战斗信息：进攻胜利\"");
+        Has("ListItemModelMe[3]/Chat/State/Text_msg \"分享了侦察信息：侦察成功\"");
     }
 }

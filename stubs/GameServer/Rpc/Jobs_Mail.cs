@@ -77,13 +77,13 @@ namespace GameServer
             {
                 var m = J.Find(p["mails"], "mid", J.I(J.Arg(a, 0)));
                 if (m == null || J.I(m, "mtype") != 171) return RpcTable.Err(2, "找不到这封邮件");
-                return Share(p, "share_spy_count", 25, "", J.Obj("type", 25, "planet_id", 0, "mid", J.I(m, "mid"), "data", J.S(m, "params")));
+                return Share(p, "share_spy_count", 25, "分享了侦察信息：" + Title(m), J.Obj("type", 25, "planet_id", 0, "mid", J.I(m, "mid"), "data", J.S(m, "params")));
             });
             t.Add("shareBattleLog", (p, a) =>
             {
                 int mid = J.I(J.Arg(a, 0));
                 if (Detail(p, mid) == null) return RpcTable.Err(2, "找不到这封邮件");
-                return Share(p, "share_battle_log_count", 24, "", J.Obj("type", 24, "planet_id", 0, "mid", mid, "data", ""));
+                return Share(p, "share_battle_log_count", 24, "分享了战斗信息：" + Title(J.Find(p["mails"], "mid", mid)), J.Obj("type", 24, "planet_id", 0, "mid", mid, "data", ""));
             });
         }
 
@@ -119,6 +119,10 @@ namespace GameServer
                 "title", name, "content", text, "ts", J.Now));
             return RpcTable.Ok(paid);
         }
+
+        /// <summary>A mail's title as its mail list shows it: cfg_mail's out_title with the arguments of its params' first section.</summary>
+        static string Title(JsonData m) => string.Format(Kit.T(Kit.Row("cfg_mail", "id", J.I(m, "mtype")), "out_title"),
+            J.S(m, "params").Split('&')[0].Split('$').Concat(new[] { "", "", "", "" }).ToArray<object>());
 
         static JsonData Detail(PlayerState p, int mid) => J.F(J.F(p.D, "mail_details"), mid.ToString());
 
