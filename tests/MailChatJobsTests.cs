@@ -301,4 +301,11 @@ public class MailChatJobsPlayerTests : RunTests<MailChatRunFixture>
         Has("ListItemModelMe[2]/Chat/State/Text_msg \"分享了战斗信息：进攻胜利\"");
         Has("ListItemModelMe[3]/Chat/State/Text_msg \"分享了侦察信息：侦察成功\"");
     }
+
+    [Fact]
+    public void G25_G29_the_seeds_battle_report_has_its_mails_time_and_the_attack_comes_from_the_base()
+    {
+        Has("User_01/Text_coord \"" + WorldPositionCul.PlanetId_to_WorldPos_String(J.I(_f.Me, "castle_id")) + "\"");
+        Assert.DoesNotContain("1970", _f.Output.Split('\n').Last(l => l.Contains("Top_inf/Text_Time")));
+    }
 }

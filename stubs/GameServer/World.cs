@@ -81,7 +81,12 @@ namespace GameServer
             p = new PlayerState { Uid = _nextUid++, Account = account, Password = password, D = J.Parse(_seedText), IsNew = true, World = this };
             p.Info["uname"] = string.IsNullOrEmpty(J.S(p.Info, "uname")) ? account : J.S(p.Info, "uname");
             p.Info["castle_id"] = J.I(p.Info, "castle_id") + p.Uid % 1000;   // distinct base planet per player
-            foreach (var m in J.Items(p["mails"])) if (J.L(m, "ts") == 0) m["ts"] = J.Now - J.I(m, "mid");   // the seed's mails arrive with the account
+            foreach (var m in J.Items(p["mails"]))
+            {
+                if (J.L(m, "ts") == 0) m["ts"] = J.Now - J.I(m, "mid");   // the seed's mails arrive with the account
+                var d = J.F(p["mail_details"], J.I(m, "mid").ToString());   // and so do their reports, the attacker's being the account's base
+                if (d != null) { d["ts"] = J.L(m, "ts"); if (J.I(d, "castle_id_atk") == 0) d["castle_id_atk"] = J.I(p.Info, "castle_id"); }
+            }
             _byAccount[account] = p;
             _byUid[p.Uid] = p;
             return p;
