@@ -302,7 +302,7 @@ public class ShopJobsPlayerTests
             "click " + Goods + "Item[2]/Content\"\n" +
             "click Dialogs/_D_BuyMallItem/Main_02/ButtonNub/ButtonA1\nclick Dialogs/_D_BuyMallItem/Main_02/ButtonNub/ButtonA1\n" +
             "show\n" +
-            "click Dialogs/_D_BuyMallItem/Main_02/Button_02\nuntil MessageRoot/HintReward(Clone)\n" +
+            "click Dialogs/_D_BuyMallItem/Main_02/Button_02\nuntil MessageRoot/HintReward(Clone)\nwait 60\nfind 身份芯片\n" +
             "click " + Goods + "Item[1]/Content\"\nclick Dialogs/_D_BuyMallItem/Main_01/Button\nuntil 亲密度2级\n" +
             "click " + Goods + "Item[1]/Content\"\nclick Dialogs/_D_BuyMallItem/Main_01/Button_Buy\nwait 30\nshow");
         Assert.Contains("Main_02/Button_02/TextPriceWithDis \"30\"", output);          // 3 × 10 within the discount quota
@@ -310,6 +310,7 @@ public class ShopJobsPlayerTests
         Assert.Contains("Item/Content/Text_Title \"亲密度礼包Lv2\"", output);            // the next level's gift card
         Assert.Contains("[alert] AlertRoot/AlertYesNo(Clone): local平台无法购买", output);
         Assert.Contains("Dialogs/_D_Mall/__BtnRecharge [Button] \"370\"", output);
+        Assert.DoesNotContain("HintReward(Clone)/01/Text_Name  \"身份芯片\"", output);  // the pop-up went back to its pool after 1.6 s
         var p = Player(run, "mall17");
         Assert.Equal(370, J.I(p.Info, "ugold"));
         Assert.Equal(4, p.ItemCount(14005));

@@ -156,7 +156,7 @@ namespace DG.Tweening
                 var t = it.tween;
                 if (to < it.pos || t.isComplete || !t.active) continue;
                 if (t.TargetDestroyed) continue;
-                t.Goto(Math.Min(to - it.pos, t.FullDuration), internalCallbacks);
+                t.Goto(to >= duration ? t.FullDuration : Math.Min(to - it.pos, t.FullDuration), internalCallbacks);
             }
         }
 
