@@ -21,7 +21,7 @@ static class WorldScript
 
 public sealed class WorldRunA : RunFixture
 {
-    public JsonData Daily;
+    public JsonData Daily, Listed;
     public int Castle;
 
     public WorldRunA()
@@ -51,7 +51,9 @@ public sealed class WorldRunA : RunFixture
             $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 6000\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n" +
             // G54: Vega (the same faction) summons; his base shows the call on the map, answering moves the base beside his
             "@vega\n" + WorldScript.Jump(156, 152) + $"until {Vega}\nclick {Vega}\nuntil {D()}_D_CallAllies/_btnHeedCall\nuntil =响应召唤\nfind 响应召唤\nclick {D()}_D_CallAllies/_btnHeedCall\nwait 3\n" +
-            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n",
+            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n" +
+            // G57: Rigel strikes the base; his way home is no new warning
+            "@struck\nuntil 进攻我的基地 3000\n@hit\nwait 30\nfind 进攻我的基地\n",
             at =>
             {
                 lock (w.Lock)
@@ -60,6 +62,9 @@ public sealed class WorldRunA : RunFixture
                     if (at == "recalled") Daily = J.Parse(Kit.Daily(p).ToJson());
                     if (at == "vega") { Home(w, p); Run.Server.Rpc.Get("singsSummons")(w.ByAccount("npc:vega"), J.Arr()); }
                     if (at == "answered") { PlayerRun.Until(w, () => J.I(p.Info, "castle_id") != Globe.Pid(150, 155)); Castle = J.I(p.Info, "castle_id"); }
+                    var rigel = w.ByAccount("npc:rigel");
+                    if (at == "struck") Globe.Of(w).March(rigel, Castle, J.Items(rigel["ships"]).ToList(), 1, defUid: p.Uid, arriveAt: (int)J.Now + 3);
+                    if (at == "hit") { PlayerRun.Until(w, () => J.Items(J.F(rigel.D, "fleets")).All(f => J.I(f, "finished") == 1)); Listed = Run.Server.Rpc.Get("getMyShipBattleInfo")(p, J.Arr(""))[1]; }
                 }
             });
         static string D() => WorldScript.D;
@@ -112,6 +117,14 @@ public class WorldJobsPlayerTestsA : RunTests<WorldRunA>
         Has("_D_CallAllies/_txtTitle  \"响应召唤\"");
         Has("基地已迁移至");
         Assert.InRange(Globe.Dist(_f.Castle, Globe.Pid(156, 152)), 1, 3);
+    }
+
+    [Fact]
+    public void G57_once_the_strike_is_over_the_attackers_way_home_brings_no_new_warning()
+    {
+        Has("[player] until 进攻我的基地: after");
+        Assert.DoesNotContain($"Rigel[{Globe.X(_f.Castle)},{Globe.Y(_f.Castle)}]进攻我的基地", _f.Output);   // the returning fleet, from the base
+        Assert.Equal(0, _f.Listed.Count);                                   // nor in the fleet list the map fetches
     }
 }
 

@@ -146,7 +146,7 @@ namespace GameServer
             var text = f.ToJson();
             p.Push(2015, text);
             var def = W.ByUid(J.I(f, "uid_def"));
-            if (def != null && def != p) def.Push(2015, text);
+            if (def != null && def != p && J.I(f, "finished") == 0) def.Push(2015, text);
         }
 
         public static List<JsonData> FleetShips(PlayerState p, JsonData f)
@@ -509,7 +509,7 @@ namespace GameServer
                 var list = J.Arr();
                 foreach (var f in J.Items(Globe.Fleets(p))) list.Add(f);
                 foreach (var o in p.World.Players.Where(o => o != p))   // hostile fleets heading for my base
-                    foreach (var f in J.Items(J.F(o.D, "fleets")).Where(f => J.I(f, "uid_def") == p.Uid)) list.Add(f);
+                    foreach (var f in J.Items(J.F(o.D, "fleets")).Where(f => J.I(f, "uid_def") == p.Uid && J.I(f, "finished") == 0)) list.Add(f);
                 return RpcTable.Ok(list);
             });
             t.Add("fastMarchTime", (p, a) =>
