@@ -134,7 +134,7 @@ namespace GameServer
             foreach (var s in ships) s["status"] = 2;
             bool baseWar = kind == 1 && defUid > 0;   // 98: a war on a commander's base, which ends at arrival (the warning counts down to ts_end)
             var f = J.Obj("id", NextId++, "b_type", baseWar ? 98 : kind, "ori_pos", from, "aim_pos", target, "ts_start", now, "ts_arrive", arrive,
-                "ts_end", baseWar ? arrive : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,
+                "ts_end", baseWar ? arrive : gtid > 0 ? J.I(Wars.First(w => J.I(w, "gtid") == gtid), "ts_end") : arrive + (arrive - now), "ship_ids", string.Join(",", ships.Select(s => J.I(s, "ship_id"))), "finished", 0,
                 "atk_state", J.I(p.Info, "ustate"), "uid_atk", p.Uid, "uid_def", defUid, "gtid", gtid, "atk_uname", J.S(p.Info, "uname"));
             Fleets(p).Add(f);
             PushFleet(p, f);
