@@ -446,6 +446,21 @@ public class WorldJobsRulesTests : ServerRules
     }
 
     [Fact]
+    public void G54_G57_the_war_tells_the_calls_for_backup_left_and_they_and_the_free_summons_come_back_the_next_day()
+    {
+        var rigel = _world.ByAccount("npc:rigel");
+        _g.March(rigel, 1150155, J.Items(rigel["ships"]).ToList(), 1, defUid: _p.Uid);
+        JsonData war() => Call("getGroupInfoDetailByPos", 1150155)[1][0];
+        Call("sendPlayGroupInfoToChat", J.I(war(), "gtid"), "help", 1);
+        Assert.Equal(9, J.I(war(), "def_send_help"));                        // 10 a day, one sent
+        Set("uchief", 1);
+        Assert.Equal(1, Code(Call("singsSummons", 1)));                     // the chief's free one
+        Kit.Daily(_p)["day_ts"] = 0L;                                       // the next day
+        Assert.Equal(10, J.I(war(), "def_send_help"));
+        Assert.Equal(0, J.I(Call("getSummonsInfo", _p.Uid)[1], "do_free_count"));
+    }
+
+    [Fact]
     public void G47_speed_ups_cut_what_is_left_and_a_recall_costs_an_item_until_arrival()
     {
         Call("doAtkCastle", 1153148, "1");

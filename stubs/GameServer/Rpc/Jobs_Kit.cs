@@ -161,7 +161,7 @@ namespace GameServer
             long today = DayStart(J.Now, p.World);
             if (J.L(d, "day_ts") != today)
             {
-                foreach (var k in new[] { "tili_buy", "daily_pirate_count", "share_battle_log_count", "share_ship_count", "share_spy_count", "state_build", "summons_count" })
+                foreach (var k in new[] { "tili_buy", "daily_pirate_count", "share_battle_log_count", "share_ship_count", "share_spy_count", "state_build", "summons_count", "backup_calls", "summons_free" })
                     d[k] = 0;
                 d["day_ts"] = today;
                 var sign = J.F(p.D, "sign");

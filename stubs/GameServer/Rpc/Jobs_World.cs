@@ -636,8 +636,9 @@ namespace GameServer
             {
                 var g = Globe.Of(p);
                 var list = J.Arr();
-                foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w));
-                foreach (var (o, f) in g.BaseAttacks().Where(x => J.I(x.f, "aim_pos") == J.I(J.Arg(a, 0)))) list.Add(BaseWarInfo(g, o, f));   // the attack warning opens it
+                int calls = 10 - J.I(Kit.Daily(p), "backup_calls");   // the calls for backup left today (sendPlayGroupInfoToChat takes 10 a day)
+                foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w, calls));
+                foreach (var (o, f) in g.BaseAttacks().Where(x => J.I(x.f, "aim_pos") == J.I(J.Arg(a, 0)))) list.Add(BaseWarInfo(g, o, f, calls));   // the attack warning opens it
                 return RpcTable.Ok(list);
             });
             t.Add("searchEnableGroupBattle", (p, a) =>
@@ -844,7 +845,7 @@ namespace GameServer
             return RpcTable.Ok(f);
         }
 
-        static JsonData WarInfo(Globe g, JsonData w)
+        static JsonData WarInfo(Globe g, JsonData w, int calls)
         {
             var pl = g.Planets[J.I(w, "planet_id")];
             var fleets = g.W.Players.SelectMany(o => J.Items(J.F(o.D, "fleets")).Select(f => (o, f))).Where(x => J.I(x.f, "gtid") == J.I(w, "gtid")).ToList();
@@ -853,11 +854,11 @@ namespace GameServer
                 "aim_pos", J.I(w, "planet_id"), "state", J.I(w, "atk_state"), "end_ts", J.I(w, "ts_end"), "create_ts", J.I(w, "ts_start"), "stat", 0, "g_type", 0,
                 "def_state", J.I(w, "def_state"), "add_type", 0, "planet_id", J.I(w, "planet_id"), "land_lv", J.I(pl, "land_lv"), "land_type", J.I(pl, "land_type"),
                 "planet_name", J.S(pl, "planet_name"), "planet_name2", J.S(pl, "planet_name2"), "atk_ship_num", side(98).Count(), "def_ship_num", side(2).Count() + 5,
-                "atk_soldier", side(98).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+                "atk_soldier", side(98).Sum(s => J.L(s, "hp")), "def_soldier", side(2).Sum(s => J.L(s, "hp")), "atk_send_help", calls, "def_send_help", calls);
         }
 
         /// <summary>An attack on a commander's base as a war (P_PlanetWarInfo): land type 10001, the fleet's id for gtid, the base's ships defend.</summary>
-        static JsonData BaseWarInfo(Globe g, PlayerState o, JsonData f)
+        static JsonData BaseWarInfo(Globe g, PlayerState o, JsonData f, int calls)
         {
             var owner = g.BaseOwner(J.I(f, "aim_pos"));
             var atk = Globe.FleetShips(o, f);
@@ -866,7 +867,7 @@ namespace GameServer
                 "state", J.I(f, "atk_state"), "end_ts", J.I(f, "ts_end"), "create_ts", J.I(f, "ts_start"), "stat", 0, "g_type", 0, "def_state", J.I(owner.Info, "ustate"),
                 "add_type", 0, "planet_id", J.I(f, "aim_pos"), "land_lv", Globe.BaseLv(owner), "land_type", 10001, "planet_name", J.S(owner.Info, "uname"),
                 "planet_name2", J.S(owner.Info, "uname"), "atk_ship_num", atk.Count, "def_ship_num", def.Count, "atk_soldier", atk.Sum(s => J.L(s, "hp")),
-                "def_soldier", def.Sum(s => J.L(s, "hp")), "atk_send_help", 0, "def_send_help", 0);
+                "def_soldier", def.Sum(s => J.L(s, "hp")), "atk_send_help", calls, "def_send_help", calls);
         }
 
         /// <summary>Buys (crystals at cfg_item_price) or uses one item; null when paid.</summary>
