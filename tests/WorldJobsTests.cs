@@ -21,7 +21,7 @@ static class WorldScript
 
 public sealed class WorldRunA : RunFixture
 {
-    public JsonData Daily;
+    public JsonData Daily, Listed;
     public int Castle;
 
     public WorldRunA()
@@ -51,7 +51,9 @@ public sealed class WorldRunA : RunFixture
             $"until {W}ItemDrop 3000\nfind 本日击杀海盗\nclick {W}ItemDrop\nuntil 行军加速 6000\nfind 行军加速\nclick {D()}_D_Top_Email/__BtnClose\nwait 10\n@recalled\n" +
             // G54: Vega (the same faction) summons; his base shows the call on the map, answering moves the base beside his
             "@vega\n" + WorldScript.Jump(156, 152) + $"until {Vega}\nclick {Vega}\nuntil {D()}_D_CallAllies/_btnHeedCall\nuntil =响应召唤\nfind 响应召唤\nclick {D()}_D_CallAllies/_btnHeedCall\nwait 3\n" +
-            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n",
+            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n" +
+            // G57: Rigel strikes the base; his way home is no new warning
+            "@struck\nuntil 进攻我的基地 3000\n@hit\nwait 30\nfind 进攻我的基地\n",
             at =>
             {
                 lock (w.Lock)
@@ -60,6 +62,9 @@ public sealed class WorldRunA : RunFixture
                     if (at == "recalled") Daily = J.Parse(Kit.Daily(p).ToJson());
                     if (at == "vega") { Home(w, p); Run.Server.Rpc.Get("singsSummons")(w.ByAccount("npc:vega"), J.Arr()); }
                     if (at == "answered") { PlayerRun.Until(w, () => J.I(p.Info, "castle_id") != Globe.Pid(150, 155)); Castle = J.I(p.Info, "castle_id"); }
+                    var rigel = w.ByAccount("npc:rigel");
+                    if (at == "struck") Globe.Of(w).March(rigel, Castle, J.Items(rigel["ships"]).ToList(), 1, defUid: p.Uid, arriveAt: (int)J.Now + 3);
+                    if (at == "hit") { PlayerRun.Until(w, () => J.Items(J.F(rigel.D, "fleets")).All(f => J.I(f, "finished") == 1)); Listed = Run.Server.Rpc.Get("getMyShipBattleInfo")(p, J.Arr(""))[1]; }
                 }
             });
         static string D() => WorldScript.D;
@@ -112,6 +117,14 @@ public class WorldJobsPlayerTestsA : RunTests<WorldRunA>
         Has("_D_CallAllies/_txtTitle  \"响应召唤\"");
         Has("基地已迁移至");
         Assert.InRange(Globe.Dist(_f.Castle, Globe.Pid(156, 152)), 1, 3);
+    }
+
+    [Fact]
+    public void G57_once_the_strike_is_over_the_attackers_way_home_brings_no_new_warning()
+    {
+        Has("[player] until 进攻我的基地: after");
+        Assert.DoesNotContain($"Rigel[{Globe.X(_f.Castle)},{Globe.Y(_f.Castle)}]进攻我的基地", _f.Output);   // the returning fleet, from the base
+        Assert.Equal(0, _f.Listed.Count);                                   // nor in the fleet list the map fetches
     }
 }
 
@@ -351,6 +364,7 @@ public class WorldJobsPlayerTestsC : RunTests<WorldRunC>
         Assert.Equal(J.I(_f.War, "gtid"), J.I(march, "gtid"));
         Assert.Equal(98, J.I(march, "b_type"));                             // on the attacking side, listed among the fleets
         Has(WorldScript.Fleet0 + "Text_Battle \"<color=#FF0000>星球战</color>\"");
+        Has(WorldScript.Fleet0 + "Text_Time \"<color=#FF0000>09:");            // it counts down to the war's fight (600 s), not its march there and back
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
     }
@@ -432,6 +446,21 @@ public class WorldJobsRulesTests : ServerRules
         Assert.Equal(10001, J.I(war, "land_type"));                         // a war on a commander's base
         Assert.Equal(rigel.Uid, J.I(war, "uid"));
         Assert.Equal(9, J.I(Call("sendPlayGroupInfoToChat", J.I(war, "gtid"), "help", 1)[1]));   // its call for backup too
+    }
+
+    [Fact]
+    public void G54_G57_the_war_tells_the_calls_for_backup_left_and_they_and_the_free_summons_come_back_the_next_day()
+    {
+        var rigel = _world.ByAccount("npc:rigel");
+        _g.March(rigel, 1150155, J.Items(rigel["ships"]).ToList(), 1, defUid: _p.Uid);
+        JsonData war() => Call("getGroupInfoDetailByPos", 1150155)[1][0];
+        Call("sendPlayGroupInfoToChat", J.I(war(), "gtid"), "help", 1);
+        Assert.Equal(9, J.I(war(), "def_send_help"));                        // 10 a day, one sent
+        Set("uchief", 1);
+        Assert.Equal(1, Code(Call("singsSummons", 1)));                     // the chief's free one
+        Kit.Daily(_p)["day_ts"] = 0L;                                       // the next day
+        Assert.Equal(10, J.I(war(), "def_send_help"));
+        Assert.Equal(0, J.I(Call("getSummonsInfo", _p.Uid)[1], "do_free_count"));
     }
 
     [Fact]
