@@ -52,8 +52,8 @@ public sealed class WorldRunA : RunFixture
             // G54: Vega (the same faction) summons; his base shows the call on the map, answering moves the base beside his
             "@vega\n" + WorldScript.Jump(156, 152) + $"until {Vega}\nclick {Vega}\nuntil {D()}_D_CallAllies/_btnHeedCall\nuntil =响应召唤\nfind 响应召唤\nclick {D()}_D_CallAllies/_btnHeedCall\nwait 3\n" +
             "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nuntil 基地已迁移至 3000\nfind 基地已迁移至\n@answered\n" +
-            // G57: Rigel strikes the base; his way home is no new warning
-            "@struck\nuntil 进攻我的基地 3000\n@hit\nwait 30\nfind 进攻我的基地\n",
+            // G57: Rigel strikes the base; his way home is no new warning; called back on the way, his next attack's warning ends
+            "@struck\nuntil 进攻我的基地 3000\n@hit\nwait 30\nfind 进攻我的基地\n@early\nuntil 进攻我的基地 3000\n@recall\nwait 30\nfind 进攻我的基地\n",
             at =>
             {
                 lock (w.Lock)
@@ -64,6 +64,8 @@ public sealed class WorldRunA : RunFixture
                     if (at == "answered") { PlayerRun.Until(w, () => J.I(p.Info, "castle_id") != Globe.Pid(150, 155)); Castle = J.I(p.Info, "castle_id"); }
                     var rigel = w.ByAccount("npc:rigel");
                     if (at == "struck") Globe.Of(w).March(rigel, Castle, J.Items(rigel["ships"]).ToList(), 1, defUid: p.Uid, arriveAt: (int)J.Now + 3);
+                    if (at == "early") Globe.Of(w).March(rigel, Castle, J.Items(rigel["ships"]).ToList(), 1, defUid: p.Uid, arriveAt: (int)J.Now + 600);
+                    if (at == "recall") Globe.Of(w).Recall(rigel, J.Items(J.F(rigel.D, "fleets")).Last());
                     if (at == "hit") { PlayerRun.Until(w, () => J.Items(J.F(rigel.D, "fleets")).All(f => J.I(f, "finished") == 1)); Listed = Run.Server.Rpc.Get("getMyShipBattleInfo")(p, J.Arr(""))[1]; }
                 }
             });
@@ -124,6 +126,7 @@ public class WorldJobsPlayerTestsA : RunTests<WorldRunA>
     {
         Has("[player] until 进攻我的基地: after");
         Assert.DoesNotContain($"Rigel[{Globe.X(_f.Castle)},{Globe.Y(_f.Castle)}]进攻我的基地", _f.Output);   // the returning fleet, from the base
+        Assert.DoesNotContain("进攻我的基地", _f.Output.Substring(_f.Output.LastIndexOf("[player] until Main:")));   // recalled before it arrived
         Assert.Equal(0, _f.Listed.Count);                                   // nor in the fleet list the map fetches
     }
 }

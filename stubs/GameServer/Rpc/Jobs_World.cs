@@ -146,7 +146,9 @@ namespace GameServer
             var text = f.ToJson();
             p.Push(2015, text);
             var def = W.ByUid(J.I(f, "uid_def"));
-            if (def != null && def != p && J.I(f, "finished") == 0) def.Push(2015, text);
+            if (def == null || def == p) return;
+            if (J.I(f, "finished") == 0) def.Push(2015, text);
+            else def.Push(2016, J.I(f, "id") + "," + J.I(f, "b_type"));   // turned home: the defender's warning ends
         }
 
         public static List<JsonData> FleetShips(PlayerState p, JsonData f)
