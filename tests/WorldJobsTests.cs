@@ -543,6 +543,9 @@ public class WorldJobsRulesTests : ServerRules
         Assert.Equal("舰队航行时间超出，无法加入战斗", Text(Call("addToGroup", gtid, "1")));
         _g.Wars[0]["ts_end"] = J.Now + 600;
         Assert.Equal(1, Code(Call("addToGroup", gtid, "1")));
+        var fleet = J.Items(Globe.Fleets(_p)).Last();
+        Assert.Equal(1, Code(Call("fastMarchTime", J.I(fleet, "id"), 3)));   // sped up, it still waits for the fight
+        Assert.Equal(J.I(_g.Wars[0], "ts_end"), J.I(fleet, "ts_end"));
         var info = Call("getGroupInfoDetailByPos", 1165165)[1][0];
         Assert.Equal(1, J.I(info, "atk_ship_num"));
         Assert.Equal(1, Call("getWorldPosCastleBattleInfo", 6)[1].Count);

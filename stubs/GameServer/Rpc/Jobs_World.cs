@@ -527,7 +527,7 @@ namespace GameServer
                 string key = J.I(f, "finished") == 0 ? "ts_arrive" : "ts_end";
                 int left = Math.Max(0, J.I(f, key) - now), cut = type == 5 ? left : item == 11003 ? left / 2 : left * 3 / 4;   // 11003 halves what is left, 11004 takes three quarters off
                 f[key] = J.I(f, key) - cut;
-                if (key == "ts_arrive") f["ts_end"] = J.I(f, "ts_end") - cut;
+                if (key == "ts_arrive" && J.I(f, "gtid") == 0) f["ts_end"] = J.I(f, "ts_end") - cut;   // one in a war still ends at its fight
                 Globe.Of(p).PushFleet(p, f);
                 return RpcTable.Ok(f);
             });
