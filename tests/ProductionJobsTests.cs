@@ -308,6 +308,39 @@ public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
         Assert.Equal(1, J.I(_f.Extra, "21"));
     }
 
+    [Fact] // issue 22.1: the waiting recruit starts when the running one's countdown ends on the open screen, then is collected with it closed
+    public void G08_a_second_recruit_waits_then_starts_counts_down_and_is_collected()
+    {
+        const string Fa = ProductionRunFixture.Fa, Tap = "click City/Scene/Buildings/21/Root/Model\n";
+        using var run = new PlayerRun();
+        var w = run.Server.World;
+        JsonData team;
+        lock (w.Lock)
+        {
+            var me = w.Login("recruit2", "pw", out _);
+            me.IsNew = false;
+            foreach (var (f, a) in new[] { ("promoteBarrByGold", J.Arr(21)), ("produceSoldier", J.Arr(1, 21)), ("produceSoldier", J.Arr(1, 21)) }) run.Server.Rpc.Get(f)(me, a);
+            team = Jobs_Produce.Team(me, 21);
+            team[1]["total_time"] = 3;   // the waiting one runs 3 s once started
+        }
+        var output = run.Run(string.Format(PlayerRun.SignIn, "recruit2") + Tap + "until \"" + Fa + "[1]/Busy/BtnCancel\"\nfind 等待前一队列完成\n@near\n" +
+            "click " + Fa + "/Busy/BtnSpeedup\nuntil Dialogs/_D_SelectSpeedUp/Main/List/02/Button\nclick Dialogs/_D_SelectSpeedUp/Main/List/02/Button\nwait 30\n" +
+            // reopened, the rows hold the entries the speed-up's reply brought, as a screen opened before the countdown ends does
+            "click Dialogs/_D_RobotFactory/__BtnClose\n" + Tap + "until \"" + Fa + "[1]/Busy/BtnCancel\"\n@late\nwait 60\n" +
+            "until \"" + Fa + "/Busy/ButtonHarvest\"\nclick " + Fa + "/Busy/ButtonHarvest\nuntil 士兵已编入\nfind 士兵已编入\nclick Dialogs/_D_RobotFactory/__BtnClose\n@late\nwait 60\n" + Tap + "until 招募成功\nfind 招募成功\n",
+            at =>
+            {
+                lock (w.Lock)
+                    if (at == "near") team[0]["end_ts"] = J.Now + 305;   // 5 s left after the 5-minute item
+                    else { var end = DateTime.UtcNow.AddSeconds(6); PlayerRun.Until(w, () => DateTime.UtcNow > end); }
+            });
+        Assert.Contains("Item[1]/Busy/TextLeftTime  \"等待前一队列完成\"", output);
+        Assert.DoesNotContain("[exception]", output);
+        Assert.Contains("1士兵已编入第1兵营", output);
+        Assert.Contains("士兵*1招募成功", output);
+        lock (w.Lock) Assert.Equal(22, J.I(J.Find(w.ByAccount("recruit2")["soldiers"], "building_pos", 21), "soldier_count"));
+    }
+
     [Fact]
     public void G09_a_research_step_is_started_sped_up_and_collected()
     {

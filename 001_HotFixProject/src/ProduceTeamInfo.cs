@@ -376,8 +376,8 @@ public abstract class ProduceTeamInfo
     }
 
     /// <summary>
-    /// Counts busy entries down; an entry reaching zero turns Finish and the next waiting one starts.
-    /// Returns true when an entry finished.
+    /// Counts busy entries down; an entry reaching zero turns Finish. Returns true when an entry
+    /// finished: the refresh that follows brings the next waiting one as the server started it.
     /// </summary>
     private bool UpdateTime(int dt)
     {
@@ -401,8 +401,6 @@ public abstract class ProduceTeamInfo
                 eventCenter.ProduceTimeUpdate.Broadcast(Type, p);
             }
         }
-        if (finished)
-            StartNextWaiting();
         return finished;
     }
 
