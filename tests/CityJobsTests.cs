@@ -216,6 +216,7 @@ public class CityRunFixture : RunFixture
     public CityRunFixture()
     {
         const string D = "Dialogs/", M = "Loading/pfb_MainMenuBottom/Canvas/Menu/Button_Root_Main/", L = "Dialogs/_D_Mission/Tab_01/Scroll View/Viewport/Content/Item/Busy/";
+        const string J1 = D + "_D_JumpConfirm/Inf_01/", Hq = "click City/Scene/Buildings/10/Root/Model\nuntil " + D + "_D_CommandCenter/Btn_Tab2\nclick " + D + "_D_CommandCenter/Btn_Tab2\nwait 10\n";
         Output = Run.Run(string.Format(PlayerRun.NewAccount, "city_a") +
             "show\n" +
             "click " + M + "Button_State\nwait 5\nclick AlertRoot/AlertOK(Clone)/Main/BtnOk\n" +
@@ -225,8 +226,11 @@ public class CityRunFixture : RunFixture
             "click City/Scene/Buildings/31/Root/Model\nuntil " + D + "_D_Warehouse\nfind </Color>/\nfind 会被掠夺\nclick " + D + "_D_Warehouse/__BtnClose\nwait 10\n" +
             "click City/Scene/Buildings/33/Root/Model\nuntil " + D + "_D_Warehouse\nfind Lv.1 能源仓库\nclick " + D + "_D_Warehouse/__BtnClose\nwait 10\n" +
             "click City/Scene/Ground/Ground_res_fr/Child0\nwait 5s\n" +
-            "click City/Scene/Buildings/10/Root/Model\nuntil " + D + "_D_CommandCenter/Btn_Tab2\nclick " + D + "_D_CommandCenter/Btn_Tab2\nwait 10\n" +
-            "click " + D + "_D_CommandCenter/Tab_2/Tax/BtnCollect\nuntil 21,000\nuntil \"可征收次数: 2/12\"\nfind 可征收次数\nfind 21,000\n" +
+            Hq + "click " + D + "_D_CommandCenter/Tab_2/Tax/BtnCollect\nuntil 21,000\nuntil \"可征收次数: 2/12\"\nfind 可征收次数\nfind 21,000\n" +
+            // no robot gift bought: each robot tab shows where its gift is sold; with the resource robot's gift (@gift) the first one is hired
+            "click " + D + "_D_CommandCenter/Tab_2/Banner/ButtonStart\nuntil " + J1 + "Text\nfind 机器人礼包\nclick " + D + "_D_JumpConfirm/__BtnClose\nwait 10\n" +
+            "click " + D + "_D_CommandCenter/Btn_Tab3\nwait 10\nclick " + D + "_D_CommandCenter/Tab_3/Banner/ButtonStart\nuntil " + J1 + "Text\nfind 机器人礼包\n@gift\n" +
+            "click \"" + J1 + "Buttons/Scroll View/Viewport/Content/ButtonBuy\"\nuntil Dialogs/_D_Mall\nwait 30\nclick Dialogs/_D_Mall/__BtnClose\nwait 10\n" + Hq +
             "click " + D + "_D_CommandCenter/Tab_2/Banner/ButtonStart\nuntil " + D + "_D_BuffBot\nfind 征收机器人\nclick " + D + "_D_BuffBot/Main_01/02/Button_01\nwait 30\n" +
             // main mission 30 done and rewarded: the Factory block opens in the same session
             "@mine\nclick " + D + "_D_CommandCenter/__BtnClose\nwait 10\nclick " + M + "Button_Show2nd\nwait 10\nclick Loading/pfb_MainMenuBottom/MoreButton/Button_Root_2nd/Button_Task\nuntil \"" + L + "ButtonGet\"\n" +
@@ -234,6 +238,11 @@ public class CityRunFixture : RunFixture
             "@state\n", at =>
             {
                 var a = Run.Server.World.ByAccount("city_a");
+                if (at == "gift")
+                {
+                    lock (Run.Server.World.Lock) { a["vip_mall"]["shop_info"]["shop_level"] = 3; Run.Server.Rpc.Get("buyVipShopItem")(a, J.Arr(71, 1)); }
+                    return;
+                }
                 if (at == "mine")
                 {
                     lock (Run.Server.World.Lock) J.Find(a["buildings"], "building_type", 3)["building_level"] = 2;   // energy mine Lv 2
@@ -286,6 +295,8 @@ public class CityJobsPlayerTests : RunTests<CityRunFixture>
     public void G06_tax_is_collected_and_the_first_resource_robot_is_free()
     {
         Has("Tab_2/Tax/TextCount  \"可征收次数: 2/12\"");
+        Has("Inf_01/Text  \"商店亲密度达到Lv.3后有几率贩卖征收机器人礼包\"");   // the robots need the shop's gifts (functions 20, 22)
+        Has("Inf_01/Text  \"商店亲密度达到Lv.4后有几率贩卖智能机器人礼包\"");
         Has("Res/Metal/Text  \"21,000\"");                                    // 1000 metal × command centre Lv 1
         Assert.Equal(2, J.I(_f.Tax, "free_count"));
         var robot = J.Find(_f.Talents, "talent", 1);

@@ -5,7 +5,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Robot banner of a command center tab: the robot's level, its bonus and time left, with the
 /// button to hire or change it (the buff dialog); without a working robot it shows the robot's
-/// name and what hiring it would do.
+/// name and what hiring it would do. Until the shop's gift has opened the robot's function, the
+/// button shows where to get that gift instead.
 /// </summary>
 public class CommandCenterRobotBanner
 {
@@ -16,20 +17,26 @@ public class CommandCenterRobotBanner
     private P_TalentInfo _talent;
 
     private Func<P_TalentInfo> _getInfo;
+    private int _func;
+    private JumpType _jump;
     private string _name;
     private string _idleText;
     private Func<cfg_talent, string> _increaseText;
 
+    /// <param name="func">The shop function (CONST_FUNC_OPEN) that opens the robot.</param>
+    /// <param name="jump">The hint shown while that function is closed.</param>
     /// <param name="name">Lang key of the robot's name.</param>
     /// <param name="idleText">Lang key of the text shown while no robot works.</param>
     /// <param name="increaseText">The bonus text of a working robot's tier.</param>
-    public CommandCenterRobotBanner(Transform transform, Func<P_TalentInfo> getInfo, string name, string idleText, Func<cfg_talent, string> increaseText)
+    public CommandCenterRobotBanner(Transform transform, Func<P_TalentInfo> getInfo, int func, JumpType jump, string name, string idleText, Func<cfg_talent, string> increaseText)
     {
         _robotName = transform.FindText("Banner/TextName", true);
         _robotIncrease = transform.FindText("Banner/TextIncrease", true);
         _robotLeftTime = transform.FindText("Banner/TextTime", true);
         _btnRobot = transform.FindButton("Banner/ButtonStart", true);
         _getInfo = getInfo;
+        _func = func;
+        _jump = jump;
         _name = name;
         _idleText = idleText;
         _increaseText = increaseText;
@@ -39,7 +46,11 @@ public class CommandCenterRobotBanner
     {
         _btnRobot.onClick.SetListener(() =>
         {
-            if (_talent != null)
+            if (!Uinfo.Instance.VipShop.IsFuncStart(_func))
+            {
+                DialogManager.Show<_D_JumpConfirm>().OnShow(_jump);
+            }
+            else if (_talent != null)
             {
                 DialogManager.Show<_D_BuffBot>().OnShow(_talent);
             }

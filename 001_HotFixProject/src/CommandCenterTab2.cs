@@ -18,7 +18,7 @@ public class CommandCenterTab2 : TabViewBase
         _textCount = transform.FindText("Tax/TextCount", true);
         _textNext = transform.FindText("Tax/TextTime", true);
         _btnCollect = transform.FindButton("Tax/BtnCollect", true);
-        _banner = new CommandCenterRobotBanner(transform, () => Uinfo.Instance.Talent.GetResInfo(), "征收机器人", "启用后可增加资源产量",
+        _banner = new CommandCenterRobotBanner(transform, () => Uinfo.Instance.Talent.GetResInfo(), CONST_FUNC_OPEN.RES_TALENT, JumpType.ResRobot, "征收机器人", "启用后可增加资源产量",
             data => string.Format(Lang.Get("资源产量提高{0}%"), data.buff / 100));
     }
 

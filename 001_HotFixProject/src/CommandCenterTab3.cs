@@ -10,7 +10,7 @@ public class CommandCenterTab3 : TabViewBase
 
     public override void Awake()
     {
-        _banner = new CommandCenterRobotBanner(transform, () => Uinfo.Instance.Talent.GetTechInfo(), "智能机器人", "启用后可加速科研进程",
+        _banner = new CommandCenterRobotBanner(transform, () => Uinfo.Instance.Talent.GetTechInfo(), CONST_FUNC_OPEN.TECH_TALENT, JumpType.TechRobot, "智能机器人", "启用后可加速科研进程",
             data => string.Format(Lang.Get("科技研究进度加快{0}小时"), data.buff / 3600));
     }
 
