@@ -316,6 +316,30 @@ public class ShopJobsPlayerTests
         Assert.Null(p["orders"]);                                                         // no order was made
     }
 
+    [Fact] // G08/G17: the 士兵强征礼包 (cfg_vip_shop 72) is sold from intimacy Lv 3 and opens the robot factory's quick recruit (function 21)
+    public void G08_QuickRecruitGiftIsSoldAndOpensTheRobotFactorysQuickRecruit()
+    {
+        using var run = new PlayerRun();
+        lock (run.Server.World.Lock)
+        {
+            var me = run.Server.World.Login("quick72", "pw", out _);
+            me.IsNew = false;
+            me.Info["ugold"] = 1000;
+            run.Server.Rpc.Get("getVipShopInfo")(me, J.Arr());
+            me["vip_mall"]["shop_info"]["shop_level"] = 3;
+        }
+        const string Quick = "Dialogs/_D_RobotFactory/CloseBtn/Button_01";
+        var output = run.Run(string.Format(PlayerRun.SignIn, "quick72") + "click " + Shop + "until " + Goods + "Item[6]/Content\"\nfind 士兵强征礼包\n" +
+            "click " + Goods + "Item[6]/Content\"\nuntil Dialogs/_D_BuyMallItem/Main_01/Button\nclick Dialogs/_D_BuyMallItem/Main_01/Button\nuntil MessageRoot/HintReward(Clone)\nclick Dialogs/_D_Mall/__BtnClose\nwait 10\n" +
+            "click City/Scene/Buildings/21/Root/Model\nuntil " + Quick + " 300\nclick " + Quick + "\nuntil Dialogs/_D_Mall\n");
+        Assert.Contains(Goods.TrimStart('"') + "Item[6]/Content/Text_Title  \"士兵强征礼包\"", output);
+        Assert.Contains("[player] until " + Quick + ": after", output);   // the quick recruit, not its lock (Button_01Free)
+        Assert.DoesNotContain("[exception]", output);
+        var p = Player(run, "quick72");
+        Assert.Equal("21", J.S(p["vip_mall"]["shop_info"], "shop_func"));
+        Assert.Equal(1000 - 800, J.I(p.Info, "ugold"));
+    }
+
     [Fact] // G18: free draw, then the ticket, then crystals; the free draw's countdown and the unlock progress show
     public void G18_ShipFactoryDrawsFreeThenTicketThenCrystals()
     {

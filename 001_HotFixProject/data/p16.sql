@@ -479,6 +479,7 @@ INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish
 
 -- G08-G15 (production, shipyard, fleets, warships, radars)
 INSERT INTO cfg_vip_shop ("id", "type", "place", "name", "desc", "itemid", "buy_itemid", "count", "max_gold", "reduce_buy_gold", "gold_inc", "gift_contents", "group_exchange", "condition", "shop_lv_max_buy") VALUES (72, 2, 8, '士兵强征礼包', '开启机器人工厂的快速征兵', 40019, 0, 1, 1500, 800, 0, '40019|1', 0, '4|3|99', '5|5|5');
+INSERT INTO cfg_item ("itemid", "name", "desc", "use_desc", "use_num", "type", "usage", "qua", "show_seq", "show_in_bag", "icon1", "icon2", "icon3") VALUES (40019, '士兵强征', '开启机器人工厂的快速征兵', '', 1, 1, 0, 4, 75, 0, '40019', '40019', '40019');
 INSERT INTO cfg_tech ("tid", "ttype", "tlv", "name", "desc", "icon", "tvalue", "totalstep", "needtime", "needitem", "tidneed", "blvneed2") VALUES (15001, 15001, 1, '自动补兵', '出征前自动为舰队补充士兵', 'tech_15001', 0, 1, 600.0, '1|5000', '', 1);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13001, 5);
 INSERT INTO cfg_item_price ("itemid", "gold") VALUES (13002, 50);
