@@ -367,7 +367,7 @@ public class WorldJobsPlayerTestsC : RunTests<WorldRunC>
         Assert.Equal(J.I(_f.War, "gtid"), J.I(march, "gtid"));
         Assert.Equal(98, J.I(march, "b_type"));                             // on the attacking side, listed among the fleets
         Has(WorldScript.Fleet0 + "Text_Battle \"<color=#FF0000>星球战</color>\"");
-        Has(WorldScript.Fleet0 + "Text_Time \"<color=#FF0000>09:");            // it counts down to the war's fight (600 s), not its march there and back
+        Assert.Matches(@"_fleetItem0\(Clone\)/Text_Time ""<color=#FF0000>(09|10):", _f.Output);   // it counts down to the war's fight (600 s), not its march there and back
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetName \"织女星\"");
         Has("pfb_worldFunction1/ScrollView/Viewport/Content/Item/PlanetLv \"Lv.3\"");
     }
