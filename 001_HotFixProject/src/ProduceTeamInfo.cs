@@ -248,14 +248,11 @@ public abstract class ProduceTeamInfo
     public void OnProduceCancel(P_ProduceCancel data, P_ProduceItem info, Action callback)
     {
         P_ProduceItem item = FindListItem(info.id);
-        bool wasBusy = item != null && item.used == ProduceState.Busy;
         if (item != null)
             Infos.Remove(item);
         if (!string.IsNullOrEmpty(data.get_items))
             Uinfo.Instance.AddItem(data.get_items, true);
         EventCenter.Instance.ProduceCancel.Broadcast(Type, info);
-        if (wasBusy)
-            StartNextWaiting();
         if (callback != null)
             callback();
     }
@@ -402,24 +399,6 @@ public abstract class ProduceTeamInfo
             }
         }
         return finished;
-    }
-
-    private void StartNextWaiting()
-    {
-        for (int i = 0; i < Infos.Count; i++)
-        {
-            if (Infos[i].used == ProduceState.Busy)
-                return;
-        }
-        for (int i = 0; i < Infos.Count; i++)
-        {
-            if (Infos[i].used == ProduceState.Wait)
-            {
-                Infos[i].used = ProduceState.Busy;
-                EventCenter.Instance.ProduceStart.Broadcast(Type, Infos[i]);
-                return;
-            }
-        }
     }
     #endregion
 }

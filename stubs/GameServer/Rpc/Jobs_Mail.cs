@@ -44,11 +44,11 @@ namespace GameServer
                 int pid = war != null ? J.I(war, "planet_id") : J.I(attack, "aim_pos");
                 string text = J.S(J.Arg(a, 1));
                 if (text.Length > 10) text = text.Substring(0, 10);
+                if (BackupCallsLeft(p) <= 0) return RpcTable.Err(3, "今日求援次数已用完");
                 var d = Kit.Daily(p);
-                if (J.I(d, "backup_calls") >= 10) return RpcTable.Err(3, "今日求援次数已用完");
                 d["backup_calls"] = J.I(d, "backup_calls") + 1;
                 Kit.Chat(p, type == 2 ? 27 : 28, text, J.Obj("type", type == 2 ? 27 : 28, "planet_id", pid, "mid", gtid, "data", ""));
-                return RpcTable.Ok(10 - J.I(d, "backup_calls"));
+                return RpcTable.Ok(BackupCallsLeft(p));
             });
             // ---- G27 chat helpers
             t.Add("buyItem", (p, a) => Kit.Buy(p, J.I(J.Arg(a, 0)), Math.Max(1, J.I(J.Arg(a, 1), 1))));
@@ -123,6 +123,9 @@ namespace GameServer
         /// <summary>A mail's title as its mail list shows it: cfg_mail's out_title with the arguments of its params' first section.</summary>
         static string Title(JsonData m) => string.Format(Kit.T(Kit.Row("cfg_mail", "id", J.I(m, "mtype")), "out_title"),
             J.S(m, "params").Split('&')[0].Split('$').Concat(new[] { "", "", "", "" }).ToArray<object>());
+
+        /// <summary>The calls for backup left today: 10 a day.</summary>
+        public static int BackupCallsLeft(PlayerState p) => 10 - J.I(Kit.Daily(p), "backup_calls");
 
         static JsonData Detail(PlayerState p, int mid) => J.F(J.F(p.D, "mail_details"), mid.ToString());
 

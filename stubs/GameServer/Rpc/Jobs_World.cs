@@ -638,7 +638,7 @@ namespace GameServer
             {
                 var g = Globe.Of(p);
                 var list = J.Arr();
-                int calls = 10 - J.I(Kit.Daily(p), "backup_calls");   // the calls for backup left today (sendPlayGroupInfoToChat takes 10 a day)
+                int calls = Jobs_Mail.BackupCallsLeft(p);
                 foreach (var w in g.Wars.Where(w => J.I(w, "planet_id") == J.I(J.Arg(a, 0)))) list.Add(WarInfo(g, w, calls));
                 foreach (var (o, f) in g.BaseAttacks().Where(x => J.I(x.f, "aim_pos") == J.I(J.Arg(a, 0)))) list.Add(BaseWarInfo(g, o, f, calls));   // the attack warning opens it
                 return RpcTable.Ok(list);
