@@ -153,6 +153,13 @@ public sealed class PlayerRun : IDisposable
         }
     }
 
+    /// <summary>In a script's '@' action, holding the world's lock: lets the server and the player (its idle frames run in real time) work for that many seconds.</summary>
+    public static void Idle(World w, double seconds)
+    {
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        Until(w, () => DateTime.UtcNow > end);
+    }
+
     public void Dispose()
     {
         Server.Dispose();

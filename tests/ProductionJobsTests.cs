@@ -274,8 +274,7 @@ public class ProductionRunFixture : RunFixture
                     else if (at == "late")
                     {
                         foreach (var it in J.Items(p["produce_teams"]["28"])) it["end_ts"] = J.L(it, "end_ts") + 300;
-                        var end = DateTime.UtcNow.AddSeconds(3);   // the client's 2 s run out on its clock
-                        PlayerRun.Until(Run.Server.World, () => DateTime.UtcNow > end);
+                        PlayerRun.Idle(Run.Server.World, 3);   // the client's 2 s run out on its clock
                     }
                     else
                     {
@@ -332,7 +331,7 @@ public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
             {
                 lock (w.Lock)
                     if (at == "near") team[0]["end_ts"] = J.Now + 305;   // 5 s left after the 5-minute item
-                    else { var end = DateTime.UtcNow.AddSeconds(6); PlayerRun.Until(w, () => DateTime.UtcNow > end); }
+                    else PlayerRun.Idle(w, 6);
             });
         Assert.Contains("Item[1]/Busy/TextLeftTime  \"等待前一队列完成\"", output);
         Assert.DoesNotContain("[exception]", output);

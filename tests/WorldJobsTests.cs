@@ -324,7 +324,7 @@ public sealed class WorldRunC : RunFixture
                     if (at == "recalled") { PlayerRun.Until(w, () => J.L(me.Info, "ugold") < Gold1); Gold2 = J.L(me.Info, "ugold"); Fleets = WorldSetup.Snap(J.F(me.D, "fleets")); }
                     if (at == "war") PlayerRun.Until(w, () => g.Wars.Count > 0);
                     if (at == "war") War = g.Wars.Count > 0 ? J.Parse(g.Wars[0].ToJson()) : null;
-                    if (at == "war" && War != null) { g.Wars[0]["ts_end"] = J.Now + 600; WorldRunA.Home(w, me); PlayerRun.Until(w, () => yardHome); var t = DateTime.UtcNow.AddSeconds(2); PlayerRun.Until(w, () => DateTime.UtcNow > t); }   // the war waits for the fleet back from the cell and the client's shipyard reloaded (2 s for the reply to reach it)
+                    if (at == "war" && War != null) { g.Wars[0]["ts_end"] = J.Now + 600; WorldRunA.Home(w, me); PlayerRun.Until(w, () => yardHome); PlayerRun.Idle(w, 2); }   // the war waits for the fleet back from the cell and the client's shipyard reloaded (2 s for the reply to reach it)
                     if (at == "joined") { PlayerRun.Until(w, () => J.Items(J.F(me.D, "fleets")).Any()); Joined = WorldSetup.Snap(J.F(me.D, "fleets")); }
                 }
             });
