@@ -391,7 +391,7 @@ public class BattleShip : BattleComponent
         {
             if (i == 0)
             {
-                DoFire(i, defShip, null);
+                DoFire(i, defShip, i == _weapons.Length - 1 ? onHit : null);
             }
             else
             {
