@@ -161,6 +161,7 @@ public class BattleShipUI : BattleComponent
 
     public void OnShowNameText()
     {
+        StopTween();
         TextName.gameObject.SetActive(true);
         _textHp.gameObject.SetActive(true);
 
