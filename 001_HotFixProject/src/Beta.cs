@@ -394,6 +394,7 @@ public class _soldierProduceListItem : ProduceListItem
 				}
 			});
 		});
+		EventCenter.Instance.UpdateResInfo.RemoveListener(RefreshEnergy);
 		EventCenter.Instance.UpdateResInfo.AddListener(RefreshEnergy);
 	}
 }
@@ -561,6 +562,12 @@ public class _StageItem_Boss
 		}
 
 		incoming_mid = Uinfo.Instance.Stage.RebelInfo.next_rebel;
+		var rewardIndex = System.Array.IndexOf(_objReward, targetRewardRoot);
+		var rewardId = Cfg.Rebel.GetRewardId(_rebel_state);
+		_iconRewardShip[rewardIndex].sprite = _iconFreeRewardShip[rewardIndex].sprite = Cfg.Rebel.GetSearchingRewardIcon(rewardId);
+		var qua = Cfg.Rebel.GetRewardQua(rewardId);
+		if (qua != 0)
+			_iconFreeRewardQua[rewardIndex].sprite = SpriteConfig.GetQuaIcon(qua);
 		_modtype = ModType.Locked;
 
 		AddEffectToRebel();
@@ -812,6 +819,7 @@ public class _StageItem_Line
 		var tweenColor  = (_line.GetComponent<Image>().DOFade(1, speed > 1.5f ? 1.5f : speed).SetEase(Ease.Linear));
 		tweenColor.OnComplete(() =>
 			{
+				_line.sizeDelta = new Vector2(_line.sizeDelta.x, height);
 				if (_next_Stage != null)
 				{
 					_next_Stage.RefreshUI();
