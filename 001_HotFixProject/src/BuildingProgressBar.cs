@@ -476,7 +476,7 @@ public class BuildingProgressBar
             {
                 return;
             }
-            if (btinfo.do_free)
+            if (btinfo.do_free && Uinfo.Instance.Tech.GetCurrentTech(5000) != null)
             {
                 Uinfo.Instance.Building.BuildSpeedUpTechFree(btinfo, () =>
                 {
