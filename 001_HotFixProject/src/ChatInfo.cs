@@ -46,6 +46,8 @@ public class ChatInfo : UniqueModule
 									_msgNeedTrans.Remove(msg.msgid);
 								EventCenter.Instance.TranslateMsgIdFinish.Broadcast (trans[0].id);
 						}
+						// A reply that leaves the id out makes it eligible for a later request.
+						msg.translating = false;
 				}, false, false, 0);
 				
 		}
@@ -98,6 +100,12 @@ public class ChatInfo : UniqueModule
 										this._msgNeedTrans [trans[i].id].translating = false;
 										this._msgNeedTrans.Remove (trans [i].id);
 										EventCenter.Instance.TranslateMsgIdFinish.Broadcast (trans [i].id);
+								}
+								// Requested ids missing from the reply become eligible for a later request.
+								foreach (string sentId in _idsString.Split (',')) {
+										P_Chat pending;
+										if (this._msgNeedTrans.TryGetValue (int.Parse (sentId), out pending) && pending.translating)
+												pending.translating = false;
 								}
 								EventCenter.Instance.TransFinish.Broadcast ();
 						}
