@@ -257,7 +257,7 @@ public class ChatOtherItem : ListItem
 		// requests.
 		if (_enableTrans && Cfg.Lang.BothAutoTrans(data.lang, _langCode))
 		{
-			if (dialogVisible)
+			if (dialogVisible && _rawText)
 			{
 				SetTranslate();
 			}
