@@ -70,7 +70,7 @@ public class DailyActionInfo : UniqueModule
 
                 case (int)EMessage.ResetCityBuildCount:
                     {
-                        Info.daily_pirate_count = int.Parse(msg);
+                        Info.state_build = int.Parse(msg);
                         break;
                     }
             }
