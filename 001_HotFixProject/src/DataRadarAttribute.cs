@@ -26,9 +26,11 @@ public class DataRadarAttribute {
             foreach (var condtion in conditionStrs) {
                 var strs = condtion.Split('|');
                 if(strs.Length >= 2) {
-                    // The dictionary is recreated for every condition with two or more parts, so
-                    // when several conditions are listed only the last such one is kept.
-                    item.Value._dicCondition = new Dictionary<int, int>(2);
+                    // The dictionary is created once for the first condition with two or more parts,
+                    // so every listed condition is kept.
+                    if (item.Value._dicCondition == null) {
+                        item.Value._dicCondition = new Dictionary<int, int>(2);
+                    }
 
                     int t;
                     if(!int.TryParse(strs[0], out t)) {
@@ -41,7 +43,7 @@ public class DataRadarAttribute {
                         if(!int.TryParse(strs[1], out v)) {
                             throw new Exception("cfg_radar_attribute condition var 1 wrong format attrId =" + item.Value.id);
                         }
-                        item.Value._dicCondition.Add(ShipQuaType, v);
+                        item.Value._dicCondition[ShipQuaType] = v;
                     }                    
                 }
             }
