@@ -46,8 +46,8 @@ public class DataRole {
     }
 
     public Sprite GetBodyIcon(int iconId) {
-        // Only one zero is prepended, so this matches the head name only for ids 8 to 98.
-        var sprite =  "user/user_0" + (iconId +1);
+        // Padded to three digits, as for the head icon.
+        var sprite =  "user/user_" + (iconId +1).ToString("000");
         var icon = ValriMex.Load<Sprite>(sprite);
         if (icon == null) {
             throw new System.Exception("Undefiend player head icon: " + sprite);
