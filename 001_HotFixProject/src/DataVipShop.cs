@@ -195,16 +195,14 @@ public class DataVipShop
     public string GetDiscountStringWithInc(int id , int count)
     {
         cfg_vip_shop data = GetData(id);
-        // Integer division; because reduce_buy_gold is at most max_gold this is 0 for any
-        // non-negative prices, so the method then returns null for count >= 0.
-        int limitNum = (data.max_gold - data.reduce_buy_gold) / data.max_gold;
+        // Price steps from reduce_buy_gold up to max_gold; 0 when there is no increment.
+        int limitNum = data.gold_inc > 0 ? (data.max_gold - data.reduce_buy_gold) / data.gold_inc : 0;
         if (limitNum - count <= 0)
         {
             return null;
         }
-        // The division inside is integer, so the fraction is truncated to 0 or a whole number
-        // before subtracting from 1.
-        float fDivKas =1 -  (data.reduce_buy_gold + data.gold_inc * ( count + 1))/ data.max_gold;
+        // The saving as a fraction of the full price, in float as in GetDiscountString.
+        float fDivKas = (float)(data.max_gold - data.reduce_buy_gold - data.gold_inc * ( count + 1))/ (float)data.max_gold;
        
         string ret = "-" + Mathf.FloorToInt(fDivKas*100) + "%";
         return ret;
