@@ -269,8 +269,8 @@ public class FarmResControl : UniqueModule
                 // stored cell below.
                 resInfo.planet_id = -1;
 
-                // Keeps the smallest refresh time across all entries for the timer in Init.
-                if (refresh_ts == 0 || refresh_ts > resInfo.refresh_ts)
+                // Keeps the smallest refresh time across all entries that have one for the timer in Init.
+                if (resInfo.refresh_ts > 0 && (refresh_ts == 0 || refresh_ts > resInfo.refresh_ts))
                 {
                     refresh_ts = resInfo.refresh_ts;
                 }
