@@ -245,6 +245,7 @@ public class GetResourcesItem
             var itemInbag = Uinfo.Instance.Bag.GetItem(_itemId);
             int playerlevel = Uinfo.Instance.Player.Info.ulevel;//玩家等级
             _buyLimit.gameObject.SetActive(false);
+            _buyButton.SetActive(true);
             // Owning at least one of the item always lifts the level lock.
             if (itemInbag != null && itemInbag.count != 0)
             {
