@@ -147,6 +147,7 @@ public class GoodsItem : ListItem {
         // Hidden on every refresh; it only reappears through OpenGoodItemEvent.
         _effect.SetActive(false);
 
+        _textCount.gameObject.SetActive(true);
         _itemTitle.text = Lang.Get(data.name);
 
         _itemIcon.sprite = Cfg.Item.GetItemIcon(data.itemid);
@@ -245,6 +246,7 @@ public class GoodsItem : ListItem {
 
 
             _r1TextMoney.text = string.Format(Lang.Get("亲密度{0}级"), Cfg.VipShop.GetIntimacy(_info.id));
+            _r2ImageKr.sprite = _kr;
             _r2TextKr.text = data.reduce_buy_gold.ToString();
         }
         else if (type == 1)
