@@ -301,12 +301,24 @@ public class Main_PP
         }
     }
 
+    private void HideTypeWidgets()
+    {
+        if (_btnJoinBattleMini != null) _btnJoinBattleMini.gameObject.SetActive(false);
+        if (_btnJoinBattleLarge != null) _btnJoinBattleLarge.gameObject.SetActive(false);
+        if (_acceptCall != null) _acceptCall.gameObject.SetActive(false);
+        if (_btnRes != null) _btnRes.gameObject.SetActive(false);
+        if (_btnRes_InHarvest != null) _btnRes_InHarvest.gameObject.SetActive(false);
+        if (_myNpcPlanetPrdc != null) _myNpcPlanetPrdc.HideAll();
+        if (_farmResLoading != null) _farmResLoading.Hide();
+    }
+
     /// <summary>
-    /// HideAll first so widgets left over from the previous planet type never linger.
+    /// HideAll and HideTypeWidgets first so widgets left over from the previous planet type never linger.
     /// </summary>
     void RefreshUIs()
     {
         HideAll();
+        HideTypeWidgets();
         switch (PlanetTypeID.GetPlanetType(_planetInfo.land_type))
         {
             // Great wall planets show nothing, not even the name panel.
