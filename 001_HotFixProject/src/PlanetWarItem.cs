@@ -52,7 +52,8 @@ public class PlanetWarItem : ListItem {
         }
         PlanetName.text = Cfg.CastleName.GetPlanetName(_info.planet_id);
         PlanetLv.text = string.Format(Lang.Get("Lv.{0}"), _info.land_lv);
-        // Each Refresh adds another listener to the same button.
+        // Each Refresh replaces the button's listener.
+        ImageBg.onClick.RemoveAllListeners();
         ImageBg.onClick.AddListener(() =>
         {
             WorldTrigger.Inst.SetNextTargetPos(_info.planet_id);
@@ -68,6 +69,12 @@ public class PlanetWarItem : ListItem {
     /// </summary>
     void RefreshTime(long st)
     {
+        // ListView destroys rows without telling them, so a destroyed row stops ticking here.
+        if (gameObject == null)
+        {
+            TimeManager.Instance.TimePassSecond -= RefreshTime;
+            return;
+        }
         if (_info.ts_start != 0)
         {
             _txtTime.text = WorldUtils.getLastTime_HMS(_info.ts_end);
