@@ -78,8 +78,8 @@ public class PlayerInfo : UniqueModule
 		{
 			if (Info != null)
 			{
-				CompareLv(playerInfo.uexp, Info.uexp, playerInfo.ulevel,
-					Info.ulevel);
+				CompareLv(Info.uexp, playerInfo.uexp, Info.ulevel,
+					playerInfo.ulevel);
 			}
 			Info = playerInfo;
 			Info.old_power = Info.upower;
