@@ -20,7 +20,7 @@ public class WorldObjPool
 
     private GameObjPool _worldMeteorStack;
 
-    private ObjPool<_WorldUnit> _WorldUnitStack;
+    private ObjPool<_WorldUnit> _WorldUnitStack = new ObjPool<_WorldUnit>();
 
     Dictionary<string, PlanetObjPool> _PlanetStackList = new Dictionary<string, PlanetObjPool>();
 
