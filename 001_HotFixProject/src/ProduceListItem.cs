@@ -397,6 +397,13 @@ public abstract class ProduceListItem : ListItem
 
     private void OnConstructingFinish(P_BuildingTeamInfo info)
     {
+        // ListView destroys rows without telling them, so a destroyed row drops its listeners here.
+        if (gameObject == null)
+        {
+            EventCenter.Instance.ConstructingFinish.RemoveListener(OnConstructingFinish);
+            EventCenter.Instance.GetNewBuff.RemoveListener(DoRefresh);
+            return;
+        }
         Refresh(_produce, _info);
     }
 
