@@ -133,9 +133,9 @@ public class P_FleetAction_common
         if (idCode == -1)
         {
             // Cached after first use, so changing id or b_type later does not update it. This
-            // assumes b_type is below 100: id 12 with type 1 gives 1201, but type 100 would give
-            // 1300 and collide with id 13 type 0.
-            idCode = id * 100 + b_type;
+            // assumes b_type is below 1000: id 12 with type 1 gives 12001, and type 100 gives
+            // 12100, which stays apart from id 13.
+            idCode = id * 1000 + b_type;
         }
         return idCode;
     }
