@@ -431,8 +431,8 @@ public class ShipYardInfo : UniqueModule
         }
         Rpc.SendWithTouchBlocking<List<P_ShipEquip>>("getAllShipEquipInfo", null, (data) =>
         {
-            // Items are appended without clearing first. Calling this again for ships that are
-            // already cached adds duplicates.
+            // The cache is cleared first, so calling this again does not add duplicates.
+            _equipDic.Clear();
             for (int i = 0, imax = data.Count; i < imax; ++i)
             {
                 P_ShipEquip info = data[i];
