@@ -428,7 +428,7 @@ public class _D_RebelShipSelect : Dialog
         var rewards = GLobal.ParseWithMarks(rebelDungeon.ship_reward);
         // Each reward entry is split into fields by ParseWithMarks; field 0 is taken as the ship
         // id, and field 3 is read as the search price in UpdateUI.
-        int rewardShipId = int.Parse(rewards[calcIdx][0]);
+        int rewardShipId = int.Parse(rewards[rewards.Length == 1 ? 0 : calcIdx][0]);
 
         // With a single reward entry the dialog closes only once get_first reaches 1; otherwise it
         // stays open so the player can search again.
