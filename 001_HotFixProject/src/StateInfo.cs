@@ -63,11 +63,11 @@ public class StateInfo : UniqueModule
         {
             _dictrans = new Dictionary<string, P_TransMsg>(1);
         }
-        // Translations are cached by source text; only the target language is sent, so one text
-        // gives the same cached result whatever the target.
-        if (_dictrans.ContainsKey(text))
+        // Translations are cached by source text and target language; only the target language is sent.
+        string key = target + "\n" + text;
+        if (_dictrans.ContainsKey(key))
         {
-            callback(_dictrans[text]);
+            callback(_dictrans[key]);
             return;
         }
         Rpc.Send("translateStateInfo", Json.ToJsonString(target), (JsonData message) =>
@@ -77,9 +77,9 @@ public class StateInfo : UniqueModule
                 P_TransMsg stateTrans = Rpc.ToObject<P_TransMsg>(message[1]);
                 // Checked again because a second request for the same text may have filled the
                 // entry first.
-                if (!_dictrans.ContainsKey(text))
+                if (!_dictrans.ContainsKey(key))
                 {
-                    _dictrans.Add(text, stateTrans);
+                    _dictrans.Add(key, stateTrans);
                 }
                 callback(stateTrans);
             }
