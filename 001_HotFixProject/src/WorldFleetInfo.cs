@@ -72,6 +72,8 @@ public class WorldFleetInfo
     {
         _updateVer = 0;
         _fleetList.Clear();
+        EventCenter.Instance.Push.RemoveListener(Instance_EventPush);
+        EventCenter.Instance.Logout.RemoveListener(ClearAll);
         _inst = null;
     }
 
@@ -238,7 +240,7 @@ public class WorldFleetInfo
                         else if (teamid != teamID)
                         {
                             teamid = 10;
-                            break;
+                            return teamid;
                         }
 
                     }
