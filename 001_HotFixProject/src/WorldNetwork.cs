@@ -25,7 +25,7 @@ public class WorldNetwork {
 	}
 	public void getLocalMapByPos(int planetId, bool changeMapView, Action<List<P_WorldUnitInfo>, Action> callback, Action f_callback)
 	{
-		std_getLocalMapByPos(planetId.ToString(), changeMapView, callback);
+		std_getLocalMapByPos(planetId.ToString(), changeMapView, callback, f_callback);
 	}
 
 	public void getLocalMapByPos(int[] planetIds, bool changeMapView, Action<List<P_WorldUnitInfo>, Action> callback)
@@ -45,7 +45,7 @@ public class WorldNetwork {
 				poss = planetIds[i].ToString();
 			}
 		}
-		std_getLocalMapByPos (poss, changeMapView, callback);
+		std_getLocalMapByPos (poss, changeMapView, callback, f_callback);
 	}
 
 	public void std_getLocalMapByPos(string posList, bool changeMapView, Action<List<P_WorldUnitInfo>, Action> callback) {
