@@ -190,6 +190,7 @@ public class _BagItem : ListItem
     private void SetButtonState()
     {
         _btnUse.gameObject.SetActive(false);
+        _btnUse.interactable = true;
         _textPartsNum.gameObject.SetActive(false);
         _imaUse.sprite = _spriteObtain;
         _itemDesc.rectTransform.sizeDelta = new Vector2(360, 84);
