@@ -388,7 +388,7 @@ public class _CityOutlineItem
 	{
 		var _info = Uinfo.Instance.BuildingTeam.GetInfo(_btinfo.building_pos);
 		if (_info == null) return;
-		if (_info.do_free)
+		if (_info.do_free && Uinfo.Instance.Tech.GetCurrentTech(5000) != null)
 		{
 			Uinfo.Instance.Building.BuildSpeedUpTechFree(_info, () =>
 			{
@@ -577,7 +577,7 @@ public class _CityOutlineItem
 				// Free when at least 300 of other_free is left, or when the tech robot buff is
 				// active and this item has not used it yet (talent_id 0).
 				if (_info.other_free >= 300 ||
-					(_techTalent.end_ts - TimeManager.ServerTimestamp > 0 && _info.talent_id == 0))
+					(_techTalent != null && _techTalent.end_ts - TimeManager.ServerTimestamp > 0 && _info.talent_id == 0))
 				{
 					_imgGo.sprite = _CityOutline._btnSpeedUp[0];
 				}
@@ -603,8 +603,8 @@ public class _CityOutlineItem
 	
 	
 	/// <summary>
-	/// Tries in order: the robot buff if unused on this item, other_free when the buff is also
-	/// active, and otherwise gold priced from the time left. Prompt opcode 0 decides whether to
+	/// Tries in order: the robot buff if unused on this item, then other_free, and otherwise gold
+	/// priced from the time left. Prompt opcode 0 decides whether to
 	/// confirm.
 	/// </summary>
 	private void TechSpeedUp()
@@ -612,7 +612,7 @@ public class _CityOutlineItem
 		var _info = _produceTeam.Infos[0];
 		var _techTalent = Uinfo.Instance.Talent.GetTechInfo();
         //自动科研buff优先用buff
-		if (_techTalent.end_ts - TimeManager.ServerTimestamp > 0 && _info.talent_id == 0)
+		if (_techTalent != null && _techTalent.end_ts - TimeManager.ServerTimestamp > 0 && _info.talent_id == 0)
 		{
 			Uinfo.Instance.Produce.TechSpeedUpTalentFree(_info.id, (P_ProduceItem data) =>
 			{
@@ -622,7 +622,7 @@ public class _CityOutlineItem
 				_info.talent_id = data.talent_id;
 			});
 		}
-		else if (_techTalent.end_ts - TimeManager.ServerTimestamp > 0 && _info.other_free >= 300)
+		else if (_info.other_free >= 300)
 		{
 			Uinfo.Instance.Produce.ProduceSpeedUpFree(6, (int time) =>
 			{
