@@ -328,8 +328,8 @@ public class _D_Airship : Dialog
         if (Uinfo.Instance.Player.Info.ulevel >= Uinfo.Instance.ShipYard.UnlockReformLv)
         {
             // Reform stays locked once the ship is flagged as non-upgradable or its star level has
-            // passed the maximum, even when the player level would allow it.
-            if (info.disable_update_star == 1 || info.star_lv > info.max_star_lv)
+            // reached the maximum, even when the player level would allow it.
+            if (info.disable_update_star == 1 || info.star_lv >= info.max_star_lv)
             {
                 _btnLockReform.SetActive(true);
                 _refrom.SetActive(false);
