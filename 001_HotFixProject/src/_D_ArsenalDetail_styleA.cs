@@ -185,10 +185,14 @@ public class _StateMissionItem : ListItem
                 _textName[i].text = Cfg.Item.GetItemName(id);
                 SetInfo(id, count, i);
             }
+            for (int i = index2 + str2Reward.Length; i < Reward.Length; i++)
+            {
+                Reward[i].SetActive(false);
+            }
         }
         else
         {
-            // Unused slots are hidden only in this branch.
+            // Unused slots are hidden here as well.
             for (int i = index2; i < Reward.Length; i++)
             {
                 Reward[i].SetActive(false);
