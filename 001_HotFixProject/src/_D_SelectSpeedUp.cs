@@ -137,6 +137,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
 			case ProduceType.Soldier:
 				EventCenter.Instance.ProduceTimeUpdate.RemoveListener(OnProduceTimeUpdate);
 				EventCenter.Instance.ProduceFinish.RemoveListener(OnProduceFinish);
+				EventCenter.Instance.UpdatePlayerItem.RemoveListener(RefreshUI);
 				break;
 			case ProduceType.Building:
 				EventCenter.Instance.ConstructingTimeUpdate.RemoveListener(OnConstructingTimeUpdate);
