@@ -619,7 +619,8 @@ public class _D_Stages : Dialog, IUpdate {
 
         var rItem = GetRebelItem(battlelog.mid);
 
-        // Assumes the won stage is loaded; a null item here throws.
+        // Nothing to refresh when the won stage is not among the loaded rows.
+        if (rItem == null) return;
         rItem.RefreshUI();
         if (battlelog.mid > 1) rItem.InitLine(GetRebelItem(battlelog.mid - 1));
     }
@@ -629,6 +630,7 @@ public class _D_Stages : Dialog, IUpdate {
         if (battlelog == null || battlelog.win != 1) return;
 
         var rItem = GetRebelItem(battlelog.mid);
+        if (rItem == null) return;
 
         //已是最新叛军被首次挑战成功
         if (battlelog.mid == cur_mid && rItem._rebel_state.win_count == 1) {
@@ -675,10 +677,10 @@ public class _D_Stages : Dialog, IUpdate {
                 var verticalPos = _stageList.ScrollRect.verticalNormalizedPosition;
                 if (verticalPos > 1) {
                     _stageList.ScrollRect.verticalNormalizedPosition = 1;
-                    KillMoveTweener();
+                    _tweener.Kill();
                 } else if (verticalPos < 0) {
                     _stageList.ScrollRect.verticalNormalizedPosition = 0;
-                    KillMoveTweener();
+                    _tweener.Kill();
                 }
             });
 
