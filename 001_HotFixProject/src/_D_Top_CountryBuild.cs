@@ -174,6 +174,7 @@ public class _D_Top_CountryBuild : Dialog
             return;
         }
 
+        _fullMenu.SetActive(false);
         // Cost is looked up by nation level and the next build number, so the first build of the
         // day uses row 1.
         cfg_state_build cfgStateBuild = Cfg.State.GetData(state.state_lv, build + 1);
