@@ -191,8 +191,7 @@ public class _D_WorkshopSelect : Dialog
         SetButtonImg();
         InitData();
 
-        // Nothing is selected when no blueprints of this quality are in the bag, so _graph keeps
-        // its earlier value.
+        // Nothing is selected when no blueprints of this quality are in the bag.
         if (_graphBags.Count > 0)
         {
             SelectDefault();
@@ -380,6 +379,10 @@ public class _D_WorkshopSelect : Dialog
         if (_graphBags.Count > 0)
         {
             SelectDefault();
+        }
+        else
+        {
+            _graph = null;
         }
     }
 
