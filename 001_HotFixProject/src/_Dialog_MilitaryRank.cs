@@ -16,8 +16,8 @@ public partial class _Dialog_MilitaryRank : Dialog
     private List<int> _itemIds = new List<int>();//道具ID 单位 资源ID 自定义道具ID
     private List<int> _itemSums = new List<int>();
     /// <summary>
-    /// Cleared by any row below its target, but UpdateHaveUIByIndex resets it to true on each call,
-    /// so after a full refresh it only reflects the last row checked.
+    /// Cleared by any row below its target. UpdateHaveUIByIndex resets it to true at the first row,
+    /// so after a full refresh it reflects every row checked.
     /// </summary>
     private bool _getCondition = true;
     private Image[] _demandIcons;
@@ -141,7 +141,7 @@ public partial class _Dialog_MilitaryRank : Dialog
     /// </summary>
     void UpdateHaveUIByIndex(int index)
     {
-        _getCondition = true;
+        if (index == 0) _getCondition = true;
         var id = _itemIds[index];
         var sum = _itemSums[index];
         long count;
@@ -199,9 +199,12 @@ public partial class _Dialog_MilitaryRank : Dialog
 
             for (int i = 0; i < _itemIds.Count; ++i)
             {
-                // Honor and resources are checked here by bag count, not by the counter used in
+                // Honor and resources are checked here by the same counters used in
                 // UpdateHaveUIByIndex.
-                if (Uinfo.Instance.Bag.GetItemCount(_itemIds[i]) < _itemSums[i])
+                long have = _itemIds[i] == 18 ? (long)Uinfo.Instance.Player.Info.uface
+                    : DataItem.IsRes(_itemIds[i]) ? (long)Uinfo.Instance.Res.GetResNum((ResType)_itemIds[i])
+                    : (long)Uinfo.Instance.Bag.GetItemCount(_itemIds[i]);
+                if (have < _itemSums[i])
                 {
                     if (DataItem.IsRes(_itemIds[i]))
                     {
