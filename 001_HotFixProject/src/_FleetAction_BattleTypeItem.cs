@@ -155,6 +155,9 @@ public class _FleetAction_BattleTypeItem
         // afterwards.
         _actionParams.cost = new P_Item();
         _actionParams.basicTime = basicReachTime;
+        SetTypeCostAf();
+        _ItemCost.text = string.Format("{0}x{1}",Cfg.Item.GetItemName(10034),Mathf.CeilToInt(_type_CostAF / 5f));
+        _txtCost.text = string.Format("{0} x{1}", Lang.Get("消耗行动力"), _type_CostAF);
         int PlayerItemCount =(int) Uinfo.Instance.Bag.GetItemCount(10034);
         _IconText.gameObject.SetActive(false);
         _textCost_free.gameObject.SetActive(false);
@@ -178,9 +181,6 @@ public class _FleetAction_BattleTypeItem
             _actionParams.cost.id = 13;
             _actionParams.cost.count = _type_CostAF;
         }
-        // Runs after the cost choice, so a chief discount that changed since the last call only
-        // applies next time.
-        SetTypeCostAf();
     }
 
     public bool EnableAttack()
