@@ -177,7 +177,7 @@ public class _FleetTab1 : TabViewBase
         var fleetList = Uinfo.Instance.ShipYard.UsedShips;
         // Before the fleet is initialised, ships are placed by their own seq, and the fleet's
         // ships are moved to the front of UsedShips in seq order. A seq outside 1..slot count
-        // would throw; gaps leave null entries in the range that gets inserted.
+        // would throw; gaps are shown as empty slots and are not inserted.
         if (!Uinfo.Instance.ShipYard.FleetInited)
         {
             int tail = 0;
@@ -199,13 +199,18 @@ public class _FleetTab1 : TabViewBase
             }
             // Inserting at 0 puts this team's ships first, so later refreshes can walk the list in
             // order.
-            Uinfo.Instance.ShipYard.UsedShips.InsertRange(0, tmp.GetRange(0, tail));
+            Uinfo.Instance.ShipYard.UsedShips.InsertRange(0, tmp.GetRange(0, tail).FindAll(s => s != null));
             index = tail;
             for (int i = 0; i < _ships.Count; i++)
             {
                 if (i < tail)
                 {
                     var info = tmp[i];
+                    if (info == null)
+                    {
+                        _ships[i].Refresh();
+                        continue;
+                    }
                     _ships[i].Refresh(info, info.seq, TeamId);
                     if (info.hp_max > info.hp && info.in_attack == 0)
                     {
