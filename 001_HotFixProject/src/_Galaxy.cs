@@ -237,6 +237,7 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
 
     private string _str_UniverseUnlock;
     private bool refreshPlayer = false;
+    private int _areaMapVer = 0;
 
 	//get my all fleet info
 	private Dictionary<int, P_FleetAction_common> _fleetInfos;
@@ -540,11 +541,16 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
                 UnityEngine.Object.Destroy(pair.Value.gameObject);
             }
             _3dtextList.Clear();
+            _areaMapVer++;
         }
-        // The reply is handled asynchronously; if the area changes before it arrives, the planets
-        // are still added to the current anchors.
+        int reqVer = _areaMapVer;
+        // The reply is handled asynchronously; a reply that arrives after a newer NPC refresh is
+        // ignored.
         Rpc.Send<List<ClassPlanet>>("getAreaMap", Json.ToJsonString(new object[] { _areaIndex, PlanetTypeID.GetTypeID(planetType) }),
             (List<ClassPlanet> data) => {
+                if (reqVer != _areaMapVer) {
+                    return;
+                }
                 _npcList = data;
                 AddPlanet(_npcList, planetType);
                 // After loading, focus goes to the player's own position in their home area,
