@@ -16,7 +16,7 @@ public class _ItemDrops {
     Text GraphName;
 
     /// <summary>
-    /// Holds at most five lines; a sixth matching item would overflow the array.
+    /// Holds at most five lines; further matching items are not listed.
     /// </summary>
     private string[] content = new string[5];
 
@@ -84,7 +84,7 @@ public class _ItemDrops {
                 P_Item3 item = info.itemContent[i];
                 // Only item ids 2001 to 2506 are listed; other drops still raise the tip but add
                 // no line.
-                if (item.itemid >= 2001 && item.itemid <= 2506)
+                if (item.itemid >= 2001 && item.itemid <= 2506 && num < content.Length)
                 {
                     int quaity = Cfg.Item.GetItemQua(item.itemid);
                     content[num] = string.Format("<Color=#{0}>{1}x{2}</Color>", Cfg.Item.GetItemQuaColor_FF(quaity),Cfg.Item.GetItemName(item.itemid), item.count);
