@@ -114,7 +114,7 @@ public class _MailScoutDefShip : MonoClass
         // Weight 2 always goes last; other weights sort ascending.
         if (weightA == 2)
         {
-            return 1;
+            return weightB == 2 ? 0 : 1;
         }
         else if (weightB == 2)
         {
