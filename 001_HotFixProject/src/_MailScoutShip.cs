@@ -140,11 +140,11 @@ public class _MailScoutShip : MonoClass
         int weightA = Cfg.Ship.GetPlayerShipData(a.ship_id).battle_weight;
         int weightB = Cfg.Ship.GetPlayerShipData(b.ship_id).battle_weight;
         // Weight 2 always sorts last; other weights ascend.
-        if (weightA == 2)
+        if (weightA == 2 && weightB != 2)
         {
             return 1;
         }
-        else if (weightB == 2)
+        else if (weightB == 2 && weightA != 2)
         {
             return -1;
         }
