@@ -130,9 +130,9 @@ public class _PlnDlg_Res :_PlanetPage,IUpdate
     {
         _txt_playerName.text = string.Format("{0}：{1}", Lang.Get("开采中"), Lang.Get("暂无"));
         _text_res_left.text = string.Format("<color=#99FFFFFF>{0}{1}：</color>", Lang.Get("蕴藏"),Cfg.Item.GetItemName(WorldUtils.GetResPlanetType(GetPlanetInfo().land_type)));
-        // Uses the previous or blank _resInfo; it must run before _resInfo is set to null two
-        // lines below.
-        _txt_ResTime.text = string.Format("{0}：{1}", Lang.Get("开采时间"), WorldUtils.CountTime_HMS(_resInfo.max_time));
+        // Uses the previous or blank _resInfo, or 0 while a reply is still pending; it must run
+        // before _resInfo is set to null two lines below.
+        _txt_ResTime.text = string.Format("{0}：{1}", Lang.Get("开采时间"), WorldUtils.CountTime_HMS(_resInfo != null ? _resInfo.max_time : 0));
         CleanUI();
         // Null stops Update from counting down with old data until the reply arrives.
         _resInfo = null;
