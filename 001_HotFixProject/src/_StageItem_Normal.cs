@@ -136,6 +136,12 @@ public class _StageItem_Normal
 		}
 		// The tile whose mid equals next_rebel is the one that can be attacked now.
 		incoming_mid = Uinfo.Instance.Stage.RebelInfo.next_rebel;
+		var rewardIndex = Array.IndexOf(_objReward, targetRewardRoot);
+		var rewardId = Cfg.Rebel.GetRewardId(_rebel_state);
+		_iconRewardShip[rewardIndex].sprite = _iconFreeRewardShip[rewardIndex].sprite = Cfg.Rebel.GetSearchingRewardIcon(rewardId);
+		var qua = Cfg.Rebel.GetRewardQua(rewardId);
+		if (qua != 0)
+			_iconFreeRewardQua[rewardIndex].sprite = SpriteConfig.GetQuaIcon(qua);
 		// 先假设是未解锁
 		_modtype = ModType.Locked;
 		
@@ -224,9 +230,9 @@ public class _StageItem_Normal
 			_imgRebelBack.gameObject.SetActive(true);
 			_objRebelFree.SetActive(false);
 			_textRebelName.gameObject.SetActive(true);
-			// Type 2 shows its configured name; otherwise chapter plus mid modulo 6, e.g. mid 14
-			// in chapter 3 gives "3-2".
-			_textRebelName.text = _info.type == 2 ? _info.mname : $"{_info.chapter}-{_info.mid % 6}";
+			// Type 2 shows its configured name; otherwise chapter plus the stage within it (1 to 6),
+			// e.g. mid 14 in chapter 3 gives "3-2".
+			_textRebelName.text = _info.type == 2 ? _info.mname : $"{_info.chapter}-{(_info.mid - 1) % 6 + 1}";
 		}
 	}
 
