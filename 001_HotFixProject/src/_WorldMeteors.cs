@@ -20,13 +20,13 @@ public class _WorldMeteors
     }
 
     /// <summary>
-    /// Each pair below is the despawn range followed by the wider spawn range. The gap between them
+    /// Each pair below is the wider despawn range followed by the spawn range. The gap between them
     /// keeps objects near the edge from being despawned and respawned on every move.
     /// </summary>
-    private int _low_max_range = 18; // 实例生成边界
-    private int _low_limit_range = 20;//实例生成边界
-    private int _high_max_range = 3;//实例生成边界
-    private int _high_limit_range = 5;//实例生成边界
+    private int _low_max_range = 20; // 实例生成边界
+    private int _low_limit_range = 18;//实例生成边界
+    private int _high_max_range = 5;//实例生成边界
+    private int _high_limit_range = 3;//实例生成边界
     
     /// <summary>
     /// get code by position
@@ -112,7 +112,7 @@ public class _WorldMeteors
         foreach (var item in _itemList)
         {
             WorldVector2 _pos = item.Value.GetWorldPos();
-            // Uses a square (Chebyshev) range check. Objects farther than 18 cells on either axis
+            // Uses a square (Chebyshev) range check. Objects farther than 20 cells on either axis
             // are removed.
             if (Mathf.Abs(_pos.x - WorldPos.x) > _low_max_range
                     ||
@@ -196,7 +196,7 @@ public class _WorldMeteors
                 }
             }
         }
-        // Space buildings are spawned over a 41 by 41 cell square, a range of 20 around the
+        // Space buildings are spawned over a 37 by 37 cell square, a range of 18 around the
         // camera.
         for (int x = (int)WorldPos.x - _low_limit_range; x <= (int)WorldPos.x + _low_limit_range; x++)
         {
