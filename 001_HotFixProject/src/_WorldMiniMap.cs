@@ -127,7 +127,7 @@ public class _WorldMiniMap
     {
         _newP = GameObject.Instantiate(ITEM_POOL["cityicon_10" + state]);
         _newP.name = "npc_" + id + "_" + state;
-        _newP.transform.localScale = _localScaleV3;
+        _newP.transform.localScale = ITEM_POOL["cityicon_10" + state].transform.localScale;
         _newP.transform.SetParent(_root, false);
         _itemList.Add(_newP.gameObject);
         _midPos.SetValue(id);
