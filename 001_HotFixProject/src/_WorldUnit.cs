@@ -438,6 +438,7 @@ public class _WorldUnit : IUpdate
         // Focus, effects and pooled children are released before the unit itself goes back to the
         // pool, so that a reuse starts clean.
         SetFocus(false);
+        _showComplete = false;
 
 
         CleanEffect();
