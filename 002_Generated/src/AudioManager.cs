@@ -271,8 +271,8 @@ public class AudioManager : MonoBehaviour
         AudioSourceInfo source = m_audioSourceInfoDIc[sourceType];
         if (source.m_source == null)
             return;
-        // Ambient sources are scaled here by the background volume, not by AmbientVolume.
-        float volumeScale = sourceType == AudioType.AS_Bgm || sourceType == AudioType.AS_Ambient ? m_bgmVolumeScale : m_soundVolumeScale;
+        // Ambient sources are scaled here by AmbientVolume, background by the background volume.
+        float volumeScale = sourceType == AudioType.AS_Bgm ? m_bgmVolumeScale : sourceType == AudioType.AS_Ambient ? m_ambientVolumeScale : m_soundVolumeScale;
         source.m_volume = volume;
         source.m_source.volume = source.m_volume * volumeScale;
     }
@@ -356,7 +356,7 @@ public class AudioManager : MonoBehaviour
             if (sourceInfo.m_source.clip == clip)
             {
                 sourceInfo.m_volume = volume;
-                float soundVolume = (sourceType == AudioType.AS_Bgm || sourceType == AudioType.AS_Ambient) ? m_bgmVolumeScale : this.m_soundVolumeScale;
+                float soundVolume = (sourceType == AudioType.AS_Bgm) ? m_bgmVolumeScale : sourceType == AudioType.AS_Ambient ? m_ambientVolumeScale : this.m_soundVolumeScale;
                 sourceInfo.m_source.volume = sourceInfo.m_volume * soundVolume;
                 sourceInfo.m_source.pitch = pitch;
                 if (soundVolume > 0)
@@ -374,7 +374,7 @@ public class AudioManager : MonoBehaviour
                 else
                 {
                     sourceInfo.m_volume = volume;
-                    float volumeScale = (sourceType == AudioType.AS_Bgm || sourceType == AudioType.AS_Ambient) ? m_bgmVolumeScale : this.m_soundVolumeScale;
+                    float volumeScale = (sourceType == AudioType.AS_Bgm) ? m_bgmVolumeScale : sourceType == AudioType.AS_Ambient ? m_ambientVolumeScale : this.m_soundVolumeScale;
                     sourceInfo.m_source.clip = clip;
                     sourceInfo.m_source.volume = sourceInfo.m_volume * volumeScale;
                     sourceInfo.m_source.pitch = pitch;
@@ -418,9 +418,9 @@ public class AudioManager : MonoBehaviour
                 {
                     sourceInfo.m_volume = volume;
                     sourceInfo.m_source.clip = clip;
-                    sourceInfo.m_source.volume = sourceInfo.m_volume * this.m_bgmVolumeScale;
+                    sourceInfo.m_source.volume = sourceInfo.m_volume * this.m_soundVolumeScale;
                     sourceInfo.m_source.pitch = pitch;
-                    if (this.m_bgmVolumeScale > 0)
+                    if (this.m_soundVolumeScale > 0)
                         sourceInfo.m_source.Play();
                 }
             }
@@ -453,7 +453,7 @@ public class AudioManager : MonoBehaviour
         sourceInfo.m_source.pitch = pitch;
         sourceInfo.m_source.clip = clip;
 
-        float soundvolumeScale = (sourceType == AudioType.AS_Bgm || sourceType == AudioType.AS_Ambient) ? m_bgmVolumeScale : this.m_soundVolumeScale;
+        float soundvolumeScale = (sourceType == AudioType.AS_Bgm) ? m_bgmVolumeScale : sourceType == AudioType.AS_Ambient ? m_ambientVolumeScale : this.m_soundVolumeScale;
         if (soundvolumeScale > 0)
         {
             yield return new WaitForSeconds(delayTime);
@@ -521,11 +521,12 @@ public class AudioManager : MonoBehaviour
 
     IEnumerator DoStopSound(AudioSourceInfo sourceInfo, float fadeDuration)
     {
+        AudioClip stopClip = sourceInfo.m_source.clip;
         float startTime = Time.unscaledTime;
         float durationTime = Time.unscaledTime - startTime;
         while (durationTime < fadeDuration)
         {
-            if (sourceInfo.m_source == null)
+            if (sourceInfo.m_source == null || sourceInfo.m_source.clip != stopClip)
                 yield break;
             float volumeScale = Mathf.Lerp(1, 0, durationTime / fadeDuration);
             // The fade-out always scales by the background volume, whatever kind of source it is.
@@ -533,7 +534,7 @@ public class AudioManager : MonoBehaviour
             yield return null;
             durationTime = Time.unscaledTime - startTime;
         }
-        if (sourceInfo.m_source == null)
+        if (sourceInfo.m_source == null || sourceInfo.m_source.clip != stopClip)
             yield break;
         sourceInfo.m_source.Stop();
     }
