@@ -7,6 +7,8 @@ public class HotUpdateManager
 {
     private static HotUpdateManager _instance;
 
+    private string[] _patchMd5s;
+
     public static HotUpdateManager Instance
     {
         get
@@ -41,6 +43,10 @@ public class HotUpdateManager
                 {
                     writeResult = string.Format("invalid patch[{1}] path = {0}", downloadedPath, index);
                 }
+                else if (!IsMd5Match(r.Data, _patchMd5s[index]))
+                {
+                    writeResult = string.Format("patch[{1}] md5 mismatch path = {0}", downloadedPath, index);
+                }
                 else
                 {
                     writeResult = CreateHotFixFile(saveFilePath, r.Data);
@@ -74,6 +80,15 @@ public class HotUpdateManager
         catch (Exception)
         {
             return false;
+        }
+    }
+
+    private static bool IsMd5Match(byte[] bytes, string expected)
+    {
+        using (var md5 = System.Security.Cryptography.MD5.Create())
+        {
+            var hash = BitConverter.ToString(md5.ComputeHash(bytes)).Replace("-", "");
+            return string.Equals(hash, expected, StringComparison.OrdinalIgnoreCase);
         }
     }
 
@@ -202,11 +217,13 @@ public class HotUpdateManager
         var count = patches.Count;
         var patchFiles = new string[count];
         var sizes = new int[count];
+        _patchMd5s = new string[count];
         for (int i = 0; i < count; i++)
         {
             var patch = patches[i];
             patchFiles[i] = patch.Path;
             sizes[i] = patch.Size;
+            _patchMd5s[i] = patch.Md5;
         }
 
         DoDownload(url, patchFiles, sizes, error =>
