@@ -1,6 +1,7 @@
 using System.Text;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime.Intepreter;
 using System.Reflection;
@@ -15,6 +16,23 @@ public static class JDDebug
     /// previous text.
     /// </summary>
     private static readonly StringBuilder _text = new StringBuilder(string.Empty, 1024);
+
+    /// <summary>
+    /// Objects currently being dumped on the way down from the root.
+    /// </summary>
+    private static readonly List<object> _path = new List<object>();
+
+    private static bool IsOnPath(object obj)
+    {
+        for (int i = 0; i < _path.Count; i++)
+        {
+            if (ReferenceEquals(_path[i], obj))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
 
     private static void AppendIndent(int nest)
     {
@@ -102,12 +120,18 @@ public static class JDDebug
             }
             indent += 2;
             _text.Append(string.Format("<{0}>", type.Name));
+            if (IsOnPath(obj))
+            {
+                _text.Append("{ ... }\n");
+                return;
+            }
             var fields = type.GetFields();
             // The closing brace is written only in this branch, so indent is restored here and not
             // in the else branch.
             if (fields.Length > 0)
             {
                 _text.Append("{\n");
+                _path.Add(obj);
                 foreach (var field in fields)
                 {
 
@@ -117,6 +141,7 @@ public static class JDDebug
 
                     DoDump(field.GetValue(obj), indent, false);
                 }
+                _path.RemoveAt(_path.Count - 1);
                 indent -= 2;
                 AppendIndent(indent);
                 _text.Append("}\n");
@@ -145,6 +170,7 @@ public static class JDDebug
             return "dll code use Dumper.dump instead!";
         }
         _text.Remove(0, _text.Length);
+        _path.Clear();
         _text.Append("Dump: ");
         _text.Append(hint);
         _text.Append("\n{\n");
