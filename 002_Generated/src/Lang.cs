@@ -175,7 +175,7 @@ public class Lang : LangBase
         {
             var obj = JsonMapper.ToObject<P_FaultMsg>(jsonStr);
 
-            TranslateArgsText(ref obj.text, obj.args);
+            TranslateArgsText(ref obj.text, obj.args ?? new string[0]);
             return obj.text;
         }
         catch (Exception)
