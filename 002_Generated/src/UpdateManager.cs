@@ -34,6 +34,9 @@ public class UpdateManager : MonoBehaviour
 
     void TimePass(long serverTime)
     {
+        // Times whose entry was already removed are dropped from the schedule first.
+        while (_schedule.Count > 0 && !_eventQueue.ContainsKey(_schedule.Top()))
+            _schedule.Pop();
         if (_schedule.Count <= 0)
             return;
         //检查下一个事情
@@ -87,9 +90,10 @@ public class UpdateManager : MonoBehaviour
         {
             _eventQueue[updateTime] = null;
             _eventQueue.Remove(updateTime);
-            // Pop removes the top of the schedule, not necessarily updateTime, so this keeps both
-            // in step only when updateTime is at the top.
-            _schedule.Pop();
+            // Only a top time is popped here; a removed time deeper in the schedule is dropped
+            // later in TimePass.
+            if (_schedule.Count > 0 && _schedule.Top() == updateTime)
+                _schedule.Pop();
         }
     }
     /// <summary>
@@ -116,13 +120,12 @@ public class UpdateManager : MonoBehaviour
     /// <returns></returns>
     public bool ContainEvent(long updateTime, System.Action method)
     {
-        if (_eventQueue.ContainsKey(updateTime))
+        if (_eventQueue.ContainsKey(updateTime) && _eventQueue[updateTime] != null)
         {
-            // Compares whole delegates across every time, so a method combined with others at its
-            // time is not matched.
-            foreach (var eventhandle in _eventQueue)
+            // Checks each action combined at this time.
+            foreach (var eventhandle in _eventQueue[updateTime].GetInvocationList())
             {
-                if (eventhandle.Value == method)
+                if (eventhandle.Equals(method))
                 {
                     return true;
                 }
