@@ -74,7 +74,7 @@ public class ValriMex
 
     public static AssetBundle LoadSceneAssetBundle(string sceneName)
     {
-        AssetBundle result = LoadAssetBundle("scenes/" + sceneName + ".unity3d");
+        AssetBundle result = LoadAssetBundle("scenes/" + sceneName.ToLower() + ".unity3d");
         string[] allDependencies = MainManifest.GetAllDependencies(result.name);
         string[] array = allDependencies;
         foreach (string assetBundleName in array)
