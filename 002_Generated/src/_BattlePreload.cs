@@ -69,8 +69,8 @@ public class _BattlePreload : MonoBehaviour
 
     private void OnEnable()
     {
-        // Re-enabling reclaims Instance even for a copy that Awake is about to destroy.
-        Instance = this;
+        // Re-enabling reclaims Instance only when no live instance holds it.
+        if (Instance == null) Instance = this;
     }
 
     private void ResetPoolElement(Transform t)
