@@ -120,9 +120,8 @@ public class _FleetLine_new
             }
             else
             {
-                // _deltaLen can still hold an earlier dot's overshoot here. That adds it to this
-                // dot's step as well.
-                SetPos(_lightPotList[i], deltaTime, _deltaLen);
+                // An earlier dot's overshoot is not added here; this dot takes its normal step.
+                SetPos(_lightPotList[i], deltaTime, 0f);
             }
 
             // Only dots within 60 × 110 of the focus get an arrow. All arrows are hidden again at
