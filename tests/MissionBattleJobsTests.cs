@@ -154,7 +154,7 @@ public class MissionBattleRunFixture : RunFixture
 
     public MissionBattleRunFixture()
     {
-        const string M = "Loading/pfb_MainMenuBottom/", S = "Dialogs/_D_Stages/Scroll View/Viewport/Content/Item[1]/StageItem(Clone)[2]/Boss/",
+        const string M = "Loading/pfb_MainMenuBottom/", S = "Dialogs/_D_Stages/Scroll View/Viewport/Content/Item[2]/StageItem(Clone)/Boss/",
             D = "Dialogs/_D_StageDetail/", Q = "Dialogs/_D_Top_SearchItem/", L = "Dialogs/_D_Mission/Tab_01/Scroll View/Viewport/Content/", E = "Dialogs/_D_Email/";
         Output = Run.Run(string.Format(PlayerRun.NewAccount, "missions") +
             // G31/G32: attack stage 1; the battle scene plays the server's report, then the result
@@ -206,6 +206,8 @@ public class MissionBattleJobsPlayerTests : RunTests<MissionBattleRunFixture>
         Has("_D_JumpConfirm/Inf_04/Text  \"机体组件不足\n是否花费1氪晶进行购买？\"");
         Has("购买成功");
         Has("已通关2次");
+        Has("Content/Item[1]/StageItem(Clone)/Boss/Button [Button]");        // stage 4, the end of row 2, is its boss
+        Has("Content/Item[1]/StageItem(Clone)[2]/Normal/Button [Button]");   // stage 2, its start, is not
         var st = J.Find(_f.Stars, "mid", 1);
         Assert.Equal(3, J.I(st, "star"));
         Assert.Equal(2, J.I(st, "win_count"));

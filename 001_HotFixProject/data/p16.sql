@@ -650,13 +650,13 @@ INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (4, 222, '剿灭叛军', '击败第1关叛军', 'rebel', 1, 1, '1|3000,34|2', 0, 9, 0);
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20010, 1, '追击海盗', '在宇宙中击败1级海盗', '1', 1, 1, '1|5000', 1, 20, 0);
 INSERT INTO cfg_mission ("tid", "gtype", "name", "mission_desc", "mission_finish", "need_count", "value", "reward", "show_group", "show_seq", "auto_click") VALUES (20020, 1, '清剿海盗', '在宇宙中击败3级海盗', '3', 1, 3, '2|5000', 1, 21, 0);
--- G31 rebel stages: pos "x|row"; type 2 = the boss look (DataRebel.CheckBossRebel takes stage 1, whose mid + 1 is a row number, and the last stage); ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
+-- G31 rebel stages: pos "x|row"; type 2 = the boss look (DataRebel.CheckBossRebel takes the last stage of each row: 1, 4 and 6); ship_reward "id|x|x|price in ship parts (34)" (one per chapter); the monsters of stage n are row n of cfg_dungeon_monst
 INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (1, 1, 2, '叛军前哨', '2002|1|1|2', '', '1|1');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (2, 2, 1, '叛军巡逻队', '102001|1|1|0', '', '2|1');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (3, 3, 1, '叛军旗舰', '101001|1|1|10,102001|1|1|20', '', '3|1');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (4, 4, 1, '叛军补给站', '', '', '1|2');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (5, 4, 1, '叛军要塞', '', '', '2|2');
-INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (6, 4, 2, '叛军母港', '', '', '3|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (2, 2, 1, '叛军巡逻队', '102001|1|1|0', '', '1|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (3, 3, 1, '叛军旗舰', '101001|1|1|10,102001|1|1|20', '', '2|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (4, 4, 2, '叛军补给站', '', '', '3|2');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (5, 4, 1, '叛军要塞', '', '', '1|3');
+INSERT INTO cfg_rebel_dungeon ("mid", "chapter", "type", "mname", "ship_reward", "sign", "pos") VALUES (6, 4, 2, '叛军母港', '', '', '2|3');
 INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91001, '叛军舰 1', 1, 'ship_101001', 1, 1, 20, 0, 0, 0, 0, 10, 0, 30, 0, 1, 1);
 INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91002, '叛军舰 2', 1, 'ship_101001', 1, 1, 20, 0, 0, 0, 0, 10, 0, 25, 0, 1, 1);
 INSERT INTO cfg_dungeon_monst ("ship_id", "name", "type", "display", "star_lv", "qua", "cannon", "laser", "missile", "plane", "armor", "shield", "anti_aircraft", "hp_max", "miss", "atk_interval", "first_atk_ts") VALUES (91003, '叛军舰 3', 1, 'ship_101001', 1, 2, 60, 0, 0, 0, 0, 30, 0, 60, 0, 1, 1);

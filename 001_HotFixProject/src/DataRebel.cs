@@ -226,7 +226,7 @@ public class DataRebel {
     public bool CheckBossRebel(int mid) {
         // A mid counts as a boss when it is at or past the stage count, or when the next mid
         // starts a new row, i.e. the last stage of its row.
-        return (mid >= rebel_dungeon.Count || StartRowRebel.ContainsKey(mid + 1));
+        return (mid >= rebel_dungeon.Count || StartRowRebel.ContainsValue(mid + 1));
     }
 
     public Sprite GetSearchingRewardIcon(P_Rebel_state state) {
