@@ -358,6 +358,11 @@ public class _soldierProduceListItem : ProduceListItem
 
 	private void RefreshEnergy(P_ResInfo info = null)
 	{
+		// ListView destroys rows without telling them, so a destroyed row drops its listener here.
+		if (gameObject == null) {
+			EventCenter.Instance.UpdateResInfo.RemoveListener(RefreshEnergy);
+			return;
+		}
 		var energy      = Uinfo.Instance.Res.Info.num_energy;
 		// Energy is cost per soldier times count, truncated to int.
 		needEnergy      = (int)(_energyConsume * _num);

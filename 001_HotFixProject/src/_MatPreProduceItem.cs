@@ -54,15 +54,23 @@ using UnityEngine.UI;
         {
             // Counts down locally once per second from the server value set in Refresh, without
             // refetching.
-            TimeManager.Instance.TimePassSecond += ts =>
+            TimeManager.Instance.TimePassSecond += OnTimePassSecond;
+        }
+
+        private void OnTimePassSecond(long ts)
+        {
+            // ListView destroys rows without telling them, so a destroyed row stops ticking here.
+            if (gameObject == null)
             {
-                if (_preLeftTime > 0)
-                {
-                    _leftTime.text = Lang.Get("开始生产倒计时") + "  " +
-                                     GLobal.TimeFormat(_preLeftTime, false, true);
-                    _preLeftTime--;
-                }
-            };
+                TimeManager.Instance.TimePassSecond -= OnTimePassSecond;
+                return;
+            }
+            if (_preLeftTime > 0)
+            {
+                _leftTime.text = Lang.Get("开始生产倒计时") + "  " +
+                                 GLobal.TimeFormat(_preLeftTime, false, true);
+                _preLeftTime--;
+            }
         }
 
         public void Refresh(P_ProduceItem info)
