@@ -351,6 +351,25 @@ public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
         Assert.Equal(0, J.I(t, "finished"));
     }
 
+    [Fact] // the outline's research row shows the free icon for other_free alone, and its click spends that, not crystals
+    public void G09_the_city_outline_speeds_a_research_up_with_its_free_time()
+    {
+        const string Row = "City/UI/pfb_CityOutline(Clone)/Main/Layout/201/Unlock/Button";
+        using var run = new PlayerRun();
+        var w = run.Server.World;
+        PlayerState me;
+        lock (w.Lock)
+        {
+            me = w.Login("outline", "pw", out _);
+            me.IsNew = false;
+            run.Server.Rpc.Get("produceTech")(me, J.Arr(1001));
+        }
+        var output = run.Run(string.Format(PlayerRun.SignIn, "outline") + "click City/UI/pfb_CityOutline(Clone)/Button\nuntil " + Row + "\nclick " + Row + "\nuntil 免费加速\nfind 免费加速\nwait 30\n");
+        Assert.Contains("免费加速5分钟完毕", output);
+        Assert.DoesNotContain("是否花费", output);
+        lock (w.Lock) Assert.Equal(0, J.I(J.Items(Jobs_Produce.Team(me, 6)).First(), "other_free"));
+    }
+
     [Fact]
     public void G10_a_blueprint_becomes_a_material_in_the_bag()
     {
