@@ -317,6 +317,20 @@ public class ShopJobsPlayerTests
         Assert.Null(p["orders"]);                                                         // no order was made
     }
 
+    [Fact] // G17: once the discount quota is used up, the card shows the next buy's saving (12 of 20: -40%)
+    public void G17_a_chip_past_its_quota_shows_the_next_buys_discount()
+    {
+        using var run = new PlayerRun();
+        lock (run.Server.World.Lock)
+        {
+            var me = run.Server.World.Login("mallinc", "pw", out _);
+            me.IsNew = false;
+            run.Server.Rpc.Get("buyVipShopItem")(me, J.Arr(1, 5));   // the quota of 5 at 10
+        }
+        var output = run.Run(string.Format(PlayerRun.SignIn, "mallinc") + "click " + Shop + "until " + Goods + "Item[2]/Content\"\nfind %\n");
+        Assert.Contains("Item[2]/Content/ImageDis/Text  \"-40%\"", output);
+    }
+
     [Fact] // G08/G17: the 士兵强征礼包 (cfg_vip_shop 72) is sold from intimacy Lv 3 and opens the robot factory's quick recruit (function 21)
     public void G08_QuickRecruitGiftIsSoldAndOpensTheRobotFactorysQuickRecruit()
     {
