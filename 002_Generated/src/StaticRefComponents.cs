@@ -16,7 +16,7 @@ public class _SBG_joinPanel : MonoBehaviour { }
 public class _SBG_planetPanel : MonoBehaviour { }
 public class _StartAnimation : MonoBehaviour { }
 public class _SubTitle : MonoBehaviour { }
-// Listed beside _TextCountNum as a type of its own (see CLR_StaticRef.3.cs).
+// Listed beside _TextCountNum as a type of its own (see CLR_StaticRef.AssetBundle_LoadAssetWithSubAssets.cs).
 public class _TextCountNumber : MonoBehaviour { }
 public class CameraRotateRound : MonoBehaviour { }
 public class CameraShakerController : MonoBehaviour { }
