@@ -5,7 +5,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 5: the jobs of the city G01-G07. Rules and error paths, through the server's handlers, the p16.sql rows and the client's rules.
+// The jobs of the city G01-G07. Rules and error paths, through the server's handlers, the p16.sql rows and the client's rules.
 public class CityJobsTests : ServerRules
 {
     public CityJobsTests() : base("city-rules") { }

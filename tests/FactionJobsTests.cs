@@ -4,7 +4,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 11: the faction jobs G33-G43. Rules and error paths, through the server's handlers and the p16.sql rows.
+// The faction jobs G33-G43. Rules and error paths, through the server's handlers and the p16.sql rows.
 public class FactionJobsTests : ServerRules
 {
     public FactionJobsTests() : base("faction-rules")

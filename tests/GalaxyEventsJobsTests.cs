@@ -5,7 +5,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 13: the jobs G58-G66 (galaxy map, rankings, events, sign-in, rebuild compensation, settings, gift codes, help, novice guide).
+// The jobs G58-G66 (galaxy map, rankings, events, sign-in, rebuild compensation, settings, gift codes, help, novice guide).
 // Rules and error paths, through the server's handlers, the p16.sql rows and the game's own rule code.
 public class GalaxyEventsJobsTests : ServerRules
 {

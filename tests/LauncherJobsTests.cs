@@ -12,7 +12,7 @@ public class LauncherJobsTests
     static string NewAccount(string name) => string.Format(PlayerRun.NewAccount, name);
     static PlayerState Player(PlayerRun run, string account) { lock (run.Server.World.Lock) return run.Server.World.ByAccount(account); }
 
-    [Fact] // L1 (and the start of issue 2): unzip, version check, StartGame creates Game, whose login screen shows
+    [Fact] // L1 (and the start of the game): unzip, version check, StartGame creates Game, whose login screen shows
     public void L1_StartUnzipsAssetsAndReachesTheLoginScreen()
     {
         using var run = new PlayerRun();

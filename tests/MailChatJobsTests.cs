@@ -4,7 +4,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 9: the jobs of mail, chat and sharing G25-G29. Rules and error paths, through the server's handlers and the p16.sql rows.
+// The jobs of mail, chat and sharing G25-G29. Rules and error paths, through the server's handlers and the p16.sql rows.
 public class MailChatJobsTests : ServerRules
 {
     readonly PlayerState _other, _enemy;

@@ -4,7 +4,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 10: the jobs of missions, rebel stages and battles G30-G32. Rules and error paths, through the server's handlers and the p16.sql rows.
+// The jobs of missions, rebel stages and battles G30-G32. Rules and error paths, through the server's handlers and the p16.sql rows.
 public class MissionBattleJobsTests : ServerRules
 {
     public MissionBattleJobsTests() : base("stage-rules") { }

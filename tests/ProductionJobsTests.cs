@@ -4,7 +4,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 6: the jobs of production G08-G10 (robot factories, research, workshop). Rules and error paths through the
+// The jobs of production G08-G10 (robot factories, research, workshop). Rules and error paths through the
 // server's handlers, the p16.sql rows and the client's rules; then one player run through all three buildings.
 public class ProductionJobsTests : ServerRules
 {
@@ -307,7 +307,7 @@ public class ProductionJobsPlayerTests : RunTests<ProductionRunFixture>
         Assert.Equal(1, J.I(_f.Extra, "21"));
     }
 
-    [Fact] // issue 22.1: the waiting recruit starts when the running one's countdown ends on the open screen, then is collected with it closed
+    [Fact] // the waiting recruit starts when the running one's countdown ends on the open screen, then is collected with it closed
     public void G08_a_second_recruit_waits_then_starts_counts_down_and_is_collected()
     {
         const string Fa = ProductionRunFixture.Fa, Tap = "click City/Scene/Buildings/21/Root/Model\n";

@@ -5,7 +5,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 7: the jobs of ships and fleets G11-G16 (shipyard guards, fleets, warships, the unlock reveal, radars, the radar shop).
+// The jobs of ships and fleets G11-G16 (shipyard guards, fleets, warships, the unlock reveal, radars, the radar shop).
 // Rules and error paths through the server's handlers, the p16.sql rows and the client's rules; then one player run.
 public class ShipJobsTests : ServerRules
 {

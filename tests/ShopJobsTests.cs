@@ -4,7 +4,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 8: the shop, bag and profile jobs G17-G24. Rules and error paths, through the server's handlers and the p16.sql rows.
+// The shop, bag and profile jobs G17-G24. Rules and error paths, through the server's handlers and the p16.sql rows.
 public class ShopJobsTests : ServerRules
 {
     public ShopJobsTests() : base("shop-rules") { }
@@ -282,7 +282,7 @@ public class ShopJobsTests : ServerRules
     }
 }
 
-// Issue 8 through the player: each job from the city, as a player reaches it (the server in-process, the player a child process).
+// The shop, bag and profile jobs through the player: each job from the city, as a player reaches it (the server in-process, the player a child process).
 public class ShopJobsPlayerTests
 {
     const string Shop = "Loading/QuickButtonSwitch/_QuickButtons/List/ShopButton\n";

@@ -5,7 +5,7 @@ using GameServer;
 using LitJson;
 using Xunit;
 
-// Issue 12: the world map and fleets G44-G57. One player run per fixture drives the map (jumps, taps on the
+// The world map and fleets G44-G57. One player run per fixture drives the map (jumps, taps on the
 // map through the touch panel, the dialogs' buttons); the rules and error paths go through the server's handlers.
 static class WorldScript
 {
