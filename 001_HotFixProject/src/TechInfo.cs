@@ -91,9 +91,9 @@ public class TechInfo : UniqueModule
     /// Order 1 means research in progress, order 2 a level-1 tech not started, order 3 any other
     /// tech not started; lower values sort first.
     /// </summary>
-    public List<cfg_tech> SetPriorOrder(List<cfg_tech> texhList)
+    public List<cfg_tech> SetPriorOrder(List<cfg_tech> techList)
     {
-        foreach (cfg_tech p in texhList)
+        foreach (cfg_tech p in techList)
         {
             if (GetCurrentStep(p.tid) == 0 && p.tlv == 1)
                 p.order = 2; // 首冲状态，2的优先级排在前面
@@ -102,7 +102,7 @@ public class TechInfo : UniqueModule
             else if (GetCurrentStep(p.tid) == 0)
                 p.order = 3;  //等级最低顺序
         }
-        return texhList;
+        return techList;
     }
 
     public int GetSecondKey(int tid, int order)

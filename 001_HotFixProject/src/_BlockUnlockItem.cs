@@ -153,7 +153,7 @@ public class _BlockUnlockItem {
         }
     }
 
-    void WaldDoFade(Transform root, float startAlpha, float endAlpha, float duration) {
+    void WalkDoFade(Transform root, float startAlpha, float endAlpha, float duration) {
         foreach (Transform t in root) {
             MeshRenderer mesh = t.GetComponent<MeshRenderer>();
             if (mesh != null) {
@@ -167,12 +167,12 @@ public class _BlockUnlockItem {
                     }
                 }
             }
-            WaldDoFade(t, startAlpha, endAlpha, duration);
+            WalkDoFade(t, startAlpha, endAlpha, duration);
         }
     }
 
     void DoBlockFade(float startAlpha, float endAlpha, float duration) {
-        WaldDoFade(_block.transform, startAlpha, endAlpha, duration);
+        WalkDoFade(_block.transform, startAlpha, endAlpha, duration);
     }
 
     // 设置地块为锁定状态

@@ -175,8 +175,8 @@ public class _D_BuyMallItem : Dialog {
             };
             // Percent off, truncated by integer division. Example: max_gold 100, reduce_buy_gold
             // 70 shows -30%. max_gold must be nonzero.
-            int disss = (_data.max_gold - _data.reduce_buy_gold) * 100 / _data.max_gold;
-            _main1DisCount.text = Lang.Get("特惠") + "-" + disss + "%";
+            int discountPercent = (_data.max_gold - _data.reduce_buy_gold) * 100 / _data.max_gold;
+            _main1DisCount.text = Lang.Get("特惠") + "-" + discountPercent + "%";
 
             _main1TextPriceWithDis.text = string.Format(data._symbol + " " + data._price);
             _main1BtnRmbBuy.SetListener(() => {

@@ -156,33 +156,33 @@ public class _PlnItemMod : JDBehaviour
         _isInit = true;//客户端会先调用一次这个方法，产生保护，随时被后来者覆盖
         CleanAll();
 
-        string achunk = "";
-        int xxxx = 0;
+        string lineItems = "";
+        int itemIndex = 0;
         int itemCount = 0;
         int lineIndex = 0;
 
         string[] itemsAry = _str_production.Split(',');
         foreach (string s in itemsAry)
         {
-            xxxx++;
+            itemIndex++;
             itemCount++;
-            if (string.IsNullOrEmpty(achunk))
+            if (string.IsNullOrEmpty(lineItems))
             {
-                achunk = s;
+                lineItems = s;
             }
             else
             {
-                achunk = achunk + "," + s;
+                lineItems = lineItems + "," + s;
             }
 
             //itemAry的检查的是循环是否达到越过最后一个，itemCount检查的是否越过一行
-            if (xxxx == itemsAry.Length || (itemCount >= _itemCount))
+            if (itemIndex == itemsAry.Length || (itemCount >= _itemCount))
             {
                 if (lineIndex < _itemLines.Length)
                 {
-                    _itemLines[lineIndex].ShowItems(achunk);
+                    _itemLines[lineIndex].ShowItems(lineItems);
                     itemCount = 0;
-                    achunk = "";
+                    lineItems = "";
                     lineIndex++;
                 }
             }

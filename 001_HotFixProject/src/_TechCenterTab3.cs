@@ -50,8 +50,8 @@ public class _TechCenterTab3 : TabViewBase
 					int techType = Cfg.Tech.GetTechType(techId);
 					// The lookup returns null when no tree item matches the tech type, and Refresh
 					// would then throw.
-					_TechTreeItem ttti = FindItem(techType);
-					ttti.Refresh();
+					_TechTreeItem treeItem = FindItem(techType);
+					treeItem.Refresh();
 				}
 			});
 	}
