@@ -94,7 +94,7 @@ namespace GameServer
             int lv = Math.Max(1, Jobs.BuildingLv(p, Hq));
             long m = J.L(J.Arg(res, 0), 1000) * lv, c = J.L(J.Arg(res, 1), 1000) * lv, e = J.L(J.Arg(res, 2), 500) * lv;
             p.AddRes(m, c, e);
-            return RpcTable.Ok(J.Obj("get_res", RpcTable.ItemStr((1, m), (2, c), (3, e)), "u_tax", tax));
+            return RpcTable.Ok(J.Obj("get_res", RpcTable.ItemStr((Jobs.Metal, m), (Jobs.Crystal, c), (Jobs.Energy, e)), "u_tax", tax));
         }
 
         // ---- building teams: team 1 always; team 2 (commercial builder) usable while team_endts > now.

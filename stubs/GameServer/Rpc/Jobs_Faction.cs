@@ -61,12 +61,12 @@ namespace GameServer
                 var store = Store(p);
                 var lvRow = Kit.Row("cfg_lv_state", "lv", J.I(Faction(p), "state_lv", 1));
                 long capM = Kit.N(lvRow, "store_metal", 100000), capC = Kit.N(lvRow, "store_crystal", 100000);
-                long addM = res.Where(r => r.id == 1).Sum(r => r.n), addC = res.Where(r => r.id == 2).Sum(r => r.n);
+                long addM = res.Where(r => r.id == Jobs.Metal).Sum(r => r.n), addC = res.Where(r => r.id == Jobs.Crystal).Sum(r => r.n);
                 if ((addM > 0 && J.L(store, "store_metal") >= capM) || (addC > 0 && J.L(store, "store_crystal") >= capC))
                     return RpcTable.Err(3, "势力仓库已满，无法领取势力任务奖励");
                 store["store_metal"] = Math.Min(capM, J.L(store, "store_metal") + addM);
                 store["store_crystal"] = Math.Min(capC, J.L(store, "store_crystal") + addC);
-                store["store_energy"] = J.L(store, "store_energy") + res.Where(r => r.id == 3).Sum(r => r.n);
+                store["store_energy"] = J.L(store, "store_energy") + res.Where(r => r.id == Jobs.Energy).Sum(r => r.n);
                 string other = row == null ? "" : Kit.T(row, "reward_other");
                 Kit.Grant(p, other);
                 m["get_reward"] = 1;

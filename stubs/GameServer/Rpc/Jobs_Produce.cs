@@ -119,7 +119,7 @@ namespace GameServer
             int held = J.I(J.Find(p["soldiers"], "building_pos", pos), "soldier_count") + J.Items(Team(p, pos)).Sum(i => J.I(i, "count"));
             if (held + count > cap) return RpcTable.Err(5, "兵营容量不足");
             if (Team(p, pos).Count >= TotalQueues(p, pos)) return RpcTable.Err(2, "当前没有空闲队列");
-            var cost = new List<(int, long)> { (Jobs.Energy, (long)(count * Jobs.Rule(p, "soldier_energy", 1))) };
+            var cost = new List<(int, long)> { (Jobs.Energy, count * Jobs.Rule(p, "soldier_energy", 1)) };
             var err = Jobs.Pay(p, cost);
             if (err != null) return err;
             var it = Enqueue(p, pos, Jobs.Soldier, count, steps * 60, Jobs.Soldier + "|" + count, Jobs.Rule(p, "free_time", 300));

@@ -291,7 +291,7 @@ namespace GameServer
             if (IsFree(p, id)) { s["used"] = J.I(s, "used") + 1; s["free_ts"] = J.Now + J.I(r, "free_cd", 600); }
             else
             {
-                cost.Add(p.ItemCount(J.I(r, "item")) > 0 ? (J.I(r, "item"), 1L) : (Jobs.Gold, (long)J.I(r, "price")));
+                cost.Add(p.ItemCount(J.I(r, "item")) > 0 ? (J.I(r, "item"), 1L) : (Jobs.Gold, J.I(r, "price")));
                 var err = Jobs.Pay(p, cost);
                 if (err != null) return err;
             }

@@ -705,7 +705,7 @@ namespace GameServer
             {
                 var sms = J.F(p.D, "summons");
                 if (sms == null || J.L(sms, "sms_ets") < J.Now) return RpcTable.Err(2, "没有进行中的召唤");
-                Kit.Chat(p, (int)29, J.S(p.Info, "uname"), J.Obj("type", 29, "planet_id", J.I(p.Info, "castle_id"), "mid", 0, "data", ""));
+                Kit.Chat(p, 29, J.S(p.Info, "uname"), J.Obj("type", 29, "planet_id", J.I(p.Info, "castle_id"), "mid", 0, "data", ""));
                 return RpcTable.Ack();
             });
             // ---- G55 farms
@@ -821,9 +821,9 @@ namespace GameServer
             long energy = payEnergy ? (long)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25) : 0;
             if (energy > 0)
             {
-                var lack = Kit.Lack(p, new[] { (3, energy) });
+                var lack = Kit.Lack(p, new[] { (Jobs.Energy, energy) });
                 if (lack != null) return RpcTable.Err(100, "本次行动所需能源不足");
-                Kit.Pay(p, new[] { (3, energy) });
+                Kit.Pay(p, new[] { (Jobs.Energy, energy) });
             }
             if (kind == 1 && owner != null) p.Info["protect_ts"] = 0L;
             var f = g.March(p, pid, ships, kind, defUid: owner?.Uid ?? 0);
@@ -924,7 +924,7 @@ namespace GameServer
             if (J.I(owner.Info, "ustate") == J.I(p.Info, "ustate")) return RpcTable.Err(3, "不能侦察本势力的指挥官");
             int lv = Globe.BaseLv(owner);
             int energy = lv < 10 ? lv * 100 : (int)(1.2 * Math.Pow(lv, 3)), gold = new[] { 0, 10, 30, 100 }[extra];
-            var cost = new[] { (3, (long)energy), (10, (long)gold) };
+            var cost = new[] { (Jobs.Energy, (long)energy), (Jobs.Gold, (long)gold) };
             var lack = Kit.Lack(p, cost);
             if (lack != null) return lack;
             Kit.Pay(p, cost);
