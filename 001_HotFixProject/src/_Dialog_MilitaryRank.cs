@@ -201,9 +201,9 @@ public partial class _Dialog_MilitaryRank : Dialog
             {
                 // Honor and resources are checked here by the same counters used in
                 // UpdateHaveUIByIndex.
-                long have = _itemIds[i] == 18 ? (long)Uinfo.Instance.Player.Info.uface
-                    : DataItem.IsRes(_itemIds[i]) ? (long)Uinfo.Instance.Res.GetResNum((ResType)_itemIds[i])
-                    : (long)Uinfo.Instance.Bag.GetItemCount(_itemIds[i]);
+                long have = _itemIds[i] == 18 ? Uinfo.Instance.Player.Info.uface
+                    : DataItem.IsRes(_itemIds[i]) ? Uinfo.Instance.Res.GetResNum((ResType)_itemIds[i])
+                    : Uinfo.Instance.Bag.GetItemCount(_itemIds[i]);
                 if (have < _itemSums[i])
                 {
                     if (DataItem.IsRes(_itemIds[i]))

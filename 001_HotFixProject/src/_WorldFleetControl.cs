@@ -174,7 +174,7 @@ public class _WorldFleetControl : IUpdate
 
         if (needAdd)
         {
-            // With a result of 2 the old entry was neither refreshed nor removed, so the Add in
+            // With any other result the old entry was neither refreshed nor removed, so the Add in
             // AddFleet meets the same key.
             AddFleet(p);
         }
