@@ -153,7 +153,7 @@ public class DeveloperEntriesTests : IClassFixture<BootFixture>
     [Fact]
     public void SwitchServerListKeepsThePassphraseAndSwitchesToTheTestList()
     {
-        var menu = ValriMex.LoadInstance<GameObject>("SwitchServerList").GetComponent<_SwitchServerList>();
+        var menu = AssetBundleLoader.LoadInstance<GameObject>("SwitchServerList").GetComponent<_SwitchServerList>();
         Button Btn(string n) => menu.transform.Find(n).GetComponent<Button>();
         menu.transform.Find("_ddPlatform").GetComponent<Dropdown>().AddOptions(new List<string> { "local", "googleplay", "luobo", "googleplaynew" });
         Frames(1); // Start wires the buttons

@@ -34,8 +34,8 @@ public class BattleShipUI : BattleComponent
     /// </summary>
     private static Sprite[] _sliderSprites = new Sprite[]
     {
-        ValriMex.Load<Sprite>("Image/img_445"),
-        ValriMex.Load<Sprite>("Image/img_446")
+        AssetBundleLoader.Load<Sprite>("Image/img_445"),
+        AssetBundleLoader.Load<Sprite>("Image/img_446")
     };
 
     private Camera _camera;
@@ -143,15 +143,15 @@ public class BattleShipUI : BattleComponent
 
                 _buffIcons = new Sprite[]
                 {
-                    ValriMex.Load<Sprite>("Icon/icon_208"),
-                    ValriMex.Load<Sprite>("Icon/icon_211"),
-                    ValriMex.Load<Sprite>("Icon/icon_216"),
-                    ValriMex.Load<Sprite>("Icon/icon_212"),
-                    ValriMex.Load<Sprite>("Icon/icon_214"),
-                    ValriMex.Load<Sprite>("Icon/icon_209"),
-                    ValriMex.Load<Sprite>("Icon/icon_210"),
-                    ValriMex.Load<Sprite>("Icon/icon_213"),
-                    ValriMex.Load<Sprite>("Icon/icon_215"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_208"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_211"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_216"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_212"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_214"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_209"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_210"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_213"),
+                    AssetBundleLoader.Load<Sprite>("Icon/icon_215"),
                 };
             }
 

@@ -642,7 +642,7 @@ public class _StageItem_Boss
 			else
 			{
 				// The focus marker is created once and reused on later refreshes.
-				_objRebelFocus = GameObject.Instantiate(ValriMex.Load<GameObject>("Can attack_Boss"), transform);
+				_objRebelFocus = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("Can attack_Boss"), transform);
 				_objRebelFocus.SetLayerToChildren(12);
 			}
 		}

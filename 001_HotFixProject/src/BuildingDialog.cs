@@ -20,7 +20,7 @@ public abstract class BuildingDialog : DialogWithTabs
         base.OnCreate();
 
         // The building tab is always registered first, so it takes tab index 0.
-        GameObject obj = GameObject.Instantiate(ValriMex.Load<GameObject>("BuildingTab"), transform, false) as GameObject;
+        GameObject obj = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("BuildingTab"), transform, false) as GameObject;
         BuildingTab = obj.AddBehaviour<_BuildingTab>();
 
         RegisterTab(BuildingTab, UI.Button("Btn_Tab1"));

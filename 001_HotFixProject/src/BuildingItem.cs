@@ -575,7 +575,7 @@ public sealed class BuildingItem
             return;
         }
 
-        var prefab = ValriMex.Load<GameObject>("pfb_BuildingLock");
+        var prefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingLock");
         var obj = Instantiate(prefab);
         obj.transform.SetParent(Root.transform);
 
@@ -661,10 +661,10 @@ public sealed class BuildingItem
                 return;
             }
 
-            var prefab = ValriMex.Load<GameObject>("pfb_BuildingDetailName");
+            var prefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingDetailName");
             var obj = UnityEngine.Object.Instantiate(prefab, _BuildingManager.Instance.DetailNameRoot);
             obj.transform.rotation = Quaternion.Euler(new Vector3(35, -35, 0));
-            var bgPpefab = ValriMex.Load<GameObject>("pfb_BuildingDetailBg");
+            var bgPpefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingDetailBg");
             var objBg = UnityEngine.Object.Instantiate(bgPpefab, _BuildingManager.Instance.DetailNameBgRoot);
             objBg.transform.rotation = Quaternion.Euler(new Vector3(35, -35, 0));
             buildingDetail = new _BuildingDetail(obj.transform, objBg.transform);
@@ -716,10 +716,10 @@ public sealed class BuildingItem
             return;
         }
 
-        var prefab1 = ValriMex.Load<GameObject>("pfb_BuildingDetailName");
+        var prefab1 = AssetBundleLoader.Load<GameObject>("pfb_BuildingDetailName");
         var obj1 = UnityEngine.Object.Instantiate(prefab1, _BuildingManager.Instance.DetailNameRoot);
         obj1.transform.rotation = Quaternion.Euler(new Vector3(35, -35, 0));
-        var bgPpefab1 = ValriMex.Load<GameObject>("pfb_BuildingDetailBg");
+        var bgPpefab1 = AssetBundleLoader.Load<GameObject>("pfb_BuildingDetailBg");
         var objBg1 = UnityEngine.Object.Instantiate(bgPpefab1, _BuildingManager.Instance.DetailNameBgRoot);
         objBg1.transform.rotation = Quaternion.Euler(new Vector3(35, -35, 0));
         buildingDetail = new _BuildingDetail(obj1.transform, objBg1.transform);
@@ -805,7 +805,7 @@ public sealed class BuildingItem
         {
             if (createIfNot)
             {
-                var prefab = ValriMex.Load<GameObject>("pfb_BuildingTip");
+                var prefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingTip");
                 _tipUI = UnityEngine.Object.Instantiate(prefab, _BuildingManager.Instance.TipRoot);
                 Transform tipRt = _tipUI.transform;
                 tipRt.position = _tipsPos;
@@ -817,7 +817,7 @@ public sealed class BuildingItem
                 TypeIconTable.TryGetValue(BuildingType, out sprite);
                 if (!string.IsNullOrEmpty(sprite))
                 {
-                    btnRt.GetComponent<Image>().sprite = ValriMex.Load<Sprite>(sprite);
+                    btnRt.GetComponent<Image>().sprite = AssetBundleLoader.Load<Sprite>(sprite);
                 }
                 Button btn = btnRt.GetComponent<Button>();
                 btn.onClick.AddListener(() => { OnClickTip(); });
@@ -1063,7 +1063,7 @@ public sealed class BuildingItem
         {
             if (createIfNot)
             {
-                var prefab = ValriMex.Load<GameObject>("pfb_BuildingResTip" + type);
+                var prefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingResTip" + type);
                 var obj = UnityEngine.Object.Instantiate(prefab, _BuildingManager.Instance.ResTipRoot);
                 Transform rt = obj.transform;
                 rt.position = _tipsPos;
@@ -1122,7 +1122,7 @@ public sealed class BuildingItem
         // SE美术资源有问题，需要每次new一次
         if (_upgradeEffect.childCount == 0)
         {
-            var obj = ValriMex.LoadInstance<GameObject>("PFB_City_upgrade");
+            var obj = AssetBundleLoader.LoadInstance<GameObject>("PFB_City_upgrade");
             obj.transform.SetParent(_upgradeEffect);
             obj.transform.localPosition = Vector3.zero;
             obj.transform.localScale = Vector3.one;

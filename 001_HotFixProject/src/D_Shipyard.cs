@@ -55,23 +55,23 @@ public class _ShipyardTab4 : TabViewBase
         _btnList[4] = transform.FindButton("Menu/Scroll View/Viewport/Content/Button4");
         _btnList[5] = transform.FindButton("Menu/Scroll View/Viewport/Content/Button5");
         _spriteBtnState = new Sprite[2];
-        _spriteBtnState[0] = ValriMex.Load<Sprite>("Button/btn_49");                // 被选上按钮状态
-        _spriteBtnState[1] = ValriMex.Load<Sprite>("Button/btn_48");                    // 未选中按钮状态
+        _spriteBtnState[0] = AssetBundleLoader.Load<Sprite>("Button/btn_49");                // 被选上按钮状态
+        _spriteBtnState[1] = AssetBundleLoader.Load<Sprite>("Button/btn_48");                    // 未选中按钮状态
         _iconNormalTabBtns = new Sprite[6];
         // The "all" tab has no type icon, so slot 0 stays null and SwitchTab skips it.
         _iconNormalTabBtns[0] = null;
-        _iconNormalTabBtns[1] = ValriMex.Load<Sprite>("ShipTypeIcons/1_0_0");
-        _iconNormalTabBtns[2] = ValriMex.Load<Sprite>("ShipTypeIcons/2_0_0");
-        _iconNormalTabBtns[3] = ValriMex.Load<Sprite>("ShipTypeIcons/3_0_0");
-        _iconNormalTabBtns[4] = ValriMex.Load<Sprite>("ShipTypeIcons/4_0_0");
-        _iconNormalTabBtns[5] = ValriMex.Load<Sprite>("ShipTypeIcons/5_0_0");
+        _iconNormalTabBtns[1] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/1_0_0");
+        _iconNormalTabBtns[2] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/2_0_0");
+        _iconNormalTabBtns[3] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/3_0_0");
+        _iconNormalTabBtns[4] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/4_0_0");
+        _iconNormalTabBtns[5] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/5_0_0");
         _iconHighLightTabBtns = new Sprite[6];
         _iconHighLightTabBtns[0] = null;
-        _iconHighLightTabBtns[1] = ValriMex.Load<Sprite>("ShipTypeIcons/1_0_1");
-        _iconHighLightTabBtns[2] = ValriMex.Load<Sprite>("ShipTypeIcons/2_0_1");
-        _iconHighLightTabBtns[3] = ValriMex.Load<Sprite>("ShipTypeIcons/3_0_1");
-        _iconHighLightTabBtns[4] = ValriMex.Load<Sprite>("ShipTypeIcons/4_0_1");
-        _iconHighLightTabBtns[5] = ValriMex.Load<Sprite>("ShipTypeIcons/5_0_1");
+        _iconHighLightTabBtns[1] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/1_0_1");
+        _iconHighLightTabBtns[2] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/2_0_1");
+        _iconHighLightTabBtns[3] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/3_0_1");
+        _iconHighLightTabBtns[4] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/4_0_1");
+        _iconHighLightTabBtns[5] = AssetBundleLoader.Load<Sprite>("ShipTypeIcons/5_0_1");
 
         _FreePage = transform.Find("Free_page").gameObject;
         _textUnlockNum = transform.Find<Text>("ButtomText/TextTeam");

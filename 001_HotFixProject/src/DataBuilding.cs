@@ -117,7 +117,7 @@ public class DataBuilding
     public Sprite GetBuildingIcon(int buildingPos)
     {
         var row = AnyRow(BuildingPosToBuildingType(buildingPos));
-        return ValriMex.Load<Sprite>("BuildingIcon/" + (row != null ? row.icon : buildingPos.ToString()));
+        return AssetBundleLoader.Load<Sprite>("BuildingIcon/" + (row != null ? row.icon : buildingPos.ToString()));
     }
 
     public bool IsResField(int buildingPos)

@@ -114,17 +114,17 @@ public class DataEquip
 
     public Sprite GetEquipIcon(int id)
     {
-        return ValriMex.Load<Sprite>("Equip/" + GetEquipData(id).icon);
+        return AssetBundleLoader.Load<Sprite>("Equip/" + GetEquipData(id).icon);
     }
 
     public Sprite GetEquipIcon(EquipType type, int model)
     {
-        return ValriMex.Load<Sprite>("Equip/" + Need(type, model).icon);
+        return AssetBundleLoader.Load<Sprite>("Equip/" + Need(type, model).icon);
     }
 
     public Sprite GetEquipIconTransparent(EquipType type, int model)
     {
-        return ValriMex.Load<Sprite>("Equip/" + Need(type, model).icon2);
+        return AssetBundleLoader.Load<Sprite>("Equip/" + Need(type, model).icon2);
     }
 
     /// <summary>

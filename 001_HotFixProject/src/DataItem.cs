@@ -134,7 +134,7 @@ public class DataItem
 
     public UnityEngine.Sprite GetDefaultSprite()
     {
-        return ValriMex.Load<UnityEngine.Sprite>("Item/default");
+        return AssetBundleLoader.Load<UnityEngine.Sprite>("Item/default");
     }
 
     /// <summary>
@@ -144,7 +144,7 @@ public class DataItem
     public UnityEngine.Sprite GetItemIcon(int itemId)
     {
         var cfg_item = GetItemData(itemId);
-        var data = ValriMex.Load<UnityEngine.Sprite>("Item/" + cfg_item.icon1);
+        var data = AssetBundleLoader.Load<UnityEngine.Sprite>("Item/" + cfg_item.icon1);
         if (data == null)
         {
             data = GetDefaultSprite();
@@ -156,7 +156,7 @@ public class DataItem
     public UnityEngine.Sprite GetItemIcon2(int itemId)
     {
         var cfg_item = GetItemData(itemId);
-        var data = ValriMex.Load<UnityEngine.Sprite>("Item/" + cfg_item.icon2);
+        var data = AssetBundleLoader.Load<UnityEngine.Sprite>("Item/" + cfg_item.icon2);
         if (data == null)
         {
             data = GetDefaultSprite();
@@ -169,7 +169,7 @@ public class DataItem
     {
         var cfg_item = GetItemData(itemId);
         // Unlike icon1 and icon2, icon3 is loaded from the "Icon/" folder, not "Item/".
-        var data = ValriMex.Load<UnityEngine.Sprite>("Icon/" + cfg_item.icon3);
+        var data = AssetBundleLoader.Load<UnityEngine.Sprite>("Icon/" + cfg_item.icon3);
 
         if (data == null)
         {
@@ -186,7 +186,7 @@ public class DataItem
         // icon1 must hold an integer here or int.Parse throws. The parts sprite is the icon number
         // offset by 27, e.g. icon1 "100" loads "Item/127".
         int itemParts = int.Parse(cfg_item.icon1) + 27;
-        sprite = ValriMex.Load<UnityEngine.Sprite>("Item/" + itemParts);
+        sprite = AssetBundleLoader.Load<UnityEngine.Sprite>("Item/" + itemParts);
         if (sprite == null)
         {
             sprite = GetDefaultSprite();

@@ -43,7 +43,7 @@ public class DataOffice
         // example, level 0 shows 40001 and level 30 shows 40024.
         int icon = UnityEngine.Mathf.Clamp(officeLv + 40000, 40001, 40024);
         string path = string.Format("Item/{0}", icon);
-        var sp = ValriMex.Load<Sprite>(path);
+        var sp = AssetBundleLoader.Load<Sprite>(path);
         return sp;
     }
 

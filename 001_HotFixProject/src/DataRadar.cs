@@ -51,11 +51,11 @@ public class DataRadar
         string path = "Equip/" + GetData(id).icon;
         if (GetData(id).icon < 1000)
         {
-            return ValriMex.Load<UnityEngine.Sprite>("Equip/62210");
+            return AssetBundleLoader.Load<UnityEngine.Sprite>("Equip/62210");
         }
         else
         {
-            return ValriMex.Load<UnityEngine.Sprite>(path);
+            return AssetBundleLoader.Load<UnityEngine.Sprite>(path);
         }
 
     }
@@ -65,11 +65,11 @@ public class DataRadar
         string path = "Equip/" + GetData(id).icon2;
         if (string.IsNullOrEmpty(GetData(id).icon2.ToString()))
         {
-            return ValriMex.Load<UnityEngine.Sprite>("Equip/63200");
+            return AssetBundleLoader.Load<UnityEngine.Sprite>("Equip/63200");
         }
         else
         {
-            return ValriMex.Load<UnityEngine.Sprite>(path);
+            return AssetBundleLoader.Load<UnityEngine.Sprite>(path);
         }
 
     }

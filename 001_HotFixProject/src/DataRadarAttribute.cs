@@ -67,9 +67,9 @@ public class DataRadarAttribute {
         string spName = "RadarSkill/" + index + qua;
         // Icon 0 means the row has no icon of its own, so a shared fallback sprite is used.
         if (index == 0) {
-            return ValriMex.Load<Sprite>("RadarSkill/90001");
+            return AssetBundleLoader.Load<Sprite>("RadarSkill/90001");
         }
-        return ValriMex.Load<Sprite>(spName);
+        return AssetBundleLoader.Load<Sprite>(spName);
     }
 
     public string GetName(int id) {

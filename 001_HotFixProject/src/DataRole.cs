@@ -38,7 +38,7 @@ public class DataRole {
         // Ids are 0-based, while file numbers are 1-based and padded to three digits, e.g. id 4
         // gives "user/user_005".
         var sprite = "user/user_" + (iconId + 1).ToString("000");
-        var icon = ValriMex.Load<Sprite>(sprite);
+        var icon = AssetBundleLoader.Load<Sprite>(sprite);
         if (icon == null) {
             throw new System.Exception("Undefiend player head icon: " + sprite);
         }
@@ -48,7 +48,7 @@ public class DataRole {
     public Sprite GetBodyIcon(int iconId) {
         // Padded to three digits, as for the head icon.
         var sprite =  "user/user_" + (iconId +1).ToString("000");
-        var icon = ValriMex.Load<Sprite>(sprite);
+        var icon = AssetBundleLoader.Load<Sprite>(sprite);
         if (icon == null) {
             throw new System.Exception("Undefiend player head icon: " + sprite);
         }

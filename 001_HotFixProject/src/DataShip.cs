@@ -211,12 +211,12 @@ public class DataShip
 
     public Sprite GetShipIconByString(string icon)
     {
-        return ValriMex.Load<Sprite>("ShipIcon/" + icon);
+        return AssetBundleLoader.Load<Sprite>("ShipIcon/" + icon);
     }
 
     public Sprite GetShipTypeIcon(int type, bool selected)
     {
-        return ValriMex.Load<Sprite>(string.Format("ShipType/type_{0}_{1}", type, selected ? 1 : 0));
+        return AssetBundleLoader.Load<Sprite>(string.Format("ShipType/type_{0}_{1}", type, selected ? 1 : 0));
     }
 
     public GameObject GetShipObject4Show(int shipId)
@@ -229,7 +229,7 @@ public class DataShip
     /// </summary>
     public GameObject GetShipObject4Show(int shipId, bool forUI)
     {
-        var go = ValriMex.LoadInstance<GameObject>("Ship/" + BaseOrThrow(shipId).display);
+        var go = AssetBundleLoader.LoadInstance<GameObject>("Ship/" + BaseOrThrow(shipId).display);
         if (go != null && forUI)
         {
             go.SetLayerToChildren(LayerMask.NameToLayer("UI"));

@@ -57,6 +57,6 @@ public class DataState
     /// </summary>
     public Sprite GetStateSprite(int state)
     {
-        return ValriMex.Load<Sprite>("State/state_" + state);
+        return AssetBundleLoader.Load<Sprite>("State/state_" + state);
     }
 }

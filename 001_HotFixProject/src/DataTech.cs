@@ -52,7 +52,7 @@ public class DataTech
 
     public Sprite GetTechIcon(int tid)
     {
-        return ValriMex.Load<Sprite>("Tech/" + GetTechData(tid).icon);
+        return AssetBundleLoader.Load<Sprite>("Tech/" + GetTechData(tid).icon);
     }
 
     public int GetTechLv(int tid)

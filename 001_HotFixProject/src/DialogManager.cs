@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Opens, tracks and closes dialogs. A dialog type T is made once from the prefab named after the
-/// class (ValriMex: bundle or Resources), with GameObject.AddBehaviour&lt;T&gt;() (runs Awake) and then
+/// class (AssetBundleLoader: bundle or Resources), with GameObject.AddBehaviour&lt;T&gt;() (runs Awake) and then
 /// DoCreate; later Show&lt;T&gt;() calls reuse it. Shown dialogs form a stack: the newest one draws on top.
 /// </summary>
 public static class DialogManager
@@ -58,7 +58,7 @@ public static class DialogManager
     private static T Create<T>() where T : Dialog, new()
     {
         string name = typeof(T).Name;
-        GameObject prefab = ValriMex.Load<GameObject>(name);
+        GameObject prefab = AssetBundleLoader.Load<GameObject>(name);
         if (prefab == null)
         {
             throw new Exception("dialog prefab not found: " + name);

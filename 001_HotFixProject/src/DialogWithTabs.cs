@@ -77,7 +77,7 @@ public abstract class DialogWithTabs : Dialog, ITabViewer
         int tabIndex = tabView.TabIndex;
 
         // Active tab look; CloseTabView applies the inactive sprite and light-blue text.
-        tabBtns[tabIndex].image.sprite = ValriMex.Load<Sprite>("Button/btn_12");
+        tabBtns[tabIndex].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_12");
         tabBtns[tabIndex].GetComponentInChildren<Text>().color = Color.white;
 
         var com = tabView as Component;
@@ -95,7 +95,7 @@ public abstract class DialogWithTabs : Dialog, ITabViewer
     public virtual void CloseTabView(ITabView tabView)
     {
         int tabIndex = tabView.TabIndex;
-        tabBtns[tabIndex].image.sprite = ValriMex.Load<Sprite>("Button/btn_13");
+        tabBtns[tabIndex].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_13");
         tabBtns[tabIndex].GetComponentInChildren<Text>().color = new Color(126f / 255, 229f / 255, 1f);
 
         // Assumes every tab view is a TabViewBase.

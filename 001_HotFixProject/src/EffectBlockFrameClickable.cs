@@ -10,7 +10,7 @@ public class EffectBlockFrameClickable : EffectManageable, IEffectLayer
 
     public EffectBlockFrameClickable(Transform parent, Vector3 pos, int tag) : base(parent, tag)
     {
-        _effect = GameObject.Instantiate(ValriMex.Load<GameObject>(path));
+        _effect = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(path));
         _effect.transform.SetParent(parent);
         _effect.transform.position = pos;
         _effect.transform.localRotation = Quaternion.Euler(new Vector3(35, -35, 0));

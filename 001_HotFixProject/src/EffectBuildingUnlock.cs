@@ -11,7 +11,7 @@ public class EffectBuildingUnlock : IEffectAutoDestory, IEffectLayer, IEffectSca
     public EffectBuildingUnlock(Transform parent)
     {
         _parent = parent;
-        var res = ValriMex.Load<GameObject>(path);
+        var res = AssetBundleLoader.Load<GameObject>(path);
         var effect = GameObject.Instantiate(res);
         _effect = effect;
         OnLayer(10);

@@ -23,7 +23,7 @@ public class EffectClickableBuilding : IEffectLayer, IEffectOnOff, IEffectScaleB
     public EffectClickableBuilding(Transform parent)
     {
         _parent = parent;
-        var res = ValriMex.Load<GameObject>(path1);
+        var res = AssetBundleLoader.Load<GameObject>(path1);
         var effect = GameObject.Instantiate(res);
         _effect1 = effect;
         _effect1.transform.SetParent(parent);
@@ -33,7 +33,7 @@ public class EffectClickableBuilding : IEffectLayer, IEffectOnOff, IEffectScaleB
         _effect1.transform.localRotation = Quaternion.Euler(new Vector3(35, -35, 0) + parent.rotation.eulerAngles);
         _effect1.SetActive(true);
 
-        res = ValriMex.Load<GameObject>(path2);
+        res = AssetBundleLoader.Load<GameObject>(path2);
         effect = GameObject.Instantiate(res);
         _effect2 = effect;
         _effect2.transform.SetParent(parent);

@@ -10,7 +10,7 @@ public class EffectDialogClickableSquare : EffectManageable, IEffectCanvas
 
     public EffectDialogClickableSquare(Transform parent, int tag, bool front = true) : base(parent, tag)
     {
-        _effect = GameObject.Instantiate(ValriMex.Load<GameObject>(path));
+        _effect = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(path));
         _effect.transform.SetParent(parent);
         _effect.transform.localPosition = Vector3.zero;
         _effect.transform.localScale = Vector3.one;

@@ -61,7 +61,7 @@ public class RectBtnEffect : EffectManageable, IEffectOnOff, IEffectLayer, IEffe
     public RectBtnEffect(Transform parent, int layer, int iconTag)
         : base(parent, iconTag)
     {
-        GameObject res = ValriMex.Load<GameObject>(_path);
+        GameObject res = AssetBundleLoader.Load<GameObject>(_path);
         _effect = GameObject.Instantiate(res);
         OnLayer(layer);
         OnCanvas();

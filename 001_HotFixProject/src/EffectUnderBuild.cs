@@ -14,7 +14,7 @@ public class EffectUnderBuild : IEffectLayer, IEffectScaleBuilding, IEffectOnOff
     public EffectUnderBuild(Transform parent, string name)
     {
         _parent = parent;
-        var res = ValriMex.Load<GameObject>(path);
+        var res = AssetBundleLoader.Load<GameObject>(path);
         GameObject effect = GameObject.Instantiate(res);
         _effect = effect;
         effect.name = name;

@@ -30,7 +30,7 @@ public class EquipEffect : IEffectOnOff, IEffectCanvas
             return;
         if (_effect == null)
         {
-            _effect = GameObject.Instantiate(ValriMex.Load<GameObject>(path));
+            _effect = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(path));
             _effect.transform.SetParent(_parent);
             _effect.transform.localPosition = Vector3.zero;
             _effect.transform.localScale = Vector3.one;

@@ -35,7 +35,7 @@ public class GameLogin
         if (!scene.IsValid() || !scene.isLoaded)
         {
             bool bundleReady = false;
-            ValriMex.LoadSceneAssetBundleAsyn("Login", () => bundleReady = true);
+            AssetBundleLoader.LoadSceneAssetBundleAsyn("Login", () => bundleReady = true);
             while (!bundleReady)
             {
                 yield return null;

@@ -99,7 +99,7 @@ public class GameSceneCity : GameScene
 
         if (ActivityManager.Instance.IsActDuration(Act.LuckyRoll))
         {
-            GameObject actEntry = GameObject.Instantiate(ValriMex.Load<GameObject>("pfb_Act2007_Entry"), Find("UI").transform);
+            GameObject actEntry = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_Act2007_Entry"), Find("UI").transform);
             actEntry.AddBehaviour<_Act_2007Entry>();
         }
     }
@@ -120,10 +120,10 @@ public class GameSceneCity : GameScene
     {
         var ui = Find("UI").transform;
 
-        var go = GameObject.Instantiate(ValriMex.Load<GameObject>("pfb_CityMainMenu"), ui);
+        var go = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_CityMainMenu"), ui);
         _cityMenu = go.AddBehaviour<_CityMenu>();
 
-        var go2 = GameObject.Instantiate(ValriMex.Load<GameObject>("pfb_CityOutline"),ui);
+        var go2 = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_CityOutline"),ui);
         // The outline canvas renders through the menu camera, not the scene camera.
         var cv = go2.GetComponent<Canvas>();
         cv.worldCamera = GameSceneLoading.Instance._menuCamera;

@@ -74,7 +74,7 @@ public class GameSceneLoading : GameScene
         // OnOpLoaded removes it.
         SceneManager.sceneLoaded += OnOpLoaded;
 
-        ValriMex.LoadSceneAssetBundleAsyn("OP", () =>
+        AssetBundleLoader.LoadSceneAssetBundleAsyn("OP", () =>
         {
             SceneManager.LoadSceneAsync("OP", LoadSceneMode.Additive);
         });
@@ -86,7 +86,7 @@ public class GameSceneLoading : GameScene
         SceneManager.SetActiveScene(SceneManager.GetSceneByName("Loading"));
         EventCenter.Instance.SceneSwitch.Broadcast("OP", "Loading");
 
-        GameObject obj = ValriMex.LoadInstance<GameObject>("pfb_NewAccount");
+        GameObject obj = AssetBundleLoader.LoadInstance<GameObject>("pfb_NewAccount");
         // A failure building the new-account UI is swallowed, and loading then does not continue.
         try
         {

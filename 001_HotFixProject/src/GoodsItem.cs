@@ -109,7 +109,7 @@ public class GoodsItem : ListItem {
 
         // Crystal sprite; it replaces _r2ImageKr because InitFree2 swaps that image for an item
         // icon and the card may be reused.
-        _kr = ValriMex.Load<Sprite>("Icon/icon_192");
+        _kr = AssetBundleLoader.Load<Sprite>("Icon/icon_192");
         //特效
         _effect = transform.Find("PFB_Dynamic_box").gameObject;
        

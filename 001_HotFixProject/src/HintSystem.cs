@@ -162,7 +162,7 @@ public class HintSystem
             return hint;
         }
 
-        var go = ValriMex.LoadInstance<GameObject>(HintDmgPath);
+        var go = AssetBundleLoader.LoadInstance<GameObject>(HintDmgPath);
         var ins = new HintBattleDmg(go, uuid);
         return ins;
     }
@@ -191,7 +191,7 @@ public class HintSystem
             return hint;
         }
 
-        var go = ValriMex.LoadInstance<GameObject>(HintHealPath);
+        var go = AssetBundleLoader.LoadInstance<GameObject>(HintHealPath);
         var ins = new HintBattleHeal(go, uuid);
         return ins;
     }

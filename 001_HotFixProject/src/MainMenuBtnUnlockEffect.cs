@@ -10,7 +10,7 @@ public class MainMenuBtnUnlockEffect : IEffectAutoDestory, IEffectCanvas
 
     public MainMenuBtnUnlockEffect(Transform parent)
     {
-        _effect = GameObject.Instantiate(ValriMex.Load<GameObject>(path));
+        _effect = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(path));
         _effect.transform.SetParent(parent);
         _effect.transform.localPosition = Vector3.zero;
         _effect.transform.localScale = Vector3.one;

@@ -289,7 +289,7 @@ public static class MessageManager
         // 构建池
         System.Func<_Hint> createEle = () =>
         {
-            _Hint script = Object.Instantiate(ValriMex.Load<GameObject>("HintWithBg")).GetComponent<_Hint>();
+            _Hint script = Object.Instantiate(AssetBundleLoader.Load<GameObject>("HintWithBg")).GetComponent<_Hint>();
             script.transform.SetParent(_root);
             script.SetDestroyCallback(DestroyMessage);
 
@@ -313,7 +313,7 @@ public static class MessageManager
         // 得到道具hint的池
         System.Func<_HintReward> createReward = () =>
         {
-            _HintReward script = ValriMex.LoadInstance<GameObject>("HintReward").AddBehaviour<_HintReward>();
+            _HintReward script = AssetBundleLoader.LoadInstance<GameObject>("HintReward").AddBehaviour<_HintReward>();
             script.transform.SetParent(_root);
             script.SetDestroyCallback(DestroyReward);
 
@@ -351,7 +351,7 @@ public static class MessageManager
         //----新增的CE提升---
         System.Func<CEPromote> ps_create_func = () =>
         {
-            GameObject res = Object.Instantiate(ValriMex.Load<GameObject>("pfb_CEPromote"));
+            GameObject res = Object.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_CEPromote"));
             res.transform.SetParent(_root);
             // The promote's canvas renders through the effect camera. Its final parent is
             // _effectRoot.
@@ -379,7 +379,7 @@ public static class MessageManager
         // One shared attribute-change view exists, and every Show call reuses it.
         if (_attrChange == null)
         {
-            _attrChange = Object.Instantiate(ValriMex.Load<GameObject>("HintAttrChange")).AddBehaviour<_HintAttrChange>();
+            _attrChange = Object.Instantiate(AssetBundleLoader.Load<GameObject>("HintAttrChange")).AddBehaviour<_HintAttrChange>();
             _attrChange.transform.SetParent(_root);
             _attrChange.gameObject.SetActive(false);
         }

@@ -34,7 +34,7 @@ public class P_Pay
     {
         // The dictionary indexer throws KeyNotFoundException for any id that is missing from the
         // table.
-        return ValriMex.Load<Sprite>("Item/" + Id2IconDic[_id]);
+        return AssetBundleLoader.Load<Sprite>("Item/" + Id2IconDic[_id]);
     }
 
     public float GetPrice()

@@ -40,7 +40,7 @@ public class WorldObjPool
     public GameObject GetPlanetUIObj(string name, Transform root)
     {
         //先原型预制体中获取预设 如果有则直接生成
-        if (!_planetUIpreobjs.ContainsKey(name)) _planetUIpreobjs.Add(name, ValriMex.Load<GameObject>("PlanetBasic/" + name));
+        if (!_planetUIpreobjs.ContainsKey(name)) _planetUIpreobjs.Add(name, AssetBundleLoader.Load<GameObject>("PlanetBasic/" + name));
         var _ui = GameObject.Instantiate(_planetUIpreobjs[name]);
         // worldPositionStays false keeps the prefab's local layout under the new parent.
         _ui.transform.SetParent(root, false);//必须 不然显示不正常
@@ -109,13 +109,13 @@ public class WorldObjPool
         _poolRoot_active = tsm2;
         // Registered on logout so that a later login rebuilds pools from empty.
         EventCenter.Instance.Logout.AddListener(CleanAllObj);
-        _worldMeteorStack = new GameObjPool(ValriMex.Load<GameObject>("PlanetBasic/meteor"), _poolRoot);
+        _worldMeteorStack = new GameObjPool(AssetBundleLoader.Load<GameObject>("PlanetBasic/meteor"), _poolRoot);
 
         //fleetPath_line 
         _fleetLineMats.Clear();
-        _fleetLineMats.Add(FleetLineType.Friend, ValriMex.Load<Material>("mat_fleet_line_1"));
-        _fleetLineMats.Add(FleetLineType.Hostile, ValriMex.Load<Material>("mat_fleet_line_2"));
-        _fleetLineMats.Add(FleetLineType.Group, ValriMex.Load<Material>("mat_fleet_line_3"));
+        _fleetLineMats.Add(FleetLineType.Friend, AssetBundleLoader.Load<Material>("mat_fleet_line_1"));
+        _fleetLineMats.Add(FleetLineType.Hostile, AssetBundleLoader.Load<Material>("mat_fleet_line_2"));
+        _fleetLineMats.Add(FleetLineType.Group, AssetBundleLoader.Load<Material>("mat_fleet_line_3"));
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ class EffectPool
     {
         _poolRoot = poolRoot;
         effectName = name;
-        effectObj0 = ValriMex.Load<GameObject>(name);
+        effectObj0 = AssetBundleLoader.Load<GameObject>(name);
         UnityEngine.Debug.Assert(effectObj0 != null);
         SupMore(3);
     }
@@ -691,8 +691,8 @@ class PlanetObjPool
         }
         _poolRoot = poolRoot;
         pfbName = name;
-        unitObj0 = ValriMex.Load<GameObject>("Planets/" + name);
-        frame0 = ValriMex.Load<GameObject>("PlanetBasic/PlanetFrame");
+        unitObj0 = AssetBundleLoader.Load<GameObject>("Planets/" + name);
+        frame0 = AssetBundleLoader.Load<GameObject>("PlanetBasic/PlanetFrame");
         SupMore(supCount);
     }
 

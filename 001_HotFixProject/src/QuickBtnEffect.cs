@@ -10,7 +10,7 @@ public class QuickBtnUnlockEffect
 
     public QuickBtnUnlockEffect(Transform parent, Canvas canvas)
     {
-        var loader = ValriMex.Load<GameObject>(path);
+        var loader = AssetBundleLoader.Load<GameObject>(path);
         var obj = UnityEngine.Object.Instantiate(loader);
         _effect = obj;
         // Layer 11 is applied to every child too, since setting it on the root does not cascade.
@@ -60,7 +60,7 @@ public class QuickBtnEffect
 
     public QuickBtnEffect(Transform parent, string name, Canvas canvas)
     {
-        var loader = ValriMex.Load<GameObject>(path);
+        var loader = AssetBundleLoader.Load<GameObject>(path);
         var obj = UnityEngine.Object.Instantiate(loader);
         // The name is what AddEffectToBtn and RemoveEffect look up, so it must match _effectName.
         obj.name = name;

@@ -43,7 +43,7 @@ public abstract class QuickGetPropTabBase
         row.FindText("Text", true).text = name;
         if (!string.IsNullOrEmpty(icon))
         {
-            row.Find<Image>("Icon", true).sprite = ValriMex.Load<Sprite>(icon);
+            row.Find<Image>("Icon", true).sprite = AssetBundleLoader.Load<Sprite>(icon);
         }
 
         int lv = 0, step = 0;

@@ -24,7 +24,7 @@ public class ScatterSystem
         GameObject go = _pool.Count > 0 ? _pool.Pop() : null;
         if (go == null)
         {
-            GameObject prefab = ValriMex.Load<GameObject>(ScatterPrefab);
+            GameObject prefab = AssetBundleLoader.Load<GameObject>(ScatterPrefab);
             go = prefab != null ? Object.Instantiate(prefab, _poolLayer) : new GameObject(ScatterPrefab);
         }
         go.transform.position = position;

@@ -49,7 +49,7 @@ public class ShieldSystem : BuffSystem
             }
             if (shield == null)
             {
-                GameObject prefab = ValriMex.Load<GameObject>(ShieldPrefab);
+                GameObject prefab = AssetBundleLoader.Load<GameObject>(ShieldPrefab);
                 shield = prefab != null ? Object.Instantiate(prefab) : new GameObject(ShieldPrefab);
                 _shields[unit] = shield;
             }

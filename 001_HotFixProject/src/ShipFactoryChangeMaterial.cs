@@ -17,11 +17,11 @@ public class ShipFactoryChangeMaterial :JDBehaviour
 
     public override void Awake()
     {
-        _mat1 = ValriMex.Load<Material>("mat_city_zhanjiangongchang1");
-        _mat2 = ValriMex.Load<Material>("mat_city_zhanjiangongchang2");
+        _mat1 = AssetBundleLoader.Load<Material>("mat_city_zhanjiangongchang1");
+        _mat2 = AssetBundleLoader.Load<Material>("mat_city_zhanjiangongchang2");
         
-        _mat1_dark = ValriMex.Load<Material>("mat_city_zhanjiangongchang1_dark");
-        _mat2_dark = ValriMex.Load<Material>("mat_city_zhanjiangongchang2_dark");
+        _mat1_dark = AssetBundleLoader.Load<Material>("mat_city_zhanjiangongchang1_dark");
+        _mat2_dark = AssetBundleLoader.Load<Material>("mat_city_zhanjiangongchang2_dark");
         _shipFactory = transform.Find<MeshRenderer>("PFB_CITY_zhanjiangongchang/mesh_city_zhanjiangongchang");
         // After loading, the look follows the current state of slot 7. Later activation only
         // switches it to lit.

@@ -48,8 +48,8 @@ public class ShipTypeTabs : ITabViewer
         }
         _tabBtns = btns;
 
-        _highlightBtnBg = ValriMex.Load<Sprite>("Button/btn_49");
-        _normalBtnBg = ValriMex.Load<Sprite>("Button/btn_48");
+        _highlightBtnBg = AssetBundleLoader.Load<Sprite>("Button/btn_49");
+        _normalBtnBg = AssetBundleLoader.Load<Sprite>("Button/btn_48");
     }
 
     public virtual void Create(System.Action<int> callback)

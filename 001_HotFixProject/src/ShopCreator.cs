@@ -121,7 +121,7 @@ public class _D_RadarShop : DialogWithTabs
     {
         var index = tabView.TabIndex;
 
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_12");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_12");
         _tabBtns[index].GetComponentInChildren<Text>().color = Color.white;
         var view = tabView as TabViewBase;
         view.transform.gameObject.SetActive(true);
@@ -131,7 +131,7 @@ public class _D_RadarShop : DialogWithTabs
     {
         var index = tabView.TabIndex;
 
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_13");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_13");
         _tabBtns[index].GetComponentInChildren<Text>().color = new Color(0.4941176f, 0.8980392f, 1);
         TabViewBase view = tabView as TabViewBase;
         view.transform.gameObject.SetActive(false);
@@ -582,12 +582,12 @@ public class _D_RebelShipSelect : Dialog
 
         if (_isFree)
         {
-            _btnMain.GetComponent<Image>().sprite = ValriMex.Load<Sprite>("Button/btn_31");
+            _btnMain.GetComponent<Image>().sprite = AssetBundleLoader.Load<Sprite>("Button/btn_31");
             UI.Get<Text>("Text_BtnDesc").text = Lang.Get("免费搜寻");
         }
         else
         {
-            _btnMain.GetComponent<Image>().sprite = ValriMex.Load<Sprite>("Button/btn_17");
+            _btnMain.GetComponent<Image>().sprite = AssetBundleLoader.Load<Sprite>("Button/btn_17");
             UI.Get<Text>("Text_BtnDesc").text = Lang.Get("搜寻");
         }
     }

@@ -92,12 +92,12 @@ public static class SpriteConfig
             // ?? loads the array only on first access, and later calls return the cached array.
             _qua = _qua ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/img_102"),
-                ValriMex.Load<Sprite>("ItemQua/img_101"),
-                ValriMex.Load<Sprite>("ItemQua/img_100"),
-                ValriMex.Load<Sprite>("ItemQua/img_99"),
-                ValriMex.Load<Sprite>("ItemQua/img_98"),
-                ValriMex.Load<Sprite>("ItemQua/img_97"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_102"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_101"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_100"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_99"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_98"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_97"),
             };
             return _qua;
         }
@@ -125,12 +125,12 @@ public static class SpriteConfig
             // Loaded once, in the same 1-based quality order.
             _attrQua = _attrQua ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/img_775"),
-                ValriMex.Load<Sprite>("ItemQua/img_768"),
-                ValriMex.Load<Sprite>("ItemQua/img_769"),
-                ValriMex.Load<Sprite>("ItemQua/img_770"),
-                ValriMex.Load<Sprite>("ItemQua/img_771"),
-                ValriMex.Load<Sprite>("ItemQua/img_772"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_775"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_768"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_769"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_770"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_771"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_772"),
             };
             return _attrQua;
         }
@@ -157,12 +157,12 @@ public static class SpriteConfig
             // Loaded once; index is qua - 1.
             _equipQua = _equipQua ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/img_583"),
-                ValriMex.Load<Sprite>("ItemQua/img_584"),
-                ValriMex.Load<Sprite>("ItemQua/img_585"),
-                ValriMex.Load<Sprite>("ItemQua/img_586"),
-                ValriMex.Load<Sprite>("ItemQua/img_587"),
-                ValriMex.Load<Sprite>("ItemQua/img_588"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_583"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_584"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_585"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_586"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_587"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_588"),
             };
             return _equipQua;
         }
@@ -189,12 +189,12 @@ public static class SpriteConfig
             // Loaded once; index is qua - 1.
             _radarQua = _radarQua ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/img_738"),
-                ValriMex.Load<Sprite>("ItemQua/img_739"),
-                ValriMex.Load<Sprite>("ItemQua/img_740"),
-                ValriMex.Load<Sprite>("ItemQua/img_741"),
-                ValriMex.Load<Sprite>("ItemQua/img_742"),
-                ValriMex.Load<Sprite>("ItemQua/img_743"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_738"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_739"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_740"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_741"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_742"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_743"),
             };
             return _radarQua;
         }
@@ -221,15 +221,15 @@ public static class SpriteConfig
             // Nine entries, one per guard quality 1 to 9.
             _shipDefQua = _shipDefQua ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/img_778"),
-                ValriMex.Load<Sprite>("ItemQua/img_779"),
-                ValriMex.Load<Sprite>("ItemQua/img_780"),
-                ValriMex.Load<Sprite>("ItemQua/img_781"),
-                ValriMex.Load<Sprite>("ItemQua/img_782"),
-                ValriMex.Load<Sprite>("ItemQua/img_783"),
-                ValriMex.Load<Sprite>("ItemQua/img_784"),
-                ValriMex.Load<Sprite>("ItemQua/img_785"),
-                ValriMex.Load<Sprite>("ItemQua/img_786"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_778"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_779"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_780"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_781"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_782"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_783"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_784"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_785"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/img_786"),
             };
             return _shipDefQua;
         }
@@ -256,10 +256,10 @@ public static class SpriteConfig
             // Index equals the nation number, starting at 0.
             _state = _state ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("State/icon_89"),
-                ValriMex.Load<Sprite>("State/icon_86"),
-                ValriMex.Load<Sprite>("State/icon_87"),
-                ValriMex.Load<Sprite>("State/icon_88")
+                AssetBundleLoader.Load<Sprite>("State/icon_89"),
+                AssetBundleLoader.Load<Sprite>("State/icon_86"),
+                AssetBundleLoader.Load<Sprite>("State/icon_87"),
+                AssetBundleLoader.Load<Sprite>("State/icon_88")
             };
             return _state;
         }
@@ -292,15 +292,15 @@ public static class SpriteConfig
             // last three entries.
             _shipBg = _shipBg ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("Image/img_607"),
-                ValriMex.Load<Sprite>("Image/img_608"),
-                ValriMex.Load<Sprite>("Image/img_609"),
-                ValriMex.Load<Sprite>("Image/img_610"),
-                ValriMex.Load<Sprite>("Image/img_611"),
-                ValriMex.Load<Sprite>("Image/img_612"),
-                ValriMex.Load<Sprite>("Image/img_663"),
-                ValriMex.Load<Sprite>("Image/img_664"),
-                ValriMex.Load<Sprite>("Image/img_665")
+                AssetBundleLoader.Load<Sprite>("Image/img_607"),
+                AssetBundleLoader.Load<Sprite>("Image/img_608"),
+                AssetBundleLoader.Load<Sprite>("Image/img_609"),
+                AssetBundleLoader.Load<Sprite>("Image/img_610"),
+                AssetBundleLoader.Load<Sprite>("Image/img_611"),
+                AssetBundleLoader.Load<Sprite>("Image/img_612"),
+                AssetBundleLoader.Load<Sprite>("Image/img_663"),
+                AssetBundleLoader.Load<Sprite>("Image/img_664"),
+                AssetBundleLoader.Load<Sprite>("Image/img_665")
             };
             return _shipBg;
         }
@@ -311,15 +311,15 @@ public static class SpriteConfig
         {
             _sdsImg = _sdsImg ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("Image/img_619"),
-                ValriMex.Load<Sprite>("Image/img_620"),
-                ValriMex.Load<Sprite>("Image/img_621"),
-                ValriMex.Load<Sprite>("Image/img_622"),
-                ValriMex.Load<Sprite>("Image/img_623"),
-                ValriMex.Load<Sprite>("Image/img_624"),
-                ValriMex.Load<Sprite>("Image/img_669"),
-                ValriMex.Load<Sprite>("Image/img_670"),
-                ValriMex.Load<Sprite>("Image/img_671")
+                AssetBundleLoader.Load<Sprite>("Image/img_619"),
+                AssetBundleLoader.Load<Sprite>("Image/img_620"),
+                AssetBundleLoader.Load<Sprite>("Image/img_621"),
+                AssetBundleLoader.Load<Sprite>("Image/img_622"),
+                AssetBundleLoader.Load<Sprite>("Image/img_623"),
+                AssetBundleLoader.Load<Sprite>("Image/img_624"),
+                AssetBundleLoader.Load<Sprite>("Image/img_669"),
+                AssetBundleLoader.Load<Sprite>("Image/img_670"),
+                AssetBundleLoader.Load<Sprite>("Image/img_671")
             };
             return _sdsImg;
         }
@@ -331,15 +331,15 @@ public static class SpriteConfig
         {
             _slidsImg = _slidsImg ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("Image/img_613"),
-                ValriMex.Load<Sprite>("Image/img_614"),
-                ValriMex.Load<Sprite>("Image/img_615"),
-                ValriMex.Load<Sprite>("Image/img_616"),
-                ValriMex.Load<Sprite>("Image/img_617"),
-                ValriMex.Load<Sprite>("Image/img_618"),
-                ValriMex.Load<Sprite>("Image/img_666"),
-                ValriMex.Load<Sprite>("Image/img_667"),
-                ValriMex.Load<Sprite>("Image/img_668")
+                AssetBundleLoader.Load<Sprite>("Image/img_613"),
+                AssetBundleLoader.Load<Sprite>("Image/img_614"),
+                AssetBundleLoader.Load<Sprite>("Image/img_615"),
+                AssetBundleLoader.Load<Sprite>("Image/img_616"),
+                AssetBundleLoader.Load<Sprite>("Image/img_617"),
+                AssetBundleLoader.Load<Sprite>("Image/img_618"),
+                AssetBundleLoader.Load<Sprite>("Image/img_666"),
+                AssetBundleLoader.Load<Sprite>("Image/img_667"),
+                AssetBundleLoader.Load<Sprite>("Image/img_668")
             };
             return _slidsImg;
         }
@@ -379,11 +379,11 @@ public static class SpriteConfig
         {
             _radarImg = _radarImg ?? new Sprite[]
             {
-                ValriMex.Load<Sprite>("ItemQua/icon_216"),
-                ValriMex.Load<Sprite>("ItemQua/icon_217"),
-                ValriMex.Load<Sprite>("ItemQua/icon_218"),
-                ValriMex.Load<Sprite>("ItemQua/icon_219"),
-                ValriMex.Load<Sprite>("ItemQua/icon_220")
+                AssetBundleLoader.Load<Sprite>("ItemQua/icon_216"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/icon_217"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/icon_218"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/icon_219"),
+                AssetBundleLoader.Load<Sprite>("ItemQua/icon_220")
             };
             return _radarImg;
         }

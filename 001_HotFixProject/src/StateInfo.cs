@@ -53,9 +53,9 @@ public class StateInfo : UniqueModule
     {
         // State 0 means the player's own state from Info.
         if (state == 0)
-            return ValriMex.Load<Sprite>(WorldUtils._StateMiniButtonPath[Info.state]);
+            return AssetBundleLoader.Load<Sprite>(WorldUtils._StateMiniButtonPath[Info.state]);
         else
-            return ValriMex.Load<Sprite>(WorldUtils._StateMiniButtonPath[state]);
+            return AssetBundleLoader.Load<Sprite>(WorldUtils._StateMiniButtonPath[state]);
     }
     public void TranslateStateInfo(string text, string target, Action<P_TransMsg> callback)
     {

@@ -9,7 +9,7 @@ public class TestListView
     /// </summary>
     public static void Test()
     {
-        var go = ValriMex.LoadInstance<GameObject>("pfb_TestListView");
+        var go = AssetBundleLoader.LoadInstance<GameObject>("pfb_TestListView");
 
         Transform maskTransform = go.transform.GetChild(0);
         ListView listView = ListView.Create<MyListItem>(maskTransform);

@@ -27,7 +27,7 @@ public static class WarningUI
         }
         else
         {
-            go = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("pfb_attack_warning"));
+            go = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_attack_warning"));
             go.transform.SetParent(_warningRoot);
             go.SetActive(true);
         }

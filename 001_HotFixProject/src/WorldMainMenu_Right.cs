@@ -71,7 +71,7 @@ public class WorldMainMenu_Right : JDBehaviour
         }
 
         var path = "PFB_Eff_piratebutton_01";
-        var effres = ValriMex.Load<GameObject>(path);
+        var effres = AssetBundleLoader.Load<GameObject>(path);
 
         var effgo = GameObject.Instantiate(effres);
         effgo.name = _effectName;

@@ -43,7 +43,7 @@ public class WorldMission : Interface_WorldMission
             imgName = "btn_215";
         }
 
-        _missionIcon.sprite = ValriMex.Load<Sprite>("World/Button/" + imgName);
+        _missionIcon.sprite = AssetBundleLoader.Load<Sprite>("World/Button/" + imgName);
         SetMissionDesc(Cfg.Mission.GetDesc(GetMissionId()));
         RefreshTag();
     }

@@ -197,14 +197,14 @@ public class WorldUtils
         // 允许无限次攻打
         if (!enableAttack)
         {
-            b.image.sprite = ValriMex.Load<Sprite>("Button/btn_162");
+            b.image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_162");
             b.GetComponentInChildren<Text>().color = new Color(.8f, .8f, .8f);
         }
         else
         {
             if (bDefault == null)
             {
-                bDefault = ValriMex.Load<Sprite>("Button/btn_37");
+                bDefault = AssetBundleLoader.Load<Sprite>("Button/btn_37");
             }
             b.image.sprite = bDefault;
             b.GetComponentInChildren<Text>().color = new Color(1f, 1f, 1f);
@@ -480,7 +480,7 @@ public class WorldUtils
             case PlanetType.Rebel:
                 break;
         }
-        return ValriMex.Load<Sprite>(path);
+        return AssetBundleLoader.Load<Sprite>(path);
     }
 
 
@@ -593,13 +593,13 @@ public class WorldUtils
     public static Sprite GetStateIconButton(int state)
     {
         // State is clamped to 0..3 so any value indexes the four-entry tables safely.
-        return ValriMex.Load<Sprite>(_StateMiniButtonPath[Mathf.Max(0, Mathf.Min(3, state))]);
+        return AssetBundleLoader.Load<Sprite>(_StateMiniButtonPath[Mathf.Max(0, Mathf.Min(3, state))]);
     }
 
 
     public static Sprite GetStateIconMini(int state)
     {
-        return ValriMex.Load<Sprite>(_StateMiniIconPath[Mathf.Max(0, Mathf.Min(3, state))]);
+        return AssetBundleLoader.Load<Sprite>(_StateMiniIconPath[Mathf.Max(0, Mathf.Min(3, state))]);
     }
 
     public static string GetStateIconPath(int state)

@@ -273,7 +273,7 @@ public class _Action_FleetGroup : IUpdate
     {
         this._mainPage = _mainPage;
         this._mainDialog = _mainDialog;
-        GameObject fleet = ValriMex.Load<GameObject>("pfb_Action_Fleet");
+        GameObject fleet = AssetBundleLoader.Load<GameObject>("pfb_Action_Fleet");
         _fleets = new _Action_Fleet[3];
 
         GameObject obj;

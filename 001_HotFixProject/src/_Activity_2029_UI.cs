@@ -142,7 +142,7 @@ public class _Activity_2029_UI : ActivityUI
         if (_rankReward == null)
         {
             _rankReward =
-                GameObject.Instantiate(ValriMex.Load<GameObject>("Activity/_Activity_Rank_Inf"), _mainView);
+                GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("Activity/_Activity_Rank_Inf"), _mainView);
             // Sits at the lower edge of the view. For example, a height of 1280 gives -637.
             _rankReward.transform.localPosition = new Vector3(0, -_rootRect.rect.height / 2 + 3, 0);
             _reward = _rankReward.AddBehaviour<_Activity_Rank_Inf>();

@@ -66,7 +66,7 @@ public static class _AlertWithPrompt
     /// </summary>
     public static _AlertOk Ok(string msg)
     {
-        var go = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("AlertOK"));
+        var go = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("AlertOK"));
 
         // May be null. The object is still parented, and null is returned.
         _AlertOk alert = go.GetComponent("_AlertOk") as _AlertOk;
@@ -94,7 +94,7 @@ public static class _AlertWithPrompt
     /// </summary>
     public static _AlertError Error(string msg)
     {
-        var go = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("AlertError"));
+        var go = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("AlertError"));
 
         _AlertError alert = go.GetComponent("_AlertError") as _AlertError;
 
@@ -114,7 +114,7 @@ public static class _AlertWithPrompt
     /// </summary>
     public static _AlertYesNoWithPrompt YesNo(string msg, float price = 0, bool prompt = true)
     {
-        var go = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("AlertYesNoWithPrompt"));
+        var go = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("AlertYesNoWithPrompt"));
 
         // Adds the script when the prefab lacks it.
         if (go.GetBehaviour<_AlertYesNoWithPrompt>() == null)
@@ -147,7 +147,7 @@ public static class _AlertWithPrompt
     /// </summary>
     public static _AlertLoading Loading(string msg)
     {
-        var go = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("AlertLoading"));
+        var go = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("AlertLoading"));
 
         // Parented first, so its sorting order is set before the text.
         SetRootForParent(go.transform);

@@ -89,7 +89,7 @@ public class _Battle
             var unit = new BattleUnit();
             unit.AddComponent(BattleEntityComponentId.ShipProperty, unit.CreateShipProperty(info));
             unit.AddComponent(BattleEntityComponentId.Ship, unit.CreateBatteShip(go.transform, info));
-            GameObject uiModel = ValriMex.Load<GameObject>("pfb_BattleShipUI");
+            GameObject uiModel = AssetBundleLoader.Load<GameObject>("pfb_BattleShipUI");
             GameObject ui = uiModel != null ? UnityEngine.Object.Instantiate(uiModel, BattleUI) : new GameObject("BattleShipUI");
             if (uiModel == null) ui.transform.SetParent(BattleUI, false);
             unit.AddComponent(BattleEntityComponentId.ShipUI, unit.CreateShipUI(ui));

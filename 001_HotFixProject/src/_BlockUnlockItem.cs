@@ -17,11 +17,11 @@ public class _BlockUnlockItem {
     public _BlockUnlockItem(Transform t, Transform meteoriteRoot, string blockType) {
         _block = t.gameObject;
         _meteRoot = meteoriteRoot;
-        _blockFr = ValriMex.Load<GameObject>(string.Format("Ground_{0}_fr", blockType));
-        _blockEats = ValriMex.Load<GameObject>(string.Format("Ground_{0}_eats", blockType));
+        _blockFr = AssetBundleLoader.Load<GameObject>(string.Format("Ground_{0}_fr", blockType));
+        _blockEats = AssetBundleLoader.Load<GameObject>(string.Format("Ground_{0}_eats", blockType));
         // Galaxy center has no meteorite prefab, so SetBlockLocked shows nothing extra for it.
         if (blockType != "galaxycenter") {
-            _meteorite = ValriMex.Load<GameObject>(string.Format("PFB_Meteorite_{0}", blockType));
+            _meteorite = AssetBundleLoader.Load<GameObject>(string.Format("PFB_Meteorite_{0}", blockType));
         }
     }
 

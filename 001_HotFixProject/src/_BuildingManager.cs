@@ -40,7 +40,7 @@ public class _BuildingManager
         DetailNameBgRoot = _uiRoot.Find("DetailNameBgRoot");
 
         Transform slots = cityRoot.Find("Scene/Buildings");
-        var uiPrefab = ValriMex.Load<GameObject>("pfb_BuildingUI");
+        var uiPrefab = AssetBundleLoader.Load<GameObject>("pfb_BuildingUI");
         foreach (P_BuildingInfo info in Uinfo.Instance.Building.Infos)
         {
             Transform slot = slots.Find(info.building_pos.ToString());

@@ -29,7 +29,7 @@ public class _CommanderLvUpItem : ListItem
     {
         _info = info;
         _name.text = Lang.Get(info.name);
-        _icon.sprite = ValriMex.Load<Sprite>(info.icon);
+        _icon.sprite = AssetBundleLoader.Load<Sprite>(info.icon);
         SetString((LvProtoFeature_Type)info.type);
     }
 

@@ -99,7 +99,7 @@ public class _ConstellationMap : JDBehaviour
             }
         }
         {
-            var obj = Object.Instantiate(ValriMex.Load<GameObject>("Constellation_star"), _starRoot);
+            var obj = Object.Instantiate(AssetBundleLoader.Load<GameObject>("Constellation_star"), _starRoot);
             _poolStars.Add(obj.GetComponent<Image>());
             obj.transform.localPosition = pos;
             _stars.Add(pos);
@@ -128,7 +128,7 @@ public class _ConstellationMap : JDBehaviour
             }
         }
         {
-            var obj = Object.Instantiate(ValriMex.Load<GameObject>("Constellation_line"), _lineRoot);
+            var obj = Object.Instantiate(AssetBundleLoader.Load<GameObject>("Constellation_line"), _lineRoot);
             _poolLines.Add(obj.GetComponent<Image>());
             obj.transform.localPosition = pos;
             obj.transform.localEulerAngles = new Vector3(0, 0, rotation);

@@ -133,7 +133,7 @@ public class _D_Activity : Dialog
         {
             return null;
         }
-        var prefab = ValriMex.Load<GameObject>("Activity/_Activity_" + aid + "_UI");
+        var prefab = AssetBundleLoader.Load<GameObject>("Activity/_Activity_" + aid + "_UI");
         GameObject go = Object.Instantiate(prefab, _pageRoot);
         switch (aid)
         {

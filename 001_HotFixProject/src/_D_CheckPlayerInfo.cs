@@ -177,7 +177,7 @@ public class _D_CheckPlayerInfo : Dialog
             Destroy(playerBase);
         }
 
-        playerBase = Instantiate(ValriMex.Load<GameObject>("Planets/" + planetName), parent, false);
+        playerBase = Instantiate(AssetBundleLoader.Load<GameObject>("Planets/" + planetName), parent, false);
         this.ResetGoState(playerBase.transform);
         playerBase.AddComponent<EffectOrderUtil>().MeshType = MeshTypeFliter.ParticleRenderer;
         playerBase.SetActive(true);

@@ -598,7 +598,7 @@ public class _D_FleetAction_base : Dialog, DialogFleetAction, IUpdate
 
 	protected override void OnCreate()
 	{
-		GameObject fleetMod = GameObject.Instantiate(ValriMex.Load<GameObject>("pfb_Action_FleetGroup"));
+		GameObject fleetMod = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("pfb_Action_FleetGroup"));
 		fleetMod.transform.SetParent(_fleetModAnchor, false);
 
 

@@ -42,7 +42,7 @@ public class _D_FleetAction_war : Dialog, DialogFleetAction
         _fleetModAnchor = UI.Get<Transform>("_fleetModAnchor");
         // The fleet group is built from a prefab at runtime and parented under _fleetModAnchor,
         // with worldPositionStays false so it takes the anchor's layout.
-        var myPrefab = ValriMex.Load<GameObject>("pfb_Action_FleetGroup");
+        var myPrefab = AssetBundleLoader.Load<GameObject>("pfb_Action_FleetGroup");
         GameObject go = GameObject.Instantiate(myPrefab);
 
         go.transform.SetParent(_fleetModAnchor, false);

@@ -115,13 +115,13 @@ public class _D_ForcePioneer : Dialog
         if (info.get_reward == 0 && info.finished == 1)
         {
             _getBtn.interactable = true;
-            _getReward.sprite = ValriMex.Load<Sprite>("Button/btn_31");
+            _getReward.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_31");
             _getText.text = Lang.Get("领取");
         }
         else if (info.get_reward == 1)
         {
             _getBtn.interactable = false;
-            _getReward.sprite = ValriMex.Load<Sprite>("Button/btn_17");
+            _getReward.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_17");
             _getText.text = Lang.Get("已领取");
         }
         else

@@ -90,14 +90,14 @@ public class _D_GetNewEquip : Dialog
         // The sprite array is indexed by e_id, so its order must stay as it is.
         _iconEquips = new Sprite[]{
             null,
-            ValriMex.Load<Sprite>("Equip/61001"),
-            ValriMex.Load<Sprite>("Equip/61003"),
-            ValriMex.Load<Sprite>("Equip/61002"),
-            ValriMex.Load<Sprite>("Equip/61006"),
+            AssetBundleLoader.Load<Sprite>("Equip/61001"),
+            AssetBundleLoader.Load<Sprite>("Equip/61003"),
+            AssetBundleLoader.Load<Sprite>("Equip/61002"),
+            AssetBundleLoader.Load<Sprite>("Equip/61006"),
             null,
-            ValriMex.Load<Sprite>("Equip/61004"),
+            AssetBundleLoader.Load<Sprite>("Equip/61004"),
             null,
-            ValriMex.Load<Sprite>("Equip/61005"),
+            AssetBundleLoader.Load<Sprite>("Equip/61005"),
         };
     }
 }

@@ -144,7 +144,7 @@ public class _D_Mall : Dialog, ITabViewer
         // Tab index 0 loads "_Mall_001", index 1 loads "_Mall_002", and so on. A matching prefab
         // must exist for each tab.
         string panelName = string.Format("_Mall_{0:D3}", tabIndex + 1);
-        GameObject prefab = ValriMex.Load<GameObject>(panelName);
+        GameObject prefab = AssetBundleLoader.Load<GameObject>(panelName);
         GameObject go = UnityEngine.Object.Instantiate(prefab, _mallPanel);
         RectTransform rectTrans = go.GetComponent<RectTransform>();
         // Bottom-left anchors with a centred pivot at (265, 521) centre a 532x1042 panel inside

@@ -34,7 +34,7 @@ public class _D_NewFeature : Dialog
         // clicking jumps to the feature.
         _show = showNext;
 
-        _icon.sprite = ValriMex.Load<Sprite>(info.icon);
+        _icon.sprite = AssetBundleLoader.Load<Sprite>(info.icon);
         _name.text = Lang.Get(info.name);
         _desc.text = Lang.Get(info.desc);
         _btn.onClick.SetListener(() =>

@@ -37,8 +37,8 @@ public class _D_NoviceBoot : Dialog
         _frame = UI.Get<Image>("Img_Frame");
         _figure = UI.Get<Image>("Img_Figure");
         _cfgSprites = new[] {
-            ValriMex.Load<Sprite>("Image/img_278"),
-            ValriMex.Load<Sprite>("Image/img_413")
+            AssetBundleLoader.Load<Sprite>("Image/img_278"),
+            AssetBundleLoader.Load<Sprite>("Image/img_413")
         };
         _pfbGuiders = new[]{
             UI.Get<GameObject>("PFB_npc_guider")

@@ -146,8 +146,8 @@ public class _D_Top_Airship_Equip : Dialog, ITabViewer
         };
         _btnSprite = new Sprite[]
         {
-            ValriMex.Load<Sprite>("Button/btn_12"),
-            ValriMex.Load<Sprite>("Button/btn_13")
+            AssetBundleLoader.Load<Sprite>("Button/btn_12"),
+            AssetBundleLoader.Load<Sprite>("Button/btn_13")
         };
     }
 

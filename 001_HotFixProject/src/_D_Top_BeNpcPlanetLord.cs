@@ -236,7 +236,7 @@ public class _D_Top_BeNpcPlanetLord : Dialog
 
     private void ShowPlanet()
     {
-        UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(ValriMex.Load<UnityEngine.GameObject>("Planets/" + WorldObjPool.Inst.GetPlanetType_name(this._planet)));
+        UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(AssetBundleLoader.Load<UnityEngine.GameObject>("Planets/" + WorldObjPool.Inst.GetPlanetType_name(this._planet)));
         gameObject.transform.SetParent(this._planetAnchor);
         gameObject.transform.localPosition = Vector3.zero;
         gameObject.SetActive(true);

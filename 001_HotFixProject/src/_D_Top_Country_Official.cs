@@ -55,7 +55,7 @@ public class _D_Top_Country_Official : DialogWithTabs
         int index = tabView.TabIndex;
         // The active tab uses btn_12 with white text; CloseTabView restores btn_13 with light blue
         // text.
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_12");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_12");
         _tabBtns[index].GetComponentInChildren<Text>().color = Color.white;
         //刷新
         var tabTrans = (tabView as TabViewBase);
@@ -66,7 +66,7 @@ public class _D_Top_Country_Official : DialogWithTabs
     {
         //刷新按钮状态
         int index = tabView.TabIndex;
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_13");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_13");
         _tabBtns[index].GetComponentInChildren<Text>().color = new Color(126 / 255f, 229 / 255f, 1f);
         //刷新界面
         var tabTrans = (tabView as TabViewBase);

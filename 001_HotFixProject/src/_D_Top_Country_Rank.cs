@@ -90,7 +90,7 @@ public class _D_Top_Country_Rank : DialogWithTabs
     {
         //刷新按钮状态
         int index = tabView.TabIndex;
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_12");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_12");
         _tabBtns[index].GetComponentInChildren<Text>().color = Color.white;
         //刷新
         var tabTrans = (tabView as TabViewBase);
@@ -101,7 +101,7 @@ public class _D_Top_Country_Rank : DialogWithTabs
     {
         //刷新按钮状态
         int index = tabView.TabIndex;
-        _tabBtns[index].image.sprite = ValriMex.Load<Sprite>("Button/btn_13");
+        _tabBtns[index].image.sprite = AssetBundleLoader.Load<Sprite>("Button/btn_13");
         _tabBtns[index].GetComponentInChildren<Text>().color = new Color(126 / 255f, 229 / 255f, 1f);
         //刷新界面
         var tabTrans = (tabView as TabViewBase);

@@ -128,12 +128,12 @@ public class _D_WorkshopSelect : Dialog
             transform.Find<Button>("Main/Icon/06/ImageIcon")
         };
 
-        _imgBtnA = ValriMex.Load<Sprite>("Image/btn_192");
-        _imgBtnB = ValriMex.Load<Sprite>("Image/btn_193");
-        _imgLeftA = ValriMex.Load<Sprite>("Button/btn_257");
-        _imgLeftB = ValriMex.Load<Sprite>("Button/btn_258");
-        _imgRightA = ValriMex.Load<Sprite>("Button/btn_255");
-        _imgRightB = ValriMex.Load<Sprite>("Button/btn_256");
+        _imgBtnA = AssetBundleLoader.Load<Sprite>("Image/btn_192");
+        _imgBtnB = AssetBundleLoader.Load<Sprite>("Image/btn_193");
+        _imgLeftA = AssetBundleLoader.Load<Sprite>("Button/btn_257");
+        _imgLeftB = AssetBundleLoader.Load<Sprite>("Button/btn_258");
+        _imgRightA = AssetBundleLoader.Load<Sprite>("Button/btn_255");
+        _imgRightB = AssetBundleLoader.Load<Sprite>("Button/btn_256");
     }
 
     public override bool IsFullScreen()

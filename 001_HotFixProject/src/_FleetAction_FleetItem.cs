@@ -140,7 +140,7 @@ public class _FleetAction_FleetItem
 			}
 		}
 		_txtBattle.text = txt+"</color>";
-		_iconBattle.sprite = ValriMex.Load<Sprite>(icon);
+		_iconBattle.sprite = AssetBundleLoader.Load<Sprite>(icon);
 
 		// 设置图标
 		SetShipIcon();

@@ -74,7 +74,7 @@ public class _FleetAction_ResItem {
 			icon = "Icon/icon_226";
 			break;
 		}
-		_iconRes.sprite = ValriMex.Load<Sprite>(icon);
+		_iconRes.sprite = AssetBundleLoader.Load<Sprite>(icon);
 		SetShipIcon_Text();
 	}
 	void SetShipIcon_Text() {

@@ -108,9 +108,9 @@ public class _FleetAction_ShipItem {
         // Quality 1–9 maps to index 0–8, and anything above 9 is capped to 9. Quality 0 or below
         // would give an index out of range.
         qua = Mathf.Min(9, qua)-1;
-        _imgBg.sprite = ValriMex.Load<Sprite>(imgBgs[qua]);
-        _imgSlider.sprite = ValriMex.Load<Sprite>(imgSlds[qua]);
-        _imgSoldier.sprite = ValriMex.Load<Sprite>(imgSds[qua]);
+        _imgBg.sprite = AssetBundleLoader.Load<Sprite>(imgBgs[qua]);
+        _imgSlider.sprite = AssetBundleLoader.Load<Sprite>(imgSlds[qua]);
+        _imgSoldier.sprite = AssetBundleLoader.Load<Sprite>(imgSds[qua]);
         var color = new Color(cols[qua].r / 255f, cols[qua].g / 255f, cols[qua].b / 255f, cols[qua].a / 255f);
         _txtLv.color = color;
         _txtLvTitle.color = color;

@@ -126,9 +126,9 @@ public class _FleetDefItem2
         // Same mapping as in _FleetAction_ShipItem: quality 1–9 goes to index 0–8 and is capped at
         // 9.
         qua = Mathf.Min(9, qua) - 1;
-        _imgBg.sprite = ValriMex.Load<Sprite>(imgBgs[qua]);
-        _imgSlider.sprite = ValriMex.Load<Sprite>(imgSlds[qua]);
-        _imgSoldier.sprite = ValriMex.Load<Sprite>(imgSds[qua]);
+        _imgBg.sprite = AssetBundleLoader.Load<Sprite>(imgBgs[qua]);
+        _imgSlider.sprite = AssetBundleLoader.Load<Sprite>(imgSlds[qua]);
+        _imgSoldier.sprite = AssetBundleLoader.Load<Sprite>(imgSds[qua]);
         Color color = new Color(cols[qua].r / 255f, cols[qua].g / 255f, cols[qua].b / 255f, cols[qua].a / 255f);
         _txtLv.color = color;
         _txtLvTitle.color = color;

@@ -32,8 +32,8 @@ public class _Galaxy : IUpdate {
         _anchorRoot = Map.Get<Transform>("location_ROOT");
         _allCamera = new Camera[] { Map.Get<Camera>("GCamera_PLANET"), Map.Get<Camera>("GCamera_UI") };
         _planets = new GameObject[2];
-        _planets[0] = ValriMex.Load<GameObject>("Planets/MiniImg/PFB_world_circular_halo_green_4");
-        _planets[1] = ValriMex.Load<GameObject>("Planets/MiniImg/PFB_world_circular_halo_blue_1");
+        _planets[0] = AssetBundleLoader.Load<GameObject>("Planets/MiniImg/PFB_world_circular_halo_green_4");
+        _planets[1] = AssetBundleLoader.Load<GameObject>("Planets/MiniImg/PFB_world_circular_halo_blue_1");
         _planetAnchor = new Transform[4]{ Map.Get<Transform>("PlanetAnchor_NPC"),
                                       Map.Get<Transform>("PlanetAnchor_Player"),
                                       Map.Get<Transform>("GridCanvas"),
@@ -449,7 +449,7 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
         _grid.transform.localPosition = new Vector3(position.x*10, position.z*10, position.y*10);
         // The sprite name is the state value offset by 726, so each nonzero state maps to its own
         // image.
-        _grid.sprite = ValriMex.Load<Sprite>("World/img_" + (726 + planet.ustate).ToString());
+        _grid.sprite = AssetBundleLoader.Load<Sprite>("World/img_" + (726 + planet.ustate).ToString());
         _grid.gameObject.SetActive(true);
     }
 
@@ -471,7 +471,7 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
                 p.planet_name = Cfg.CastleName.GetPlanetName(p.pos_x, p.pos_y);
                 prefabPath = GetPlanetIconName_npc(p);
             }
-            planet = GameObject.Instantiate(ValriMex.Load<GameObject>(prefabPath));
+            planet = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(prefabPath));
             _scenePos = WorldPosition.WorldPosToScenePosBase(new WorldVector2(p.pos_x, p.pos_y).ToFloat(), galaxyCenter.ToFloat(), _unitSize, COS, COS);
             planet.transform.SetParent(_planetAnchor[_typeIndex[planetType]]);
             planet.transform.localPosition = new Vector3(_scenePos.x, 0, _scenePos.y);
@@ -483,7 +483,7 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
                 }
                 AddNameText(new WorldVector2(p.pos_x, p.pos_y), p.planet_name, p.produce_left_ts);
 				if (p.in_protect > 0) {
-                    GameObject _shield0 = GameObject.Instantiate(ValriMex.Load<GameObject>("Planets/PFB_world_Regional_map_shield"));
+                    GameObject _shield0 = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("Planets/PFB_world_Regional_map_shield"));
                     _shield0.transform.SetParent(planet.transform);
                     _shield0.transform.localPosition = Vector3.zero;
                 }
@@ -496,7 +496,7 @@ WorldVector2 _mapPos = new WorldVector2(WorldPositionCul.WorldPosToScenePosBase(
 						// Each entry must parse as an int from 0 to 3, since it indexes the
 						// four-colour name table; other text throws here.
 						index = int.Parse(state_i);
-                        GameObject arrow = GameObject.Instantiate(ValriMex.Load<GameObject>("PFB_arrow_" + _state_color_name[index]));
+                        GameObject arrow = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("PFB_arrow_" + _state_color_name[index]));
                         arrow.transform.SetParent(planet.transform.parent);
                         // Offsets come from _posOffset and are applied in the anchor's space
                         // before reparenting, so the arrow sits beside the planet rather than

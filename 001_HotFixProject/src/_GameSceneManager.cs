@@ -136,7 +136,7 @@ public class _GameSceneManager
     {
         string name = scene.Name;
         bool bundleReady = false;
-        ValriMex.LoadSceneAssetBundleAsyn(name, () => bundleReady = true);
+        AssetBundleLoader.LoadSceneAssetBundleAsyn(name, () => bundleReady = true);
         while (!bundleReady)
         {
             yield return null;

@@ -127,7 +127,7 @@ public class _MineShipSelectItem : JDBehaviour
 		_imgQuaBack.sprite = SpriteConfig.GetShipDefQuaIcon (shipInfo.qua);
 		// qua is clamped to 9 and made zero-based, so qua must be at least 1 or the index becomes
 		// -1.
-		_imgSlider.sprite = ValriMex.Load<Sprite> (_FleetAction_ShipItem.imgSlds [Mathf.Min (9, shipInfo.qua) - 1]);
+		_imgSlider.sprite = AssetBundleLoader.Load<Sprite> (_FleetAction_ShipItem.imgSlds [Mathf.Min (9, shipInfo.qua) - 1]);
 
 		if (_mineShip.state == MineShipState.Working) {
 			_isWorking = true;

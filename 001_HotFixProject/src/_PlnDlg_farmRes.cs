@@ -101,7 +101,7 @@ public class _PlnDlg_farmRes
                 staricon = "staricon_035";
                 break;
         }
-        _Item.sprite = ValriMex.Load<Sprite>("World/PlanetIcon/" + staricon);
+        _Item.sprite = AssetBundleLoader.Load<Sprite>("World/PlanetIcon/" + staricon);
         _Name.text = resInfo.GetDetailInfo().name;
         _Desc.text = resInfo.GetDetailInfo().desc;
         if (!string.IsNullOrEmpty(detailInfo.cost))

@@ -86,10 +86,10 @@ public class _RebelShipItem
             imageArrow2.gameObject.SetActive(shipInfo.shield < otherShipInfo.shield);
             imageArrow3.gameObject.SetActive(shipInfo.anti_aircraft < otherShipInfo.anti_aircraft);
             imageArrow4.gameObject.SetActive(shipInfo.hp_max < otherShipInfo.hp_max);
-            imageArrow1.sprite = ValriMex.Load<Sprite>(shipInfo.GetFirePower() < otherShipInfo.GetFirePower() ? DownArrowPath : UpArrowPath);
-            imageArrow2.sprite = ValriMex.Load<Sprite>(shipInfo.shield < otherShipInfo.shield ? DownArrowPath : UpArrowPath);
-            imageArrow3.sprite = ValriMex.Load<Sprite>(shipInfo.anti_aircraft < otherShipInfo.anti_aircraft ? DownArrowPath : UpArrowPath);
-            imageArrow4.sprite = ValriMex.Load<Sprite>(shipInfo.hp_max < otherShipInfo.hp_max ? DownArrowPath : UpArrowPath);
+            imageArrow1.sprite = AssetBundleLoader.Load<Sprite>(shipInfo.GetFirePower() < otherShipInfo.GetFirePower() ? DownArrowPath : UpArrowPath);
+            imageArrow2.sprite = AssetBundleLoader.Load<Sprite>(shipInfo.shield < otherShipInfo.shield ? DownArrowPath : UpArrowPath);
+            imageArrow3.sprite = AssetBundleLoader.Load<Sprite>(shipInfo.anti_aircraft < otherShipInfo.anti_aircraft ? DownArrowPath : UpArrowPath);
+            imageArrow4.sprite = AssetBundleLoader.Load<Sprite>(shipInfo.hp_max < otherShipInfo.hp_max ? DownArrowPath : UpArrowPath);
 
             // With the other ship bought, this card moves to the center; otherwise index 0 sits
             // left and 1 right.

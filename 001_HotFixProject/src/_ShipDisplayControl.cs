@@ -11,7 +11,7 @@ public class _ShipDisplayControl : JDBehaviour {
     public static _ShipDisplayControl Instance {
         get {
             if (_instance == null) {
-                var go = Instantiate(ValriMex.Load<GameObject>("PFB_ship_show"));
+                var go = Instantiate(AssetBundleLoader.Load<GameObject>("PFB_ship_show"));
                 DontDestroyOnLoad(go);
                 _instance = go.AddBehaviour<_ShipDisplayControl>();
             }

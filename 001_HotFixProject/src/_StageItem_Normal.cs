@@ -207,7 +207,7 @@ public class _StageItem_Normal
 			else
 			{
 				// The focus effect is created once and then only toggled on later refreshes.
-				_objRebelFocus = UnityEngine.Object.Instantiate(ValriMex.Load<GameObject>("Can attack_Ordinary"), transform);
+				_objRebelFocus = UnityEngine.Object.Instantiate(AssetBundleLoader.Load<GameObject>("Can attack_Ordinary"), transform);
 				_objRebelFocus.SetLayerToChildren(12);
 			}
 		}

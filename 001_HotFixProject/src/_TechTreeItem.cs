@@ -79,8 +79,8 @@ public class _TechTreeItem : ListItem
         _lock = transform.Find("Lock").gameObject;
         _btn = transform.GetComponent<Button>();
         _bg = transform.Find<Image>("Bg");
-        _bgNormal = ValriMex.Load<Sprite>("Image/img_91");
-        _bgResearching = ValriMex.Load<Sprite>("Image/img_90");
+        _bgNormal = AssetBundleLoader.Load<Sprite>("Image/img_91");
+        _bgResearching = AssetBundleLoader.Load<Sprite>("Image/img_90");
         _imgUp = transform.Find("ImageUp").gameObject;
         _btn.onClick.AddListener(() =>
         {

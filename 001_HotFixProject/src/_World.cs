@@ -126,7 +126,7 @@ public class _World : IUpdate {
     if(_ACTIVE_MIDBUILDING) {
       _worldBuilding = new _WorldMidBuilding();
     }
-    _baseWarpLeave = ValriMex.Load<RuntimeAnimatorController>("player_Scale");
+    _baseWarpLeave = AssetBundleLoader.Load<RuntimeAnimatorController>("player_Scale");
   }
 
   public Vector3 GetGridPos() {

@@ -61,7 +61,7 @@ public class _WorldFleetControl : IUpdate
     {
         _poolRoot = poolRoot;
         Obj = obj;
-        _fleetMod = ValriMex.Load<GameObject>("FleetRoot");
+        _fleetMod = AssetBundleLoader.Load<GameObject>("FleetRoot");
         _mainRoot = obj.Get<Transform>("UnitAnchor");
 
         // Logout empties the data, the shown-fleet map and the pool without returning or

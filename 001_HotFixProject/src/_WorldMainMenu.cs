@@ -211,7 +211,7 @@ public class _WorldMainMenu : IUpdate
     {
         if (_battleGuide == null)
         {
-            _battleGuide = GameObject.Instantiate(ValriMex.Load<GameObject>("SpaceBattle_Guide/PFB_SpaceBattleGuide")).GetComponent<_SpaceBattleGuide>();
+            _battleGuide = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>("SpaceBattle_Guide/PFB_SpaceBattleGuide")).GetComponent<_SpaceBattleGuide>();
             _battleGuide.transform.SetParent(this.UI.transform.parent);
             _battleGuide.InitParams(() => { CloseSceneMask(); }, () => { OpenSceneMask(); }, Uinfo.Instance.Player.Info.ustate, Uinfo.Instance.Player.Info.uname);
         }

@@ -32,10 +32,10 @@ public class _WorldMidBuilding
         WorldVector2 Size = new WorldVector2(5, 5);
         ItemList = new _WorldMidBuilding_Item[]
         {
-            new _WorldMidBuilding_Item(ValriMex.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_01"), Size, 11, density),
-            new _WorldMidBuilding_Item(ValriMex.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_11"), Size, 5, density),
-            new _WorldMidBuilding_Item(ValriMex.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_12"), Size, 5, density),
-            new _WorldMidBuilding_Item(ValriMex.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_13"), Size, 8, density)
+            new _WorldMidBuilding_Item(AssetBundleLoader.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_01"), Size, 11, density),
+            new _WorldMidBuilding_Item(AssetBundleLoader.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_11"), Size, 5, density),
+            new _WorldMidBuilding_Item(AssetBundleLoader.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_12"), Size, 5, density),
+            new _WorldMidBuilding_Item(AssetBundleLoader.Load<GameObject>("Planets/CosmosBuildings/PFB_world_01_item_13"), Size, 8, density)
         };
         // 初次生成
         Refresh();

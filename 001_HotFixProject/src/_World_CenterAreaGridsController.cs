@@ -59,13 +59,13 @@ public class _World_CenterAreaGridsController {
 	}
 	public void Init(_World mainWorldControl, Transform gridRoot) {
 		_gridRoot = gridRoot;
-		_grid0 = ValriMex.Load<GameObject>("pfb_centerareaGrid_2");
-		_gridUI0 = ValriMex.Load<GameObject>("pfb_gridUI");
+		_grid0 = AssetBundleLoader.Load<GameObject>("pfb_centerareaGrid_2");
+		_gridUI0 = AssetBundleLoader.Load<GameObject>("pfb_gridUI");
 		// AddGrid_Normal indexes this array by cqr_state - 1. State 1 draws with
 		// mat_world_grid_single_1 and state 3 with mat_world_grid_single_3.
 		_gridMat = new Material[3];
 		for (int i = 0; i < 3; i++) {
-			_gridMat[i] = ValriMex.Load<Material>("mat_world_grid_single_" + (i + 1));
+			_gridMat[i] = AssetBundleLoader.Load<Material>("mat_world_grid_single_" + (i + 1));
 		}
 		// Push code 2048 carries "planetId,cqr_state,atk_state,protect_ts", so atk_state cannot
 		// contain a comma. The remaining protect_ts plus the server timestamp gives the absolute

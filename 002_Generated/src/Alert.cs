@@ -46,7 +46,7 @@ public static class Alert
 
 	public static _AlertOk Ok(string msg)
 	{
-		var alert = GameObject.Instantiate (ValriMex.Load<GameObject> ("AlertOK")) as GameObject;
+		var alert = GameObject.Instantiate (AssetBundleLoader.Load<GameObject> ("AlertOK")) as GameObject;
 		_AlertOk ok = alert.GetComponent ("_AlertOk") as _AlertOk;
 		if (ok != null) {
 			// Long messages are cut to 1000 characters before display.
@@ -66,7 +66,7 @@ public static class Alert
 
 	public static _AlertError Error(string msg, string tip = null)
 	{
-		var errorObj = GameObject.Instantiate (ValriMex.Load<GameObject> ("AlertError"));
+		var errorObj = GameObject.Instantiate (AssetBundleLoader.Load<GameObject> ("AlertError"));
 		_AlertError error = errorObj.GetComponent ("_AlertError") as _AlertError;
 		if (error != null) {
 			// Error text allows up to 2000 characters, double the other dialogs.
@@ -82,7 +82,7 @@ public static class Alert
 
 	public static _AlertYesNo YesNo(string msg)
 	{
-		var yesno = GameObject.Instantiate (ValriMex.Load<GameObject> ("AlertYesNo")) as GameObject;
+		var yesno = GameObject.Instantiate (AssetBundleLoader.Load<GameObject> ("AlertYesNo")) as GameObject;
 		_AlertYesNo yn = yesno.GetComponent ("_AlertYesNo") as _AlertYesNo;
 		if (yn != null) {
 			if (msg.Length > 1000) {
@@ -101,7 +101,7 @@ public static class Alert
 
 	public static _AlertLoading Loading(string msg)
 	{
-		var loading = GameObject.Instantiate (ValriMex.Load<GameObject> ("AlertLoading")) as GameObject;
+		var loading = GameObject.Instantiate (AssetBundleLoader.Load<GameObject> ("AlertLoading")) as GameObject;
 		SetRootForParent (loading.transform);
 		var l = loading.GetComponent<_AlertLoading> ();
 		l.SetText (msg);

@@ -325,7 +325,7 @@ public class AudioManager : MonoBehaviour
         {
             if (!m_audioClipInfoDIc.ContainsKey(clipName))
             {
-                AudioClip clip = ValriMex.Load<AudioClip>(clipName);
+                AudioClip clip = AssetBundleLoader.Load<AudioClip>(clipName);
                 if (null == clip)
                 {
                     return null;

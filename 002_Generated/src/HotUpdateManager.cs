@@ -24,7 +24,7 @@ public class HotUpdateManager
     private void DoDownload(string urlRoot, string[] files, int[] sizes, System.Action<string> onAllFinish)
     {
         var go = UnityEngine.Object.Instantiate(
-            ValriMex.Load<GameObject>("pfb_Downloader")
+            AssetBundleLoader.Load<GameObject>("pfb_Downloader")
         );
         var downloader = go.GetComponentInChildren<Downloader>();
         downloader.Download(urlRoot, files, sizes, (index, r) =>

@@ -7,7 +7,7 @@ public static class MessageManagerOld
 {
     public static void Show(string msg)
     {
-        _HintOld hint = ValriMex.LoadInstance<GameObject>("HintOld").GetComponent<_HintOld>();
+        _HintOld hint = AssetBundleLoader.LoadInstance<GameObject>("HintOld").GetComponent<_HintOld>();
         hint.Text.text = msg;
         hint.SetOnShowCallback(delegate { });
         hint.SetDestroyCallback(h => Object.Destroy(h.gameObject));

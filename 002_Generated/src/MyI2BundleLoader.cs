@@ -18,6 +18,6 @@ public class MyI2BundleLoader : IResourceManager_Bundles
 
     public T LoadFromBundle<T>(string path) where T : UnityEngine.Object
     {
-        return ValriMex.Load<T>(path);
+        return AssetBundleLoader.Load<T>(path);
     }
 }

@@ -78,7 +78,7 @@ public class ObjectGroup : MonoBehaviour
                 return local;
             }
         }
-        return ValriMex.Load<T>(name);
+        return AssetBundleLoader.Load<T>(name);
     }
 
     public GameObject GetGO(string name)

@@ -149,7 +149,7 @@ public class PlatformLocal : IPlatform
 	{
 		if(_localAccount == null)
 		{
-			_localAccount = ValriMex.LoadInstance<LocalAccount>("pfb_LocalAccount");
+			_localAccount = AssetBundleLoader.LoadInstance<LocalAccount>("pfb_LocalAccount");
 		}
 
         _localAccount.OnClose = (loginid, pwd) =>

@@ -18,7 +18,7 @@ public class _LoginLogo : MonoBehaviour
     {
         // Waits one frame before loading the logo prefab.
         yield return null;
-        var logo = GameObject.Instantiate(ValriMex.Load<GameObject>(GetLogoPath()), transform);
+        var logo = GameObject.Instantiate(AssetBundleLoader.Load<GameObject>(GetLogoPath()), transform);
         var canvas = logo.GetComponent<Canvas>();
         // The logo canvas is rendered through this scene's camera rather than as an overlay.
         canvas.renderMode = RenderMode.ScreenSpaceCamera;

@@ -51,7 +51,7 @@ public class __Game__ : MonoBehaviour
         // update checks.
         if (_game != null)
             CodeLoader.Instance().InvokeCached(_game, _methodUpdate, null);
-        ValriMex.Update();
+        AssetBundleLoader.Update();
     }
 
     System.Collections.IEnumerator CoroutineUpdate()

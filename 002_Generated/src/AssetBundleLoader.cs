@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
-public class ValriMex
+public class AssetBundleLoader
 {
     public class MultiBundleLoader
     {
