@@ -39,7 +39,7 @@ public class ShipJobsTests : ServerRules
         int id = J.I(Call("getNewShipMonst")[1], "id");
         var up = Call("upgradeShipMonst", id);
         Assert.Equal(200002, J.I(up[1], "ship_id"));
-        Assert.Equal(490, Gold);   // cfg_lv_yard Lv 1 lvup_cost 10
+        Assert.Equal(485, Gold);   // cfg_lv_yard Lv 1 lvup_cost 15
         Assert.Equal(3, Code(Call("upgradeShipMonst", id)));   // 200003 is Lv 10 > monst_lv_max 5
         Assert.Equal(3, Code(Call("repairShipMonsts", id)));   // undamaged
         J.Find(_p["shipyard_monsts"]["all"], "id", id)["soldier"] = 20;
@@ -363,7 +363,7 @@ public class ShipJobsPlayerTests : RunTests<ShipRunFixture>
     {
         Has(PlayerRun.InCity);
         Has("Lock/Text  \"军港2级解锁\"");
-        Has("\"是否花费10氪晶升级守卫\"");
+        Has("\"是否花费15氪晶升级守卫\"");   // the full cfg_lv_yard Lv 1 lvup_cost, which is taken
         Has("Busy/Text_01  \"<Color=#CCCCCCFF>[炮艇]歼击舰 +1</Color>\"");
         Has("TextNum  \"当前上阵战舰数量：1/1\"");
         Has("Text_times  \"高级重建基地次数：0\"");

@@ -34,7 +34,7 @@ INSERT INTO cfg_lv_office ("office_lv", "office_name", "office_desc", "att_mod",
 INSERT INTO cfg_lv_office ("office_lv", "office_name", "office_desc", "att_mod", "need_face", "need_item") VALUES (3, '上尉', '攻击+{0}%', '6', 3000, '');
 
 CREATE TABLE cfg_lv_yard ("lv" INTEGER, "monst_max" INTEGER, "monst_lv_max" INTEGER, "monst_qua_max" INTEGER, "lvup_cost" INTEGER, "repair_cost" TEXT);
-INSERT INTO cfg_lv_yard ("lv", "monst_max", "monst_lv_max", "monst_qua_max", "lvup_cost", "repair_cost") VALUES (1, 1, 5, 1, 10, '1|500');
+INSERT INTO cfg_lv_yard ("lv", "monst_max", "monst_lv_max", "monst_qua_max", "lvup_cost", "repair_cost") VALUES (1, 1, 5, 1, 15, '1|500');
 INSERT INTO cfg_lv_yard ("lv", "monst_max", "monst_lv_max", "monst_qua_max", "lvup_cost", "repair_cost") VALUES (2, 2, 10, 2, 20, '1|1000');
 INSERT INTO cfg_lv_yard ("lv", "monst_max", "monst_lv_max", "monst_qua_max", "lvup_cost", "repair_cost") VALUES (3, 3, 15, 3, 30, '1|1500');
 INSERT INTO cfg_lv_yard ("lv", "monst_max", "monst_lv_max", "monst_qua_max", "lvup_cost", "repair_cost") VALUES (4, 4, 20, 4, 40, '1|2000');

@@ -1836,11 +1836,9 @@ public class ShipYardInfo : UniqueModule
         int cost = Cfg.ShipYard.GetLvUpCost();
         int opcode = 29;
         bool alertPromptValue = Uinfo.Instance.Prompt.GetValue(opcode);
-        // When the prompt flag for opcode 29 is set, the shown cost is capped at 10. The real
-        // deduction still uses the full config cost.
+        // When the prompt flag for opcode 29 is set, the full config cost is asked for first.
         if (Uinfo.Instance.Prompt.GetValue(opcode))
         {
-            cost = Mathf.Min(cost, 10);
             _AlertYesNoWithPrompt a = _AlertWithPrompt.YesNo(string.Format(Lang.Get("是否花费{0}氪晶升级守卫"), cost), cost, alertPromptValue);
             a.SetYesCallbackWithPrompt(delegate ()
             {
