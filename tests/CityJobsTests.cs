@@ -312,6 +312,32 @@ public class CityJobsPlayerTests : RunTests<CityRunFixture>
         Has("<Color=#ffcc00ff>35%</Color>会被掠夺");
         Has("_D_Warehouse/__TextLvTitle  \"Lv.1 能源仓库\"");
     }
+
+    [Fact] // with the command centre closed: the expired robot is hired again from the city outline, for its crystals
+    public void G06_a_robot_hired_from_the_city_outline_takes_its_crystals_off_the_shown_balance()
+    {
+        const string Row = "City/UI/pfb_CityOutline(Clone)/Main/Layout/";
+        using var run = new PlayerRun();
+        var w = run.Server.World;
+        PlayerState me;
+        lock (w.Lock)
+        {
+            me = w.Login("robot_again", "pw", out _);
+            me.IsNew = false;
+            run.Server.Rpc.Get("getVipShopInfo")(me, J.Arr());
+            me["vip_mall"]["shop_info"]["shop_level"] = 3;
+            run.Server.Rpc.Get("buyVipShopItem")(me, J.Arr(71, 1));   // the resource robot's gift starts function 20
+            run.Server.Rpc.Get("employTalent")(me, J.Arr(1));         // the free first hire
+            J.Find(me["talents"], "talent", 1)["end_ts"] = J.Now - 10;
+            me.Info["ugold"] = 1000;
+        }
+        var output = run.Run(string.Format(PlayerRun.SignIn, "robot_again") + "click City/UI/pfb_CityOutline(Clone)/Button\nuntil " + Row + "104/LockTip/Button\nclick " + Row + "104/LockTip/Button\n" +
+            "until Dialogs/_D_BuffBot/Main_01/02/Button_02\nclick Dialogs/_D_BuffBot/Main_01/02/Button_02\nuntil AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\n" +
+            "click AlertRoot/AlertYesNo(Clone)/Main/Button/BtnYes\nwait 30\nclick City/Scene/Buildings/10/Root/Model\nuntil Dialogs/_D_CommandCenter/__TextLvTitle\nshow\n");
+        Assert.Contains("是否花费100氪晶雇佣征收机器人？", output);
+        Assert.Contains("_D_CommandCenter/__BtnRecharge [Button] \"900\"", output);
+        lock (w.Lock) Assert.Equal(900, J.I(me.Info, "ugold"));
+    }
 }
 
 // One player run: upgrades, the busy queue and the commercial builder, then the free, item and crystal speed-ups (G04, G05).

@@ -269,12 +269,10 @@ public class _D_BuffBot : Dialog
 
                                 Uinfo.Instance.Talent.EmployTalent(cur.id, () =>
                                 {
+                                    Uinfo.Instance.Player.AddGold(-cur.need_gold);
                                     if (DialogManager.IsDialogShown("_D_CommandCenter"))
                                     {
                                         var d = DialogManager.GetInstanceOfDialog<_D_CommandCenter>();
-                                        // The local gold balance is only reduced while the command
-                                        // center dialog is open.
-                                        Uinfo.Instance.Player.AddGold(-cur.need_gold);
                                         d._tab2.OnShow();
                                     }
                                     Close();
@@ -479,12 +477,10 @@ public class _D_BuffBot : Dialog
 
                                 Uinfo.Instance.Talent.EmployTalent(cur.id, () =>
                                 {
+                                    Uinfo.Instance.Player.AddGold(-cur.need_gold);
                                     if (DialogManager.IsDialogShown("_D_TechCenter"))
                                     {
                                         var d = DialogManager.GetInstanceOfDialog<_D_TechCenter>();
-                                        // As on the resource side, gold is only deducted locally
-                                        // when the tech center dialog is shown.
-                                        Uinfo.Instance.Player.AddGold(-cur.need_gold);
                                         d._tab2.OnShow();
                                     }
                                     Close();
