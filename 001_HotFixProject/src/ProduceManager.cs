@@ -158,9 +158,9 @@ public class ProduceManager : UniqueModule
         int pos = 0;
         // Full or inactive factories count zero, so freeListNum only sums factories that can still
         // take work.
-        int freelistnum1 = isProducing1 && !isFull1 ? Uinfo.Instance.Produce.Soldier1.GetFinishedTeamNum() : 0;
-        int freelistnum2 = isProducing2 && !isFull2 ? Uinfo.Instance.Produce.Soldier2.GetFinishedTeamNum() : 0;
-        int freelistnum3 = isProducing3 && !isFull3 ? Uinfo.Instance.Produce.Soldier3.GetFinishedTeamNum() : 0;
+        int freelistnum1 = isProducing1 && !isFull1 ? Uinfo.Instance.Produce.Soldier1.GetFreeTeamNum() : 0;
+        int freelistnum2 = isProducing2 && !isFull2 ? Uinfo.Instance.Produce.Soldier2.GetFreeTeamNum() : 0;
+        int freelistnum3 = isProducing3 && !isFull3 ? Uinfo.Instance.Produce.Soldier3.GetFreeTeamNum() : 0;
 
         bool isHasFinishd1 = !isFull1 && Uinfo.Instance.Produce.Soldier1.HasFinishedTeam();
         bool isHasFinishd2 = !isFull2 && Uinfo.Instance.Produce.Soldier2.HasFinishedTeam();
