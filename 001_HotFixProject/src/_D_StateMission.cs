@@ -89,10 +89,10 @@ public class _D_StateMission : Dialog
     }
 
     public void OnShow() {
-        // The list is cleared before the async fetch, so it stays empty until the missions arrive.
-        _ListView.Clear();
+        // The list is cleared when the missions arrive, so overlapping fetches don't add them twice.
         GetStateStoreInfo();
         GetStateMissionInfo(()=> {
+            _ListView.Clear();
             for (int i = 0, length = _missions.Count; i < length; i++)
             {
                 var item = _ListView.AddItem<_StateMissionItem>();
