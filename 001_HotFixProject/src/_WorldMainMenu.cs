@@ -138,7 +138,7 @@ public class _WorldMainMenu : IUpdate
         EventCenter.Instance.BaseWarp_CenterArea.AddListener(()=>
             {
                 int flag = PlayerPrefs.GetInt("DisplayBattleGuide2" + User.Uid, 0);
-                if(flag != 10)
+                if(flag != 1)
                 {
                     CheckBattleGuideInit();
                     _battleGuide.OnShow(2);
