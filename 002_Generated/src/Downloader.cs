@@ -41,9 +41,9 @@ public class Downloader : MonoBehaviour
 
     private IEnumerator DoDownload(string url, Action<DownloadResult> onFinish)
     {
-        RefreSlider();
-
         _webRequest = UnityWebRequest.Get(url);
+
+        RefreSlider();
 
         yield return _webRequest.Send();
 
