@@ -113,22 +113,34 @@ public class GoodsItem : ListItem {
         //特效
         _effect = transform.Find("PFB_Dynamic_box").gameObject;
        
-        // These listeners are added on every OnCreate and are never removed here.
-        EventCenter.Instance.CloseGoodItemEffect.AddListener(()=>
+        // These listeners are added on every OnCreate. ListView destroys cards without telling
+        // them, so a destroyed card removes its own listeners on the next event.
+        System.Action closeEffect = null, openEffect = null;
+        closeEffect = ()=>
         {
+            if (gameObject == null)
+            {
+                EventCenter.Instance.CloseGoodItemEffect.RemoveListener(closeEffect);
+                return;
+            }
             _effect.SetActive(false);
-        }
-        );
-        EventCenter.Instance.OpenGoodItemEvent.AddListener(() =>
+        };
+        EventCenter.Instance.CloseGoodItemEffect.AddListener(closeEffect);
+        openEffect = () =>
         {
+            if (gameObject == null)
+            {
+                EventCenter.Instance.OpenGoodItemEvent.RemoveListener(openEffect);
+                return;
+            }
             // The effect only comes back for cards last refreshed with needEffect set.
             if (_needEffect)
             {
                 _effect.SetActive(true);
             }
       
-        }
-        );
+        };
+        EventCenter.Instance.OpenGoodItemEvent.AddListener(openEffect);
     }
     #endregion
 
