@@ -706,14 +706,14 @@ public class _World : IUpdate {
     EventCenter.Instance.EntryGalaxyArea.AddListener(index => {_areaBoard.ShowArea(Cfg.CastleName.GetAreaName(index));});
 
     EventCenter.Instance.MovePlanet.AddListener((oid, data) => {
-      _laseBasePos = oid;
-      _newBasePos = data.planet_id;
-      // A state of 0 means another player's base moved. Only the old and new ids are recorded, so
-      // later pushes for them can be recognised.
+      // A state of 0 means another player's base moved: its ids are not recorded as this
+      // player's move, so the leave and update pushes for them still refresh the map.
       if(data.state == 0) {
         //不是自己基地
         return;
       }
+      _laseBasePos = oid;
+      _newBasePos = data.planet_id;
 
       RemoveClickArea();
       _myWorldMove.Freeze();
